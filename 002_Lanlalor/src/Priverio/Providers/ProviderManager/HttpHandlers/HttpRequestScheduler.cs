@@ -1,0 +1,67 @@
+using Lanlalor.Providers.Types.Models;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Priverio.Providers.ProviderManager.HttpHandlers;
+public class HttpRequestScheduler : IHttpRequestScheduler
+{
+    private readonly ResiliencySettings _resiliencySettings;
+    private readonly SemaphoreSlim _semaphore;
+    private readonly object _lock = new();
+    private readonly bool _isEnabled;
+    public HttpRequestScheduler(ResiliencySettings resiliencySettings)
+    {
+        _resiliencySettings = resiliencySettings;
+        // An APIMaxConcurrency of -1 turns limiting off. No semaphore is then created, and
+        // FillSlot and ReleaseSlot return at once.
+        _isEnabled = _resiliencySettings.APIMaxConcurrency != -1;
+        if (_isEnabled)
+        {
+            // Initial and maximum counts are equal, so a release without a matching fill throws
+            // instead of raising the limit.
+            _semaphore = new SemaphoreSlim(resiliencySettings.APIMaxConcurrency, resiliencySettings.APIMaxConcurrency);
+        }
+    }
+
+    public async ValueTask FillSlot(CancellationToken cancellationToken)
+    {
+        if (!_isEnabled)
+            return;
+
+        var pauseBeforeRequestMs = false;
+
+        // Locking until all the available slots are filled.
+        // This should help a bit in cases where the concurrency value is set to a low value and multiple threads are trying to acquire a slot in asynchronous manner.
+        // In the Polly retry policy, the requests are sent asynchronously last. In some cases where the overall load is small the concurrency slots are not utilized efficiently.
+        lock (_lock)
+        {
+            // Apply a small pause if no slots were available
+            pauseBeforeRequestMs = _semaphore.CurrentCount == 0;
+            _semaphore.Wait(cancellationToken);
+        }
+
+        // Wait for cooldown time
+        if (pauseBeforeRequestMs)
+        {
+            try
+            {
+                await Task.Delay(_resiliencySettings.APIConcurrencyDelay, cancellationToken);
+            }
+            catch (OperationCanceledException)
+            {
+                // Callers release only after FillSlot returns, so the slot taken above is given
+                // back here before rethrowing.
+                _semaphore.Release();
+                throw;
+            }
+        }
+    }
+
+    public void ReleaseSlot()
+    {
+        if (!_isEnabled)
+            return;
+
+        _semaphore.Release();
+    }
+}

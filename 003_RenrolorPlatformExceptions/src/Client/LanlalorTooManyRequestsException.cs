@@ -1,0 +1,9 @@
+namespace Renrolor.Platform.Exceptions.Client;
+
+/// <summary>
+/// The factory builds this for 429, with a delay only when Retry-After parsed.
+/// </summary>
+public class LanlalorTooManyRequestsException : LanlalorClientException
+{
+    public TimeSpan? RetryAfter { get; }
+}

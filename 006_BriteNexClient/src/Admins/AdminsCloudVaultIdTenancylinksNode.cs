@@ -1,0 +1,26 @@
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace BriteNex.Client.Admins;
+
+/// <summary>
+/// Auto-generated node.
+/// </summary>
+[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class AdminsCloudVaultIdTenancylinksNode: RequestNode, IAdminsCloudVaultIdTenancylinksNode
+{
+    private InternalBifrostClient? _internalClient = null;
+    public IAdminsCloudVaultIdTenancylinksTenancyIdNode this[Guid TenancyId] => new AdminsCloudVaultIdTenancylinksTenancyIdNode(this, TenancyId, _internalClient!);
+
+    /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksNode.Request" />
+    public new IAdminsCloudVaultIdTenancylinksNodeRequestBinder Request()
+    {
+        return new AdminsCloudVaultIdTenancylinksNodeRequestBinder(_internalClient!, this.GetPath());
+    }
+}

@@ -1,0 +1,26 @@
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace BriteNex.Client.Admins;
+
+/// <summary>
+/// Auto-generated node.
+/// </summary>
+[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class AdminsCloudVaultIdTenancylinksTenancyIdNode: RequestNode, IAdminsCloudVaultIdTenancylinksTenancyIdNode
+{
+    private InternalBifrostClient? _internalClient = null;
+    public IAdminsCloudVaultIdTenancylinksTenancyIdAcceptNode Accept => new AdminsCloudVaultIdTenancylinksTenancyIdAcceptNode(this, _internalClient!);
+    public IAdminsCloudVaultIdTenancylinksTenancyIdRejectNode Reject => new AdminsCloudVaultIdTenancylinksTenancyIdRejectNode(this, _internalClient!);
+
+    /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksTenancyIdNode.Request" />
+    public new IAdminsCloudVaultIdTenancylinksTenancyIdNodeRequestBinder Request()
+    {
+        return new AdminsCloudVaultIdTenancylinksTenancyIdNodeRequestBinder(_internalClient!, this.GetPath());
+    }
+}

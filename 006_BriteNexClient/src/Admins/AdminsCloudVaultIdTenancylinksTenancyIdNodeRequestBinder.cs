@@ -1,0 +1,41 @@
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Microsoft.Extensions.DependencyInjection;
+using System.Collections.Generic;
+
+namespace BriteNex.Client.Admins;
+
+/// <summary>
+/// Auto-generated request binder.
+/// </summary>
+[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class AdminsCloudVaultIdTenancylinksTenancyIdNodeRequestBinder: IAdminsCloudVaultIdTenancylinksTenancyIdNodeRequestBinder
+{
+    private InternalBifrostClient? _internalClient = null;
+    private string _route;
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AdminsCloudVaultIdTenancylinksTenancyIdNodeRequestBinder"/> class.
+        /// </summary>
+        public AdminsCloudVaultIdTenancylinksTenancyIdNodeRequestBinder(InternalBifrostClient internalClient, string route)
+        {
+            _internalClient = internalClient;
+            _route = route;
+        }
+
+        
+        /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksTenancyIdNodeDeleteRequestSender.Delete" />
+        public IAdminsCloudVaultIdTenancylinksTenancyIdNodeDeleteRequestSender Delete()
+        {
+            var queryParams = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>
+            {});
+            
+            var requestUrl = _route + queryParams;
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Delete, requestUrl, "1");
+            
+            return new AdminsCloudVaultIdTenancylinksTenancyIdNodeDeleteRequestSender(_internalClient!, request);
+        }
+}

@@ -1,0 +1,24 @@
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace BriteNex.Client.Admins;
+
+/// <summary>
+/// Auto-generated node.
+/// </summary>
+[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class AdminsCloudVaultIdTenancylinksTenancyIdRejectNode: RequestNode, IAdminsCloudVaultIdTenancylinksTenancyIdRejectNode
+{
+    private InternalBifrostClient? _internalClient = null;
+
+    /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksTenancyIdRejectNode.Request" />
+    public new IAdminsCloudVaultIdTenancylinksTenancyIdRejectNodeRequestBinder Request()
+    {
+        return new AdminsCloudVaultIdTenancylinksTenancyIdRejectNodeRequestBinder(_internalClient!, this.GetPath());
+    }
+}

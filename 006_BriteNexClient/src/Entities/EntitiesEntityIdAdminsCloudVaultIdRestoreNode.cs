@@ -1,0 +1,18 @@
+using BriteNex.Client.Models;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Text.Json;
+
+namespace BriteNex.Client.Entities;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class EntitiesEntityIdAdminsCloudVaultIdRestoreNode 
+    : RequestNode, IEntitiesEntityIdAdminsCloudVaultIdRestoreNode
+{
+    private InternalBifrostClient _internalClient;
+
+    public IEntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder Request()
+    {
+        return new EntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder(_internalClient, GetPath());
+    }
+}

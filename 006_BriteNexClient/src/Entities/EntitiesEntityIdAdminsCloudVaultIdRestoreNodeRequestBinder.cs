@@ -1,0 +1,46 @@
+using BriteNex.Client.Models;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text.Json;
+
+namespace BriteNex.Client.Entities;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class EntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder 
+    : IEntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder
+{
+    private InternalBifrostClient _internalClient;
+    private string _route;
+
+    public EntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder(
+        InternalBifrostClient internalClient, 
+        string route)
+    {
+        _internalClient = internalClient;
+        _route = route;
+    }
+
+    public IEntitiesEntityIdAdminsCloudVaultIdRestoreNodePostRequestSender Post()
+    {
+        var queryParams = string.Empty;
+        
+            queryParams = InternalBifrostClient.BuildQueryParams(
+                new Dictionary<string, object?>
+                {
+                }
+            );
+        
+
+        var request = InternalBifrostClient.CreateRequest(
+            HttpMethod.Post,
+            _route + queryParams,
+            "1");
+        
+        
+
+        return new EntitiesEntityIdAdminsCloudVaultIdRestoreNodePostRequestSender(
+            _internalClient,
+            request);
+    }
+}

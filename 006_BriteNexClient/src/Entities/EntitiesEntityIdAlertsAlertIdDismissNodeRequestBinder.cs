@@ -1,0 +1,46 @@
+using BriteNex.Client.Models;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text.Json;
+
+namespace BriteNex.Client.Entities;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class EntitiesEntityIdAlertsAlertIdDismissNodeRequestBinder 
+    : IEntitiesEntityIdAlertsAlertIdDismissNodeRequestBinder
+{
+    private InternalBifrostClient _internalClient;
+    private string _route;
+
+    public EntitiesEntityIdAlertsAlertIdDismissNodeRequestBinder(
+        InternalBifrostClient internalClient, 
+        string route)
+    {
+        _internalClient = internalClient;
+        _route = route;
+    }
+
+    public IEntitiesEntityIdAlertsAlertIdDismissNodePostRequestSender Post()
+    {
+        var queryParams = string.Empty;
+        
+            queryParams = InternalBifrostClient.BuildQueryParams(
+                new Dictionary<string, object?>
+                {
+                }
+            );
+        
+
+        var request = InternalBifrostClient.CreateRequest(
+            HttpMethod.Post,
+            _route + queryParams,
+            "1");
+        
+        
+
+        return new EntitiesEntityIdAlertsAlertIdDismissNodePostRequestSender(
+            _internalClient,
+            request);
+    }
+}

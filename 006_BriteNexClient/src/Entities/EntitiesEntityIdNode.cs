@@ -1,0 +1,40 @@
+using System.CodeDom.Compiler;
+using System.Text.Json.Serialization;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Entities;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class EntitiesEntityIdNode : RequestNode, IEntitiesEntityIdNode
+{
+    private InternalBifrostClient _client;
+
+    public IEntitiesEntityIdAdminsNode Admins
+    {
+        get
+        {
+            return new EntitiesEntityIdAdminsNode(this, _client);
+        }
+    }
+
+    public IEntitiesEntityIdAlertsNode Alerts
+    {
+        get
+        {
+            return new EntitiesEntityIdAlertsNode(this, _client);
+        }
+    }
+
+    public IEntitiesEntityIdMetadataNode Metadata
+    {
+        get
+        {
+            return new EntitiesEntityIdMetadataNode(this, _client);
+        }
+    }
+
+    public IEntitiesEntityIdNodeRequestBinder Request()
+    {
+        return new EntitiesEntityIdNodeRequestBinder(_client, GetPath());
+    }
+}

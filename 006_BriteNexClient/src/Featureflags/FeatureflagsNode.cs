@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using System.Text.Json.Serialization;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Featureflags;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class FeatureflagsNode : RequestNode, IFeatureflagsNode
+{
+    private InternalBifrostClient _client;
+
+    public IFeatureflagsNodeRequestBinder Request()
+    {
+        return new FeatureflagsNodeRequestBinder(_client, GetPath());
+    }
+}

@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using System.Text.Json.Serialization;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Health;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class HealthNode : RequestNode, IHealthNode
+{
+    private InternalBifrostClient _client;
+
+    public IHealthNodeRequestBinder Request()
+    {
+        return new HealthNodeRequestBinder(_client, GetPath());
+    }
+}

@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using System.Text.Json.Serialization;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Invitations;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class InvitationsInvitationHashValidateNode : RequestNode, IInvitationsInvitationHashValidateNode
+{
+    private InternalBifrostClient _client;
+
+    public IInvitationsInvitationHashValidateNodeRequestBinder Request()
+    {
+        return new InvitationsInvitationHashValidateNodeRequestBinder(_client, GetPath());
+    }
+}

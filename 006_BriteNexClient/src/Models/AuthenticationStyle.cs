@@ -1,0 +1,116 @@
+using BriteNex.OpenApi.Common.Attributes;
+using BriteNex.OpenApi.Common.Interfaces;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+namespace BriteNex.Client.Models
+{
+    [GeneratedCode("bifrost-generator", "1.0.0")]
+    public class AuthenticationStyle : IContract
+    {
+        #region - Fields -
+        private string _content = string.Empty;
+        private bool _isCustomised;
+        private byte[] _concurrencyToken = Array.Empty<byte>();
+        private Dictionary<string, object> _additionalData = new();
+        #endregion
+
+        #region - DynamicProperties -
+        /// <summary>
+        /// The contents of all extra and unknown properties in a provided payload
+        /// </summary>
+        public Dictionary<string, object> DynamicProperties
+        {
+            get
+            {
+                return _additionalData;
+            }
+            set
+            {
+                _additionalData = value;
+            }
+        }
+        #endregion
+
+        #region - ContractMetadata -
+        /// <summary>
+        /// Contract metadata to pass with the request()
+        /// </summary>
+        [JsonIgnore]
+        public Dictionary<string, string> ContractMetadata { get; set; } = new();
+        #endregion
+
+        #region - ChangedProperties -
+        /// <summary>
+        /// Tracks which properties have been changed
+        /// </summary>
+        [JsonIgnore]
+        public HashSet<string> ChangedProperties { get; } = new(StringComparer.OrdinalIgnoreCase);
+        #endregion
+
+        #region - Constructor -
+        /// <summary>
+        /// Constructor used to maintain the state of new objects being sent to the service
+        /// </summary>
+        public AuthenticationStyle()
+        {
+        }
+        #endregion
+
+        #region - Content -
+        /// <summary>
+        /// A JSON serialisation of - <see cref="Authentication.Engine.Contracts.AuthenticationConnectorStyleSettings"/>
+        /// </summary>
+        public string Content
+        {
+            get
+            {
+                return _content;
+            }
+            set
+            {
+                _content = value;
+                ChangedProperties.Add("Content");
+            }
+        }
+        #endregion
+
+        #region - IsCustomised -
+        /// <summary>
+        /// Whether the connector has customised styles
+        /// </summary>
+        public bool IsCustomised
+        {
+            get
+            {
+                return _isCustomised;
+            }
+            set
+            {
+                _isCustomised = value;
+                ChangedProperties.Add("IsCustomised");
+            }
+        }
+        #endregion
+
+        #region - ConcurrencyToken -
+        /// <summary>
+        /// A token representing the latest version of the object in persistent storage
+        /// </summary>
+        public byte[] ConcurrencyToken
+        {
+            get
+            {
+                return _concurrencyToken;
+            }
+            set
+            {
+                _concurrencyToken = value;
+                ChangedProperties.Add("ConcurrencyToken");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using BriteNex.OpenApi.Common.Attributes;
+using BriteNex.OpenApi.Common.Parsers;
+
+namespace BriteNex.Client.Models;
+
+/// <summary>
+/// Auto-generated C# class for PasswordError.
+/// </summary>
+[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class PasswordError
+{
+  public PasswordInnerError InnerError { get => _innerError; set { _innerError = value; ChangedProperties.Add(nameof(InnerError)); } }
+  private PasswordInnerError _innerError = new();
+  [System.Text.Json.Serialization.JsonIgnore]
+  public HashSet<string> ChangedProperties { get; } = new(StringComparer.OrdinalIgnoreCase);
+
+
+}

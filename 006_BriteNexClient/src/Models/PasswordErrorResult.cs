@@ -1,0 +1,18 @@
+using BriteNex.OpenApi.Common.Attributes;
+using BriteNex.OpenApi.Common.Parsers;
+
+namespace BriteNex.Client.Models;
+
+/// <summary>
+/// Auto-generated C# class for PasswordErrorResult.
+/// </summary>
+[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class PasswordErrorResult
+{
+  public PasswordError Error { get => _error; set { _error = value; ChangedProperties.Add(nameof(Error)); } }
+  private PasswordError _error = new();
+  [System.Text.Json.Serialization.JsonIgnore]
+  public HashSet<string> ChangedProperties { get; } = new(StringComparer.OrdinalIgnoreCase);
+
+
+}

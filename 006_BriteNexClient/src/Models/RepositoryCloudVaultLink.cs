@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.CodeDom.Compiler;
+
+using System.Text.Json.Serialization;
+using BriteNex.OpenApi.Common.Attributes;
+using BriteNex.OpenApi.Common.Exceptions;
+using BriteNex.OpenApi.Common.Interfaces;
+
+namespace BriteNex.Client.Models
+{
+    [GeneratedCode("bifrost-generator", "1.0.0")]
+    public class RepositoryCloudVaultLink : IContract
+    {
+        private Guid _cloudVaultId;
+        [JsonInclude]
+        [Readonly]
+        public virtual Guid CloudVaultId
+        {
+            get => _cloudVaultId;
+            private set { _cloudVaultId = value; ChangedProperties.Add(nameof(CloudVaultId)); }
+        }
+
+        private bool _isPrimary;
+        public bool IsPrimary
+        {
+            get => _isPrimary;
+            set { _isPrimary = value; ChangedProperties.Add(nameof(IsPrimary)); }
+        }
+
+        private byte[] _concurrencyToken = Array.Empty<byte>();
+        public byte[] ConcurrencyToken
+        {
+            get => _concurrencyToken;
+            set { _concurrencyToken = value; ChangedProperties.Add(nameof(ConcurrencyToken)); }
+        }
+        public Dictionary<string, object> DynamicProperties { get; set; } = new Dictionary<string, object>();
+
+        [JsonIgnore]
+        public Dictionary<string, string> ContractMetadata { get; set; } = new Dictionary<string, string>();
+        [JsonIgnore]
+        public HashSet<string> ChangedProperties { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    }
+}

@@ -1,0 +1,51 @@
+// Generated from OpenAPI schema. Do not edit.
+namespace BriteNex.Client.Models.Requests
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public class SystemResourcesPatchRequest : BriteNex.OpenApi.Common.Interfaces.IContract
+    {
+        public System.DateTime HardDeleteTs
+        {
+            get { return _hardDeleteTs; }
+            set
+            {
+                _hardDeleteTs = value;
+                ChangedProperties.Add("HardDeleteTs");
+            }
+        }
+
+        /// <summary>
+        /// Concurrency token of the resource to be used to detect concurrent updates for the same resource
+        /// </summary>
+        public byte[] ConcurrencyToken
+        {
+            get { return _concurrencyToken; }
+            set
+            {
+                _concurrencyToken = value;
+                ChangedProperties.Add("ConcurrencyToken");
+            }
+        }
+
+        private System.DateTime _hardDeleteTs;
+        
+        private byte[] _concurrencyToken = System.Array.Empty<byte>();
+        
+        /// <summary>
+        /// Additional properties or unrecognized properties returned when developer overrides this class
+        /// </summary>
+        public System.Collections.Generic.Dictionary<string, object> DynamicProperties { get; set; } = new System.Collections.Generic.Dictionary<string, object>();
+
+        /// <summary>
+        /// Property bag for contract-level and nested metadata, including HTTP response codes.
+        /// </summary>
+        [System.Text.Json.Serialization.JsonIgnore]
+        public System.Collections.Generic.Dictionary<string, string> ContractMetadata { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
+
+        /// <summary>
+        /// Tracks properties explicitly assigned by the caller (singular or part of complex initialization)
+        /// </summary>
+        [System.Text.Json.Serialization.JsonIgnore]
+        public System.Collections.Generic.HashSet<string> ChangedProperties { get; } = new System.Collections.Generic.HashSet<string>(System.StringComparer.OrdinalIgnoreCase);
+    }
+}

@@ -1,0 +1,81 @@
+namespace BriteNex.Client.Models.Responses;
+
+/// <summary>
+/// Response model for GET /drives
+/// </summary>
+[global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class DrivesGetAllResponse : BriteNex.OpenApi.Common.Interfaces.ICollectionResponse<Drive>, BriteNex.OpenApi.Common.Interfaces.ICollectionResponse
+{
+    /// <summary>
+    /// The default empty array avoids null, and because the setter is skipped it is not logged.
+    /// </summary>
+    private Drive[] _value = global::System.Array.Empty<Drive>();
+    public Drive[] Value
+    {
+        get => _value;
+        set
+        {
+            _value = value;
+            ChangedProperties.Add("Value");
+        }
+    }
+
+    /// <summary>
+    /// Both NextLink and OdatanextLink share this backing field.
+    /// </summary>
+    private string? _nextLink;
+    [BriteNex.OpenApi.Common.Attributes.AliasAttribute("@odata.nextLink")]
+    [BriteNex.OpenApi.Common.Attributes.Nullable]
+    public string? NextLink
+    {
+        get => _nextLink;
+        set
+        {
+            _nextLink = value;
+            ChangedProperties.Add("NextLink");
+        }
+    }
+
+    [global::System.Text.Json.Serialization.JsonPropertyName("@odata.nextLink")]
+    [global::System.Text.Json.Serialization.JsonInclude]
+    public string? OdatanextLink
+    {
+        get => _nextLink;
+        set
+        {
+            _nextLink = value;
+            ChangedProperties.Add("NextLink");
+        }
+    }
+
+    private int? _totalCount;
+    [BriteNex.OpenApi.Common.Attributes.AliasAttribute("@odata.count")]
+    [BriteNex.OpenApi.Common.Attributes.Nullable]
+    public int? TotalCount
+    {
+        get => _totalCount;
+        set
+        {
+            _totalCount = value;
+            ChangedProperties.Add("TotalCount");
+        }
+    }
+
+    [global::System.Text.Json.Serialization.JsonPropertyName("@odata.count")]
+    [global::System.Text.Json.Serialization.JsonInclude]
+    public int? Odatacount
+    {
+        get => _totalCount;
+        set
+        {
+            _totalCount = value;
+            ChangedProperties.Add("TotalCount");
+        }
+    }
+
+    /// <summary>
+    /// Left out of serialization. The set holds distinct names and ignores case.
+    /// </summary>
+    [global::System.Text.Json.Serialization.JsonIgnore]
+    public global::System.Collections.Generic.HashSet<string> ChangedProperties { get; } = new global::System.Collections.Generic.HashSet<string>(global::System.StringComparer.OrdinalIgnoreCase);
+}

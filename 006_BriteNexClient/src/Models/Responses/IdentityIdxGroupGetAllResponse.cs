@@ -1,0 +1,81 @@
+namespace BriteNex.Client.Models.Responses;
+
+/// <summary>
+/// Response model for GET /identity/idx/Group
+/// </summary>
+[global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+public class IdentityIdxGroupGetAllResponse : BriteNex.OpenApi.Common.Interfaces.ICollectionResponse<IdxGroup>, BriteNex.OpenApi.Common.Interfaces.ICollectionResponse
+{
+    private string? _nextLink;
+    [BriteNex.OpenApi.Common.Attributes.AliasAttribute("@odata.nextLink")]
+    [BriteNex.OpenApi.Common.Attributes.Nullable]
+    public string? NextLink
+    {
+        get => _nextLink;
+        set
+        {
+            // Recorded even when null is assigned. An explicit null therefore differs from a field
+            // that was never set.
+            _nextLink = value;
+            ChangedProperties.Add("NextLink");
+        }
+    }
+
+    [global::System.Text.Json.Serialization.JsonPropertyName("@odata.nextLink")]
+    [global::System.Text.Json.Serialization.JsonInclude]
+    public string? OdatanextLink
+    {
+        get => _nextLink;
+        set
+        {
+            _nextLink = value;
+            ChangedProperties.Add("NextLink");
+        }
+    }
+
+    private int? _totalCount;
+    [BriteNex.OpenApi.Common.Attributes.AliasAttribute("@odata.count")]
+    [BriteNex.OpenApi.Common.Attributes.Nullable]
+    public int? TotalCount
+    {
+        get => _totalCount;
+        set
+        {
+            _totalCount = value;
+            ChangedProperties.Add("TotalCount");
+        }
+    }
+
+    [global::System.Text.Json.Serialization.JsonPropertyName("@odata.count")]
+    [global::System.Text.Json.Serialization.JsonInclude]
+    public int? Odatacount
+    {
+        get => _totalCount;
+        set
+        {
+            _totalCount = value;
+            ChangedProperties.Add("TotalCount");
+        }
+    }
+
+    /// <summary>
+    /// This initial empty array is not recorded as a change, because the setter is never called.
+    /// </summary>
+    private IdxGroup[] _value = global::System.Array.Empty<IdxGroup>();
+    public IdxGroup[] Value
+    {
+        get => _value;
+        set
+        {
+            _value = value;
+            ChangedProperties.Add("Value");
+        }
+    }
+
+    /// <summary>
+    /// The set keeps each name once, however often a property is reassigned. It is kept out of the
+    /// JSON payload.
+    /// </summary>
+    [global::System.Text.Json.Serialization.JsonIgnore]
+    public global::System.Collections.Generic.HashSet<string> ChangedProperties { get; } = new global::System.Collections.Generic.HashSet<string>(global::System.StringComparer.OrdinalIgnoreCase);
+}

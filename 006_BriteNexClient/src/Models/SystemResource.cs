@@ -1,0 +1,28 @@
+using BriteNex.OpenApi.Common.Interfaces;
+using System.Text.Json.Serialization;
+using BriteNex.OpenApi.Common.Attributes;
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Models
+{
+	[GeneratedCode("bifrost-generator", "1.0.0")]
+	public class SystemResource : IContract
+	{
+		private System.Guid _id = default;
+		private System.DateTime? _hardDeleteTs = null;
+		private byte[]? _concurrencyToken = new byte[]{};
+
+		public Dictionary<string, object?> DynamicProperties { get; set; } = new();
+		[JsonIgnore]
+		public Dictionary<string, string> ContractMetadata { get; set; } = new();
+		[JsonIgnore]
+		public HashSet<string> ChangedProperties { get; } = new(StringComparer.OrdinalIgnoreCase);
+
+		[JsonInclude]
+		[Readonly]
+		public virtual System.Guid Id { get => _id; private set { _id = value; ChangedProperties.Add(nameof(Id)); } }
+		[Nullable]
+		public System.DateTime? HardDeleteTs { get => _hardDeleteTs; set { _hardDeleteTs = value; ChangedProperties.Add(nameof(HardDeleteTs)); } }
+		public byte[]? ConcurrencyToken { get => _concurrencyToken; set { _concurrencyToken = value; ChangedProperties.Add(nameof(ConcurrencyToken)); } }
+	}
+}

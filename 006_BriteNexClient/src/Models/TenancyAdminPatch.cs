@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using BriteNex.OpenApi.Common.Attributes;
+using BriteNex.OpenApi.Common.Interfaces;
+using BriteNex.Client.Enums;
+
+namespace BriteNex.Client.Models
+{
+	[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+	public class TenancyAdminPatch : BriteNex.OpenApi.Common.Interfaces.IContract
+	{
+		private BriteNex.Client.Enums.AdminRoles[] _roles = Array.Empty<BriteNex.Client.Enums.AdminRoles>();
+		public BriteNex.Client.Enums.AdminRoles[] Roles { get => _roles; set { _roles = value; ChangedProperties.Add("Roles"); } }
+
+		private byte[] _concurrencyToken = Array.Empty<byte>();
+		public byte[] ConcurrencyToken { get => _concurrencyToken; set { _concurrencyToken = value; ChangedProperties.Add("ConcurrencyToken"); } }
+
+		public Dictionary<string, object> DynamicProperties { get; set; } = new();
+		[JsonIgnore]
+		public Dictionary<string, string> ContractMetadata { get; set; } = new();
+		[JsonIgnore]
+		public HashSet<string> ChangedProperties { get; private set; } = new( StringComparer.OrdinalIgnoreCase );
+	}
+}

@@ -1,0 +1,22 @@
+using BriteNex.OpenApi.Common.Interfaces;
+using System.Text.Json.Serialization;
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Models
+{
+	[GeneratedCode("bifrost-generator", "1.0.0")]
+	public class TenancyDomainsVerify : IContract
+	{
+		private bool _value = default;
+		private byte[]? _concurrencyToken = new byte[]{};
+
+		public Dictionary<string, object?> DynamicProperties { get; set; } = new();
+		[JsonIgnore]
+		public Dictionary<string, string> ContractMetadata { get; set; } = new();
+		[JsonIgnore]
+		public HashSet<string> ChangedProperties { get; } = new(StringComparer.OrdinalIgnoreCase);
+
+		public bool Value { get => _value; set { _value = value; ChangedProperties.Add(nameof(Value)); } }
+		public byte[]? ConcurrencyToken { get => _concurrencyToken; set { _concurrencyToken = value; ChangedProperties.Add(nameof(ConcurrencyToken)); } }
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using BriteNex.OpenApi.Common.Attributes;
+using BriteNex.OpenApi.Common.Interfaces;
+using BriteNex.Client.Enums;
+
+namespace BriteNex.Client.Models
+{
+	[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+	public class Territory : BriteNex.OpenApi.Common.Interfaces.IContract
+	{
+		private Guid _id;
+		[JsonInclude]
+		[Readonly]
+		public virtual Guid Id { get => _id; private set { _id = value; ChangedProperties.Add("Id"); } }
+
+		private string _name = String.Empty;
+		public string Name { get => _name; set { _name = value; ChangedProperties.Add("Name"); } }
+
+		private byte[] _concurrencyToken = Array.Empty<byte>();
+		public byte[] ConcurrencyToken { get => _concurrencyToken; set { _concurrencyToken = value; ChangedProperties.Add("ConcurrencyToken"); } }
+
+		public Dictionary<string, object> DynamicProperties { get; set; } = new();
+		[JsonIgnore]
+		public Dictionary<string, string> ContractMetadata { get; set; } = new();
+		[JsonIgnore]
+		public HashSet<string> ChangedProperties { get; private set; } = new( StringComparer.OrdinalIgnoreCase );
+	}
+}

@@ -1,0 +1,39 @@
+using System.CodeDom.Compiler;
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using BriteNex.Client;
+using BriteNex.Client.Options;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Organizations;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class OrganizationsNodePostRequestSender : IOrganizationsNodePostRequestSender, IRequestSender
+{
+    private InternalBifrostClient _internalClient;
+    public RequestMessage Request { get; }
+    public BifrostClientOptions Options { get; }
+    public IServiceProvider? ServiceProvider { get; }
+
+    public OrganizationsNodePostRequestSender(InternalBifrostClient internalClient, RequestMessage request)
+    {
+        _internalClient = internalClient;
+        Request = request;
+        Options = _internalClient.Options;
+        ServiceProvider = _internalClient.ServiceProvider;
+    }
+    
+    private Func<RequestMessage, Task<global::BriteNex.Client.Models.Organization>>? customPostAsync { get; set; }
+    public async Task<global::BriteNex.Client.Models.Organization> ExecuteAsync(CancellationToken cancellationToken = default)
+    {
+        if (customPostAsync != null)
+            return await customPostAsync(Request);
+        return await _internalClient.SendAsync<global::BriteNex.Client.Models.Organization>(Request, cancellationToken);
+    }
+    public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+    {
+        return await _internalClient.SendRawAsync(Request, cancellationToken);
+    }
+}

@@ -1,0 +1,62 @@
+namespace BriteNex.Client.Organizations;
+
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using BriteNex.Client;
+using System.Threading;
+using System.Threading.Tasks;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.Options;
+using Microsoft.Extensions.DependencyInjection;
+using BriteNex.Client.Models.Requests;
+
+/// <summary>
+/// A class representing the OrganizationsOrganizationIdAdminsCloudVaultIdRestoreNodePostRequestSender which is used to send the POST  request to the organizations/{organizationId}/admins/{cloudVaultId}/restore endpoint
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class OrganizationsOrganizationIdAdminsCloudVaultIdRestoreNodePostRequestSender : IOrganizationsOrganizationIdAdminsCloudVaultIdRestoreNodePostRequestSender, BriteNex.Client.Models.IRequestSender
+{
+    private InternalBifrostClient internalClient;
+
+    public OrganizationsOrganizationIdAdminsCloudVaultIdRestoreNodePostRequestSender(InternalBifrostClient internalClient, BriteNex.Client.Models.RequestMessage request)
+    {
+        this.internalClient = internalClient;
+        this.Request = request;
+        this.Options = this.internalClient.Options;
+        this.ServiceProvider = this.internalClient.ServiceProvider;
+
+    }
+
+    private Func<BriteNex.Client.Models.RequestMessage, Task<BriteNex.Client.Models.OrganizationAdmin>>? customPostAsync { get; set; }
+
+ public BriteNex.Client.Models.RequestMessage Request { get; }
+
+    public BriteNex.Client.Options.BifrostClientOptions Options { get; }
+    public IServiceProvider? ServiceProvider { get; }
+
+
+    /// <summary>
+    /// Gets the BriteNex.Client.Models.OrganizationAdmin.
+    /// </summary>
+    /// <returns>BriteNex.Client.Models.OrganizationAdmin</returns>    
+    public async Task<BriteNex.Client.Models.OrganizationAdmin> ExecuteAsync(CancellationToken cancellationToken = default)
+    {
+        if (customPostAsync != null)
+        {
+            return await customPostAsync(Request);
+        }
+        return await this.internalClient.SendAsync<BriteNex.Client.Models.OrganizationAdmin>(Request, cancellationToken);
+    }
+
+    /// <summary>
+    /// Sends the request and returns the raw HttpResponseMessage.
+    /// </summary>
+    /// <returns>HttpResponseMessage</returns>
+    public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+    {
+        return await this.internalClient.SendRawAsync(Request, cancellationToken);
+    }
+
+}

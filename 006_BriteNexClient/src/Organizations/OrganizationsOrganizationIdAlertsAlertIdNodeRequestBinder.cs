@@ -1,0 +1,51 @@
+namespace BriteNex.Client.Organizations;
+
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Net.Http;
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.Options;
+using Microsoft.Extensions.DependencyInjection;
+using BriteNex.Client.Models.Requests;
+
+/// <summary>
+/// A class representing the OrganizationsOrganizationIdAlertsAlertIdNodeRequestBuilder which is used to configure the call to the organizations/{organizationId}/alerts/{alertId} endpoint
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class OrganizationsOrganizationIdAlertsAlertIdNodeRequestBinder : IOrganizationsOrganizationIdAlertsAlertIdNodeRequestBinder
+{
+    private InternalBifrostClient internalClient;
+    private string route;
+    public OrganizationsOrganizationIdAlertsAlertIdNodeRequestBinder(InternalBifrostClient internalClient, string route)
+    {
+        this.internalClient = internalClient;
+        this.route = route;
+    }
+
+    /// <summary>
+    /// Creates an instance of the BriteNex.Client.Organizations.OrganizationsOrganizationIdAlertsAlertIdNodeGetRequestSender
+    /// </summary>               
+    /// <returns>BriteNex.Client.Organizations.OrganizationsOrganizationIdAlertsAlertIdNodeGetRequestSender</returns>
+    public IOrganizationsOrganizationIdAlertsAlertIdNodeGetRequestSender Get()
+    {
+
+        string allQueryParams = string.Empty;
+        allQueryParams = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>()
+		{
+
+		});        
+        var requestMessage = InternalBifrostClient.CreateRequest(
+            HttpMethod.Get,
+            this.route + allQueryParams,
+            "1",
+            false, 
+            null // Set body
+            ,null
+            ,false // use content type
+            ,false // is file request
+            ,customOptions: null);
+        return new OrganizationsOrganizationIdAlertsAlertIdNodeGetRequestSender(this.internalClient, requestMessage);
+    }    
+}

@@ -1,0 +1,62 @@
+namespace BriteNex.Client.Organizations;
+
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using BriteNex.Client;
+using System.Threading;
+using System.Threading.Tasks;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.Options;
+using Microsoft.Extensions.DependencyInjection;
+using BriteNex.Client.Models.Requests;
+
+/// <summary>
+/// A class representing the OrganizationsOrganizationIdAlertsNodeGetRequestSender which is used to send the GET  request to the organizations/{organizationId}/alerts endpoint
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class OrganizationsOrganizationIdAlertsNodeGetRequestSender : IOrganizationsOrganizationIdAlertsNodeGetRequestSender, BriteNex.Client.Models.IRequestSender
+{
+    private InternalBifrostClient internalClient;
+
+    public OrganizationsOrganizationIdAlertsNodeGetRequestSender(InternalBifrostClient internalClient, BriteNex.Client.Models.RequestMessage request)
+    {
+        this.internalClient = internalClient;
+        this.Request = request;
+        this.Options = this.internalClient.Options;
+        this.ServiceProvider = this.internalClient.ServiceProvider;
+
+    }
+
+    private Func<BriteNex.Client.Models.RequestMessage, Task<BriteNex.Client.Models.Responses.AlertsOrganizationGetAllResponse>>? customGetAsync { get; set; }
+
+ public BriteNex.Client.Models.RequestMessage Request { get; }
+
+    public BriteNex.Client.Options.BifrostClientOptions Options { get; }
+    public IServiceProvider? ServiceProvider { get; }
+
+
+    /// <summary>
+    /// Gets the BriteNex.Client.Models.Responses.AlertsOrganizationGetAllResponse.
+    /// </summary>
+    /// <returns>BriteNex.Client.Models.Responses.AlertsOrganizationGetAllResponse</returns>    
+    public async Task<BriteNex.Client.Models.Responses.AlertsOrganizationGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default)
+    {
+        if (customGetAsync != null)
+        {
+            return await customGetAsync(Request);
+        }
+        return await this.internalClient.SendAsync<BriteNex.Client.Models.Responses.AlertsOrganizationGetAllResponse>(Request, cancellationToken);
+    }
+
+    /// <summary>
+    /// Sends the request and returns the raw HttpResponseMessage.
+    /// </summary>
+    /// <returns>HttpResponseMessage</returns>
+    public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+    {
+        return await this.internalClient.SendRawAsync(Request, cancellationToken);
+    }
+
+}

@@ -1,0 +1,51 @@
+namespace BriteNex.Client.Organizations;
+
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Net.Http;
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.Options;
+using Microsoft.Extensions.DependencyInjection;
+using BriteNex.Client.Models.Requests;
+
+/// <summary>
+/// A class representing the OrganizationsOrganizationIdAlertsNodeRequestBuilder which is used to configure the call to the organizations/{organizationId}/alerts endpoint
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class OrganizationsOrganizationIdAlertsNodeRequestBinder : IOrganizationsOrganizationIdAlertsNodeRequestBinder
+{
+    private InternalBifrostClient internalClient;
+    private string route;
+    public OrganizationsOrganizationIdAlertsNodeRequestBinder(InternalBifrostClient internalClient, string route)
+    {
+        this.internalClient = internalClient;
+        this.route = route;
+    }
+
+    /// <summary>
+    /// Creates an instance of the BriteNex.Client.Organizations.OrganizationsOrganizationIdAlertsNodeGetRequestSender
+    /// </summary>               
+    /// <returns>BriteNex.Client.Organizations.OrganizationsOrganizationIdAlertsNodeGetRequestSender</returns>
+    public IOrganizationsOrganizationIdAlertsNodeGetRequestSender Get()
+    {
+
+        string allQueryParams = string.Empty;
+        allQueryParams = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>()
+		{
+
+		});        
+        var requestMessage = InternalBifrostClient.CreateRequest(
+            HttpMethod.Get,
+            this.route + allQueryParams,
+            "1",
+            false, 
+            null // Set body
+            ,null
+            ,false // use content type
+            ,false // is file request
+            ,customOptions: null);
+        return new OrganizationsOrganizationIdAlertsNodeGetRequestSender(this.internalClient, requestMessage);
+    }    
+}

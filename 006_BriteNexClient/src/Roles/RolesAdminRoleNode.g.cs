@@ -1,0 +1,14 @@
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Roles;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class RolesAdminRoleNode : global::BriteNex.Client.Models.RequestNode, IRolesAdminRoleNode
+{
+    private InternalBifrostClient _internalClient;
+
+    public IRolesAdminRolePermissionsNode Permissions
+    {
+        get => new RolesAdminRolePermissionsNode(this, _internalClient);
+    }
+}

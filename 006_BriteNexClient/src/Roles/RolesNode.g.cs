@@ -1,0 +1,14 @@
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Roles;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class RolesNode : global::BriteNex.Client.Models.RequestNode, IRolesNode
+{
+    private InternalBifrostClient _internalClient;
+
+    public IRolesAdminRoleNode this[global::BriteNex.Client.Enums.AdminRoles AdminRole]
+    {
+        get => new RolesAdminRoleNode(this, AdminRole, _internalClient);
+    }
+}

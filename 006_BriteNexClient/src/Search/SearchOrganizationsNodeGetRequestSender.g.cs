@@ -1,0 +1,39 @@
+using System.CodeDom.Compiler;
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using BriteNex.Client;
+using BriteNex.Client.Options;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Search;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class SearchOrganizationsNodeGetRequestSender : ISearchOrganizationsNodeGetRequestSender, IRequestSender
+{
+    private InternalBifrostClient _internalClient;
+    public RequestMessage Request { get; }
+    public BifrostClientOptions Options { get; }
+    public IServiceProvider? ServiceProvider { get; }
+
+    public SearchOrganizationsNodeGetRequestSender(InternalBifrostClient internalClient, RequestMessage request)
+    {
+        _internalClient = internalClient;
+        Request = request;
+        Options = _internalClient.Options;
+        ServiceProvider = _internalClient.ServiceProvider;
+    }
+    
+    private Func<RequestMessage, Task<global::BriteNex.Client.Models.Responses.SearchOrganizationsGetAllResponse>>? customGetAsync { get; set; }
+    public async Task<global::BriteNex.Client.Models.Responses.SearchOrganizationsGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default)
+    {
+        if (customGetAsync != null)
+            return await customGetAsync(Request);
+        return await _internalClient.SendAsync<global::BriteNex.Client.Models.Responses.SearchOrganizationsGetAllResponse>(Request, cancellationToken);
+    }
+    public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+    {
+        return await _internalClient.SendRawAsync(Request, cancellationToken);
+    }
+}

@@ -1,0 +1,15 @@
+namespace BriteNex.Client.System
+{
+    /// <summary>
+    /// Request node for the /system/alerts/{system-alert-id}/restore API endpoint
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ISystemAlertsSystemAlertIdRestoreNode
+    {
+        /// <summary>
+        /// Creates a request binder for this endpoint node
+        /// </summary>
+        /// <returns>A request binder with methods for selecting HTTP operations</returns>
+        ISystemAlertsSystemAlertIdRestoreNodeRequestBinder Request();
+    }
+}

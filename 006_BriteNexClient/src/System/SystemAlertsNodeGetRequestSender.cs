@@ -1,0 +1,52 @@
+namespace BriteNex.Client.System
+{
+    /// <summary>
+    /// Helper sender that exposes custom HTTP call overrides.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public class SystemAlertsNodeGetRequestSender : ISystemAlertsNodeGetRequestSender, IRequestSender
+    {
+        private readonly InternalBifrostClient internalClient;
+        /// <summary>
+        /// This override returns AlertsGetAllResponse.
+        /// </summary>
+        private global::System.Func<BriteNex.Client.Models.RequestMessage, global::System.Threading.Tasks.Task<BriteNex.Client.Models.Responses.AlertsGetAllResponse>>? customGetAsync;
+
+        /// <summary />
+        public SystemAlertsNodeGetRequestSender(InternalBifrostClient internalClient, BriteNex.Client.Models.RequestMessage request)
+        {
+            this.internalClient = internalClient;
+            this.Request = request;
+            this.Options = this.internalClient.Options;
+            this.ServiceProvider = this.internalClient.ServiceProvider;
+        }
+        /// <summary />
+        public BriteNex.Client.Models.RequestMessage Request { get; }
+        /// <summary />
+        public BriteNex.Client.Options.BifrostClientOptions Options { get; }
+        /// <summary />
+        public global::System.IServiceProvider? ServiceProvider { get; }
+
+        /// <summary>
+        /// Executes the HTTP Get request asynchronously.
+        /// </summary>
+        public async global::System.Threading.Tasks.Task<BriteNex.Client.Models.Responses.AlertsGetAllResponse> ExecuteAsync(global::System.Threading.CancellationToken cancellationToken = default)
+        {
+          // An override replaces sending and receives no cancellation token.
+          if (this.customGetAsync != null)
+          {
+            return await this.customGetAsync(this.Request);
+          }
+          return await this.internalClient.SendAsync<BriteNex.Client.Models.Responses.AlertsGetAllResponse>(this.Request, cancellationToken);
+        }
+
+        /// <summary>
+        /// Executes the HTTP Get request asynchronously, returning a raw `HttpResponseMessage` result.
+        /// </summary>
+        public async global::System.Threading.Tasks.Task<global::System.Net.Http.HttpResponseMessage> ExecuteRawAsync(global::System.Threading.CancellationToken cancellationToken = default)
+        {
+          // The raw call ignores customGetAsync.
+          return await this.internalClient.SendRawAsync(this.Request, cancellationToken);
+        }
+    }
+}

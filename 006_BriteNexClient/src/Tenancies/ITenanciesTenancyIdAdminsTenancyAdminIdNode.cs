@@ -1,0 +1,21 @@
+namespace BriteNex.Client.Tenancies
+{
+    /// <summary>
+    /// Request node for the /tenancies/{tenancy-id}/admins/{tenancy-admin-id} API endpoint
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdAdminsTenancyAdminIdNode
+    {
+        /// <summary>
+        /// Node binder for /tenancies/{tenancy-id}/admins/{tenancy-admin-id}/accept operations
+        /// </summary>
+        /// <returns>Node interface for the specified path</returns>
+        ITenanciesTenancyIdAdminsTenancyAdminIdAcceptNode Accept { get; }
+
+        /// <summary>
+        /// Creates a request binder for this endpoint node
+        /// </summary>
+        /// <returns>A request binder with methods for selecting HTTP operations</returns>
+        ITenanciesTenancyIdAdminsTenancyAdminIdNodeRequestBinder Request();
+    }
+}

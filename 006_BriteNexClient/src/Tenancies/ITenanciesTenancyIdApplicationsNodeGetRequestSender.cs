@@ -1,0 +1,26 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Core;
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Options;
+
+namespace BriteNex.Client.Tenancies;
+
+/// <summary>
+/// Request sender interface for executing get requests on endpoints from 'applications'.
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdApplicationsNodeGetRequestSender : IRequestSender
+{
+    BifrostClientOptions Options { get; }
+    IServiceProvider ServiceProvider { get; }
+
+    /// <summary>
+    /// Executes the GET request with deserialization.
+    /// </summary>
+    Task<ApplicationsGetAllResponse?> ExecuteAsync(CancellationToken cancellationToken = default);
+
+    /// <summary>
+    /// Executes the GET request returning the raw response.
+    /// </summary>
+    Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+}

@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Core;
+
+namespace BriteNex.Client.Tenancies;
+
+/// <summary>
+/// Node interface for endpoints at 'authentication/applications/authenticationApplicationId/configurations/authenticationConfigurationId/content'.
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationIdContentNode
+{
+    /// <summary>
+    /// Request builder for this node.
+    /// </summary>
+    ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationIdContentNodeRequestBinder Request();
+}

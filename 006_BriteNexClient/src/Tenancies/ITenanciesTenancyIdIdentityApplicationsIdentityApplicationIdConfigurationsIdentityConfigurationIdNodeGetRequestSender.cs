@@ -1,0 +1,39 @@
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+namespace BriteNex.Client.Tenancies
+{
+    /// <summary>
+    /// Sender for GET on one identity configuration. ExecuteAsync parses the reply as an
+    /// IdentityConfiguration and throws a ProblemDetailsException or a request exception on
+    /// failure. ExecuteRawAsync returns the unparsed response, which the caller must dispose.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdNodeGetRequestSender : IRequestSender
+    {
+        /// <summary>
+        /// Gets the client options.
+        /// </summary>
+        global::BriteNex.Client.Options.BifrostClientOptions Options { get; }
+
+        /// <summary>
+        /// Gets the service provider.
+        /// </summary>
+        global::System.IServiceProvider ServiceProvider { get; }
+
+        /// <summary>
+        /// GET /tenancies/{tenancy-id}/identity-applications/{identity-application-id}/configurations/{identity-configuration-id} (IdentityConfigurations_Get)
+        /// </summary>
+        /// <param name="cancellationToken">Cancellation token.</param>
+        /// <returns>The parsed response.</returns>
+        /// <exception cref="global::BriteNex.Client.Common.ProblemDetailsException">Thrown when response JSON is a Problem+JSON body.</exception>
+        /// <exception cref="global::BriteNex.Client.Common.GetTenancyIdentityApplicationsConfigurationsIdentityConfigurationIdRequestException">Thrown for a non-success response.</exception>
+        global::System.Threading.Tasks.Task<global::BriteNex.Client.Models.IdentityConfiguration> ExecuteAsync(global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// GET /tenancies/{tenancy-id}/identity-applications/{identity-application-id}/configurations/{identity-configuration-id} (IdentityConfigurations_Get)
+        /// </summary>
+        /// <param name="cancellationToken">Cancellation token.</param>
+        /// <returns>The raw HTTP response message.</returns>
+        global::System.Threading.Tasks.Task<global::System.Net.Http.HttpResponseMessage> ExecuteRawAsync(global::System.Threading.CancellationToken cancellationToken = default);
+    }
+}

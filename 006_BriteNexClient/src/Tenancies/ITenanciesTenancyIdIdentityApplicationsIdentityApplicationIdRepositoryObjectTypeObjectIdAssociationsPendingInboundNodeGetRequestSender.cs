@@ -1,0 +1,22 @@
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Options;
+namespace BriteNex.Client.Tenancies
+{
+    /// <summary>
+    /// Sends the pending inbound association list.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingInboundNodeGetRequestSender : IRequestSender
+    {
+        BifrostClientOptions Options { get; }
+        System.IServiceProvider ServiceProvider { get; }
+        /// <summary>
+        /// Returns the list response for pending inbound items.
+        /// </summary>
+        System.Threading.Tasks.Task<RepositoryAssociationsPendingInboundGetAllResponse> ExecuteAsync(System.Threading.CancellationToken cancellationToken = default);
+        /// <summary>
+        /// Raw response; the caller disposes it.
+        /// </summary>
+        System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> ExecuteRawAsync(System.Threading.CancellationToken cancellationToken = default);
+    }
+}

@@ -1,0 +1,23 @@
+namespace BriteNex.Client.Tenancies
+{
+    using System;
+    using System.Net.Http;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using BriteNex.Client.Models;
+    using BriteNex.Client.Models.Responses;
+    using BriteNex.Client.Options;
+
+    /// <summary>
+    /// Sender for the object-type pending-inbound listing. ExecuteAsync returns
+    /// RepositoryPendingInboundGetAllResponse; ExecuteRawAsync returns the HttpResponseMessage.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingInboundNodeGetRequestSender : IRequestSender
+    {
+        BifrostClientOptions Options { get; }
+        global::System.IServiceProvider ServiceProvider { get; }
+        Task<RepositoryPendingInboundGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default);
+        Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+    }
+}

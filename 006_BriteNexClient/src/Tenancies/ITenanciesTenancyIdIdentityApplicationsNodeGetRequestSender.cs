@@ -1,0 +1,24 @@
+namespace BriteNex.Client.Tenancies
+{
+    using System;
+    using System.Net.Http;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using BriteNex.Client.Models;
+    using BriteNex.Client.Models.Responses;
+    using BriteNex.Client.Options;
+
+    /// <summary>
+    /// Sender for listing identity applications. ExecuteAsync returns
+    /// IdentityApplicationsGetAllResponse; ExecuteRawAsync returns the HttpResponseMessage for
+    /// status and headers.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdIdentityApplicationsNodeGetRequestSender : IRequestSender
+    {
+        BifrostClientOptions Options { get; }
+        global::System.IServiceProvider ServiceProvider { get; }
+        Task<IdentityApplicationsGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default);
+        Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+    }
+}

@@ -1,0 +1,24 @@
+namespace BriteNex.Client.Tenancies
+{
+    using System;
+    using System.Net.Http;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using BriteNex.Client.Models;
+    using BriteNex.Client.Models.Requests;
+    using BriteNex.Client.Models.Responses;
+    using BriteNex.Client.Options;
+
+    /// <summary>
+    /// Sender for reading one cluster. ExecuteAsync returns the Cluster model; ExecuteRawAsync
+    /// returns the HttpResponseMessage.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdIdentityClustersClusterIdNodeGetRequestSender : IRequestSender
+    {
+        BifrostClientOptions Options { get; }
+        global::System.IServiceProvider ServiceProvider { get; }
+        Task<Cluster> ExecuteAsync(CancellationToken cancellationToken = default);
+        Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+    }
+}

@@ -1,0 +1,11 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Enums;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentitySynchronizeSyncsNodeRequestBinder
+{
+  ITenanciesTenancyIdIdentitySynchronizeSyncsNodeRequestBinder SyncStatusFilter(SyncStatusFilter syncStatusFilter);
+  ITenanciesTenancyIdIdentitySynchronizeSyncsNodeGetRequestSender Get();
+}

@@ -1,0 +1,9 @@
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultClearIdxTypeAttributesAttributeNodeRequestBinder
+{
+  ITenanciesTenancyIdIdentityVaultClearIdxTypeAttributesAttributeNodePostRequestSender Post();
+}

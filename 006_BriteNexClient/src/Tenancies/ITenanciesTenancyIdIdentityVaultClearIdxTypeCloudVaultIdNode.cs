@@ -1,0 +1,10 @@
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdNode
+{
+  ITenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdAttributesNode Attributes { get; }
+  ITenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdNodeRequestBinder Request();
+}

@@ -1,0 +1,25 @@
+using System;
+using System.CodeDom.Compiler;
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Options;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxContactNode
+{
+  ITenanciesTenancyIdIdentityVaultIdxContactIdxContactIdNode this[Guid IdxContactId] { get; }
+  ITenanciesTenancyIdIdentityVaultIdxContactNodeRequestBinder Request();
+}
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxContactNodeGetRequestSender : IRequestSender
+{
+  BifrostClientOptions Options { get; }
+  IServiceProvider ServiceProvider { get; }
+  Task<IdentityIdxContactGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default);
+  Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+}

@@ -1,0 +1,11 @@
+using System.CodeDom.Compiler;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNodeRequestBinder
+{
+  ITenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNodeRequestBinder Select(string select);
+  ITenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNodeRequestBinder Expand(string expand);
+  ITenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNodeGetRequestSender Get();
+}

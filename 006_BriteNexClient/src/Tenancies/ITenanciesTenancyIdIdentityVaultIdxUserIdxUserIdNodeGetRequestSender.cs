@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using System.Runtime.CompilerServices;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxUserIdxUserIdNodeGetRequestSender : IRequestSender
+{
+    BriteNex.Client.Options.BifrostClientOptions Options { get; }
+
+    System.IServiceProvider ServiceProvider { get; }
+
+    System.Threading.Tasks.Task<BriteNex.Client.Models.IdxUser> ExecuteAsync(System.Threading.CancellationToken cancellationToken = default);
+
+    System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> ExecuteRawAsync(System.Threading.CancellationToken cancellationToken = default);
+}

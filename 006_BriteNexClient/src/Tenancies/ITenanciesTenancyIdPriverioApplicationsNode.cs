@@ -1,0 +1,26 @@
+using System;
+using System.Net.Http;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Requests;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.DependencyInjection;
+using IdentityModel.Client;
+using System.Runtime.CompilerServices;
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdPriverioApplicationsNode
+    {
+
+        /// <summary>
+        /// Navigates to a specific PRIVERIO application in the tenancy.
+        /// </summary>
+        ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNode this[ System.Guid PriverioApplicationId ]
+        {
+            get;
+        }
+
+        ITenanciesTenancyIdPriverioApplicationsNodeRequestBinder Request();
+    }
+}

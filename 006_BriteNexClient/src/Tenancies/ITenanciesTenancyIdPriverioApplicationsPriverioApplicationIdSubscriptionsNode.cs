@@ -1,0 +1,26 @@
+using System.Net.Http;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Requests;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.DependencyInjection;
+using BriteNex.Client.Enums;
+using IdentityModel.Client;
+using System.Runtime.CompilerServices;
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsNode
+    {
+
+        /// <summary>
+        /// Navigates to the subscriptions for a specific PRIVERIO resource type.
+        /// </summary>
+        ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypeNode this[ BriteNex.Client.Enums.PriverioResourceType PriverioResourceType ]
+        {
+            get;
+        }
+
+        ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsNodeRequestBinder Request();
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Runtime.CompilerServices;
+using BriteNex.Client;
+using BriteNex.Client.Exceptions;
+using BriteNex.Client.Models;
+using Microsoft.Extensions.DependencyInjection;
+
+#nullable disable
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdPriverioLicensesLicenseIdUsageNodeGetRequestSender : IRequestSender
+    {
+        BriteNex.Client.Options.BifrostClientOptions Options { get; }
+        global::System.IServiceProvider ServiceProvider { get; }
+
+        Task<BriteNex.Client.Models.LicenseUsageWithAverage> ExecuteAsync(CancellationToken cancellationToken = default);
+
+        Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Net.Http;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Requests;
+using BriteNex.Client.Models.Responses;
+using Microsoft.Extensions.DependencyInjection;
+using IdentityModel.Client;
+using System.Runtime.CompilerServices;
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsNode
+    {
+
+        ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNode this[ System.Guid SessionId ]
+        {
+            get;
+        }
+
+    }
+}

@@ -1,0 +1,18 @@
+using System.Net.Http;
+using BriteNex.Client.Models;
+using Microsoft.Extensions.DependencyInjection;
+
+#nullable disable
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public interface ITenanciesTenancyIdPriverioLicensesValidateNodeRequestBinder
+    {
+
+        /// <summary>
+        /// Validate telemetry concerning the priverio client.
+        /// </summary>
+        ITenanciesTenancyIdPriverioLicensesValidateNodePostRequestSender Post(BriteNex.Client.Models.PriverioClientTelemetry body);
+    }
+}

@@ -1,0 +1,29 @@
+using BriteNex.Client.Models;
+using System.CodeDom.Compiler;
+namespace BriteNex.Client.Tenancies;
+/// <summary>
+/// A node for the TenanciesTenancyIdAdminsTenancyAdminIdNode
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdAdminsTenancyAdminIdNode : RequestNode, ITenanciesTenancyIdAdminsTenancyAdminIdNode
+{
+    private readonly InternalBifrostClient internalClient;
+
+    /// <summary>
+    /// Navigates to the accept route.
+    /// </summary>
+    public ITenanciesTenancyIdAdminsTenancyAdminIdAcceptNode Accept
+    {
+        get
+        {
+            return new TenanciesTenancyIdAdminsTenancyAdminIdAcceptNode(this, internalClient);
+        }
+    }
+    /// <summary>
+    /// Creates a request binder for configuring and executing HTTP requests.
+    /// </summary>
+    public ITenanciesTenancyIdAdminsTenancyAdminIdNodeRequestBinder Request()
+    {
+        return new TenanciesTenancyIdAdminsTenancyAdminIdNodeRequestBinder(internalClient, GetPath());
+    }
+}

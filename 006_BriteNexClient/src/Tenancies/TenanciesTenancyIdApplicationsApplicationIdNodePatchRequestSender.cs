@@ -1,0 +1,69 @@
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Requests;
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Options;
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace BriteNex.Client.Tenancies;
+
+/// <summary>Allows sending a Patch request for the tenanciesTenancyIdApplicationsApplicationId node.</summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdApplicationsApplicationIdNodePatchRequestSender : ITenanciesTenancyIdApplicationsApplicationIdNodePatchRequestSender, IRequestSender
+{
+    private readonly InternalBifrostClient _client;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="TenanciesTenancyIdApplicationsApplicationIdNodePatchRequestSender"></see> with
+    /// an internal client and a request to be used when sending requests.
+    /// </summary>
+    /// <param name="internalClient">The internalClient</param>
+    /// <param name="request">The request</param>
+    public TenanciesTenancyIdApplicationsApplicationIdNodePatchRequestSender(InternalBifrostClient internalClient, RequestMessage request)
+    {
+        _client = internalClient;
+        Request = request;
+        Options = _client.Options;
+        ServiceProvider = _client.ServiceProvider;
+    }
+
+    private Func<RequestMessage, Task<Application>>? customPatchAsync { get; set; }
+
+    /// <summary>The request</summary>
+    public RequestMessage Request { get; }
+
+    /// <summary>The client options</summary>
+    public BifrostClientOptions Options { get; }
+
+    /// <summary>The service provider</summary>
+    public IServiceProvider? ServiceProvider { get; }
+
+    /// <summary>Sends a Patch request over http.</summary>
+    /// <param name="cancellationToken">The CancellationToken to use.</param>
+    /// <returns>
+    /// A <see cref="Task" /> containing the response from the request. The response
+    /// is a <see cref="Application"/>, a HTTP error code if unsuccessful.
+    /// </returns>
+    public async Task<Application> ExecuteAsync(CancellationToken cancellationToken = default)
+    {
+        if (customPatchAsync is not null)
+        {
+            return await customPatchAsync(Request);
+        }
+
+        return await _client.SendAsync<Application>(Request, cancellationToken: cancellationToken);
+    }
+
+    /// <summary>Sends a Patch request over http as a <see cref="NetHttpResponseMessage" /></summary>
+    /// <param name="cancellationToken">The CancellationToken to use.</param>
+    /// <returns>
+    /// A <see cref="Task" /> containing the <see cref="NetHttpResponseMessage" />.
+    /// </returns>
+    public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+    {
+        return await _client.SendRawAsync(Request, cancellationToken: cancellationToken);
+    }
+}

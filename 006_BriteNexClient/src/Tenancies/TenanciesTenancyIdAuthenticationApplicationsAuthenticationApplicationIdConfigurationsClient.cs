@@ -1,0 +1,168 @@
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Requests;
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Options;
+using System.Collections.Generic;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+
+namespace BriteNex.Client.Tenancies;
+
+/// <summary>Binds a request.</summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder : ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder
+{
+    private readonly InternalBifrostClient _client;
+    private readonly string _route;
+
+    private string? _select;
+    private string? _filter;
+    private string? _expand;
+    private string? _orderBy;
+    private int? _top;
+    private int? _skip;
+    private bool? _count;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"></see> with
+    /// a route and an internal client to be used when sending requests.
+    /// </summary>
+    /// <param name="internalClient">The internalClient</param>
+    /// <param name="route">The route</param>
+    public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder(InternalBifrostClient internalClient, string route)
+    {
+        _client = internalClient;
+        _route = route;
+    }
+
+    /// <summary>Sets the option to select a portion of the query</summary>
+    /// <param name="select">The OData $select expression.</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder Select(string select)
+    {
+        _select = select;
+
+        return this;
+    }
+
+    /// <summary>Sets the option to filter query results</summary>
+    /// <param name="filter">An OData $filter expression.</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder Filter(string filter)
+    {
+        _filter = filter;
+
+        return this;
+    }
+
+    /// <summary>Sets the option to expand query results</summary>
+    /// <param name="expand">An OData $expand expression.</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder Expand(string expand)
+    {
+        _expand = expand;
+
+        return this;
+    }
+
+    /// <summary>Sets the option to select order results</summary>
+    /// <param name="orderBy">An OData $orderBy expression.</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder OrderBy(string orderBy)
+    {
+        _orderBy = orderBy;
+
+        return this;
+    }
+
+    /// <summary>Sets the option to get top n results</summary>
+    /// <param name="top">The number of items to select</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder Top(int top)
+    {
+        _top = top;
+
+        return this;
+    }
+
+    /// <summary>Sets the option to skip n results</summary>
+    /// <param name="skip">The number of items to skip</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder Skip(int skip)
+    {
+        _skip = skip;
+
+        return this;
+    }
+
+    /// <summary>Sets the option to include count</summary>
+    /// <param name="count">Indicates whether the count of items should be included.</param>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeRequestBinder Count(bool count)
+    {
+        _count = count;
+
+        return this;
+    }
+
+    /// <summary>Sends a Get request as a <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeGetRequestSender" /></summary>
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeGetRequestSender"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeGetRequestSender Get()
+    {
+        var parameters = string.Empty;
+        parameters = InternalBifrostClient.BuildQueryParams(
+            new Dictionary<string, object?>
+            {
+                { "$select", _select },
+                { "$filter", _filter },
+                { "$expand", _expand },
+                { "$orderBy", _orderBy },
+                { "$top", _top },
+                { "$skip", _skip },
+                { "$count", _count }
+            }
+        );
+
+        var request = InternalBifrostClient.CreateRequest(
+            method: HttpMethod.Get,
+            path: $"{_route}{parameters}",
+            version: "1",
+            verbIsWriteOperation: false,
+            body: null,
+            contentType: null,
+            disableSigning: false,
+            disableAutoPagination: false
+            , operationId: null
+        );
+
+        return new TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodeGetRequestSender(_client, request);
+    }
+    /// <summary>Sends a Post request as a <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodePostRequestSender" /></summary>
+    /// <param name="body">A AuthenticationConfigurationContent instance.</param> 
+    /// <returns>A <see cref="ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodePostRequestSender"/> object</returns>
+    public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodePostRequestSender Post(AuthenticationConfigurationContent body)
+    {
+        var parameters = string.Empty;
+        parameters = InternalBifrostClient.BuildQueryParams(
+            new Dictionary<string, object?>
+            {
+                { "$select", _select },
+                { "$expand", _expand }
+            }
+        );
+
+        var request = InternalBifrostClient.CreateRequest(
+            method: HttpMethod.Post,
+            path: $"{_route}{parameters}",
+            version: "1",
+            verbIsWriteOperation: false,
+            body: body,
+            contentType: "application/json",
+            disableSigning: false,
+            disableAutoPagination: false
+            , operationId: null
+        );
+
+        return new TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNodePostRequestSender(_client, request);
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+
+namespace BriteNex.Client.Tenancies
+{
+    [GeneratedCode("bifrost-generator", "1.0.0")]
+    public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNodePostRequestSender : ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNodePostRequestSender, IRequestSender
+    {
+        private readonly InternalBifrostClient _internalClient;
+
+        public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNodePostRequestSender(
+            InternalBifrostClient internalClient,
+            RequestMessage request)
+        {
+            _internalClient = internalClient;
+            Request = request;
+            Options = _internalClient.Options;
+            ServiceProvider = _internalClient.ServiceProvider;
+        }
+
+        private Func<RequestMessage, Task<ResponseMessage>>? customPostAsync { get; set; }
+
+        public RequestMessage Request { get; }
+
+        public BifrostClientOptions Options { get; }
+
+        public IServiceProvider ServiceProvider { get; }
+
+        public async Task<ResponseMessage> ExecuteAsync(
+            CancellationToken cancellationToken = default)
+        {
+            if (customPostAsync != null)
+            {
+                return await customPostAsync(Request);
+            }
+
+            return await _internalClient.SendAsync<ResponseMessage>(
+                Request, cancellationToken);
+        }
+
+        public async Task<HttpResponseMessage> ExecuteRawAsync(
+            CancellationToken cancellationToken = default)
+        {
+            return await _internalClient.SendRawAsync(Request, cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Tenancies
+{
+    [GeneratedCode("bifrost-generator", "1.0.0")]
+    public class TenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNode : RequestNode, ITenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNode
+    {
+        private InternalBifrostClient _internalClient;
+
+        public ITenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNodeRequestBinder
+            Request()
+        {
+            return new TenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNodeRequestBinder(
+                _internalClient, GetPath());
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Tenancies;
+
+/// <summary>
+/// Request node for the TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode endpoint.
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode
+{
+    private readonly InternalBifrostClient _internalClient;
+
+    public ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode Email => new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode(this, _internalClient);
+}

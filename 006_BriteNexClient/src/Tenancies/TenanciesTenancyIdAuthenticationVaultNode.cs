@@ -1,0 +1,15 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Tenancies;
+
+/// <summary>
+/// Request node for the TenanciesTenancyIdAuthenticationVaultNode endpoint.
+/// </summary>
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdAuthenticationVaultNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultNode
+{
+    private readonly InternalBifrostClient _internalClient;
+
+    public ITenanciesTenancyIdAuthenticationVaultIdxUserNode IdxUser => new TenanciesTenancyIdAuthenticationVaultIdxUserNode(this, _internalClient);
+}

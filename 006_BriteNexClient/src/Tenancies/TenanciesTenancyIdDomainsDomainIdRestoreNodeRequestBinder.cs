@@ -1,0 +1,30 @@
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Net.Http;
+using BriteNex.Client;
+
+namespace BriteNex.Client.Tenancies;
+
+#pragma warning disable CS0219, CS0162, CS0168
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdDomainsDomainIdRestoreNodeRequestBinder : ITenanciesTenancyIdDomainsDomainIdRestoreNodeRequestBinder
+{
+    private InternalBifrostClient _client;
+    private string _route;
+
+    public TenanciesTenancyIdDomainsDomainIdRestoreNodeRequestBinder(InternalBifrostClient internalClient, string route)
+    {
+        _client = internalClient;
+        _route = route;
+    }
+
+    public ITenanciesTenancyIdDomainsDomainIdRestoreNodePostRequestSender Post()
+    {
+        var queryString = string.Empty;
+        queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{});
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, null, null, false, false, operationBaseUri: null);
+        return new TenanciesTenancyIdDomainsDomainIdRestoreNodePostRequestSender(_client, requestMessage);
+    }
+
+}

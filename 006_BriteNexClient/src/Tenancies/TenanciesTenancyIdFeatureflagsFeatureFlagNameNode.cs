@@ -1,0 +1,18 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Tenancies;
+
+#pragma warning disable CS0219, CS0162, CS0168
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdFeatureflagsFeatureFlagNameNode : RequestNode, ITenanciesTenancyIdFeatureflagsFeatureFlagNameNode
+{
+    private InternalBifrostClient _client;
+
+    public ITenanciesTenancyIdFeatureflagsFeatureFlagNameNodeRequestBinder Request()
+    {
+        return new TenanciesTenancyIdFeatureflagsFeatureFlagNameNodeRequestBinder(_client, GetPath());
+    }
+}

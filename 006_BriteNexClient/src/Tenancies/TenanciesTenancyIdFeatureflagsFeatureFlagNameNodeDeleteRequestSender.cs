@@ -1,0 +1,50 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json.Serialization;
+using System.Threading;
+using System.Threading.Tasks;
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Options;
+
+namespace BriteNex.Client.Tenancies;
+
+#pragma warning disable CS0219, CS0162, CS0168
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdFeatureflagsFeatureFlagNameNodeDeleteRequestSender : ITenanciesTenancyIdFeatureflagsFeatureFlagNameNodeDeleteRequestSender, IRequestSender
+{
+    private InternalBifrostClient _client;
+    private Func<RequestMessage, Task<ResponseMessage>> customDeleteAsync { get; set; }
+
+    public TenanciesTenancyIdFeatureflagsFeatureFlagNameNodeDeleteRequestSender(InternalBifrostClient internalClient, RequestMessage request)
+    {
+        _client = internalClient;
+        Request = request;
+        Options = _client.Options;
+        ServiceProvider = _client.ServiceProvider;
+    }
+
+    public RequestMessage Request { get; }
+    public BifrostClientOptions Options { get; }
+    public IServiceProvider ServiceProvider { get; }
+
+    /// <summary>Executes the DELETE request and returns the deserialized response.</summary>
+    public async Task<ResponseMessage> ExecuteAsync(CancellationToken cancellationToken = default)
+    {
+        if (customDeleteAsync != null)
+        {
+            return await customDeleteAsync(Request);
+        }
+        return await _client.SendAsync<ResponseMessage>(Request, cancellationToken);
+    }
+
+    /// <summary>Executes the DELETE request and returns the raw HTTP response message.</summary>
+    public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+    {
+        return await _client.SendRawAsync(Request, cancellationToken);
+    }
+}

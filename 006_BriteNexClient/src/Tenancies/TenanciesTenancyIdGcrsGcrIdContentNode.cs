@@ -1,0 +1,30 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client.Models;
+
+namespace BriteNex.Client.Tenancies
+{
+    /// <summary>
+    /// Fluent API builder for TenanciesTenancyIdGcrsGcrIdContent
+    /// </summary>
+    [GeneratedCode("bifrost-generator", "1.0.0")]
+    public class TenanciesTenancyIdGcrsGcrIdContentNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdGcrsGcrIdContentNode
+    {
+        #region Properties
+
+        private readonly InternalBifrostClient internalClient;
+
+        #endregion Properties
+
+        #region API
+
+        /// <summary>
+        /// Create request builder
+        /// </summary>
+        public ITenanciesTenancyIdGcrsGcrIdContentNodeRequestBinder Request()
+        {
+            return new TenanciesTenancyIdGcrsGcrIdContentNodeRequestBinder(internalClient, GetPath());
+        }
+
+        #endregion API
+    }
+}

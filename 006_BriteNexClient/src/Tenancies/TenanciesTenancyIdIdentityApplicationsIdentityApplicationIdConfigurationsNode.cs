@@ -1,0 +1,47 @@
+namespace BriteNex.Client.Tenancies;
+
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using BriteNex.Client.Models;
+using BriteNex.Client.Http;
+using BriteNex.Client.Options;
+
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNode
+{
+    private readonly InternalBifrostClient _internalClient;
+
+    public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdNode this[Guid IdentityConfigurationId] => new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdNode(this, IdentityConfigurationId, _internalClient);
+    #region Navigation Properties
+
+    public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsContentNode Content
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsContentNode(this, _internalClient);
+        }
+    }
+    public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNode Verify
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNode(this, _internalClient);
+        }
+    }
+
+    #endregion
+    #region Handlers
+    public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNodeRequestBinder Request()
+    {
+        return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNodeRequestBinder(_internalClient, GetPath());
+    }
+
+    #endregion Handlers
+
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Threading.Tasks;
+using System.Threading;
+using System.Net.Http;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Responses;
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNodeGetRequestSender : ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNodeGetRequestSender, IRequestSender
+    {
+        private readonly InternalBifrostClient _client;
+        private Func<RequestMessage, Task<BriteNex.Client.Models.Responses.RepositoryPendingExportGetAllResponse>>? customGetAsync;
+
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNodeGetRequestSender(InternalBifrostClient internalClient, RequestMessage request)
+        {
+            _client = internalClient;
+            Request = request;
+            Options = _client.Options;
+            ServiceProvider = _client.ServiceProvider;
+        }
+        
+        public RequestMessage Request { get; }
+        public Options.BifrostClientOptions Options { get; }
+        public IServiceProvider ServiceProvider { get; }
+        
+        
+        public async Task<BriteNex.Client.Models.Responses.RepositoryPendingExportGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default)
+        {
+            if (customGetAsync != null)
+            {
+                return await customGetAsync.Invoke(Request);
+            }
+            return await _client.SendAsync<BriteNex.Client.Models.Responses.RepositoryPendingExportGetAllResponse>(Request, cancellationToken);
+        }
+        
+        public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+        {
+            return await _client.SendRawAsync(Request, cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace BriteNex.Client.Tenancies;
+
+using System;
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using BriteNex.Client.Models;
+using BriteNex.Client.Http;
+using BriteNex.Client.Options;
+
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdIdentityApplicationsNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsNode
+{
+    private readonly InternalBifrostClient _internalClient;
+
+    public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdNode this[Guid IdentityApplicationId] => new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdNode(this, IdentityApplicationId, _internalClient);
+    #region Navigation Properties
+
+
+    #endregion
+
+    #region Handlers
+    public ITenanciesTenancyIdIdentityApplicationsNodeRequestBinder Request()
+    {
+        return new TenanciesTenancyIdIdentityApplicationsNodeRequestBinder(_internalClient, GetPath());
+    }
+
+    #endregion Handlers
+
+}

@@ -1,0 +1,23 @@
+using System.Net.Http;
+using BriteNex.Client.Models;
+using BriteNex.Client.Models.Responses;
+
+namespace BriteNex.Client.Tenancies
+{
+    [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
+    public class TenanciesTenancyIdIdentityClustersNode : RequestNode, ITenanciesTenancyIdIdentityClustersNode
+    {
+        private readonly InternalBifrostClient _client;
+
+
+        public ITenanciesTenancyIdIdentityClustersClusterIdNode this[int ClusterId]
+        {
+            get { return new TenanciesTenancyIdIdentityClustersClusterIdNode(this, ClusterId, _client); }
+        }
+
+        public ITenanciesTenancyIdIdentityClustersNodeRequestBinder Request()
+        {
+            return new TenanciesTenancyIdIdentityClustersNodeRequestBinder(_client, GetPath());
+        }
+    }
+}

@@ -1,0 +1,71 @@
+namespace BriteNex.Client.Tenancies;
+
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using BriteNex.Client.Models;
+using BriteNex.Client.Http;
+using BriteNex.Client.Options;
+
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdIdentityNode : RequestNode, ITenanciesTenancyIdIdentityNode
+{
+    private readonly InternalBifrostClient _internalClient;
+
+
+    #region Navigation Properties
+
+    public ITenanciesTenancyIdIdentityApplicationsNode Applications
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentityApplicationsNode(this, _internalClient);
+        }
+    }
+    public ITenanciesTenancyIdIdentityClustersNode Clusters
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentityClustersNode(this, _internalClient);
+        }
+    }
+    public ITenanciesTenancyIdIdentityRulesNode Rules
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentityRulesNode(this, _internalClient);
+        }
+    }
+    public ITenanciesTenancyIdIdentitySchemasNode Schemas
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentitySchemasNode(this, _internalClient);
+        }
+    }
+    public ITenanciesTenancyIdIdentitySynchronizeNode Synchronize
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentitySynchronizeNode(this, _internalClient);
+        }
+    }
+    public ITenanciesTenancyIdIdentityVaultNode Vault
+    {
+        get
+        {
+            return new TenanciesTenancyIdIdentityVaultNode(this, _internalClient);
+        }
+    }
+
+    #endregion
+    #region Handlers
+
+
+    #endregion Handlers
+
+}

@@ -1,0 +1,95 @@
+#pragma warning disable CS1591
+
+namespace BriteNex.Client.Tenancies;
+
+using BriteNex.Client.Models;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Net.Http;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder : ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder
+{
+    private readonly InternalBifrostClient _internalClient;
+    private readonly string _route;
+    
+    public TenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder(InternalBifrostClient internalClient, string route)
+    {
+        _internalClient = internalClient;
+        _route = route;
+    }
+    
+    private string? _select = null;
+    
+    private string? _expand = null;
+    
+    private string? _filter = null;
+    
+    private string? _orderBy = null;
+    
+    private int? _top = null;
+    
+    private int? _skip = null;
+    
+    private bool? _count = null;
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder Select(string select)
+    {
+        _select = select;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder Expand(string expand)
+    {
+        _expand = expand;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder Filter(string filter)
+    {
+        _filter = filter;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder OrderBy(string orderBy)
+    {
+        _orderBy = orderBy;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder Top(int top)
+    {
+        _top = top;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder Skip(int skip)
+    {
+        _skip = skip;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeRequestBinder Count(bool count)
+    {
+        _count = count;
+        return this;
+    }
+    
+    public ITenanciesTenancyIdIdentityVaultIdxResourceNodeGetRequestSender Get()
+    {
+        string queryString = string.Empty;
+        queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>
+        {
+            ["$select"] = _select,
+            ["$expand"] = _expand,
+            ["$filter"] = _filter,
+            ["$orderBy"] = _orderBy,
+            ["$top"] = _top,
+            ["$skip"] = _skip,
+            ["$count"] = _count
+        });
+        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""));
+        return new TenanciesTenancyIdIdentityVaultIdxResourceNodeGetRequestSender(_internalClient, reqMsg);
+    }
+    
+}

@@ -1,0 +1,34 @@
+using System.CodeDom.Compiler;
+using System.Runtime.CompilerServices;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNode
+{
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNode Set { get; }
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesValidateNode Validate { get; }
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Request();
+}
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder
+{
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Expand(string expand);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Select(string select);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Filter(string filter);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder OrderBy(string orderBy);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Top(int top);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Skip(int skip);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeRequestBinder Count(bool count);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesNodeGetRequestSender Get();
+}

@@ -1,0 +1,30 @@
+using System.CodeDom.Compiler;
+using System.Runtime.CompilerServices;
+
+namespace BriteNex.Client.Tenancies;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNode
+{
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Request();
+}
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder
+{
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Expand(string expand);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Select(string select);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Filter(string filter);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder OrderBy(string orderBy);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Top(int top);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Skip(int skip);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodeRequestBinder Count(bool count);
+
+    ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNodePostRequestSender Post(BriteNex.Client.Models.CreateAuthenticationChallenge body);
+}

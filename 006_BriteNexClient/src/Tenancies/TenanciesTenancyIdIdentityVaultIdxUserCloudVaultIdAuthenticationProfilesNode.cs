@@ -1,0 +1,15 @@
+#pragma warning disable CS1591
+
+namespace BriteNex.Client.Tenancies;
+
+using BriteNex.Client.Models;
+using System;
+using System.CodeDom.Compiler;
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesNode
+{
+    private readonly InternalBifrostClient _internalClient;
+    
+    public ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdNode this[Guid AuthProfileId] => new TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdNode(this, AuthProfileId, _internalClient);
+}

@@ -1,0 +1,45 @@
+using System.CodeDom.Compiler;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text.Json;
+using System;
+using System.Threading.Tasks;
+using System.Threading;
+using BriteNex.Client.Models.Responses;
+using Microsoft.AspNetCore.Http;
+using BriteNex.Client.Models;
+using BriteNex.Client;
+using BriteNex.Client.Options;
+using BriteNex.Client.Tenancies;
+
+namespace BriteNex.Client.Tenancies
+{
+    [GeneratedCode("bifrost-generator", "1.0.0")]
+    public class TenanciesTenancyIdInshopImagesImageIdNodeGetRequestSender : ITenanciesTenancyIdInshopImagesImageIdNodeGetRequestSender, IRequestSender
+    {
+        private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopImagesImageIdNodeGetRequestSender(InternalBifrostClient internalClient, RequestMessage request)
+        {
+            _internalClient = internalClient;
+            Request = request;
+            Options = _internalClient.Options;
+            ServiceProvider = _internalClient.ServiceProvider;
+        }
+        public RequestMessage Request { get; }
+        public BifrostClientOptions Options { get; }
+        public IServiceProvider ServiceProvider { get; }
+        public async Task<Image> ExecuteAsync(CancellationToken cancellationToken = default)
+        {
+            if (customGetAsync is not null)
+            {
+                return await customGetAsync(Request);
+            }
+            return await _internalClient.SendAsync<Image>(Request, cancellationToken);
+        }
+        public async Task<HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default)
+        {
+            return await _internalClient.SendRawAsync(Request, cancellationToken);
+        }
+        Func<RequestMessage, Task<Image>>? customGetAsync { get; set; }
+    }
+}

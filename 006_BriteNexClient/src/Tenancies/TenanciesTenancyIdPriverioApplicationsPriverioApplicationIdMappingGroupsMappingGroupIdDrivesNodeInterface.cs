@@ -1,0 +1,81 @@
+namespace BriteNex.Client.Tenancies;
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using System.CodeDom.Compiler;
+using System.Net.Http.Headers;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using BriteNex.Client.Options;
+using BriteNex.Client.Models;
+using Renrolor.Security.Http;
+using Renrolor.Security.Http.Interceptors;
+using BriteNex.Client.Validators;
+using Renrolor.Platform.Exceptions;
+using FluentValidation;
+using Microsoft.Extensions.Options;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.DependencyInjection;
+using BriteNex.Client.Models.Binders;
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Serializers;
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNode
+{
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesDriveIdNode this[System.Guid DriveId]
+    {
+        get;
+    }
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Request();
+}
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeGetRequestSender : IRequestSender
+{
+    BriteNex.Client.Options.BifrostClientOptions Options
+    {
+        get;
+    }
+    global::System.IServiceProvider ServiceProvider
+    {
+        get;
+    }
+    Task<DrivesGetAllResponse> ExecuteAsync(CancellationToken cancellationToken = default);
+    Task<System.Net.Http.HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+}
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodePostRequestSender : IRequestSender
+{
+    BriteNex.Client.Options.BifrostClientOptions Options
+    {
+        get;
+    }
+    global::System.IServiceProvider ServiceProvider
+    {
+        get;
+    }
+    Task<Drive> ExecuteAsync(CancellationToken cancellationToken = default);
+    Task<System.Net.Http.HttpResponseMessage> ExecuteRawAsync(CancellationToken cancellationToken = default);
+}
+
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public interface ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder
+{
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Filter
+    (string filter);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Select
+    (string select);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Expand
+    (string expand);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder OrderBy
+    (string orderBy);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Top(int top);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Skip(int skip);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeRequestBinder Count
+    (bool count);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodePostRequestSender
+        Post(BriteNex.Client.Models.Drive body);
+    ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeGetRequestSender Get();
+}

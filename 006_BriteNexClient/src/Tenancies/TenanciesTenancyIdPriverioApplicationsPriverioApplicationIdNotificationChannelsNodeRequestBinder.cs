@@ -1,0 +1,45 @@
+using System.CodeDom.Compiler;
+using System.Text.Json;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Collections.Generic;
+using System.Net.Http.Json;
+using BriteNex.Client;
+using BriteNex.Client.Models;
+using BriteNex.Client.Exceptions;
+using BriteNex.Client.Enums;
+using BriteNex.Client.Models.Responses;
+using BriteNex.Client.Models.Requests;
+namespace BriteNex.Client.Tenancies;
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeRequestBinder : ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeRequestBinder
+{
+private readonly InternalBifrostClient _internalClient;
+private readonly string _route;
+public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeRequestBinder(InternalBifrostClient internalClient, string route)
+{
+    _internalClient = internalClient;
+    _route = route;
+}
+
+public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodePostRequestSender Post(PriverioNotificationChannel body)
+{
+    var queryParams = string.Empty;
+    queryParams = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object>
+    {
+    });
+    var request = InternalBifrostClient.CreateRequest(HttpMethod.Post, $"{_route}{queryParams}", "1", false, body, "application/json", false, false, null);
+    return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodePostRequestSender(_internalClient, request);
+}
+
+public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeDeleteRequestSender Delete(PriverioNotificationChannel body)
+{
+    var queryParams = string.Empty;
+    queryParams = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object>
+    {
+    });
+    var request = InternalBifrostClient.CreateRequest(HttpMethod.Delete, $"{_route}{queryParams}", "1", false, body, "application/json", false, false, null);
+    return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeDeleteRequestSender(_internalClient, request);
+}
+
+}

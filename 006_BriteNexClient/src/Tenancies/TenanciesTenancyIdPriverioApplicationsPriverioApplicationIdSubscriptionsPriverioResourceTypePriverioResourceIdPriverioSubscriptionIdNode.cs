@@ -1,0 +1,15 @@
+using System.CodeDom.Compiler;
+using BriteNex.Client;
+using BriteNex.Client.Enums;
+using BriteNex.Client.Models;
+using BriteNex.Client.Tenancies;
+namespace BriteNex.Client.Tenancies;
+[GeneratedCode("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdPriverioSubscriptionIdNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdPriverioSubscriptionIdNode
+{
+private readonly InternalBifrostClient _internalClient;
+public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdPriverioSubscriptionIdNodeRequestBinder Request()
+{
+    return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdPriverioSubscriptionIdNodeRequestBinder(_internalClient, GetPath());
+}
+}

@@ -1,0 +1,12 @@
+namespace BriteNex.Client.Tenancies;
+
+[global::System.CodeDom.Compiler.GeneratedCode ("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNode : BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNode
+{
+    private InternalBifrostClient _client;
+
+    public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNodeRequestBinder Request()
+    {
+        return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNodeRequestBinder(_client, GetPath());
+    }
+}

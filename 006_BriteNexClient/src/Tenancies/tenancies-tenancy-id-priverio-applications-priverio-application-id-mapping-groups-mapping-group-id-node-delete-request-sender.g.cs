@@ -1,0 +1,41 @@
+namespace BriteNex.Client.Tenancies;
+
+[global::System.CodeDom.Compiler.GeneratedCode ("bifrost-generator", "1.0.0")]
+public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdNodeDeleteRequestSender : ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdNodeDeleteRequestSender ,IRequestSender
+{
+    private InternalBifrostClient _client;
+
+
+
+
+    public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdNodeDeleteRequestSender(InternalBifrostClient internalClient, BriteNex.Client.Models.RequestMessage request)
+    {
+        _client = internalClient;
+        Request = request;
+        Options = _client.Options;
+        ServiceProvider = _client.ServiceProvider;
+    }
+
+    private global::System.Func<BriteNex.Client.Models.RequestMessage, global::System.Threading.Tasks.Task<BriteNex.Client.Models.ResponseMessage>>? customDeleteAsync { get; set; }
+
+    public BriteNex.Client.Models.RequestMessage Request { get; }
+
+    public async global::System.Threading.Tasks.Task<BriteNex.Client.Models.ResponseMessage> ExecuteAsync(global::System.Threading.CancellationToken cancellationToken = default)
+    {
+        if (customDeleteAsync is not null)
+        {
+            return await customDeleteAsync(Request);
+        }
+
+        return await _client.SendAsync<BriteNex.Client.Models.ResponseMessage>(Request, cancellationToken);
+    }
+
+    public async global::System.Threading.Tasks.Task<global::System.Net.Http.HttpResponseMessage> ExecuteRawAsync(global::System.Threading.CancellationToken cancellationToken = default)
+    {
+        return await _client.SendRawAsync(Request, cancellationToken);
+    }
+
+    public BriteNex.Client.Options.BifrostClientOptions Options { get; }
+
+    public global::System.IServiceProvider ServiceProvider { get; }
+}

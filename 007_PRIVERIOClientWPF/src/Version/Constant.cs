@@ -1,0 +1,15 @@
+namespace Version;
+
+/// <summary>
+/// Version parts are kept as strings, so combining them is string concatenation rather than
+/// arithmetic.
+/// </summary>
+internal class Constant
+{
+    public const string VERSION_MAJOR     = "3";
+    public const string VERSION_MINOR     = "24";
+    public const string VERSION_PATCH     = "1";
+    public const string VERSION_BUILD     = "52621";
+    public const string COPYRIGHT_YEAR_STR = "2026";
+    public const string COMMIT_HASH_STR   = "0000";
+}

@@ -1,0 +1,11 @@
+namespace PRIVERIO.Client.OperationalStatus.Enums;
+
+/// <summary>
+/// Unknown is only the start state; nothing leads back to it.
+/// </summary>
+public enum HasNotificationState
+{
+    Unknown,
+    Enabled,
+    Disabled
+}

@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate bool CanCheckInFileDelegate(CloudDriveContext cloudDriveContext, string remoteId);
+}

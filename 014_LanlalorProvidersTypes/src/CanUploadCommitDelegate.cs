@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate bool CanUploadCommitDelegate(CloudDriveContext cloudDriveContext, string remoteId);
+}

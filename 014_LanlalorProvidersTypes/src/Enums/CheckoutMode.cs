@@ -1,0 +1,9 @@
+namespace Lanlalor.Providers.Types.Enums
+{
+    public enum CheckoutMode
+    {
+        Undefined = 0,
+        Off = 1,
+        Auto = 2
+    }
+}

@@ -1,0 +1,25 @@
+namespace Lanlalor.Providers.Types.Enums
+{
+    /// <summary>
+    /// Test is negative so it stays apart from the real endpoint values. Undefined is 0, the
+    /// default value.
+    /// </summary>
+    public enum EndpointTypes
+    {
+        Test = -2,
+        Undefined = 0,
+
+        // OneDrive
+        DirectOneDrive = 1,
+        DirectSharePointDocumentLibrary = 2,
+        DirectSharedOneDrive = 3,
+        DirectSharePointSite = 4,
+
+        // OneDrive for Business
+        DynamicOneDriveShortcuts = 5,
+        DynamicMicrosoftTeams = 6,
+        DynamicSharePointSites = 7,
+        DynamicCustom = 8,
+        DirectMicrosoftTeam = 9
+    }
+}

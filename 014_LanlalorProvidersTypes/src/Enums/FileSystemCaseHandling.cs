@@ -1,0 +1,8 @@
+namespace Lanlalor.Providers.Types.Enums
+{
+    public enum FileSystemCaseHandling
+    {
+        CaseInsensitive = 0,
+        CaseSensitive = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace Lanlalor.Providers.Types.Enums
+{
+    public enum OnlineState
+    {
+        Online,
+        Offline
+    }
+}

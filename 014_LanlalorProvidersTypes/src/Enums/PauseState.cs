@@ -1,0 +1,8 @@
+namespace Lanlalor.Providers.Types.Enums
+{
+    public enum PauseState
+    {
+        Paused,
+        Unpaused
+    }
+}

@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate void FileCheckedInDelegate(CloudDriveContext cloudDriveContext, string remoteId);
+}

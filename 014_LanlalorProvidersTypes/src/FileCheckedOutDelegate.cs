@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate void FileCheckedOutDelegate(CloudDriveContext cloudDriveContext, string remoteId);
+}

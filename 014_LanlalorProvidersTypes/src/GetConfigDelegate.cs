@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate Config GetConfigDelegate();
+}

@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate string GetSettingsValueDelegate(string section, string name);
+}

@@ -1,0 +1,6 @@
+using Lanlalor.Providers.Types.Models;
+
+namespace Lanlalor.Providers.Types
+{
+    public delegate void HttpTelemetryEventDelegate(HttpTelemetryEvent httpTelemetryEvent);
+}

@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate void HttpTraceDelegate(string eventId, string eventBody);
+}

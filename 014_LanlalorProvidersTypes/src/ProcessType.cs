@@ -1,0 +1,8 @@
+namespace Lanlalor.Providers.Types
+{
+    public enum ProcessType
+    {
+        Download,
+        Upload,
+    }
+}

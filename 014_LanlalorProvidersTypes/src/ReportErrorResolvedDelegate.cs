@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types
+{
+    public delegate void ReportErrorResolvedDelegate(CloudDriveContext cloudDriveContext, string errorId);
+}

@@ -1,0 +1,4 @@
+namespace Lanlalor.Providers.Types.Streams
+{
+    public delegate void ProgressHandler(long totalBytesProcessed);
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using PRIVERIO.Client.Common.Enums;
+using PRIVERIO.Client.Common.Interfaces;
+using PRIVERIO.Client.CommonServices.Enums;
+using PRIVERIO.Client.CommonServices.Models;
+using WELTERIA.PRIVERIO.RegistryHelper;
+
+namespace PRIVERIO.Client.CommonServices.Implementations;
+public class BifrostApiServiceHelper
+{
+    private readonly IApplicationPaths _applicationPaths;
+    private readonly IRegistryKeyHelper _registryKeyHelper;
+    public BifrostApiServiceHelper(IApplicationPaths applicationPaths, IRegistryKeyHelper registryKeyHelper)
+    {
+        _applicationPaths = applicationPaths;
+        _registryKeyHelper = registryKeyHelper;
+    }
+    /// <summary>
+    /// The cache setting is None when no user provider cache path is set. Otherwise it depends on
+    /// whether the cache base path came from the registry.
+    /// </summary>
+    public Dictionary<PriverioDriveType, AdditionalDriveProperties> GenerateAdditionalDriveProperties()
+    {
+        // We want to know if the cache base path is set in the registry, and we want to know if there's been an attempt to un/redirect cache 
+        var providerCacheSettings = string.IsNullOrEmpty(_applicationPaths.UserProviderCacheDirectoryPath) ? ProviderCacheTypes.None : _applicationPaths.CacheBasePathIsFromRegistry ? ProviderCacheTypes.RegistryCachePathUserCacheUnaltered : ProviderCacheTypes.RegistryCachePathUserCacheAltered;
+
+        // Both overloads return the same five drive types, and every entry shares the one cache
+        // setting passed in.
+        return GenerateAdditionalDriveProperties(providerCacheSettings);
+    }
+    public Dictionary<PriverioDriveType, AdditionalDriveProperties> GenerateAdditionalDriveProperties(ProviderCacheTypes providerCacheSettings)
+    {
+        return new Dictionary<PriverioDriveType, AdditionalDriveProperties>{
+            {PriverioDriveType.CSAttributionDrive, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
+            {PriverioDriveType.CloudStorageConnections, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
+            {PriverioDriveType.CloudStorageProvider, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
+            {PriverioDriveType.MicrosoftTeamsDrive, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings, SiteExclusions = GetSiteExclusion(PriverioDriveType.MicrosoftTeamsDrive)}},
+            {PriverioDriveType.MicrosoftSharepointDrive, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings, SiteExclusions = GetSiteExclusion(PriverioDriveType.MicrosoftSharepointDrive)}},
+        };
+    }
+
+    /// <summary>
+    /// Only the Teams and SharePoint drives read exclusions from the registry, and other drive
+    /// types get an empty list. Any failure while reading or parsing the value also yields an empty
+    /// list, so building drive properties never throws from here.
+    /// </summary>
+    private List<SiteExclusion> GetSiteExclusion(PriverioDriveType driveType) {
+        try
+        {
+            switch (driveType)
+            {
+                case PriverioDriveType.MicrosoftTeamsDrive:
+                    // The value name is passed with a null first argument, and the registry helper
+                    // resolves what that means.
+                    var siteExMsTeams = new SiteExclusionsService(_registryKeyHelper.GetStringValue(null, "DynamicMicrosoftTeamsSiteExclusions"));
+                    return siteExMsTeams.RetrieveContent();
+                case PriverioDriveType.MicrosoftSharepointDrive:
+                    var siteExMsShare = new SiteExclusionsService(_registryKeyHelper.GetStringValue(null, "DynamicSharePointSitesSiteExclusions"));
+                    return siteExMsShare.RetrieveContent();
+            }
+        }
+        catch
+        {
+            return new List<SiteExclusion>();
+        }
+        return new List<SiteExclusion>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace PRIVERIO.Client.Common.Helpers
+{
+    public interface IAssemblyHelper
+    {
+        public string RetrieveCopyrightInfo(string fallback);
+    }
+}

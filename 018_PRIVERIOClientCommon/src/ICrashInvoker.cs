@@ -1,0 +1,6 @@
+namespace PRIVERIO.Client.Common;
+
+public interface ICrashInvoker
+{
+  void ForceCrash();
+}

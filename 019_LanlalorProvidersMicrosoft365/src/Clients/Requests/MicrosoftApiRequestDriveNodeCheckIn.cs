@@ -1,0 +1,14 @@
+using Lanlalor.Providers.Microsoft365.Models.MSGraph;
+
+namespace Lanlalor.Providers.Microsoft365.Clients.Requests;
+
+/// <summary>
+/// https://learn.microsoft.com/en-us/graph/api/driveitem-checkin?view=graph-rest-1.0&tabs=http
+/// </summary>
+public class MicrosoftApiRequestDriveNodeCheckIn : MicrosoftApiRequestDriveData
+{
+  /// <summary>
+  /// Node id of the item to check in.
+  /// </summary>
+  public required string NodeId { get; init; }
+}
