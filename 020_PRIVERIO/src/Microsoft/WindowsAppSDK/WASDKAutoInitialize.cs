@@ -103,7 +103,7 @@ namespace Microsoft.Windows.ApplicationModel.WindowsAppRuntime.Common
 {
     internal class AutoInitialize
     {
-        [System.Runtime.CompilerServices.ModuleInitializer]
+        [global::System.Runtime.CompilerServices.ModuleInitializer]
         internal static void InitializeWindowsAppSDK()
         {
             global::Microsoft.Windows.ApplicationModel.DynamicDependency.BootstrapCS.AutoInitialize.AccessWindowsAppSDK();

@@ -1,0 +1,27 @@
+using Priverio.Common.Logging.Enums;
+using Priverio.Common.Logging.Factory;
+using Priverio.Common.Logging.Interfaces;
+
+namespace PriverioCommonLogging.Tests;
+
+public class LoggerFactoryTests
+{
+    [Fact]
+    public void CreatesTheNamedLogFileAndWritesToIt()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "addin-logs-" + Guid.NewGuid().ToString("N"));
+        ILog log = LoggerFactory.GetLoggerInstance(dir, LogLevel.Info, ToolContext.ExcelAddIn, "S-1", 42);
+
+        log.WriteDebug("dropped");
+        log.WriteInfo("workbook opened");
+        log.Dispose();
+
+        string file = Assert.Single(Directory.GetFiles(dir));
+        Assert.Matches(@"PRIVERIO_ExcelAddIn_42_\d{8}T\d{6}_S-1\.log$", file);
+        string line = Assert.Single(File.ReadAllLines(file));
+        Assert.Contains("[   Info] [ Application]", line);
+        Assert.EndsWith("workbook opened", line);
+        Assert.Same(log, LoggerFactory.GetLoggerInstance(Path.Combine(dir, "other"), LogLevel.Trace, ToolContext.WordAddIn, "S-2"));
+        Directory.Delete(dir, true);
+    }
+}
