@@ -6,7 +6,7 @@ namespace BriteNex.OpenApi.Common.Attributes
     /// <remarks>Use this attribute to mark properties that are required in specific API versions.</remarks>
     /// <param name="versions">Declared versions in which this contract is required as array.</param>
     [AttributeUsage(AttributeTargets.Property)]
-    public class RequiredInVersionsAttribute(string[] versions) : Attribute
+    public class RequiredInVersionsAttribute(params string[] versions) : Attribute
     {
         /// <summary>
         /// The array is stored by reference, so it should not be changed after the attribute is

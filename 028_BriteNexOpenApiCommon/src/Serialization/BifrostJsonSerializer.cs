@@ -44,7 +44,7 @@ public static class BifrostJsonSerializer {
 		=> JsonSerializer.DeserializeAsync<T>(jsonStream,  Options, cancellationToken)!;
 
 	public static async Task<T?> Deserialize<T>(HttpContent json,
-	                                            CancellationToken cancellationToken)
+	                                            CancellationToken cancellationToken = default)
 		=> await json.ReadFromJsonAsync<T>(Options, cancellationToken);
 
 	public static object? Deserialize(this JsonNode node, Type returnType)

@@ -1,0 +1,8 @@
+using Renrolor.Platform.Exceptions.Models;
+
+namespace Renrolor.Platform.Exceptions.Client.BadRequest.Configuration;
+
+/// <summary>
+/// The factory builds this for error code 1292 with reason Multiple_Logging_Policies.
+/// </summary>
+public class LanlalorMultipleLoggingPoliciesException(ProblemDetails? problemDetails = null) : LanlalorInvalidConfigurationException(problemDetails);

@@ -1,0 +1,8 @@
+using Renrolor.Platform.Exceptions.Models;
+
+namespace Renrolor.Platform.Exceptions.Client.BadRequest.License;
+
+/// <summary>
+/// The factory builds this for error code 1291 with reason License_Not_Found.
+/// </summary>
+public class LanlalorLicenseNotFoundException(ProblemDetails? problemDetails = null) : LanlalorInvalidLicenseException(problemDetails);

@@ -1,0 +1,8 @@
+using Renrolor.Platform.Exceptions.Models;
+
+namespace Renrolor.Platform.Exceptions.Client.UnprocessableContent;
+
+/// <summary>
+/// The factory builds this for 422 responses with error code 1607.
+/// </summary>
+public class LanlalorUserNotAuthorisedException(ProblemDetails? problemDetails = null) : LanlalorUnprocessableContentException(problemDetails);
