@@ -36,7 +36,7 @@ namespace CustomActions.AppData
 
                 var userDirs = fileSystemHelper
                 .GetDirectories(@"C:\Users")
-                .Where(dir => !excludedFolders.Contains(fileSystemHelper.CombinePath(dir), StringComparer.OrdinalIgnoreCase))
+                .Where(dir => !excludedFolders.Contains(fileSystemHelper.GetDirectoryName(dir), StringComparer.OrdinalIgnoreCase))
                 .ToArray();
 
                 foreach (var userDir in userDirs)

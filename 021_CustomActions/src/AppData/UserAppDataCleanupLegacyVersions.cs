@@ -51,8 +51,8 @@ namespace CustomActions.AppData
                 {
                     try
                     {
-                        var version = new Version(currentPRIVERIOVersion);
-                        var maxVersion = new Version(3, 19, 2, int.MaxValue);
+                        var version = new System.Version(currentPRIVERIOVersion);
+                        var maxVersion = new System.Version(3, 19, 2, int.MaxValue);
                         if (version <= maxVersion)
                         {
                             shouldClean = true;

@@ -51,7 +51,7 @@ namespace CustomActions.Citrix
             {
                 session.Log("Starting Custom Action: CitrixCtxHookDetectionWebView2", MsiSession.InstallMessage.INFO);
 
-                const string citrixPath = @"SOFTWARE\Citrix";
+                const string citrixPath = @"HKLM\SOFTWARE\Citrix";
                 if (!registryHelper.KeyExists(citrixPath))
                 {
                     session.Log("Citrix Virtual Desktop Agent not found. No changes made.", MsiSession.InstallMessage.INFO);
@@ -60,7 +60,7 @@ namespace CustomActions.Citrix
 
                 session.Log("Citrix environment detected.", MsiSession.InstallMessage.INFO);
 
-                const string ctxHookPath = @"SOFTWARE\Citrix\CtxHook";
+                const string ctxHookPath = @"HKLM\SOFTWARE\Citrix\CtxHook";
 
                 // An existing CtxHook key keeps its other values; only ExcludedImageNames is
                 // appended to or created.

@@ -10,6 +10,8 @@ public interface IRegistryKey : IDisposable
 {
     object GetValue(string name);
     void SetValue(string name, object value, RegistryValueKind valueKind);
+    IRegistryKey? OpenSubKey(string name, bool writable);
+    void DeleteSubKeyTree(string name);
 }
 
 /// <summary>

@@ -4,7 +4,8 @@ namespace CustomActions.Helpers;
 
 /// <summary>
 /// Paths take the form "HIVE\subkey". Most members recognise only "HKCU" and "HKLM". GetValue also
-/// accepts the long names HKEY_CLASSES_ROOT, HKEY_USERS and HKEY_CURRENT_CONFIG. Any other hive
+/// accepts the long names HKEY_CLASSES_ROOT, HKEY_USERS and HKEY_CURRENT_CONFIG, and OpenSubKey,
+/// DeleteSubKeyTree and GetSubKeyNames accept HKEY_USERS. Any other hive
 /// yields false, null, an empty array or no action.
 /// </summary>
 public class RegistryHelper : IRegistryHelper
@@ -134,6 +135,12 @@ public class RegistryHelper : IRegistryHelper
             var key = Registry.LocalMachine.OpenSubKey(subKey, writable);
             return key != null ? new RegistryKeyWrapper(key) : null;
         }
+        if (path.StartsWith("HKEY_USERS"))
+        {
+            var subKey = path.Replace("HKEY_USERS\\", "");
+            var key = Registry.Users.OpenSubKey(subKey, writable);
+            return key != null ? new RegistryKeyWrapper(key) : null;
+        }
         return null;
     }
 
@@ -150,6 +157,11 @@ public class RegistryHelper : IRegistryHelper
             var subKey = path.Replace("HKLM\\", "");
             Registry.LocalMachine.DeleteSubKeyTree(subKey, false);
         }
+        else if (path.StartsWith("HKEY_USERS"))
+        {
+            var subKey = path.Replace("HKEY_USERS\\", "");
+            Registry.Users.DeleteSubKeyTree(subKey, false);
+        }
     }
 
     public string[] GetSubKeyNames(string path)
@@ -164,6 +176,13 @@ public class RegistryHelper : IRegistryHelper
         {
             var subKey = path.Replace("HKLM\\", "");
             using var key = Registry.LocalMachine.OpenSubKey(subKey);
+            return key?.GetSubKeyNames() ?? Array.Empty<string>();
+        }
+        if (path.StartsWith("HKEY_USERS"))
+        {
+            // "HKEY_USERS\" opens the hive root itself, listing one subkey per loaded user hive.
+            var subKey = path.Replace("HKEY_USERS\\", "");
+            using var key = Registry.Users.OpenSubKey(subKey);
             return key?.GetSubKeyNames() ?? Array.Empty<string>();
         }
         return Array.Empty<string>();

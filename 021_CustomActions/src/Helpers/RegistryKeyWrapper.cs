@@ -23,5 +23,16 @@ public class RegistryKeyWrapper : IRegistryKey, IDisposable
     public void SetValue(string name, object value, RegistryValueKind valueKind) =>
         _registryKey.SetValue(name, value, valueKind);
 
+    public IRegistryKey? OpenSubKey(string name, bool writable)
+    {
+        var key = _registryKey.OpenSubKey(name, writable);
+        return key != null ? new RegistryKeyWrapper(key) : null;
+    }
+
+    /// <summary>
+    /// A missing subkey is a no-op.
+    /// </summary>
+    public void DeleteSubKeyTree(string name) => _registryKey.DeleteSubKeyTree(name, false);
+
     public void Dispose() => _registryKey.Dispose();
 }

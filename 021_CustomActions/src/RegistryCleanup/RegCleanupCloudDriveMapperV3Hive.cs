@@ -181,10 +181,10 @@ namespace CustomActions.RegistryCleanup
                     bool preserveLogLevel = false;
 
                     // Preserve LogLevel if it's set to Debug or Trace
-                    var logLevelKey = path + "\\LogLevel";
+                    var logLevelKey = path; // LogLevel is a value of the product key (the value loop below keeps it)
                     if (registryHelper.KeyExists(logLevelKey))
                     {
-                        logLevelValue = registryHelper.GetRegistryValue(logLevelKey)?.ToString();
+                        logLevelValue = registryHelper.GetRegistryValue(logLevelKey, "LogLevel")?.ToString();
                         // Only the exact strings "Debug" and "Trace" are preserved; "debug" or any
                         // other value does not count.
                         if (logLevelValue == "Debug" || logLevelValue == "Trace")

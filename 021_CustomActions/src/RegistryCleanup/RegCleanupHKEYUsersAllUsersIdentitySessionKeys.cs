@@ -43,7 +43,7 @@ namespace CustomActions.RegistryCleanup
                 session.Log("Starting Custom Action: RegCleanup_HKEY_Users_AllUsersIdentitySessionKeys", MsiSession.InstallMessage.INFO);
 
                 // Get the HKEY_USERS Subkeys count
-                var mainKeyNames = _registryHelper.GetSubKeyNames(string.Empty);
+                var mainKeyNames = _registryHelper.GetSubKeyNames(@"HKEY_USERS\");
 
                 // No user hives means nothing to clean, and that counts as success.
                 if (mainKeyNames.Length == 0)
@@ -56,7 +56,7 @@ namespace CustomActions.RegistryCleanup
                 // product path, such as the _Classes hives, are skipped by the null check below.
                 foreach (var mainKeyName in mainKeyNames)
                 {
-                    var userSubKey = mainKeyName + @"\Software\TelmeMex\Cloud Drive Mapper";  // Software\TelmeMex\Cloud Drive Mapper
+                    var userSubKey = @"HKEY_USERS\" + mainKeyName + @"\Software\TelmeMex\Cloud Drive Mapper";  // Software\TelmeMex\Cloud Drive Mapper
                     session.Log("Checking registry path: " + userSubKey, MsiSession.InstallMessage.INFO);
                     // Opened writable; null means this user has no product key.
                     using (var parentKey = _registryHelper.OpenSubKey(userSubKey, true))
@@ -72,7 +72,7 @@ namespace CustomActions.RegistryCleanup
                         DeleteSubKeyIfExists(parentKey, "SessionData", session, mainKeyName);
 
                         // Delete the whole key unless an AutoAuth subkey exists
-                        using (var autoAuthSubKey = _registryHelper.OpenSubKey("AutoAuth", false))
+                        using (var autoAuthSubKey = parentKey.OpenSubKey("AutoAuth", false))
                         {
                             if (autoAuthSubKey is null)
                             {
@@ -105,12 +105,12 @@ namespace CustomActions.RegistryCleanup
         private void DeleteSubKeyIfExists(IRegistryKey parentKey, string subKeyName,
             IMsiSession session, string userSubKey)
         {
-            using (var subKey = _registryHelper.OpenSubKey(subKeyName, true))
+            using (var subKey = parentKey.OpenSubKey(subKeyName, true))
             {
                 if (subKey is not null)
                 {
                     session.Log($"Deleting {subKeyName} key for user {userSubKey}.", MsiSession.InstallMessage.INFO);
-                    _registryHelper.DeleteSubKeyTree(subKeyName);
+                    parentKey.DeleteSubKeyTree(subKeyName);
                 }
             }
         }

@@ -1,6 +1,3 @@
-using CustomActions.Interfaces;
-using CustomActions.Services;
-
 namespace CustomActions.TelmeMexFsp;
 
 public class TelmeMexFspMoveToTemp

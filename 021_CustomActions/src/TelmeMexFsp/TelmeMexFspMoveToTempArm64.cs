@@ -1,6 +1,4 @@
 using System.Security.AccessControl;
-using CustomActions.Interfaces;
-using CustomActions.Services;
 
 namespace CustomActions.TelmeMexFsp;
 

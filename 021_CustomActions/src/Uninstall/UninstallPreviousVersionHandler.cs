@@ -26,6 +26,21 @@ namespace CustomActions.Uninstall
             _processFactory = processFactory ?? throw new ArgumentNullException(nameof(processFactory));
         }
 
+        public static int Execute(string msiHandle)
+        {
+            IMsiSession session = null!;
+            try
+            {
+                session = MsiSessionFactory.CreateSession(msiHandle);
+                var handler = new UninstallPreviousVersionHandler(new RegistryHelper(), new ProcessFactory());
+                return handler.UninstallPreviousVersion(session);
+            }
+            catch (Exception ex)
+            {
+                session?.Log("Unhandled exception in UninstallPreviousVersionHandler: " + ex.Message, MsiSession.InstallMessage.ERROR);
+                return 1;
+            }
+        }
 
         public int UninstallPreviousVersion(IMsiSession session)
         {
@@ -36,7 +51,7 @@ namespace CustomActions.Uninstall
                 session.Log("Starting Custom Action: UninstallPreviousVersion", MsiSession.InstallMessage.INFO);
 
                 // Define the registry path-value for the product
-                string productKeyName = "SOFTWARE\\TelmeMex\\Cloud Drive Mapper";
+                string productKeyName = "HKLM\\SOFTWARE\\TelmeMex\\Cloud Drive Mapper";
 
                 // Retrieve the "UninstallString" value from the registry
                 string uninstallString = _registryHelper.GetValue(productKeyName, "UninstallString");
