@@ -5,7 +5,7 @@ namespace Priverio.PlugIn.Helper
   using Priverio.Common.Config.Interfaces;
   using Priverio.Common.GrpcClients.Interfaces;
   using Priverio.Common.Helpers;
-  using Priverio.Common.Helpers.Interfaces;
+  using WELTERIA.PRIVERIO.RegistryHelper;
   using Priverio.Common.Logging.Enums;
   using Priverio.Common.Logging.Factory;
   using Priverio.Common.Logging.Interfaces;

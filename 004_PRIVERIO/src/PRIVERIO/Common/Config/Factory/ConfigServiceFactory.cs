@@ -1,6 +1,6 @@
 using Priverio.Common.Config.Implementation;
 using Priverio.Common.Config.Interfaces;
-using Priverio.Common.Helpers.Interfaces;
+using WELTERIA.PRIVERIO.RegistryHelper;
 
 namespace Priverio.Common.Config.Factory
 {

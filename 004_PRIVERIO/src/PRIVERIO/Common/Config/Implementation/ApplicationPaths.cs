@@ -1,7 +1,6 @@
 using Priverio.Common.Config.Enums;
 using Priverio.Common.Config.Interfaces;
-using Priverio.Common.Helpers.Enums;
-using Priverio.Common.Helpers.Interfaces;
+using WELTERIA.PRIVERIO.RegistryHelper;
 using PRIVERIO.Generated.Config;
 
 namespace Priverio.Common.Config.Implementation;

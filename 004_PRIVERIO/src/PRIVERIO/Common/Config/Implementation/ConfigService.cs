@@ -7,8 +7,7 @@
 using Microsoft.Win32;
 using System.Reflection;
 using Priverio.Common.Helpers;
-using Priverio.Common.Helpers.Interfaces;
-using Priverio.Common.Helpers.Enums;
+using WELTERIA.PRIVERIO.RegistryHelper;
 using PRIVERIO.Generated.Config;
 using Priverio.Common.Config.Interfaces;
 
