@@ -62,9 +62,10 @@ public static class ServiceCollectionExtensions
                 Proxy = proxy
             });
 
-        // Scoped, while the token and batch services are singletons and outlive each scope.
+        // Scoped, while the token service is a singleton and outlives each scope; the batch service
+        // takes the scoped client, so it is scoped as well.
         services.AddScoped<IHuginnClient, HuginnClient>();
-        services.AddSingleton<ITelemetryBatchService, TelemetryBatchService>();
+        services.AddScoped<ITelemetryBatchService, TelemetryBatchService>();
         return services;
     }
 }
