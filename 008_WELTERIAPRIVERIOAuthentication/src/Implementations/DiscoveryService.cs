@@ -38,7 +38,7 @@ public class DiscoveryService : IDiscoveryService
     public async Task ClearUsername()
     {
         _log.WriteTrace("Clearing stored sign-in details.");
-        await SetAuthDetails(DiscoveryType.ManualSignOut);
+        await SetAuthDetails(DiscoveryType.ManualSignOut, null);
         _log.WriteDebug("Stored sign-in cleared.");
     }
 

@@ -121,7 +121,7 @@ public class MsalApplicationService : IDisposable
                         _log.WriteTrace("MSAL {0}: {1}", null, nameof(CreateNewMsalAppAsync), lvl, msg);
                     }
                 }),
-                LogLevel.Verbose,
+                Microsoft.Identity.Client.LogLevel.Verbose,
                 enablePiiLogging: false)
             .Build();
 

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using WELTERIA.PRIVERIO.Authentication.Helpers;
 using WELTERIA.PRIVERIO.Authentication.Models;
-using WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
+using static WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
 using WELTERIA.PRIVERIO.Authentication.WebView;
 using WELTERIA.PRIVERIO.Logger;
 using WELTERIA.PRIVERIO.Authentication.Interfaces;
@@ -14,7 +14,6 @@ using Welteria.ProxyDiscovery;
 using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Extensibility;
 using Microsoft.Web.WebView2.Core;
-using ILogger = Microsoft.Identity.Client.ILogger;
 
 namespace WELTERIA.PRIVERIO.Authentication.Implementations
 {

@@ -5,7 +5,7 @@ using WELTERIA.PRIVERIO.Authentication.Enums;
 using WELTERIA.PRIVERIO.Authentication.Helpers;
 using WELTERIA.PRIVERIO.Authentication.Interfaces.WAM;
 using WELTERIA.PRIVERIO.Authentication.Models;
-using WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
+using static WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
 using WELTERIA.PRIVERIO.Logger;
 using WELTERIA.PRIVERIO.RegistryHelper;
 using Welteria.ProxyDiscovery;
@@ -59,6 +59,12 @@ namespace WELTERIA.PRIVERIO.Authentication.Implementations.WAM
         }
 
         public void SetAuthDataCachePath(string path) => _authDataCacheStore.SetCachePath(path);
+
+        public Task SetUsername(string username)
+        {
+            _discoveryServiceWam.SetUsername(username);
+            return Task.CompletedTask;
+        }
 
         public async Task<AuthenticationData> AuthenticateSilent(Guid applicationId, Guid tenancyId)
         {

@@ -93,6 +93,16 @@ namespace WELTERIA.PRIVERIO.Authentication.Implementations.WAM
 		}
 
         /// <summary>
+        /// Sets the user entered by hand; nothing is written to the registry until that user has
+        /// signed in through <see cref="SetUser"/>.
+        /// </summary>
+        /// <param name="username">The account of the user.</param>
+        public void SetUsername(string username)
+        {
+            SetAuthDetails(DiscoveryType.ManualSignIn, username);
+        }
+
+        /// <summary>
         /// Run the discovery service.
         /// </summary>
         /// <returns>User information.</returns>

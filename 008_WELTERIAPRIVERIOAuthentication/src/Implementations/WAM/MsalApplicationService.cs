@@ -6,6 +6,7 @@ using WELTERIA.PRIVERIO.RegistryHelper;
 using Welteria.ProxyDiscovery;
 using WELTERIA.PRIVERIO.Authentication.Helpers;
 using Microsoft.Identity.Client;
+using Microsoft.Identity.Client.Broker;
 using Microsoft.Identity.Client.Desktop;
 using Microsoft.Identity.Client.Extensions.Msal;
 using System;

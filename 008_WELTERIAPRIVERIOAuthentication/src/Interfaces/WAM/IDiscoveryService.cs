@@ -10,6 +10,7 @@ namespace WELTERIA.PRIVERIO.Authentication.Interfaces.WAM
         AuthDetails CurrentUser { get; }
         void ClearUser();
         void SetUser(string userId, string username);
+        void SetUsername(string username);
         AuthDetails DiscoverUser();
     }
 }
