@@ -370,7 +370,7 @@ namespace Lanlalor.Priverio.Ui {
         /// Starts at Unspecified (0), matching the wire default, so a message that omits field 4
         /// looks the same as one that sets it to Unspecified.
         /// </summary>
-        private global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType localNodeType_ = global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified;
+        private global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType localNodeType_ = global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -396,7 +396,7 @@ namespace Lanlalor.Priverio.Ui {
 
         /// <summary>Field number for the "remote_node_type" field.</summary>
         public const int RemoteNodeTypeFieldNumber = 6;
-        private global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType remoteNodeType_ = global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified;
+        private global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType remoteNodeType_ = global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -547,9 +547,9 @@ namespace Lanlalor.Priverio.Ui {
           if (ConflictId.Length != 0) hash ^= ConflictId.GetHashCode();
           if (EndpointId.Length != 0) hash ^= EndpointId.GetHashCode();
           if (LocalId.Length != 0) hash ^= LocalId.GetHashCode();
-          if (LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) hash ^= LocalNodeType.GetHashCode();
+          if (LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) hash ^= LocalNodeType.GetHashCode();
           if (RemoteId.Length != 0) hash ^= RemoteId.GetHashCode();
-          if (RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) hash ^= RemoteNodeType.GetHashCode();
+          if (RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) hash ^= RemoteNodeType.GetHashCode();
           if (CloudBasePath.Length != 0) hash ^= CloudBasePath.GetHashCode();
           if (CloudResolvedPath.Length != 0) hash ^= CloudResolvedPath.GetHashCode();
           if (CloudConflictingPath.Length != 0) hash ^= CloudConflictingPath.GetHashCode();
@@ -598,7 +598,7 @@ namespace Lanlalor.Priverio.Ui {
           }
           // Unspecified has value 0, the enum default, so it is never written; a reader cannot
           // tell it apart from a field that was absent.
-          if (LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) {
+          if (LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) {
             output.WriteRawTag(32);
             output.WriteEnum((int) LocalNodeType);
           }
@@ -606,7 +606,7 @@ namespace Lanlalor.Priverio.Ui {
             output.WriteRawTag(42);
             output.WriteString(RemoteId);
           }
-          if (RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) {
+          if (RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) {
             output.WriteRawTag(48);
             output.WriteEnum((int) RemoteNodeType);
           }
@@ -662,13 +662,13 @@ namespace Lanlalor.Priverio.Ui {
           if (LocalId.Length != 0) {
             size += 1 + pb::CodedOutputStream.ComputeStringSize(LocalId);
           }
-          if (LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) {
+          if (LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) LocalNodeType);
           }
           if (RemoteId.Length != 0) {
             size += 1 + pb::CodedOutputStream.ComputeStringSize(RemoteId);
           }
-          if (RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) {
+          if (RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) RemoteNodeType);
           }
           if (CloudBasePath.Length != 0) {
@@ -716,13 +716,13 @@ namespace Lanlalor.Priverio.Ui {
           if (other.LocalId.Length != 0) {
             LocalId = other.LocalId;
           }
-          if (other.LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) {
+          if (other.LocalNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) {
             LocalNodeType = other.LocalNodeType;
           }
           if (other.RemoteId.Length != 0) {
             RemoteId = other.RemoteId;
           }
-          if (other.RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.Unspecified) {
+          if (other.RemoteNodeType != global::Lanlalor.Priverio.Ui.ReportsResponse.Types.NodeType.NodeUnspecified) {
             RemoteNodeType = other.RemoteNodeType;
           }
           if (other.CloudBasePath.Length != 0) {
