@@ -39,7 +39,7 @@ namespace Priverio.PlugIn.Helper
     /// </summary>
     public Connection()
     {
-      _toolContext = ToolContext.UNSET;
+      _toolContext = ToolContext.Undefined;
       _sessionId = System.Diagnostics.Process.GetCurrentProcess().SessionId.ToString();
       _pid = System.Diagnostics.Process.GetCurrentProcess().Id;
     }
@@ -151,7 +151,7 @@ namespace Priverio.PlugIn.Helper
 
       // When there is an override, both the logger and the config are updated so that they report
       // the same level.
-      if (_overriddenlogLevel != LogLevel.UNSET)
+      if (_overriddenlogLevel != LogLevel.Undefined)
       {
         _log.SetLogLevel(_overriddenlogLevel);
         _config.LogLevel = _overriddenlogLevel;
@@ -163,7 +163,7 @@ namespace Priverio.PlugIn.Helper
       _log.WriteDebug($"Office application PID: {_pid}");
       _log.WriteDebug($"Windows session Id: {_sessionId}");
 
-      if (_overriddenlogLevel != LogLevel.UNSET)
+      if (_overriddenlogLevel != LogLevel.Undefined)
       {
         _log.WriteDebug($"Overridden LogLevel: {_overriddenlogLevel.ToString()}");
       }

@@ -51,7 +51,7 @@ namespace PRIVERIO.Generated.Config
         public bool FeatureEnableReactUi { get; set; } = false;
 
         // Logging
-        public LogLevel LogLevel { get; set; } = LogLevel.LogLevelInfo;
+        public LogLevel LogLevel { get; set; } = LogLevel.Info;
 
         // Network settings
         public string NetworkDriveVirtualHost { get; set; } = "localhost";
