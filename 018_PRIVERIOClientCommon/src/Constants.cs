@@ -32,6 +32,11 @@ namespace PRIVERIO.Client.Common
         public const int ActivityHistoryMaxItems = 100;
 
         /// <summary>
+        /// Starting value of the upload view's counters.
+        /// </summary>
+        public const int Zero = 0;
+
+        /// <summary>
         /// Same pattern as the 18 character suffix counted above; changing it changes that length.
         /// </summary>
         public const string DateTimeFormat = "yyyyMMddTHHmmss";

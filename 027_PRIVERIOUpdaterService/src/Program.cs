@@ -6,6 +6,7 @@ using Priverio.Common.Logging.Factory;
 using PRIVERIO.Updater.Service.Contracts;
 using PRIVERIO.Updater.Service.Options;
 using PRIVERIO.Updater.Service.Security;
+using PRIVERIO.Updater.Service.Security.Handlers;
 using PRIVERIO.Updater.Service.Services;
 
 internal class Program

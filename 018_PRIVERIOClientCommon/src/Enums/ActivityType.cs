@@ -14,5 +14,6 @@ public enum ActivityType
   Renamed,
   Downloading,
   Uploading,
-  Coauth
+  Coauth,
+  Update
 }

@@ -8,6 +8,8 @@ namespace PRIVERIO.Client.Common.Enums
     Disconnected,
     Connected,
     StartupOffline,
-    Startup
+    Startup,
+    OnlineNotSignedIn,
+    NotStarted
   }
 }

@@ -11,6 +11,8 @@ namespace PRIVERIO.Client.Common.Enums
     NotFound,
     UnplannedExit,
     ShutDownRequested,
-    ShutDownNormally
+    ShutDownNormally,
+    TimedOut,
+    RequestedCoreRestart
   }
 }

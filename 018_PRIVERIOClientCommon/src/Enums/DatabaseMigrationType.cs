@@ -7,6 +7,7 @@ namespace PRIVERIO.Client.Common.Enums
     /// </summary>
     None,
     Soft, 
-    Hard
+    Hard,
+    Failed
   }
 }

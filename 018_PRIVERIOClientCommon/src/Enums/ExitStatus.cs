@@ -47,6 +47,21 @@ public enum ExitStatus
   ElevationProhibited = 7,
 
   /// <summary>
+  /// The launcher found no WPFPath in the registry, or no UI executable at that path.
+  /// </summary>
+  RunApplicationNotFound = 8,
+
+  /// <summary>
+  /// The launcher failed to start the UI process.
+  /// </summary>
+  RunWPFException = 9,
+
+  /// <summary>
+  /// The launcher failed before it could start the UI.
+  /// </summary>
+  RunSingleInstallException = 10,
+
+  /// <summary>
   /// An unknown error occurred the process has no advice on how to proceed.
   /// Normally this is an Internal Error.
   /// </summary>

@@ -24,5 +24,8 @@ namespace PRIVERIO.Client.Common.Enums
     CoAuthDisabledAccountMismatch,
     CoAuthDisabledUrlNotDetected,
     CoAuthWhilePaused,
+    WinRegError,
+    DirHasReservedName,
+    WinFsSynXXIInfoNotFound,
   }
 }

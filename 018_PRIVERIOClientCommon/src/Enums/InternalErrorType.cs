@@ -64,5 +64,40 @@ public enum InternalErrorType
   /// <summary>
   /// User is attempting to mount too many drives (26 max).
   /// </summary>
-  Drive_OutOfDriveLetters
+  Drive_OutOfDriveLetters,
+
+  /// <summary>
+  /// The licence server failed while fetching the policy or validating the licence.
+  /// </summary>
+  Licence,
+
+  /// <summary>
+  /// The licence is invalid.
+  /// </summary>
+  InvalidLicence,
+
+  /// <summary>
+  /// The event bound to the licence was not found.
+  /// </summary>
+  EventNotFound,
+
+  /// <summary>
+  /// The event bound to the licence has ended, or the user belongs to another tenancy.
+  /// </summary>
+  EventEnded,
+
+  /// <summary>
+  /// The registered external identity does not match the signed-in user.
+  /// </summary>
+  RegistrationIdentityMismatch,
+
+  /// <summary>
+  /// The file-system driver reported an error.
+  /// </summary>
+  WinFspError,
+
+  /// <summary>
+  /// A library needs an upgrade before it can be mapped.
+  /// </summary>
+  LibraryUpgradeRequired
 }

@@ -8,5 +8,9 @@ public enum LicenceState
   Validated,
   Expired,
   Invalid,
-  Unknown
+  Unknown,
+  ClientLimitReached,
+  SystemError,
+  RevokedError,
+  Warning
 }

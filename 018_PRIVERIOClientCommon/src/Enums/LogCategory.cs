@@ -24,5 +24,6 @@ namespace PRIVERIO.Client.Common.Enums
     Install,
     Config,
     Launcher,
+    Link,
   }
 }

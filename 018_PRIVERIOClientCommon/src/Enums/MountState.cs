@@ -7,5 +7,8 @@ public enum MountState
   Mounting,
   Mounted,
   Unmounted,
-  MountFailed
+  MountFailed,
+  Unavailable,
+  MissingLetters,
+  Lazy
 }

@@ -12,6 +12,8 @@ namespace PRIVERIO.Client.Common.Enums
 
     Running,
 
-    Destroyed
+    Destroyed,
+
+    LoginRequired
   }
 }

@@ -109,7 +109,7 @@ public class EnvironmentHelper
     /// maps to the newest name in that branch. For example, build 22635 is reported as "Windows 11
     /// 23H2".
     /// </summary>
-    public static string GetWindowsVersion(Version version)
+    public static string GetWindowsVersion(System.Version version)
     {
         // Check if the version string contains "Server" (indicating Windows Server)
         if (Environment.OSVersion.ToString().Contains("Server"))

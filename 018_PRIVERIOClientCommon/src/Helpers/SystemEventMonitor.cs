@@ -4,6 +4,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Threading;
 using WELTERIA.PRIVERIO.Logger;
+using PRIVERIO.Client.Common.Enums;
 using ILog = WELTERIA.PRIVERIO.Logger.ILog;
 
 namespace PRIVERIO.Client.Common.Helpers;

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using PRIVERIO.Link;
 using WELTERIA.PRIVERIO.Logger;
 using Lanlalor.Priverio.Ui;
+using PRIVERIO.Client.Common.Enums;
 
 namespace PRIVERIO.Client.Common.PriverioLink
 {

@@ -11,6 +11,6 @@ public interface IUpdateSchedulingEvaluator
     UpdateSchedulingDecision Evaluate(
         UpdaterSchedulingPolicy policy,
         UpdaterState state,
-        Version candidateVersion,
+        System.Version candidateVersion,
         DateTimeOffset nowUtc);
 }

@@ -64,7 +64,7 @@ public sealed class UpdaterOptions
             SxSUninstallAirGapDuration = TimeSpan.FromHours(1),
             LogDirectoryPath = defaultLogPath,
             LogContext = "UpdaterService",
-            LogLevel = WELTERIA.PRIVERIO.Logger.LogLevel.INFO
+            LogLevel = WELTERIA.PRIVERIO.Logger.LogLevel.Info
         };
     }
 }

@@ -92,7 +92,7 @@ public sealed class ArtifactIntegrityVerifier : IArtifactIntegrityVerifier
             checksumValidated
                 ? "Artifact checksum, signature, and publisher were verified."
                 : "Artifact signature and publisher were verified; checksum was not provided.",
-            computedHash: computedHash,
+            computedSha256: computedHash,
             publisherSubject: publisher);
     }
 
@@ -112,7 +112,7 @@ public sealed class ArtifactIntegrityVerifier : IArtifactIntegrityVerifier
             return ArtifactIntegrityResult.Verified(
                 "artifact-checksum-computed",
                 "Artifact SHA-256 computed.",
-                computedHash: hash,
+                computedSha256: hash,
                 publisherSubject: string.Empty);
         }
         catch (UnauthorizedAccessException exception)

@@ -25,7 +25,7 @@ public sealed class ArtifactStagingService : IArtifactStagingService
     }
 
     public async Task<ArtifactStagingResult> StageAsync(
-        Version version,
+        System.Version version,
         Uri downloadUri,
         string? expectedSha256,
         CancellationToken cancellationToken)

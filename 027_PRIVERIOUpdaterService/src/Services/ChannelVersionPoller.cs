@@ -68,7 +68,7 @@ public sealed class ChannelVersionPoller : IChannelVersionPoller
             return VersionPollResult.Fail($"Version '{raw}' must be in major.minor.build.patch format.", raw);
         }
 
-        if (!Version.TryParse(raw, out var parsedVersion))
+        if (!System.Version.TryParse(raw, out var parsedVersion))
         {
             return VersionPollResult.Fail($"Version '{raw}' is not parsable.", raw);
         }

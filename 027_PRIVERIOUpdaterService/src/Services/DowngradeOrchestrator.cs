@@ -20,10 +20,10 @@ public sealed class DowngradeOrchestrator : IDowngradeOrchestrator
         _legacyUninstallCommandRunner = legacyUninstallCommandRunner;
     }
 
-    public DowngradeDecision Decide(string? activeVersion, Version targetVersion)
+    public DowngradeDecision Decide(string? activeVersion, System.Version targetVersion)
     {
         // A missing or unparsable active version is handled as a plain install, never a downgrade.
-        if (!Version.TryParse(activeVersion, out var parsedActiveVersion)
+        if (!System.Version.TryParse(activeVersion, out var parsedActiveVersion)
             || parsedActiveVersion is null)
         {
             return DowngradeDecision.StandardInstall(
@@ -106,7 +106,7 @@ public sealed class DowngradeOrchestrator : IDowngradeOrchestrator
         var uninstallCommand = new LegacyUninstallCommand(
             "msiexec.exe",
             BuildUninstallArguments(activeProductCode.Trim(), uninstallLogPath),
-            CreateNoWindow: true);
+            IsMsiCommand: true);
 
         var uninstallResult = _legacyUninstallCommandRunner.Run(uninstallCommand);
         // A failed uninstall stops here so the older package is never installed over the newer

@@ -113,7 +113,7 @@ public sealed class HklmPolicyOverrideProvider : IMachinePolicyOverrideProvider
 
             return PolicyReadResult.Ok(new UpdaterPolicyDefinition(
                 PollInterval: pollInterval,
-                SelectedChannel: null,
+                Channel: null,
                 VersionUrl: null,
                 MsiUrl: null,
                 MsiSha256: null,
@@ -121,9 +121,9 @@ public sealed class HklmPolicyOverrideProvider : IMachinePolicyOverrideProvider
                 UpdateOnNextRestart: updateOnNextRestart,
                 UpdateNoSoonerThanDays: updateNoSoonerThanDays,
                 OnlyAllowedWhenNoHandlesPresent: onlyAllowedWhenNoHandlesPresent,
-                UpdateTo: updateTarget,
+                UpdateToMode: updateTarget,
                 SpecificVersion: string.IsNullOrWhiteSpace(specificVersion) ? null : specificVersion.Trim(),
-                ApprovedAtUtc: null));
+                ReleaseTimestampUtc: null));
         }
 
         // Offline mode requires a channel, a channel subkey and both base URLs. The
@@ -163,7 +163,7 @@ public sealed class HklmPolicyOverrideProvider : IMachinePolicyOverrideProvider
 
         return PolicyReadResult.Ok(new UpdaterPolicyDefinition(
             PollInterval: pollInterval,
-            SelectedChannel: selectedChannel,
+            Channel: selectedChannel,
             VersionUrl: versionUrl.Trim(),
             MsiUrl: msiUrl.Trim(),
             MsiSha256: string.IsNullOrWhiteSpace(msiSha256) ? null : msiSha256.Trim(),
@@ -171,9 +171,9 @@ public sealed class HklmPolicyOverrideProvider : IMachinePolicyOverrideProvider
             UpdateOnNextRestart: updateOnNextRestart,
             UpdateNoSoonerThanDays: updateNoSoonerThanDays,
             OnlyAllowedWhenNoHandlesPresent: onlyAllowedWhenNoHandlesPresent,
-            UpdateTo: updateTarget,
+            UpdateToMode: updateTarget,
             SpecificVersion: string.IsNullOrWhiteSpace(specificVersion) ? null : specificVersion.Trim(),
-            ApprovedAtUtc: null,
+            ReleaseTimestampUtc: null,
             VersionUrlX64: string.IsNullOrWhiteSpace(versionUrlX64) ? null : versionUrlX64.Trim(),
             VersionUrlArm64: string.IsNullOrWhiteSpace(versionUrlArm64) ? null : versionUrlArm64.Trim(),
             MsiUrlX64: string.IsNullOrWhiteSpace(msiUrlX64) ? null : msiUrlX64.Trim(),

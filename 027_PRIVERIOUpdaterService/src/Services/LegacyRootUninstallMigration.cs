@@ -53,7 +53,7 @@ public sealed class LegacyRootUninstallMigration : ILegacyRootUninstallMigration
     /// </summary>
     public LegacyRootUninstallMigrationResult Execute(
         UpdaterState state,
-        IReadOnlyList<Version> installedVersions)
+        IReadOnlyList<System.Version> installedVersions)
     {
         if (state.LegacyRootUninstallCompleted)
         {

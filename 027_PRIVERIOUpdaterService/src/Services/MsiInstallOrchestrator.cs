@@ -93,6 +93,7 @@ public sealed class MsiInstallOrchestrator : IMsiInstallOrchestrator
             return MsiInstallResult.Failed(
                 "msi-install-exit-code-missing",
                 "MSI process completed without an exit code.",
+                exitCode: null,
                 logPath: logPath);
         }
 

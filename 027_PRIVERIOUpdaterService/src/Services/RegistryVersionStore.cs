@@ -43,7 +43,7 @@ public sealed class RegistryVersionStore : IRegistryVersionStore
     /// <summary>
     /// Sorted ascending, so the last element is the highest installed version.
     /// </summary>
-    public IReadOnlyList<Version> GetInstalledVersions()
+    public IReadOnlyList<System.Version> GetInstalledVersions()
     {
         // Use the helper to fetch all installed versions
         return _registryVersionHelper
@@ -53,12 +53,12 @@ public sealed class RegistryVersionStore : IRegistryVersionStore
             .ToList();
     }
 
-    public string? GetVersionWpfPath(Version version)
+    public string? GetVersionWpfPath(System.Version version)
     {
         return GetVersionedStringValue(version, WPFPathName);
     }
 
-    public string? GetVersionProductCode(Version version)
+    public string? GetVersionProductCode(System.Version version)
     {
         return GetVersionedStringValue(version, ProductCodeName);
     }
@@ -67,7 +67,7 @@ public sealed class RegistryVersionStore : IRegistryVersionStore
     /// Looks up the subkey from the version's ToString form, so 1.2 and 1.2.0 may resolve to
     /// different subkeys.
     /// </summary>
-    private string? GetVersionedStringValue(Version version, string name)
+    private string? GetVersionedStringValue(System.Version version, string name)
     {
         var versionedSubKey = _registryVersionHelper.GetVersionSubKey(version.ToString());
         var versionValue = _registryKeyHelper.GetStringValue(

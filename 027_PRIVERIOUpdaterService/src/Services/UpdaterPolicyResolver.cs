@@ -203,7 +203,7 @@ public sealed class UpdaterPolicyResolver : IUpdaterPolicyResolver
         // "0.0.0" parses as a Version but is rejected as a target. A two-part value such as "1.2"
         // parses and is accepted.
         if (updateToMode == UpdateTargetMode.SpecificVersion &&
-            (!Version.TryParse(specificVersion, out _) ||
+            (!System.Version.TryParse(specificVersion, out _) ||
              string.Equals(specificVersion, "0.0.0", StringComparison.OrdinalIgnoreCase)))
         {
             return PolicyResolutionResult.Fail("policy-specific-version-invalid", "Specific version mode requires a valid target version.");

@@ -199,7 +199,7 @@ public sealed class UpdaterWorker : BackgroundService
   {
     // All three registry reads happen once per tick. Every later decision in this tick uses this
     // snapshot, even if the registry changes meanwhile.
-    IReadOnlyList<Version> installedVersions = this._registryVersionStore.GetInstalledVersions();
+    IReadOnlyList<System.Version> installedVersions = this._registryVersionStore.GetInstalledVersions();
     string? activeVersion = this._registryVersionStore.GetActiveVersion();
     string? activeProductCode = this._registryVersionStore.GetActiveProductCode();
 
@@ -232,7 +232,7 @@ public sealed class UpdaterWorker : BackgroundService
     // This covers state recovery (file deleted/reset) without requiring version change.
     if (string.IsNullOrEmpty(state.ActivePayloadHash) &&
         !string.IsNullOrEmpty(activeVersion) &&
-        Version.TryParse(activeVersion, out Version? activeVersionParsed))
+        System.Version.TryParse(activeVersion, out System.Version? activeVersionParsed))
     {
       string wpfPath = this._registryVersionStore.GetVersionWpfPath(activeVersionParsed);
       // An empty path or a missing file leaves ActivePayloadHash empty. The check then repeats on
@@ -375,7 +375,7 @@ public sealed class UpdaterWorker : BackgroundService
     {
       // A SpecificVersion that is null, empty or not in dotted numeric form fails the tick here.
       // No fallback to channel polling occurs.
-      if (!Version.TryParse(source.SpecificVersion, out Version? specificVersion) || specificVersion == null)
+      if (!System.Version.TryParse(source.SpecificVersion, out System.Version? specificVersion) || specificVersion == null)
       {
         SetPhaseOutcome(state.VersionPolling, "failed", "version-poll-specific-version-invalid", "Specific version mode is enabled but SpecificVersion is invalid.");
         RecordTransition(state, "version-poll", "failed", "version-poll-specific-version-invalid", "Specific version mode is enabled but SpecificVersion is invalid.");
@@ -438,7 +438,7 @@ public sealed class UpdaterWorker : BackgroundService
       throw new InvalidOperationException("Version poll succeeded without a candidate version.");
     }
 
-    Version candidateVersion = pollResult.Version;
+    System.Version candidateVersion = pollResult.Version;
     string candidateVersionText = candidateVersion.ToString();
 
     // The download URL is resolved before the version comparison. An invalid MSI URL therefore

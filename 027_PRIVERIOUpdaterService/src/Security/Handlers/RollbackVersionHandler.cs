@@ -43,7 +43,7 @@ public sealed class RollbackVersionHandler : ICommandHandler
 
             // An invalid marker is rejected before any state changes, so a bad marker leaves the
             // state untouched.
-            if (!Version.TryParse(previousVersion, out var restoredVersion)) 
+            if (!System.Version.TryParse(previousVersion, out var restoredVersion)) 
             {
                 return CommandResult.Fail($"Stored rollback marker '{previousVersion}' is not a valid version string.");
             }

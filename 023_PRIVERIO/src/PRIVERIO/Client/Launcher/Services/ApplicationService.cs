@@ -47,7 +47,18 @@ namespace PRIVERIO.Client.Launcher.Services
         // A config path already set is kept; only an empty one is derived from the install
         // directory.
         _configPath = string.IsNullOrEmpty(_configPath) ? Path.Combine(priverioHomeDir, "config.json") : _configPath;
-        var config = new Config();
+        // Read config.json from _configPath as the UI does (007 ConfigService.InitConfig): a
+        // missing or unreadable file falls back to the defaults. VDIMode from it steers VDIHelper
+        // and so the base paths below.
+        Config config;
+        try
+        {
+          config = JsonHelper.ReadExternalJsonFile<Config>(_configPath) ?? new Config();
+        }
+        catch (Exception)
+        {
+          config = new Config();
+        }
         _vdiHelper = new VDIHelper(config, PRIVERIO.Client.Common.Helpers.EnvironmentHelper.IsWindowsServer());
         _applicationPaths = new ApplicationPaths(_vdiHelper, _registryKeyHelper, _windowsSessionId);
         // Base paths must be initialised before LogDirectoryPath is read for the log file name.

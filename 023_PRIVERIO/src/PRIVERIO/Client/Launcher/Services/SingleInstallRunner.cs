@@ -51,7 +51,7 @@ namespace PRIVERIO.Client.Launcher.Services
         // The joined text is for the log only and may not show the quoting used at launch.
         _log.WriteInfo("Direct launch: {0} {1}", null, "Start", wpfPath, string.Join(" ", process.StartInfo.ArgumentList));
         process.Start();
-        return ExitStatus.Success;
+        return ExitStatus.OK;
       }
       catch (Exception ex)
       {
