@@ -1,0 +1,6 @@
+namespace ODSyncRemover.Interfaces;
+
+internal interface ISystemClock
+{
+    DateTime UtcNow { get; }
+}
