@@ -13,7 +13,7 @@ namespace Lanlalor.Providers.Types
         /// Drops the offset and uses the value's own clock time, so 10:00+02:00 gives "...T100000",
         /// not UTC.
         /// </summary>
-        static public string DateTimeToISO(DateTimeOffset dateTimeOffset)
+        static public string DateTimeToISO(this DateTimeOffset dateTimeOffset)
         {
             return dateTimeOffset.ToString("yyyyMMddTHHmmss");
         }

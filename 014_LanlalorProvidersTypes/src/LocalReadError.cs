@@ -14,5 +14,7 @@ namespace Lanlalor.Providers.Types
         Conflict = 101,
 
         Abort = 102,
+
+        NotReady = 103,
     }
 }

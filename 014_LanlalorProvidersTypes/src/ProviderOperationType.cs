@@ -35,6 +35,12 @@ namespace Lanlalor.Providers.Types
         GetFolderPermissions,
         SubscribeResource,
         UnsubscribeResource,
-        ClearCache
+        ClearCache,
+        Truncate,
+        MultipartUpload,
+        CommitUpload,
+        BlockCommitUpload,
+        UnblockCommitUpload,
+        TryCoAuth
     }
 }

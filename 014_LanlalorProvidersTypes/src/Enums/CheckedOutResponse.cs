@@ -4,6 +4,7 @@ namespace Lanlalor.Providers.Types.Enums
     {
         Available = 0,
         CheckedOut = 1,
-        CheckedOutByMe = 2
+        CheckedOutByMe = 2,
+        RemoteCallFailed = 3
     }
 }

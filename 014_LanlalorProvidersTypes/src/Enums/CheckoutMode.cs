@@ -4,6 +4,8 @@ namespace Lanlalor.Providers.Types.Enums
     {
         Undefined = 0,
         Off = 1,
-        Auto = 2
+        Auto = 2,
+        Enabled = 3,
+        DeferredCheckout = 4
     }
 }

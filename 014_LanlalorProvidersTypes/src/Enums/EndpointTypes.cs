@@ -20,6 +20,15 @@ namespace Lanlalor.Providers.Types.Enums
         DynamicMicrosoftTeams = 6,
         DynamicSharePointSites = 7,
         DynamicCustom = 8,
-        DirectMicrosoftTeam = 9
+        DirectMicrosoftTeam = 9,
+
+        // Storage kinds of the drives listed in a custom drive
+        Sftp = 10,
+        Ftp = 11,
+        S3 = 12,
+        Smb = 13,
+        AzureBlob = 14,
+        Microsoft365 = 15,
+        GoogleDrive = 16
     }
 }

@@ -3,6 +3,7 @@ namespace Lanlalor.Providers.Types.Enums
     public enum OnlineState
     {
         Online,
-        Offline
+        Offline,
+        Canary
     }
 }

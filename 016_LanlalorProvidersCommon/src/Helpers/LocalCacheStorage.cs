@@ -48,7 +48,7 @@ namespace Lanlalor.Providers.Common.Helpers
 
             _mutex = mutex;
             _mutex.Initialize();
-            _log.Debug(_cloudDriveContext, "Provider file caching is enabled at location '{0}'", _cacheFile.FullName);
+            _log.Debug(_cloudDriveContext, "Provider file caching is enabled at location '{0}'", nameof(Initialise), _cacheFile.FullName);
             // Cleanup runs before this instance's file is created and sweeps every file in the
             // parent folder, not just this one. The execution helper decides whether the sweep
             // runs at all.
@@ -58,7 +58,7 @@ namespace Lanlalor.Providers.Common.Helpers
             if (!_mutex.WaitOne(TimeSpan.FromSeconds(ProviderConstants.CacheMutexTimeoutInSeconds)))
             {
                 _log.Warning(_cloudDriveContext,
-                    "Unable to acquire mutex for cache update for {0} after {1} seconds", _cacheFile.FullName, ProviderConstants.CacheMutexTimeoutInSeconds);
+                    "Unable to acquire mutex for cache update for {0} after {1} seconds", nameof(Initialise), _cacheFile.FullName, ProviderConstants.CacheMutexTimeoutInSeconds);
                 return;
             }
 
@@ -134,7 +134,7 @@ namespace Lanlalor.Providers.Common.Helpers
                                 if (value == null || value.Expiry == null)
                                 {
                                     shouldRemove = true;
-                                    _log.Debug(_cloudDriveContext, "Remove Cache file '{0}' has no expiry so removing", file);
+                                    _log.Debug(_cloudDriveContext, "Remove Cache file '{0}' has no expiry so removing", nameof(ClearRedundantItems), file);
                                 
                                 }
                                 else if (value.Expiry < DateTime.UtcNow.AddDays(ProviderConstants.CacheFileCleanupTTLInDays))
@@ -144,7 +144,7 @@ namespace Lanlalor.Providers.Common.Helpers
                                     // constant decides whether the cut-off lies in the past or the
                                     // future.
                                     shouldRemove = true;
-                                    _log.Debug(null, "Cache file '{0}' expiry is older than {1} days so removing", file, ProviderConstants.CacheFileCleanupTTLInDays);
+                                    _log.Debug(null, "Cache file '{0}' expiry is older than {1} days so removing", nameof(ClearRedundantItems), file, ProviderConstants.CacheFileCleanupTTLInDays);
                                 }
                             }                            
                         }
@@ -153,7 +153,7 @@ namespace Lanlalor.Providers.Common.Helpers
                             // Unreadable or malformed files are treated as redundant and deleted
                             // too.
                             shouldRemove = true;
-                            _log.Warning(null, "Unable to evaluate the expiry of '{0}' so considering it redundant and removing it", file);
+                            _log.Warning(null, "Unable to evaluate the expiry of '{0}' so considering it redundant and removing it", nameof(ClearRedundantItems), file);
                         }
 
                         try
@@ -162,7 +162,7 @@ namespace Lanlalor.Providers.Common.Helpers
                         }
                         catch (Exception ex)
                         {
-                            _log.Warning(null, "Unable to delete the local cache file '{0}' because {1}", file, ex.Message);
+                            _log.Warning(null, "Unable to delete the local cache file '{0}' because {1}", nameof(ClearRedundantItems), file, ex.Message);
                             // A failed delete marks the whole run unsuccessful, so the execution
                             // helper lets a later caller sweep again.
                             runSuccessful = false;
@@ -171,7 +171,7 @@ namespace Lanlalor.Providers.Common.Helpers
                 }
                 catch (Exception ex)
                 {
-                    _log.Warning(null, "Unable to cleanup redundant cache files for local with error '{0}'", ex.Message);
+                    _log.Warning(null, "Unable to cleanup redundant cache files for local with error '{0}'", nameof(ClearRedundantItems), ex.Message);
                     runSuccessful = false;
                 }
             }
@@ -199,9 +199,9 @@ namespace Lanlalor.Providers.Common.Helpers
             catch (Exception ex)
             {
                 _log.Warning(_cloudDriveContext,
-                    "Unable to load provider cache file '{0}' to memory due to {1}", _cacheFileLocation, ex.Message);
+                    "Unable to load provider cache file '{0}' to memory due to {1}", nameof(Hydrate), _cacheFileLocation, ex.Message);
                 _log.Trace(_cloudDriveContext,
-                    "Unable to load provider cache file to memory with exception: {0}", ex.StackTrace);
+                    "Unable to load provider cache file to memory with exception: {0}", nameof(Hydrate), ex.StackTrace);
             }
             finally
             {
@@ -222,14 +222,14 @@ namespace Lanlalor.Providers.Common.Helpers
                 // recreates it.
                 File.Delete(_cacheFile.FullName);
                 _log.Trace(_cloudDriveContext,
-                    "Deleted cached values from file '{0}'", _cacheFileLocation);
+                    "Deleted cached values from file '{0}'", nameof(Purge), _cacheFileLocation);
             }
             catch (Exception ex)
             {
                 _log.Warning(_cloudDriveContext,
-                    "Unable to delete provider cache file '{0}' memory due to {1}", _cacheFileLocation, ex.Message);
+                    "Unable to delete provider cache file '{0}' memory due to {1}", nameof(Purge), _cacheFileLocation, ex.Message);
                 _log.Trace(_cloudDriveContext,
-                    "Unable to delete provider cache file with exception: {0}", ex.StackTrace);
+                    "Unable to delete provider cache file with exception: {0}", nameof(Purge), ex.StackTrace);
             }
             finally
             {
@@ -257,14 +257,14 @@ namespace Lanlalor.Providers.Common.Helpers
                     writer.WriteLine(json);
                 }
                 _log.Trace(_cloudDriveContext,
-                    "Saved cached values to file '{0}'", _cacheFileLocation);
+                    "Saved cached values to file '{0}'", nameof(Update), _cacheFileLocation);
             }
             catch (Exception ex)
             {
                 _log.Warning(_cloudDriveContext,
-                    "Unable to save provider cache file to '{0}' due to {1}", _cacheFileLocation, ex.Message);
+                    "Unable to save provider cache file to '{0}' due to {1}", nameof(Update), _cacheFileLocation, ex.Message);
                 _log.Trace(_cloudDriveContext,
-                    "Unable to save provider cache file with exception: {0}", ex.StackTrace);
+                    "Unable to save provider cache file with exception: {0}", nameof(Update), ex.StackTrace);
             }
             finally
             {

@@ -93,7 +93,7 @@ namespace Lanlalor.Providers.Common.Helpers
             _urlBuilder.Host = "remotelink";
             // Enum values are written by name, such as type=CustomDrive, which RemoteLinkParser
             // reads back with a case-insensitive parse.
-            AddToQuery("type", EndpointTypes.CustomDrive);
+            AddToQuery("type", EndpointTypes.DynamicCustom);
             AddToQuery("customDriveId", customDriveId);
             return this;
         }
@@ -101,7 +101,7 @@ namespace Lanlalor.Providers.Common.Helpers
         public RemoteLinkGenerator AsSharePointSiteDocumentLibraryRemoteLink(string url)
         {
             _urlBuilder.Host = "remotelink";
-            AddToQuery("type", EndpointTypes.SharePointDocLib);
+            AddToQuery("type", EndpointTypes.DirectSharePointDocumentLibrary);
             AddToQuery("url", url);
             return this;
         }
@@ -109,7 +109,7 @@ namespace Lanlalor.Providers.Common.Helpers
         public RemoteLinkGenerator AsSharePointSiteRemoteLink(string url, string siteId, string uniqueId)
         {
             _urlBuilder.Host = "remotelink";
-            AddToQuery("type", EndpointTypes.SharePointSite);
+            AddToQuery("type", EndpointTypes.DirectSharePointSite);
             AddToQuery("url", url);
             AddToQuery("siteId", siteId);
             AddToQuery("uniqueId", uniqueId);
@@ -119,7 +119,7 @@ namespace Lanlalor.Providers.Common.Helpers
         public RemoteLinkGenerator AsMicrosoftTeamChannelRemoteLink(string teamId, string channelId, string membershipType )
         {
             _urlBuilder.Host = "remotelink";
-            AddToQuery("type", EndpointTypes.MicrosoftTeamChannel);
+            AddToQuery("type", EndpointTypes.DirectMicrosoftTeam);
             AddToQuery("teamId", teamId);
             AddToQuery("channelId", channelId);
             AddToQuery("membershipType", membershipType);
@@ -129,7 +129,7 @@ namespace Lanlalor.Providers.Common.Helpers
         public RemoteLinkGenerator AsOneDriveShortcutRemoteLink(string shortcutId)
         {
             _urlBuilder.Host = "remotelink";
-            AddToQuery("type", EndpointTypes.OneDriveShortcut);
+            AddToQuery("type", EndpointTypes.DynamicOneDriveShortcuts);
             AddToQuery("shortcutId", shortcutId);
             return this;
         }
@@ -137,7 +137,7 @@ namespace Lanlalor.Providers.Common.Helpers
         public RemoteLinkGenerator AsMicrosoftTeamRemoteLink(string teamId)
         {
             _urlBuilder.Host = "remotelink";
-            AddToQuery("type", EndpointTypes.MicrosoftTeam); 
+            AddToQuery("type", EndpointTypes.DynamicMicrosoftTeams); 
             AddToQuery("teamId", teamId);
             return this;
         }

@@ -24,7 +24,7 @@ namespace Lanlalor.Providers.Common.Helpers
 
         public bool IsRemoteLink() => IsValid() && _url!.Host == "remotelink";
 
-        public EndpointTypes GetEndpointType() => GetParamAsEnum("type", EndpointTypes.Unknown);
+        public EndpointTypes GetEndpointType() => GetParamAsEnum("type", EndpointTypes.Undefined);
 
         public string GetParam(string name)
         {

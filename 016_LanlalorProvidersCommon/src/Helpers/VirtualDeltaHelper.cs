@@ -8,11 +8,11 @@ namespace Lanlalor.Providers.Common.Helpers
         private readonly CloudDriveContext _cloudDriveContext;
         private readonly bool _v2NamingConvention;
 
-        public VirtualDeltaHelper(ILogger logger, CloudDriveContext cloudDriveContext, bool v2NamingConvention=false)
+        public VirtualDeltaHelper(ILogger logger, CloudDriveContext cloudDriveContext, bool enableV2Compatibility=false)
         {
             _logger = logger;
             _cloudDriveContext = cloudDriveContext;
-            _v2NamingConvention = v2NamingConvention;
+            _v2NamingConvention = enableV2Compatibility;
         }
 
         public void Deduplicate(DeltaResponse delta)
@@ -28,7 +28,7 @@ namespace Lanlalor.Providers.Common.Helpers
                 var path = pathGenerator.GetUniquePath(node.Path);
                 if (path != node.Path)
                 {
-                    _logger.Trace(_cloudDriveContext, "Adjusting the path of node {0} to {1} as the original path ({2}) clashes with that of another node in the delta", node.Id, path, node.Path);
+                    _logger.Trace(_cloudDriveContext, "Adjusting the path of node {0} to {1} as the original path ({2}) clashes with that of another node in the delta", nameof(Deduplicate), node.Id, path, node.Path);
                     node.Path = path;
                 }
             }

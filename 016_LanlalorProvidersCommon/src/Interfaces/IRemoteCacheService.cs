@@ -15,7 +15,7 @@ namespace Lanlalor.Providers.Common.Interfaces
         /// Null means no item with that name was found.
         /// </summary>
         Task<string?> GetCacheItemIdByName(CloudDriveContext context, HttpClientWrapper graphClient, string itemName);
-        Task<IEnumerable<(string name, string id)>> GetCacheItems(CloudDriveContext context, HttpClientWrapper graphClient);
+        Task<IEnumerable<(string id, string name)>> GetCacheItems(CloudDriveContext context, HttpClientWrapper graphClient);
         /// <summary>
         /// Returns the new item's id, or null when it was not created.
         /// </summary>

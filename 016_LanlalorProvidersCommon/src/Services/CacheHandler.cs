@@ -9,6 +9,7 @@ using Lanlalor.Providers.Common.Models;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Models;
+using PRIVERIO.Client.Common.Enums;
 using Newtonsoft.Json;
 
 namespace Lanlalor.Providers.Common.Services;

@@ -104,9 +104,9 @@ public class CheckOutManager : ICheckOutManager
             {
                 case CloudDriveCheckOutCapability.None:
                     return true;
-                case CloudDriveCheckOutCapability.Disabled:
+                case CloudDriveCheckOutCapability.Prohibited:
                     return false;
-                // Fall through to policy for CloudDriveCheckOutCapability.Enabled cases
+                // Fall through to policy for CloudDriveCheckOutCapability.Optional cases
                 default:
                     break;
             }

@@ -9,6 +9,14 @@ namespace PRIVERIO.Client.Common.Enums
     {
         None = 0,
         Local = 0x01,
-        Remote = 0x02
+        Remote = 0x02,
+        /// <summary>
+        /// The user cache sits under the CacheBasePath set in the registry: both caches are used.
+        /// </summary>
+        RegistryCachePathUserCacheUnaltered = Local | Remote,
+        /// <summary>
+        /// The user cache sits under the default data folder: only the local cache is used.
+        /// </summary>
+        RegistryCachePathUserCacheAltered = Local
     }
 }
