@@ -236,7 +236,7 @@ public class InternalBifrostClient : IInternalClient
             }
         }
 
-        string GetPropertyVersion(System.Reflection.PropertyInfo property)
+        string GetPropertyVersion(global::System.Reflection.PropertyInfo property)
         {
             var expandAttribute = property
                 .GetCustomAttributes<ExpandVersionAttribute>()
@@ -333,7 +333,7 @@ public class InternalBifrostClient : IInternalClient
         }
 
         var startedDateTime = DateTime.UtcNow;
-        var stopwatch = System.Diagnostics.Stopwatch.StartNew();
+        var stopwatch = global::System.Diagnostics.Stopwatch.StartNew();
 
         // The request is recorded before sending, while its content can still be read.
         var harRequest = await request.ToHarRequestAsync(HttpClient.BaseAddress, cancellationToken);

@@ -1,8 +1,6 @@
 using BriteNex.Client;
-using BriteNex.Client.Commons;
 using BriteNex.Client.Models;
 using BriteNex.Client.Options;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Extensions;
 using System.Net.Http;
 using System.Threading;
@@ -13,6 +11,7 @@ using Microsoft.Extensions.DependencyInjection;
 using BriteNex.Client.Models.Responses;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated request sender.

@@ -8,6 +8,7 @@ using System;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated node.
@@ -16,6 +17,10 @@ namespace BriteNex.Client.Admins;
 public class AdminsCloudVaultIdTenancylinksNode: RequestNode, IAdminsCloudVaultIdTenancylinksNode
 {
     private InternalBifrostClient? _internalClient = null;
+    public AdminsCloudVaultIdTenancylinksNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "tenancylinks")
+    {
+        _internalClient = internalClient;
+    }
     public IAdminsCloudVaultIdTenancylinksTenancyIdNode this[Guid TenancyId] => new AdminsCloudVaultIdTenancylinksTenancyIdNode(this, TenancyId, _internalClient!);
 
     /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksNode.Request" />

@@ -8,6 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated request binder.
@@ -111,7 +112,7 @@ public class AdminsCloudVaultIdTenancylinksNodeRequestBinder: IAdminsCloudVaultI
             });
             
             var requestUrl = _route + queryParams;
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, requestUrl, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, requestUrl, "1", false);
             
             return new AdminsCloudVaultIdTenancylinksNodeGetRequestSender(_internalClient!, request);
         }

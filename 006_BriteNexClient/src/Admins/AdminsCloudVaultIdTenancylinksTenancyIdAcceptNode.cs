@@ -7,6 +7,7 @@ using System.Net.Http.Headers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated node.
@@ -15,6 +16,10 @@ namespace BriteNex.Client.Admins;
 public class AdminsCloudVaultIdTenancylinksTenancyIdAcceptNode: RequestNode, IAdminsCloudVaultIdTenancylinksTenancyIdAcceptNode
 {
     private InternalBifrostClient? _internalClient = null;
+    public AdminsCloudVaultIdTenancylinksTenancyIdAcceptNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "accept")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksTenancyIdAcceptNode.Request" />
     public new IAdminsCloudVaultIdTenancylinksTenancyIdAcceptNodeRequestBinder Request()

@@ -7,6 +7,7 @@ using System.Net.Http.Headers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated node.
@@ -15,6 +16,10 @@ namespace BriteNex.Client.Admins;
 public class AdminsCloudVaultIdTenancylinksTenancyIdNode: RequestNode, IAdminsCloudVaultIdTenancylinksTenancyIdNode
 {
     private InternalBifrostClient? _internalClient = null;
+    public AdminsCloudVaultIdTenancylinksTenancyIdNode(RequestNode? parent, Guid tenancyId, InternalBifrostClient internalClient) : base(parent, "tenancy-id", tenancyId)
+    {
+        _internalClient = internalClient;
+    }
     public IAdminsCloudVaultIdTenancylinksTenancyIdAcceptNode Accept => new AdminsCloudVaultIdTenancylinksTenancyIdAcceptNode(this, _internalClient!);
     public IAdminsCloudVaultIdTenancylinksTenancyIdRejectNode Reject => new AdminsCloudVaultIdTenancylinksTenancyIdRejectNode(this, _internalClient!);
 

@@ -7,6 +7,7 @@ using System.Net.Http.Headers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated node.
@@ -15,6 +16,10 @@ namespace BriteNex.Client.Admins;
 public class AdminsCloudVaultIdTenancylinksTenancyIdRejectNode: RequestNode, IAdminsCloudVaultIdTenancylinksTenancyIdRejectNode
 {
     private InternalBifrostClient? _internalClient = null;
+    public AdminsCloudVaultIdTenancylinksTenancyIdRejectNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "reject")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <inheritdoc cref="IAdminsCloudVaultIdTenancylinksTenancyIdRejectNode.Request" />
     public new IAdminsCloudVaultIdTenancylinksTenancyIdRejectNodeRequestBinder Request()

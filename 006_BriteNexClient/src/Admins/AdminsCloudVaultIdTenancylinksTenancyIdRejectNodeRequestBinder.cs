@@ -8,6 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated request binder.
@@ -34,7 +35,7 @@ public class AdminsCloudVaultIdTenancylinksTenancyIdRejectNodeRequestBinder: IAd
             {});
             
             var requestUrl = _route + queryParams;
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Post, requestUrl, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Post, requestUrl, "1", false);
             
             return new AdminsCloudVaultIdTenancylinksTenancyIdRejectNodePostRequestSender(_internalClient!, request);
         }

@@ -7,6 +7,7 @@ using System.Net.Http.Headers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated node.
@@ -15,6 +16,10 @@ namespace BriteNex.Client.Admins;
 public class AdminsLookupNode: RequestNode, IAdminsLookupNode
 {
     private InternalBifrostClient? _internalClient = null;
+    public AdminsLookupNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "lookup")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <inheritdoc cref="IAdminsLookupNode.Request" />
     public new IAdminsLookupNodeRequestBinder Request()

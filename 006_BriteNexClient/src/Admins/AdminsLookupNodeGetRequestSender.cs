@@ -1,8 +1,6 @@
 using BriteNex.Client;
-using BriteNex.Client.Commons;
 using BriteNex.Client.Models;
 using BriteNex.Client.Options;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Extensions;
 using System.Net.Http;
 using System.Threading;
@@ -12,6 +10,7 @@ using System.Net.Http.Headers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated request sender.

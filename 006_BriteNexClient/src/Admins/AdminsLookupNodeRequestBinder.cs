@@ -8,6 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 
 namespace BriteNex.Client.Admins;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated request binder.
@@ -44,7 +45,7 @@ public class AdminsLookupNodeRequestBinder: IAdminsLookupNodeRequestBinder
             {{ "user", _user }});
 
             var requestUrl = _route + queryParams;
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, requestUrl, "1", requiresAuth: true);
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, requestUrl, "1", false);
             
             return new AdminsLookupNodeGetRequestSender(_internalClient!, request);
         }

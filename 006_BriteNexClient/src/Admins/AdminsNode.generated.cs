@@ -18,6 +18,10 @@ namespace BriteNex.Client.Admins
     public partial class AdminsNode : RequestNode, IAdminsNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public AdminsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "admins")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Indexer access to AdminsCloudVaultIdNode for keyed access.
         /// </summary>
@@ -35,6 +39,10 @@ namespace BriteNex.Client.Admins
     public partial class AdminsCloudVaultIdNode : RequestNode, IAdminsCloudVaultIdNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public AdminsCloudVaultIdNode(RequestNode? parent, Guid cloudVaultId, InternalBifrostClient internalClient) : base(parent, "cloud-vault-id", cloudVaultId)
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Invitations sub-route.
         /// </summary>
@@ -185,6 +193,10 @@ namespace BriteNex.Client.Admins
     public partial class AdminsCloudVaultIdInvitationsNode : RequestNode, IAdminsCloudVaultIdInvitationsNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public AdminsCloudVaultIdInvitationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "invitations")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Creates a request binder for this route.
         /// </summary>

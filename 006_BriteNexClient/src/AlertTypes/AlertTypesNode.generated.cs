@@ -17,6 +17,10 @@ namespace BriteNex.Client.AlertTypes
     public partial class AlertTypesNode : RequestNode, IAlertTypesNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public AlertTypesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "alert-types")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Creates a request binder for this route.
         /// </summary>

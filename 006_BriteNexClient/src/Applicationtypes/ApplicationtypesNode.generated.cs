@@ -17,6 +17,10 @@ namespace BriteNex.Client.Applicationtypes
     public partial class ApplicationtypesNode : RequestNode, IApplicationtypesNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public ApplicationtypesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "applicationtypes")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Indexer access to ApplicationtypesApplicationTypeIdNode for keyed access.
         /// </summary>
@@ -163,6 +167,10 @@ namespace BriteNex.Client.Applicationtypes
     public partial class ApplicationtypesApplicationTypeIdNode : RequestNode, IApplicationtypesApplicationTypeIdNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public ApplicationtypesApplicationTypeIdNode(RequestNode? parent, Guid applicationTypeId, InternalBifrostClient internalClient) : base(parent, "application-type-id", applicationTypeId)
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Creates a request binder for this route.
         /// </summary>

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Countries
     public class CountriesIsoCodeNode : RequestNode, ICountriesIsoCodeNode
     {
         private readonly InternalBifrostClient internalClient;
+        public CountriesIsoCodeNode(RequestNode? parent, int isoCode, InternalBifrostClient internalClient) : base(parent, "iso-code", isoCode)
+        {
+            this.internalClient = internalClient;
+        }
 
         public ICountriesIsoCodeTaxcategoriesNode Taxcategories
         {

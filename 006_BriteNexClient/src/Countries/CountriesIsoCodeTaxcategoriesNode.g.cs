@@ -13,6 +13,10 @@ namespace BriteNex.Client.Countries
     public class CountriesIsoCodeTaxcategoriesNode : RequestNode, ICountriesIsoCodeTaxcategoriesNode
     {
         private readonly InternalBifrostClient internalClient;
+        public CountriesIsoCodeTaxcategoriesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "taxcategories")
+        {
+            this.internalClient = internalClient;
+        }
 
         public ICountriesIsoCodeTaxcategoriesTaxCategoryIdNode this[global::System.Guid TaxCategoryId]
         {

@@ -11,6 +11,10 @@ namespace BriteNex.Client.Countries
     public class CountriesIsoCodeTaxcategoriesTaxCategoryIdNode : RequestNode, ICountriesIsoCodeTaxcategoriesTaxCategoryIdNode
     {
         private readonly InternalBifrostClient internalClient;
+        public CountriesIsoCodeTaxcategoriesTaxCategoryIdNode(RequestNode? parent, Guid taxCategoryId, InternalBifrostClient internalClient) : base(parent, "tax-category-id", taxCategoryId)
+        {
+            this.internalClient = internalClient;
+        }
 
         public ICountriesIsoCodeTaxcategoriesTaxCategoryIdNodeRequestBinder Request()
         {

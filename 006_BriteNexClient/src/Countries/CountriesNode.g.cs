@@ -13,6 +13,10 @@ namespace BriteNex.Client.Countries
     public class CountriesNode : RequestNode, ICountriesNode
     {
         private readonly InternalBifrostClient internalClient;
+        public CountriesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "countries")
+        {
+            this.internalClient = internalClient;
+        }
 
         public ICountriesIsoCodeNode this[global::System.Int32 IsoCode]
         {

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Currencies
     public class CurrenciesCurrencyIdNode : RequestNode, ICurrenciesCurrencyIdNode
     {
         private readonly InternalBifrostClient internalClient;
+        public CurrenciesCurrencyIdNode(RequestNode? parent, Guid currencyId, InternalBifrostClient internalClient) : base(parent, "currency-id", currencyId)
+        {
+            this.internalClient = internalClient;
+        }
 
         public ICurrenciesCurrencyIdNodeRequestBinder Request()
         {

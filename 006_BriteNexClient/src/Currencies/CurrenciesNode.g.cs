@@ -13,6 +13,10 @@ namespace BriteNex.Client.Currencies
     public class CurrenciesNode : RequestNode, ICurrenciesNode
     {
         private readonly InternalBifrostClient internalClient;
+        public CurrenciesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "currencies")
+        {
+            this.internalClient = internalClient;
+        }
 
         public ICurrenciesCurrencyIdNode this[global::System.Guid CurrencyId]
         {

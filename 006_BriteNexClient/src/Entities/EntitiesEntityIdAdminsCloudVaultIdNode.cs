@@ -10,6 +10,10 @@ public class EntitiesEntityIdAdminsCloudVaultIdNode
     : RequestNode, IEntitiesEntityIdAdminsCloudVaultIdNode
 {
     private InternalBifrostClient _internalClient;
+    public EntitiesEntityIdAdminsCloudVaultIdNode(RequestNode? parent, Guid cloudVaultId, InternalBifrostClient internalClient) : base(parent, "cloud-vault-id", cloudVaultId)
+    {
+        _internalClient = internalClient;
+    }
 
     public IEntitiesEntityIdAdminsCloudVaultIdRestoreNode Restore
     {

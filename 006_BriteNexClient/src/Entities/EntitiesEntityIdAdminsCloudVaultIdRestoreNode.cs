@@ -10,6 +10,10 @@ public class EntitiesEntityIdAdminsCloudVaultIdRestoreNode
     : RequestNode, IEntitiesEntityIdAdminsCloudVaultIdRestoreNode
 {
     private InternalBifrostClient _internalClient;
+    public EntitiesEntityIdAdminsCloudVaultIdRestoreNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "restore")
+    {
+        _internalClient = internalClient;
+    }
 
     public IEntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder Request()
     {

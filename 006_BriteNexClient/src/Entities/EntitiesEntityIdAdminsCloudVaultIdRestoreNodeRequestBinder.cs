@@ -35,7 +35,8 @@ public class EntitiesEntityIdAdminsCloudVaultIdRestoreNodeRequestBinder
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Post,
             _route + queryParams,
-            "1");
+            "1",
+            false);
         
         
 

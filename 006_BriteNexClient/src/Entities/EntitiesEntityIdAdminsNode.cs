@@ -11,6 +11,10 @@ public class EntitiesEntityIdAdminsNode
     : RequestNode, IEntitiesEntityIdAdminsNode
 {
     private InternalBifrostClient _internalClient;
+    public EntitiesEntityIdAdminsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "admins")
+    {
+        _internalClient = internalClient;
+    }
 
     public IEntitiesEntityIdAdminsCloudVaultIdNode this[Guid CloudVaultId]
     {

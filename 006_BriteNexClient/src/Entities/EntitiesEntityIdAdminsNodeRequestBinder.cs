@@ -84,7 +84,8 @@ public class EntitiesEntityIdAdminsNodeRequestBinder
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Get,
             _route + queryParams,
-            "1");
+            "1",
+            false);
         
         
 

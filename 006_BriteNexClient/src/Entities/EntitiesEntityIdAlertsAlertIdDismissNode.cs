@@ -10,6 +10,10 @@ public class EntitiesEntityIdAlertsAlertIdDismissNode
     : RequestNode, IEntitiesEntityIdAlertsAlertIdDismissNode
 {
     private InternalBifrostClient _internalClient;
+    public EntitiesEntityIdAlertsAlertIdDismissNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "dismiss")
+    {
+        _internalClient = internalClient;
+    }
 
     public IEntitiesEntityIdAlertsAlertIdDismissNodeRequestBinder Request()
     {

@@ -10,6 +10,10 @@ public class EntitiesEntityIdAlertsAlertIdNode
     : RequestNode, IEntitiesEntityIdAlertsAlertIdNode
 {
     private InternalBifrostClient _internalClient;
+    public EntitiesEntityIdAlertsAlertIdNode(RequestNode? parent, Guid alertId, InternalBifrostClient internalClient) : base(parent, "alert-id", alertId)
+    {
+        _internalClient = internalClient;
+    }
 
     public IEntitiesEntityIdAlertsAlertIdDismissNode Dismiss
     {

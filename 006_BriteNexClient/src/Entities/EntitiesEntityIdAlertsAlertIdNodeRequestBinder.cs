@@ -35,7 +35,8 @@ public class EntitiesEntityIdAlertsAlertIdNodeRequestBinder
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Get,
             _route + queryParams,
-            "1");
+            "1",
+            false);
         
         
 

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Entities
     public class EntitiesEntityIdAlertsAlertIdRestoreNode : RequestNode, IEntitiesEntityIdAlertsAlertIdRestoreNode
     {
         private readonly InternalBifrostClient internalClient;
+        public EntitiesEntityIdAlertsAlertIdRestoreNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "restore")
+        {
+            this.internalClient = internalClient;
+        }
 
         public IEntitiesEntityIdAlertsAlertIdRestoreNodeRequestBinder Request()
         {

@@ -11,6 +11,10 @@ public class EntitiesEntityIdAlertsNode
     : RequestNode, IEntitiesEntityIdAlertsNode
 {
     private InternalBifrostClient _internalClient;
+    public EntitiesEntityIdAlertsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "alerts")
+    {
+        _internalClient = internalClient;
+    }
 
     public IEntitiesEntityIdAlertsAlertIdNode this[Guid AlertId]
     {

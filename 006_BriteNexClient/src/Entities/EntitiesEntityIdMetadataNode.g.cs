@@ -13,6 +13,10 @@ namespace BriteNex.Client.Entities
     public class EntitiesEntityIdMetadataNode : RequestNode, IEntitiesEntityIdMetadataNode
     {
         private readonly InternalBifrostClient internalClient;
+        public EntitiesEntityIdMetadataNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "metadata")
+        {
+            this.internalClient = internalClient;
+        }
 
         public IEntitiesEntityIdMetadataNodeRequestBinder Request()
         {

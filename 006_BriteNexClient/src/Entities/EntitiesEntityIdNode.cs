@@ -8,6 +8,10 @@ namespace BriteNex.Client.Entities;
 public class EntitiesEntityIdNode : RequestNode, IEntitiesEntityIdNode
 {
     private InternalBifrostClient _client;
+    public EntitiesEntityIdNode(RequestNode? parent, Guid entityId, InternalBifrostClient internalClient) : base(parent, "entity-id", entityId)
+    {
+        _client = internalClient;
+    }
 
     public IEntitiesEntityIdAdminsNode Admins
     {

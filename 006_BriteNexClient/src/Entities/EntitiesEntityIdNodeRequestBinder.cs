@@ -52,7 +52,8 @@ public class EntitiesEntityIdNodeRequestBinder
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Get,
             _route + queryParams,
-            "1");
+            "1",
+            false);
         
         
 
@@ -104,7 +105,8 @@ public class EntitiesEntityIdNodeRequestBinder
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Delete,
             _route + queryParams,
-            "1");
+            "1",
+            false);
         
         
 

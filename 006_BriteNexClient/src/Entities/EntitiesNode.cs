@@ -9,6 +9,10 @@ namespace BriteNex.Client.Entities;
 public class EntitiesNode : RequestNode, IEntitiesNode
 {
     private InternalBifrostClient _client;
+    public EntitiesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "entities")
+    {
+        _client = internalClient;
+    }
 
     public IEntitiesEntityIdNode this[Guid EntityId]
     {

@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using BriteNex.Client.Infracstructure;
 using BriteNex.Client.Models;
 using BriteNex.Client.Options;
 

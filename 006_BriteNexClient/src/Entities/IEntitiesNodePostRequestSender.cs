@@ -1,4 +1,3 @@
-using BriteNex.Client.Environment;
 using BriteNex.Client.Models;
 
 namespace BriteNex.Client.Entities;

@@ -7,6 +7,11 @@ namespace BriteNex.Client.Enums;
 public enum TenancyStatus
 {
     /// <summary>
+    /// The tenancy is a draft that has not been submitted yet
+    /// </summary>
+    Draft = 0,
+
+    /// <summary>
     /// The tenancy is partially created
     /// </summary>
     InProgress = 1,

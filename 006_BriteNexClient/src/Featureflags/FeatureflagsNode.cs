@@ -8,6 +8,10 @@ namespace BriteNex.Client.Featureflags;
 public class FeatureflagsNode : RequestNode, IFeatureflagsNode
 {
     private InternalBifrostClient _client;
+    public FeatureflagsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "featureflags")
+    {
+        _client = internalClient;
+    }
 
     public IFeatureflagsNodeRequestBinder Request()
     {

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 
 namespace BriteNex.Client.Har
 {
+    using System = global::System;
     /// <summary>
     /// Interface for HAR file capture service
     /// </summary>

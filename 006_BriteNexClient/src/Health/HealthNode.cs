@@ -8,6 +8,10 @@ namespace BriteNex.Client.Health;
 public class HealthNode : RequestNode, IHealthNode
 {
     private InternalBifrostClient _client;
+    public HealthNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "health")
+    {
+        _client = internalClient;
+    }
 
     public IHealthNodeRequestBinder Request()
     {

@@ -8,6 +8,10 @@ namespace BriteNex.Client.Invitations;
 public class InvitationsInvitationHashNode : RequestNode, IInvitationsInvitationHashNode
 {
     private InternalBifrostClient _client;
+    public InvitationsInvitationHashNode(RequestNode? parent, string invitationHash, InternalBifrostClient internalClient) : base(parent, "invitation-hash", invitationHash)
+    {
+        _client = internalClient;
+    }
 
     public IInvitationsInvitationHashValidateNode Validate
     {

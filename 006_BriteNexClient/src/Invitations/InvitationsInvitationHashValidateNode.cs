@@ -8,6 +8,10 @@ namespace BriteNex.Client.Invitations;
 public class InvitationsInvitationHashValidateNode : RequestNode, IInvitationsInvitationHashValidateNode
 {
     private InternalBifrostClient _client;
+    public InvitationsInvitationHashValidateNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "validate")
+    {
+        _client = internalClient;
+    }
 
     public IInvitationsInvitationHashValidateNodeRequestBinder Request()
     {

@@ -2,7 +2,6 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text.Json.Serialization;
-using BriteNex.Client.Infracstructure;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 

@@ -8,6 +8,10 @@ namespace BriteNex.Client.Invitations;
 public class InvitationsNode : RequestNode, IInvitationsNode
 {
     private InternalBifrostClient _client;
+    public InvitationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "invitations")
+    {
+        _client = internalClient;
+    }
 
     public IInvitationsInvitationHashNode this[string InvitationHash]
     {

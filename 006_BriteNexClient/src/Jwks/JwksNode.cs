@@ -8,6 +8,10 @@ namespace BriteNex.Client.Jwks;
 public class JwksNode : RequestNode, IJwksNode
 {
     private InternalBifrostClient _client;
+    public JwksNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "jwks")
+    {
+        _client = internalClient;
+    }
 
     public IJwksNodeRequestBinder Request()
     {

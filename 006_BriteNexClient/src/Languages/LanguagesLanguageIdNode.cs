@@ -8,6 +8,10 @@ namespace BriteNex.Client.Languages;
 public class LanguagesLanguageIdNode : RequestNode, ILanguagesLanguageIdNode
 {
     private InternalBifrostClient _client;
+    public LanguagesLanguageIdNode(RequestNode? parent, Guid languageId, InternalBifrostClient internalClient) : base(parent, "language-id", languageId)
+    {
+        _client = internalClient;
+    }
 
     public ILanguagesLanguageIdNodeRequestBinder Request()
     {

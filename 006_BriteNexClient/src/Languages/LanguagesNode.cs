@@ -9,6 +9,10 @@ namespace BriteNex.Client.Languages;
 public class LanguagesNode : RequestNode, ILanguagesNode
 {
     private InternalBifrostClient _client;
+    public LanguagesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "languages")
+    {
+        _client = internalClient;
+    }
 
     public ILanguagesLanguageIdNode this[Guid LanguageId]
     {

@@ -8,6 +8,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// App Repo Object Representation.
     /// </summary>

@@ -8,6 +8,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// Details about an App Repo Object that has been joined with Cloud Vault Object.
     /// </summary>

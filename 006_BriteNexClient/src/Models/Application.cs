@@ -7,6 +7,7 @@ using BriteNex.Client.Enums;
 
 namespace BriteNex.Client.Models
 {
+	using System = global::System;
 	[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
 	public class ConfiguredComponent : BriteNex.OpenApi.Common.Interfaces.IContract
 	{
@@ -56,9 +57,9 @@ namespace BriteNex.Client.Models
 		[Nullable]
 		public DateTime? ModifiedTS { get => _modifiedTS; set { _modifiedTS = value; ChangedProperties.Add("ModifiedTS"); } }
 
-		private Bifrost.Client.Enums.Components? _type;
+		private BriteNex.Client.Enums.Components? _type;
 		[Nullable]
-		public Bifrost.Client.Enums.Components? Type { get => _type; set { _type = value; ChangedProperties.Add("Type"); } }
+		public BriteNex.Client.Enums.Components? Type { get => _type; set { _type = value; ChangedProperties.Add("Type"); } }
 
 		private BriteNex.Client.Enums.ComponentConfigurationStatus _status;
 		public BriteNex.Client.Enums.ComponentConfigurationStatus Status { get => _status; set { _status = value; ChangedProperties.Add("Status"); } }
@@ -115,9 +116,9 @@ namespace BriteNex.Client.Models
 		private Guid _tenancyId;
 		public Guid TenancyId { get => _tenancyId; set { _tenancyId = value; ChangedProperties.Add("TenancyId"); } }
 
-		private Bifrost.Client.Enums.Components? _enabledComponents;
+		private BriteNex.Client.Enums.Components? _enabledComponents;
 		[Nullable]
-		public Bifrost.Client.Enums.Components? EnabledComponents { get => _enabledComponents; set { _enabledComponents = value; ChangedProperties.Add("EnabledComponents"); } }
+		public BriteNex.Client.Enums.Components? EnabledComponents { get => _enabledComponents; set { _enabledComponents = value; ChangedProperties.Add("EnabledComponents"); } }
 
 		private ConfiguredComponent _components = new ConfiguredComponent();
 		[IncludeInResponse]

@@ -8,6 +8,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// DTO representing an Association from External Object to App Repo Object.
     /// </summary>

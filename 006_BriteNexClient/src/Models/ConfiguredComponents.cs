@@ -8,6 +8,7 @@ using BriteNex.OpenApi.Common.Interfaces;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// Represents a collection of configured components tied to an in-shop application.
     /// Each identifier corresponds to a specific functional module, such as identity management,

@@ -9,6 +9,7 @@ using BriteNex.Client.Enums;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     [GeneratedCodeAttribute("bifrost-generator", "1.0.0")]
     [JsonPolymorphic()]
     [JsonDerivedType(typeof(PriverioDirectOneDriveDriveSetting), "DirectOneDrive")]
@@ -84,7 +85,7 @@ namespace BriteNex.Client.Models
     [GeneratedCodeAttribute("bifrost-generator", "1.0.0")]
     public class PriverioDirectSharedOneDriveDriveSetting : PriverioDynamicDriveSettingData
     {
-        [System.Text.Json.Serialization.JsonConstructor]
+        [global::System.Text.Json.Serialization.JsonConstructor]
         internal PriverioDirectSharedOneDriveDriveSetting()
         {
             _email = string.Empty;
@@ -128,7 +129,7 @@ namespace BriteNex.Client.Models
     [GeneratedCodeAttribute("bifrost-generator", "1.0.0")]
     public class PriverioDirectSharePointDocumentLibraryDriveSetting : PriverioDynamicDriveSettingData
     {
-        [System.Text.Json.Serialization.JsonConstructor]
+        [global::System.Text.Json.Serialization.JsonConstructor]
         internal PriverioDirectSharePointDocumentLibraryDriveSetting()
         {
             _url = string.Empty;
@@ -172,7 +173,7 @@ namespace BriteNex.Client.Models
     [GeneratedCodeAttribute("bifrost-generator", "1.0.0")]
     public class PriverioDirectSharePointSiteDriveSetting : PriverioDynamicDriveSettingData
     {
-        [System.Text.Json.Serialization.JsonConstructor]
+        [global::System.Text.Json.Serialization.JsonConstructor]
         internal PriverioDirectSharePointSiteDriveSetting()
         {
             _url = string.Empty;
@@ -302,9 +303,9 @@ namespace BriteNex.Client.Models
             }
         }
 
-        private DriveType _driveType;
+        private BriteNex.Client.Enums.DriveType _driveType;
         [DynamicModelDiscriminator]
-        public DriveType DriveType
+        public BriteNex.Client.Enums.DriveType DriveType
         {
             get => _driveType;
             set

@@ -8,6 +8,7 @@ using BriteNex.Client.Enums;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     [GeneratedCodeAttribute("bifrost-generator", "1.0.0")]
     public class PriverioDynamicDriveSetting : IContract, IDynamicModel<PriverioDynamicDriveSettingData>
     {
@@ -71,6 +72,7 @@ namespace BriteNex.Client.Models
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     [GeneratedCodeAttribute("bifrost-generator", "1.0.0")]
     public class Drive : IContract
     {
@@ -90,7 +92,7 @@ namespace BriteNex.Client.Models
             _driveSetting = new PriverioDynamicDriveSetting();
         }
 
-        public Drive(string label, DriveType driveType, PriverioDynamicDriveSetting driveSetting)
+        public Drive(string label, BriteNex.Client.Enums.DriveType driveType, PriverioDynamicDriveSetting driveSetting)
         {
             this._label = label;
             ChangedProperties.Add("Label");
@@ -151,10 +153,10 @@ namespace BriteNex.Client.Models
             }
         }
 
-        private DriveType _driveType;
+        private BriteNex.Client.Enums.DriveType _driveType;
         [DynamicModelDiscriminator]
         [RequiredInVersions]
-        public DriveType DriveType
+        public BriteNex.Client.Enums.DriveType DriveType
         {
             get => _driveType;
             set

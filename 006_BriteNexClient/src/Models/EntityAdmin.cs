@@ -8,6 +8,7 @@ using System.Collections.Generic;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     [GeneratedCode("bifrost-generator", "1.0.0")]
     public class EntityAdmin : IContract
     {

@@ -9,6 +9,7 @@ using System.IO;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public class GcrUpload : IContract
     {

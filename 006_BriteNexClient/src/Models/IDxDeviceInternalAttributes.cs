@@ -11,11 +11,10 @@
 namespace BriteNex.Client.Models;
 
 using System;
-using System.Collections.Generic;
-using System.Text.Json;
-using System.Text.Json.Serialization;
+using global::System.Collections.Generic;
+using global::System.Text.Json;
+using global::System.Text.Json.Serialization;
 using BriteNex.OpenApi.Common.Attributes;
-using BriteNex.OpenApi.Common.Attributes.Swagger;
 using BriteNex.OpenApi.Common.Interfaces;
 
 /// <summary>Internal attribute class for the Device object type</summary>

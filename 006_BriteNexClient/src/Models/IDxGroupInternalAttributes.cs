@@ -1,10 +1,10 @@
 namespace BriteNex.Client.Models;
-using System.CodeDom.Compiler;
-using System.Text.Json.Serialization;
+using global::System.CodeDom.Compiler;
+using global::System.Text.Json.Serialization;
 using System;
-using System.Collections.Generic;
-using System.Net.Http;
-using System.Web;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
+using global::System.Web;
 using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
 

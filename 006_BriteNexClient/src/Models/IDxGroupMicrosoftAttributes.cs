@@ -4,7 +4,6 @@ using System.Text.Json.Serialization;
 using BriteNex.OpenApi.Common;
 using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
-using BriteNex.OpenApi.Common.Runtime;
 using System.CodeDom.Compiler;
 using BriteNex.Client.Models;
 
@@ -48,11 +47,11 @@ public class IDxGroupMicrosoftAttributes : global::BriteNex.OpenApi.Common.Inter
     /// <summary>
     /// AD object GUIDs.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueApplicationAttribute[] ObjectGuids { get => _objectGuids; set { _objectGuids = value; ChangedProperties.Add("ObjectGuids"); } }
+    public global::BriteNex.Client.Models.MultiValueApplicationAttribute[] ObjectGuids { get => _objectGuids; set { _objectGuids = value; ChangedProperties.Add("ObjectGuids"); } }
     /// <summary>
     /// AD object SIDs.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] ObjectSIDs { get => _objectSIDs; set { _objectSIDs = value; ChangedProperties.Add("ObjectSIDs"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] ObjectSIDs { get => _objectSIDs; set { _objectSIDs = value; ChangedProperties.Add("ObjectSIDs"); } }
     /// <summary>
     /// SAM account name.
     /// </summary>

@@ -5,7 +5,6 @@ using System.Text.Json.Serialization;
 using BriteNex.OpenApi.Common;
 using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
-using BriteNex.OpenApi.Common.Runtime;
 using System.CodeDom.Compiler;
 using BriteNex.Client.Models;
 
@@ -124,23 +123,23 @@ public class IDxGroupMicrosoftExchangeAttributes : global::BriteNex.OpenApi.Comm
     /// <summary>
     /// Custom extension attribute 1 for Exchange.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] MsExchExtensionCustomAttribute1 { get => _msExchExtensionCustomAttribute1; set { _msExchExtensionCustomAttribute1 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute1"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] MsExchExtensionCustomAttribute1 { get => _msExchExtensionCustomAttribute1; set { _msExchExtensionCustomAttribute1 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute1"); } }
     /// <summary>
     /// Custom extension attribute 2 for Exchange.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] MsExchExtensionCustomAttribute2 { get => _msExchExtensionCustomAttribute2; set { _msExchExtensionCustomAttribute2 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute2"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] MsExchExtensionCustomAttribute2 { get => _msExchExtensionCustomAttribute2; set { _msExchExtensionCustomAttribute2 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute2"); } }
     /// <summary>
     /// Custom extension attribute 3 for Exchange.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] MsExchExtensionCustomAttribute3 { get => _msExchExtensionCustomAttribute3; set { _msExchExtensionCustomAttribute3 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute3"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] MsExchExtensionCustomAttribute3 { get => _msExchExtensionCustomAttribute3; set { _msExchExtensionCustomAttribute3 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute3"); } }
     /// <summary>
     /// Custom extension attribute 4 for Exchange.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] MsExchExtensionCustomAttribute4 { get => _msExchExtensionCustomAttribute4; set { _msExchExtensionCustomAttribute4 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute4"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] MsExchExtensionCustomAttribute4 { get => _msExchExtensionCustomAttribute4; set { _msExchExtensionCustomAttribute4 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute4"); } }
     /// <summary>
     /// Custom extension attribute 5 for Exchange.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] MsExchExtensionCustomAttribute5 { get => _msExchExtensionCustomAttribute5; set { _msExchExtensionCustomAttribute5 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute5"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] MsExchExtensionCustomAttribute5 { get => _msExchExtensionCustomAttribute5; set { _msExchExtensionCustomAttribute5 = value; ChangedProperties.Add("MsExchExtensionCustomAttribute5"); } }
     /// <summary>
     /// Whether the group is hidden from address lists.
     /// </summary>
@@ -179,31 +178,31 @@ public class IDxGroupMicrosoftExchangeAttributes : global::BriteNex.OpenApi.Comm
     /// <summary>
     /// Sender hint translations for when sending on behalf.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] MsExchSenderHintTranslations { get => _msExchSenderHintTranslations; set { _msExchSenderHintTranslations = value; ChangedProperties.Add("MsExchSenderHintTranslations"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] MsExchSenderHintTranslations { get => _msExchSenderHintTranslations; set { _msExchSenderHintTranslations = value; ChangedProperties.Add("MsExchSenderHintTranslations"); } }
     /// <summary>
     /// Email proxy addresses for the group.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueStringAttribute[] ProxyAddresses { get => _proxyAddresses; set { _proxyAddresses = value; ChangedProperties.Add("ProxyAddresses"); } }
+    public global::BriteNex.Client.Models.MultiValueStringAttribute[] ProxyAddresses { get => _proxyAddresses; set { _proxyAddresses = value; ChangedProperties.Add("ProxyAddresses"); } }
     /// <summary>
     /// Senders rejected from sending to the group.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueGuidAttribute[] RejectedSenders { get => _rejectedSenders; set { _rejectedSenders = value; ChangedProperties.Add("RejectedSenders"); } }
+    public global::BriteNex.Client.Models.MultiValueGuidAttribute[] RejectedSenders { get => _rejectedSenders; set { _rejectedSenders = value; ChangedProperties.Add("RejectedSenders"); } }
     /// <summary>
     /// Users authorized to send on behalf of the group.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueGuidAttribute[] PublicDelegates { get => _publicDelegates; set { _publicDelegates = value; ChangedProperties.Add("PublicDelegates"); } }
+    public global::BriteNex.Client.Models.MultiValueGuidAttribute[] PublicDelegates { get => _publicDelegates; set { _publicDelegates = value; ChangedProperties.Add("PublicDelegates"); } }
     /// <summary>
     /// Users or groups that co-manage this group.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueGuidAttribute[] MsExchCoManagedByLink { get => _msExchCoManagedByLink; set { _msExchCoManagedByLink = value; ChangedProperties.Add("MsExchCoManagedByLink"); } }
+    public global::BriteNex.Client.Models.MultiValueGuidAttribute[] MsExchCoManagedByLink { get => _msExchCoManagedByLink; set { _msExchCoManagedByLink = value; ChangedProperties.Add("MsExchCoManagedByLink"); } }
     /// <summary>
     /// Users or groups that moderate this group.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueGuidAttribute[] MsExchModeratedByLink { get => _msExchModeratedByLink; set { _msExchModeratedByLink = value; ChangedProperties.Add("MsExchModeratedByLink"); } }
+    public global::BriteNex.Client.Models.MultiValueGuidAttribute[] MsExchModeratedByLink { get => _msExchModeratedByLink; set { _msExchModeratedByLink = value; ChangedProperties.Add("MsExchModeratedByLink"); } }
     /// <summary>
     /// Senders allowed to send to this group.
     /// </summary>
-    public global::BriteNex.OpenApi.Common.Attributes.MultiValueGuidAttribute[] AllowedSenders { get => _allowedSenders; set { _allowedSenders = value; ChangedProperties.Add("AllowedSenders"); } }
+    public global::BriteNex.Client.Models.MultiValueGuidAttribute[] AllowedSenders { get => _allowedSenders; set { _allowedSenders = value; ChangedProperties.Add("AllowedSenders"); } }
     /// <summary>
     /// Whether the group is an organizational group.
     /// </summary>

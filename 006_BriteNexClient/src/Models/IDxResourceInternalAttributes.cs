@@ -4,7 +4,6 @@ using System.Text.Json.Serialization;
 using BriteNex.OpenApi.Common;
 using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
-using BriteNex.OpenApi.Common.Runtime;
 using System.CodeDom.Compiler;
 using BriteNex.Client.Models;
 

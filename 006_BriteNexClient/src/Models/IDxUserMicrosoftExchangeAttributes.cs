@@ -1,9 +1,9 @@
 namespace BriteNex.Client.Models;
 
 using System;
-using System.Collections.Generic;
-using System.Text.Json.Serialization;
-using System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Text.Json.Serialization;
+using global::System.CodeDom.Compiler;
 using BriteNex.OpenApi.Common.Interfaces;
 using BriteNex.OpenApi.Common.Attributes;
 

@@ -5,6 +5,7 @@ using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
 
 namespace BriteNex.Client.Models;
+using System = global::System;
 
 [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
 public class IdentityApplication : IContract {

@@ -4,7 +4,6 @@ using System.CodeDom.Compiler;
 
 using System.Text.Json.Serialization;
 using BriteNex.OpenApi.Common.Attributes;
-using BriteNex.OpenApi.Common.Exceptions;
 using BriteNex.OpenApi.Common.Interfaces;
 using BriteNex.Client.Enums;
 

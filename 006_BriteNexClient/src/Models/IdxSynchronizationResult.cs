@@ -6,6 +6,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// Contains information about the synchronization of an object.
     /// </summary>

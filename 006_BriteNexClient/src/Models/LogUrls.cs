@@ -6,6 +6,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// URLs for synchronization log search.
     /// </summary>

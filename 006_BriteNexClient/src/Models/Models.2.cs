@@ -1,10 +1,11 @@
 #nullable enable
 
 namespace BriteNex.Client.Models;
+using System = global::System;
 
 using System;
-using System.Collections.Generic;
-using System.Text.Json.Serialization;
+using global::System.Collections.Generic;
+using global::System.Text.Json.Serialization;
 using BriteNex.Client.Enums;
 using BriteNex.Client.Models;
 using BriteNex.OpenApi.Common.Attributes;

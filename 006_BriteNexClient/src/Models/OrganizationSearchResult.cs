@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public class OrganizationSearchResult : IContract
     {

@@ -1,8 +1,8 @@
 using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
-using BriteNex.OpenApi.Common.Parsers;
 
 namespace BriteNex.Client.Models;
+using System = global::System;
 
 [System.Text.Json.Serialization.JsonPolymorphic]
 [System.Text.Json.Serialization.JsonDerivedType(typeof(PriverioBandwidthPolicy), "Bandwidth")]

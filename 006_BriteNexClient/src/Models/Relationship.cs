@@ -8,6 +8,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// DTO representing a Relationship from App Repo Object to another External Object.
     /// </summary>

@@ -1,7 +1,7 @@
 using BriteNex.OpenApi.Common.Interfaces;
-using BriteNex.OpenApi.Common.Parsers;
 
 namespace BriteNex.Client.Models;
+using System = global::System;
 
 /// <summary>
 /// Auto-generated C# class for SchemaNamespace.

@@ -7,6 +7,7 @@ using BriteNex.Client.Enums;
 
 namespace BriteNex.Client.Models
 {
+	using System = global::System;
 	[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
 	public class SecurityQuestion : BriteNex.OpenApi.Common.Interfaces.IContract
 	{

@@ -6,6 +6,7 @@ using System.CodeDom.Compiler;
 
 namespace BriteNex.Client.Models
 {
+	using System = global::System;
 	[GeneratedCode("bifrost-generator", "1.0.0")]
 	public class TenancyAdmin : IContract
 	{

@@ -7,6 +7,7 @@ using BriteNex.Client.Enums;
 
 namespace BriteNex.Client.Models
 {
+	using System = global::System;
 	[System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
 	public class TenancyDomain : BriteNex.OpenApi.Common.Interfaces.IContract
 	{
@@ -19,8 +20,8 @@ namespace BriteNex.Client.Models
 		[RequiredInVersions]
 		public string Name { get => _name; set { _name = value; ChangedProperties.Add("Name"); } }
 
-		private Bifrost.Client.Enums.DomainStatus _status;
-		public Bifrost.Client.Enums.DomainStatus Status { get => _status; set { _status = value; ChangedProperties.Add("Status"); } }
+		private BriteNex.Client.Enums.DomainStatus _status;
+		public BriteNex.Client.Enums.DomainStatus Status { get => _status; set { _status = value; ChangedProperties.Add("Status"); } }
 
 		private DateTime? _lastCheckedTS;
 		[JsonInclude]
@@ -56,7 +57,7 @@ namespace BriteNex.Client.Models
 		internal TenancyDomain()
 		{
 			_name = String.Empty;
-			_status = default( Bifrost.Client.Enums.DomainStatus );
+			_status = default( BriteNex.Client.Enums.DomainStatus );
 			_tenancyId = default( Guid );
 		}
 

@@ -4,6 +4,7 @@ using BriteNex.OpenApi.Common.Attributes;
 using BriteNex.OpenApi.Common.Interfaces;
 
 namespace BriteNex.Client.Models;
+using System = global::System;
 
 /// <summary>
 /// Contract for TenancyLink model

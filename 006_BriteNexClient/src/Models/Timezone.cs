@@ -8,6 +8,7 @@ using BriteNex.OpenApi.Common.Interfaces;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// Client SDK entity class for the Timezone contract.
     /// </summary>

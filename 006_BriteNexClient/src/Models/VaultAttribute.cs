@@ -7,6 +7,7 @@ using System.Text.Json.Serialization;
 
 namespace BriteNex.Client.Models
 {
+    using System = global::System;
     /// <summary>
     /// Information about a Cloud Vault Attribute Objects
     /// </summary>

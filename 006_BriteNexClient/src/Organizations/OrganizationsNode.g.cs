@@ -7,6 +7,10 @@ namespace BriteNex.Client.Organizations;
 public class OrganizationsNode : global::BriteNex.Client.Models.RequestNode, IOrganizationsNode
 {
     private InternalBifrostClient _internalClient;
+    public OrganizationsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "organizations")
+    {
+        _internalClient = internalClient;
+    }
 
     public IOrganizationsOrganizationIdNode this[global::System.Guid OrganizationId]
     {

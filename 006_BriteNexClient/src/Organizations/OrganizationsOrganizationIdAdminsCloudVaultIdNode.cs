@@ -1,6 +1,6 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -15,6 +15,10 @@ using BriteNex.Client.Models.Requests;
 public class OrganizationsOrganizationIdAdminsCloudVaultIdNode : BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdAdminsCloudVaultIdNode
 {
     private InternalBifrostClient internalClient;
+    public OrganizationsOrganizationIdAdminsCloudVaultIdNode(RequestNode? parent, Guid cloudVaultId, InternalBifrostClient internalClient) : base(parent, "cloud-vault-id", cloudVaultId)
+    {
+        this.internalClient = internalClient;
+    }
 
 
     public IOrganizationsOrganizationIdAdminsCloudVaultIdRestoreNode Restore

@@ -1,8 +1,8 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -45,7 +45,7 @@ public class OrganizationsOrganizationIdAdminsCloudVaultIdNodeRequestBinder : IO
             ,"application/json"
             ,false // use content type
             ,false // is file request
-            ,customOptions: null);
+            ,null);
         return new OrganizationsOrganizationIdAdminsCloudVaultIdNodePatchRequestSender(this.internalClient, requestMessage);
     }    
     /// <summary>
@@ -69,7 +69,7 @@ public class OrganizationsOrganizationIdAdminsCloudVaultIdNodeRequestBinder : IO
             ,null
             ,false // use content type
             ,false // is file request
-            ,customOptions: null);
+            ,null);
         return new OrganizationsOrganizationIdAdminsCloudVaultIdNodeDeleteRequestSender(this.internalClient, requestMessage);
     }    
 }

@@ -1,6 +1,6 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -15,6 +15,10 @@ using BriteNex.Client.Models.Requests;
 public class OrganizationsOrganizationIdAdminsCloudVaultIdRestoreNode : BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdAdminsCloudVaultIdRestoreNode
 {
     private InternalBifrostClient internalClient;
+    public OrganizationsOrganizationIdAdminsCloudVaultIdRestoreNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "restore")
+    {
+        this.internalClient = internalClient;
+    }
 
 
     /// <summary>

@@ -7,6 +7,10 @@ namespace BriteNex.Client.Organizations;
 public class OrganizationsOrganizationIdAdminsNode : global::BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdAdminsNode
 {
     private InternalBifrostClient _internalClient;
+    public OrganizationsOrganizationIdAdminsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "admins")
+    {
+        _internalClient = internalClient;
+    }
 
     public IOrganizationsOrganizationIdAdminsCloudVaultIdNode this[global::System.Guid CloudVaultId]
     {

@@ -1,6 +1,6 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -15,6 +15,10 @@ using BriteNex.Client.Models.Requests;
 public class OrganizationsOrganizationIdAlertsAlertIdDismissNode : BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdAlertsAlertIdDismissNode
 {
     private InternalBifrostClient internalClient;
+    public OrganizationsOrganizationIdAlertsAlertIdDismissNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "dismiss")
+    {
+        this.internalClient = internalClient;
+    }
 
 
     /// <summary>

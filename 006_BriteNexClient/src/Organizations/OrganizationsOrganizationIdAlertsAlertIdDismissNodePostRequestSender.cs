@@ -1,11 +1,11 @@
 namespace BriteNex.Client.Organizations;
 
 using System;
-using System.CodeDom.Compiler;
-using System.Net.Http;
+using global::System.CodeDom.Compiler;
+using global::System.Net.Http;
 using BriteNex.Client;
-using System.Threading;
-using System.Threading.Tasks;
+using global::System.Threading;
+using global::System.Threading.Tasks;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using Microsoft.Extensions.Options;
@@ -16,7 +16,7 @@ using BriteNex.Client.Models.Requests;
 /// A class representing the OrganizationsOrganizationIdAlertsAlertIdDismissNodePostRequestSender which is used to send the POST  request to the organizations/{organizationId}/alerts/{alertId}/dismiss endpoint
 /// </summary>
 [GeneratedCode("bifrost-generator", "1.0.0")]
-public class OrganizationsOrganizationIdAlertsAlertIdDismissNodePostRequestSender : IOrganizationsOrganizationIdAlertsAlertIdDismissNodePostRequestSender, BriteNex.Client.Models.IRequestSender
+public class OrganizationsOrganizationIdAlertsAlertIdDismissNodePostRequestSender : IOrganizationsOrganizationIdAlertsAlertIdDismissNodePostRequestSender, BriteNex.Client.IRequestSender
 {
     private InternalBifrostClient internalClient;
 

@@ -1,6 +1,6 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -15,6 +15,10 @@ using BriteNex.Client.Models.Requests;
 public class OrganizationsOrganizationIdAlertsAlertIdNode : BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdAlertsAlertIdNode
 {
     private InternalBifrostClient internalClient;
+    public OrganizationsOrganizationIdAlertsAlertIdNode(RequestNode? parent, Guid alertId, InternalBifrostClient internalClient) : base(parent, "alert-id", alertId)
+    {
+        this.internalClient = internalClient;
+    }
 
 
     public IOrganizationsOrganizationIdAlertsAlertIdDismissNode Dismiss

@@ -1,7 +1,7 @@
 namespace BriteNex.Client.Organizations;
 
 using System;
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -16,6 +16,10 @@ using BriteNex.Client.Models.Requests;
 public class OrganizationsOrganizationIdAlertsNode : BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdAlertsNode
 {
     private InternalBifrostClient internalClient;
+    public OrganizationsOrganizationIdAlertsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "alerts")
+    {
+        this.internalClient = internalClient;
+    }
 
     public IOrganizationsOrganizationIdAlertsAlertIdNode this[Guid AlertId]
     {

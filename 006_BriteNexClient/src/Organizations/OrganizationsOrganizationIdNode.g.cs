@@ -6,6 +6,10 @@ namespace BriteNex.Client.Organizations;
 public class OrganizationsOrganizationIdNode : global::BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdNode
 {
     private InternalBifrostClient _internalClient;
+    public OrganizationsOrganizationIdNode(global::BriteNex.Client.Models.RequestNode? parent, Guid organizationId, InternalBifrostClient internalClient) : base(parent, "organization-id", organizationId)
+    {
+        _internalClient = internalClient;
+    }
 
     public IOrganizationsOrganizationIdAdminsNode Admins
     {

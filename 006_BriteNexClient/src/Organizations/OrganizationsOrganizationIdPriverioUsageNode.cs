@@ -1,6 +1,6 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -15,6 +15,10 @@ using BriteNex.Client.Models.Requests;
 public class OrganizationsOrganizationIdPriverioUsageNode : BriteNex.Client.Models.RequestNode, IOrganizationsOrganizationIdPriverioUsageNode
 {
     private InternalBifrostClient internalClient;
+    public OrganizationsOrganizationIdPriverioUsageNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "usage")
+    {
+        this.internalClient = internalClient;
+    }
 
     /// <summary>
     /// Builds the request and returns the RequestBinder.

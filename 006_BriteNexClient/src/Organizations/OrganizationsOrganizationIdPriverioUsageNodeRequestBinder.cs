@@ -1,8 +1,8 @@
 namespace BriteNex.Client.Organizations;
 
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
@@ -45,7 +45,7 @@ public class OrganizationsOrganizationIdPriverioUsageNodeRequestBinder : IOrgani
             ,null
             ,false // use content type
             ,false // is file request
-            ,customOptions: null);
+            ,null);
         return new OrganizationsOrganizationIdPriverioUsageNodeGetRequestSender(this.internalClient, requestMessage);
     }    
 }

@@ -18,6 +18,10 @@ namespace BriteNex.Client.Priverio
     public partial class PriverioNode : RequestNode, IPriverioNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public PriverioNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "priverio")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// AzureApplications sub-route.
         /// </summary>
@@ -35,6 +39,10 @@ namespace BriteNex.Client.Priverio
     public partial class PriverioAzureApplicationsNode : RequestNode, IPriverioAzureApplicationsNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public PriverioAzureApplicationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "azure-applications")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Creates a request binder for this route.
         /// </summary>
@@ -123,6 +131,10 @@ namespace BriteNex.Client.Priverio
     public partial class PriverioStartupNode : RequestNode, IPriverioStartupNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public PriverioStartupNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "startup")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Creates a request binder for this route.
         /// </summary>

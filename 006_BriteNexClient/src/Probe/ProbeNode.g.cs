@@ -6,6 +6,10 @@ namespace BriteNex.Client.Probe;
 public class ProbeNode : global::BriteNex.Client.Models.RequestNode, IProbeNode
 {
     private InternalBifrostClient _internalClient;
+    public ProbeNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "probe")
+    {
+        _internalClient = internalClient;
+    }
 
     public IProbeNodeRequestBinder Request()
     {

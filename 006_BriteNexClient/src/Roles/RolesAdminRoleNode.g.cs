@@ -6,6 +6,10 @@ namespace BriteNex.Client.Roles;
 public class RolesAdminRoleNode : global::BriteNex.Client.Models.RequestNode, IRolesAdminRoleNode
 {
     private InternalBifrostClient _internalClient;
+    public RolesAdminRoleNode(global::BriteNex.Client.Models.RequestNode? parent, global::BriteNex.Client.Enums.AdminRoles adminRole, InternalBifrostClient internalClient) : base(parent, "admin-role", adminRole)
+    {
+        _internalClient = internalClient;
+    }
 
     public IRolesAdminRolePermissionsNode Permissions
     {

@@ -6,6 +6,10 @@ namespace BriteNex.Client.Roles;
 public class RolesAdminRolePermissionsNode : global::BriteNex.Client.Models.RequestNode, IRolesAdminRolePermissionsNode
 {
     private InternalBifrostClient _internalClient;
+    public RolesAdminRolePermissionsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "permissions")
+    {
+        _internalClient = internalClient;
+    }
 
     public IRolesAdminRolePermissionsNodeRequestBinder Request()
     {

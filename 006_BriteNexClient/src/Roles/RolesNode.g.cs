@@ -6,6 +6,10 @@ namespace BriteNex.Client.Roles;
 public class RolesNode : global::BriteNex.Client.Models.RequestNode, IRolesNode
 {
     private InternalBifrostClient _internalClient;
+    public RolesNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "roles")
+    {
+        _internalClient = internalClient;
+    }
 
     public IRolesAdminRoleNode this[global::BriteNex.Client.Enums.AdminRoles AdminRole]
     {

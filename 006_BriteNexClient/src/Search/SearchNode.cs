@@ -18,6 +18,10 @@ public class SearchNode : BriteNex.Client.Models.RequestNode , ISearchNode {
 	/// Nothing in this class assigns this field; it is passed on to the child node.
 	/// </summary>
 	private InternalBifrostClient bau;
+	public SearchNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "search")
+	{
+		bau = internalClient;
+	}
 
 	/// <summary>
     /// Gets the organizations node.

@@ -18,6 +18,10 @@ public class SearchOrganizationsNode : BriteNex.Client.Models.RequestNode , ISea
 	/// Nothing in this class assigns this field; Request passes it on to the binder.
 	/// </summary>
 	private InternalBifrostClient bav;
+	public SearchOrganizationsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "organizations")
+	{
+		bav = internalClient;
+	}
 
 	/// <summary>
     /// Builds the request with configurable parameters.

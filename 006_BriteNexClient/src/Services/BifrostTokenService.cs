@@ -14,6 +14,7 @@ using IdentityModel.Client;
 using Microsoft.Extensions.Options;
 
 namespace BriteNex.Client.Services;
+using System = global::System;
 
 /// <summary>
 /// Service for managing token lifecycle, including fetching, caching, and refreshing tokens.

@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;
 using System.Threading.Tasks;
-using BriteNex.Client.Config;
 using BriteNex.Client.Options;
 using Microsoft.Extensions.Logging;
 

@@ -12,6 +12,7 @@ using BriteNex.OpenApi.Common.Serialization;
 using Microsoft.Extensions.Options;
 
 namespace BriteNex.Client.Services;
+using System = global::System;
 
 /// <summary>
 /// Service for caching and retrieving HTTP responses for offline scenarios.

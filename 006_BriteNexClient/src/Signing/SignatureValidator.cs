@@ -2,7 +2,6 @@ using System.Security.Cryptography;
 using System.Text;
 using Microsoft.AspNetCore.WebUtilities;
 using BriteNex.Client.Caching;
-using BriteNex.Client.Eventing;
 using BriteNex.Client.Security;
 using BriteNex.OpenApi.Common.Serialization;
 

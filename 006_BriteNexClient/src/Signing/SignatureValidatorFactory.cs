@@ -1,4 +1,3 @@
-using BriteNex.Client.Eventing;
 using BriteNex.Client.Security;
 using BriteNex.Client.Services;
 using BriteNex.OpenApi.Common.Enums;

@@ -7,6 +7,10 @@ namespace BriteNex.Client.System
     public class SystemAlertsNode : BriteNex.Client.Models.RequestNode, ISystemAlertsNode
     {
         private readonly InternalBifrostClient internalClient;
+        public SystemAlertsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "alerts")
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Gets the request node for the `system-alerts/{systemAlertId}` sub-path.

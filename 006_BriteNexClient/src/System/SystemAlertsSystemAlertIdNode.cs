@@ -7,6 +7,10 @@ namespace BriteNex.Client.System
     public class SystemAlertsSystemAlertIdNode : BriteNex.Client.Models.RequestNode, ISystemAlertsSystemAlertIdNode
     {
         private readonly InternalBifrostClient internalClient;
+        public SystemAlertsSystemAlertIdNode(global::BriteNex.Client.Models.RequestNode? parent, Guid systemAlertId, InternalBifrostClient internalClient) : base(parent, "system-alert-id", systemAlertId)
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Gets the request node for the `restore` sub-path.

@@ -19,6 +19,10 @@ public class SystemAlertsSystemAlertIdRestoreNode : BriteNex.Client.Models.Reque
 	/// sets before Request is called.
 	/// </summary>
 	private InternalBifrostClient azw;
+	public SystemAlertsSystemAlertIdRestoreNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "restore")
+	{
+		azw = internalClient;
+	}
 
 	/// <summary>
     /// Builds the request with configurable parameters.

@@ -18,6 +18,10 @@ public class SystemFeatureflagsFeatureFlagNameNode : BriteNex.Client.Models.Requ
 	/// Nothing in this class assigns this field; Request passes it on to the binder.
 	/// </summary>
 	private InternalBifrostClient bab;
+	public SystemFeatureflagsFeatureFlagNameNode(global::BriteNex.Client.Models.RequestNode? parent, global::BriteNex.Client.Enums.FeatureFlagName featureFlagName, InternalBifrostClient internalClient) : base(parent, "feature-flag-name", featureFlagName)
+	{
+		bab = internalClient;
+	}
 
 	/// <summary>
     /// Builds the request with configurable parameters.

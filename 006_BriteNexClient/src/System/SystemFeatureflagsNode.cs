@@ -18,6 +18,10 @@ public class SystemFeatureflagsNode : BriteNex.Client.Models.RequestNode , ISyst
 	/// Nothing in this class assigns this field; the indexer passes it on to each child node.
 	/// </summary>
 	private InternalBifrostClient baa;
+	public SystemFeatureflagsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "featureflags")
+	{
+		baa = internalClient;
+	}
 
 	/// <summary>
     /// Provides indexer access to FeatureFlagName parameterized node.

@@ -10,6 +10,10 @@ namespace BriteNex.Client.System
         /// /system has no Request() method, so it is reachable only through its child nodes.
         /// </summary>
         private readonly InternalBifrostClient internalClient;
+        public SystemNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "system")
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Gets the request node for the `alerts` sub-path.

@@ -18,6 +18,10 @@ public class SystemResourceMapNode : BriteNex.Client.Models.RequestNode , ISyste
 	/// Nothing in this class assigns this field; Request passes it on to the binder.
 	/// </summary>
 	private InternalBifrostClient baf;
+	public SystemResourceMapNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "resource-map")
+	{
+		baf = internalClient;
+	}
 
 	/// <summary>
     /// Builds the request with configurable parameters.

@@ -18,6 +18,10 @@ public class SystemResourcesNode : BriteNex.Client.Models.RequestNode , ISystemR
 	/// Nothing in this class assigns this field; the indexer passes it on to each child node.
 	/// </summary>
 	private InternalBifrostClient baj;
+	public SystemResourcesNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "resources")
+	{
+		baj = internalClient;
+	}
 
 	/// <summary>
     /// Provides indexer access to ResourceType parameterized node.

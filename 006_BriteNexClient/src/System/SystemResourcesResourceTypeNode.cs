@@ -19,6 +19,10 @@ public class SystemResourcesResourceTypeNode : BriteNex.Client.Models.RequestNod
 	/// binder.
 	/// </summary>
 	private InternalBifrostClient bak;
+	public SystemResourcesResourceTypeNode(global::BriteNex.Client.Models.RequestNode? parent, global::BriteNex.Client.Enums.ResourceTypes resourceType, InternalBifrostClient internalClient) : base(parent, "resource-type", resourceType)
+	{
+		bak = internalClient;
+	}
 
 	/// <summary>
     /// Provides indexer access to ResourceId parameterized node.

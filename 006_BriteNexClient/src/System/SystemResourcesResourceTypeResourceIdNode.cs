@@ -18,6 +18,10 @@ public class SystemResourcesResourceTypeResourceIdNode : BriteNex.Client.Models.
 	/// Nothing in this class assigns this field; Request passes it on to the binder.
 	/// </summary>
 	private InternalBifrostClient bao;
+	public SystemResourcesResourceTypeResourceIdNode(global::BriteNex.Client.Models.RequestNode? parent, Guid resourceId, InternalBifrostClient internalClient) : base(parent, "resource-id", resourceId)
+	{
+		bao = internalClient;
+	}
 
 	/// <summary>
     /// Builds the request with configurable parameters.

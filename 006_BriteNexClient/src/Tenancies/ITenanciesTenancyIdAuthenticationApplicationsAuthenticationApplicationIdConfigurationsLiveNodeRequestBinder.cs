@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using BriteNex.Client.Core;
 using BriteNex.Client.Options;
 
 namespace BriteNex.Client.Tenancies;

@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using BriteNex.Client.Core;
 
 namespace BriteNex.Client.Tenancies;
 

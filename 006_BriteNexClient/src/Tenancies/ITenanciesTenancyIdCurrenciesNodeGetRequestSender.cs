@@ -1,7 +1,7 @@
 namespace BriteNex.Client.Tenancies
 {
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdCurrenciesNodeGetRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdCurrenciesNodeGetRequestSender : global::BriteNex.Client.IRequestSender
     {
         /// <summary>
         /// Client options this sender carries into the call.

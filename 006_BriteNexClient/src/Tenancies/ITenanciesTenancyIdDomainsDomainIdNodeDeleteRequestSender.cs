@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for deleting one domain.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdDomainsDomainIdNodeDeleteRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdDomainsDomainIdNodeDeleteRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

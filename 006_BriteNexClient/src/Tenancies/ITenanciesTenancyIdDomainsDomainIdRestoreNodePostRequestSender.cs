@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender that posts the restore action for one domain.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdDomainsDomainIdRestoreNodePostRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdDomainsDomainIdRestoreNodePostRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for listing a tenancy's domains.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdDomainsNodeGetRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdDomainsNodeGetRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for creating a domain under the tenancy.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdDomainsNodePostRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdDomainsNodePostRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

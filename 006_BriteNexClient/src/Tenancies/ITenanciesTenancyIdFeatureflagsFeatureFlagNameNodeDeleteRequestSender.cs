@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender that removes a tenancy's override for one flag.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdFeatureflagsFeatureFlagNameNodeDeleteRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdFeatureflagsFeatureFlagNameNodeDeleteRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for listing the tenancy's feature-flag overrides.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdFeatureflagsNodeGetRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdFeatureflagsNodeGetRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

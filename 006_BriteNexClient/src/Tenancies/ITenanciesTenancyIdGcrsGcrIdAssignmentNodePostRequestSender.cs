@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for posting the assignment.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdGcrsGcrIdAssignmentNodePostRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdGcrsGcrIdAssignmentNodePostRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for deleting one version.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodeDeleteRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodeDeleteRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for reading one version.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodeGetRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodeGetRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

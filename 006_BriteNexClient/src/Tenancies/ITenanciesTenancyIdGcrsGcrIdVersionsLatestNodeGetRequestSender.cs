@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for reading the latest version.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdGcrsGcrIdVersionsLatestNodeGetRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdGcrsGcrIdVersionsLatestNodeGetRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

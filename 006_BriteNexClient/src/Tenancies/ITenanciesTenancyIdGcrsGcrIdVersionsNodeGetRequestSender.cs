@@ -4,7 +4,7 @@ namespace BriteNex.Client.Tenancies
     /// Sender for listing a Gcr's versions under the tenancy.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
-    public interface ITenanciesTenancyIdGcrsGcrIdVersionsNodeGetRequestSender : global::BriteNex.Client.Http.IRequestSender
+    public interface ITenanciesTenancyIdGcrsGcrIdVersionsNodeGetRequestSender : global::BriteNex.Client.IRequestSender
     {
         BriteNex.Client.Options.BifrostClientOptions Options
         {

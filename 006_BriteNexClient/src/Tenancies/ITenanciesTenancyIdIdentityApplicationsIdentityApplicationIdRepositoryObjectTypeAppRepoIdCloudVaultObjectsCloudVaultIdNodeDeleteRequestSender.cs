@@ -2,6 +2,7 @@ using BriteNex.Client.Models;
 using BriteNex.Client.Options;
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Sends the unlink of a cloud vault; the typed result is a plain response message.
     /// </summary>

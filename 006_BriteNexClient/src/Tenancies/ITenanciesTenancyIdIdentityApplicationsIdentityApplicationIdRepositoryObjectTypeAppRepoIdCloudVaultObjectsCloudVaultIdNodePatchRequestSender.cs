@@ -2,6 +2,7 @@ using BriteNex.Client.Models;
 using BriteNex.Client.Options;
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Sends a patch of a cloud vault link and exposes the same options and services as the other
     /// senders.

@@ -1,5 +1,6 @@
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Collection of cloud vaults linked to one repository object.
     /// </summary>

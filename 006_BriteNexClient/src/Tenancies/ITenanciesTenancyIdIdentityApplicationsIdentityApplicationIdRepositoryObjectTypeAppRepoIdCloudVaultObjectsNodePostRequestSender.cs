@@ -2,6 +2,7 @@ using BriteNex.Client.Models;
 using BriteNex.Client.Options;
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Sends the creation of a vault link and returns the link as stored.
     /// </summary>

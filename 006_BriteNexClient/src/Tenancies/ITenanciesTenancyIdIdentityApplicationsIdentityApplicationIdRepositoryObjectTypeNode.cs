@@ -1,5 +1,6 @@
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Node for one object type, with two indexers: a Guid selects a repository entry, a string an
     /// object.

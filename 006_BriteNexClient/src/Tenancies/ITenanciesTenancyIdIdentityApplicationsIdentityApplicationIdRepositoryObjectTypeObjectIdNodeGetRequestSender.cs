@@ -2,6 +2,7 @@ using BriteNex.Client.Models;
 using BriteNex.Client.Options;
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Sends the read of one object and returns it typed.
     /// </summary>

@@ -2,6 +2,7 @@ using BriteNex.Client.Models;
 using BriteNex.Client.Options;
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Reads the pending inbound form of one object.
     /// </summary>

@@ -2,6 +2,7 @@ using BriteNex.Client.Models.Responses;
 using BriteNex.Client.Options;
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     /// <summary>
     /// Sends the pending export relationship list.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace BriteNex.Client.Tenancies
 {
     using System;
-    using System.Net.Http;
+    using global::System.Net.Http;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Responses;
     using BriteNex.Client.Options;

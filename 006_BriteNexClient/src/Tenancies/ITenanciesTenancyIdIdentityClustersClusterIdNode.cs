@@ -1,6 +1,6 @@
 namespace BriteNex.Client.Tenancies
 {
-    using System.Net.Http;
+    using global::System.Net.Http;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Requests;
     using BriteNex.Client.Models.Responses;

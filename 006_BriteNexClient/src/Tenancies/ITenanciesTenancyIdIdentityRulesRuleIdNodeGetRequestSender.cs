@@ -1,9 +1,9 @@
 namespace BriteNex.Client.Tenancies
 {
     using System;
-    using System.Net.Http;
-    using System.Threading;
-    using System.Threading.Tasks;
+    using global::System.Net.Http;
+    using global::System.Threading;
+    using global::System.Threading.Tasks;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Responses;
     using BriteNex.Client.Options;

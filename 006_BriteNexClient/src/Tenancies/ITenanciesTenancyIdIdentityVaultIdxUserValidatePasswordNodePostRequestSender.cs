@@ -2,6 +2,7 @@ using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public interface ITenanciesTenancyIdIdentityVaultIdxUserValidatePasswordNodePostRequestSender : IRequestSender

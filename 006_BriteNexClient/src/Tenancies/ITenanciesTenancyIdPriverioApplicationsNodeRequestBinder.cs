@@ -6,6 +6,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public interface ITenanciesTenancyIdPriverioApplicationsNodeRequestBinder
     {

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using BriteNex.Client;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Models;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -12,6 +11,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public interface ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNodeGetRequestSender : IRequestSender
     {

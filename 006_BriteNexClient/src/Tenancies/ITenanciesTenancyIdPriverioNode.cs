@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public interface ITenanciesTenancyIdPriverioNode
     {

@@ -114,7 +114,7 @@ namespace BriteNex.Client.Tenancies
 
             // The query string is appended directly to the route. The route therefore must not
             // already carry a query of its own.
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentitySchemasNodeGetRequestSender(_internalClient, request);
         }
     }
@@ -172,6 +172,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentitySynchronizeNode : RequestNode, ITenanciesTenancyIdIdentitySynchronizeNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentitySynchronizeNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "synchronize")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Each access creates a new child node scoped to the given synchronization id. Nothing is
@@ -275,6 +279,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentitySynchronizeSynchronizationIdNode : RequestNode, ITenanciesTenancyIdIdentitySynchronizeSynchronizationIdNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentitySynchronizeSynchronizationIdNode(RequestNode? parent, Guid synchronizationId, InternalBifrostClient internalClient) : base(parent, "synchronization-id", synchronizationId)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Status and Terminate each build a fresh node under this id on every read.
@@ -292,6 +300,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentitySynchronizeSynchronizationIdStatusNode : RequestNode, ITenanciesTenancyIdIdentitySynchronizeSynchronizationIdStatusNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentitySynchronizeSynchronizationIdStatusNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "status")
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentitySynchronizeSynchronizationIdStatusNodeRequestBinder Request()
         {
@@ -321,7 +333,7 @@ namespace BriteNex.Client.Tenancies
             {
             });
 
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentitySynchronizeSynchronizationIdStatusNodeGetRequestSender(_internalClient, request);
         }
     }
@@ -365,6 +377,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentitySynchronizeSynchronizationIdTerminateNode : RequestNode, ITenanciesTenancyIdIdentitySynchronizeSynchronizationIdTerminateNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentitySynchronizeSynchronizationIdTerminateNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "terminate")
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentitySynchronizeSynchronizationIdTerminateNodeRequestBinder Request()
         {
@@ -444,6 +460,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentitySynchronizeSyncsNode : RequestNode, ITenanciesTenancyIdIdentitySynchronizeSyncsNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentitySynchronizeSyncsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "syncs")
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentitySynchronizeSyncsNodeRequestBinder Request()
         {
@@ -489,7 +509,7 @@ namespace BriteNex.Client.Tenancies
                 { "syncStatusFilter", _syncStatusFilter }
             });
 
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentitySynchronizeSyncsNodeGetRequestSender(_internalClient, request);
         }
     }
@@ -533,6 +553,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentityVaultNode : RequestNode, ITenanciesTenancyIdIdentityVaultNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "vault")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// The type indexer and the named Idx* properties all build new child nodes on every
@@ -571,6 +595,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentityVaultIdxTypeNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxTypeNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxTypeNode(RequestNode? parent, global::BriteNex.Client.Enums.IDxType idxType, InternalBifrostClient internalClient) : base(parent, "idx-type", idxType)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Each access builds a node for the given vault id under the current type node.
@@ -584,6 +612,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdNode(RequestNode? parent, Guid cloudVaultId, InternalBifrostClient internalClient) : base(parent, "cloud-vault-id", cloudVaultId)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Associations, Relationships and Synchronize each create a fresh child node on every
@@ -606,6 +638,10 @@ namespace BriteNex.Client.Tenancies
     public partial class TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdAssociationsNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdAssociationsNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdAssociationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "associations")
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdAssociationsNodeRequestBinder Request()
         {
@@ -709,7 +745,7 @@ namespace BriteNex.Client.Tenancies
 
             // The query string is concatenated directly to the route, the same way as in the
             // schemas binder.
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdAssociationsNodeGetRequestSender(_internalClient, request);
         }
     }

@@ -14,6 +14,7 @@ using BriteNex.Client.Models.Responses;
 
 namespace BriteNex.Client.Tenancies
 {
+	using System = global::System;
 	/// <summary>Binder class for tenancies routes.</summary>
 	[GeneratedCode("bifrost-generator", "1.0.0")]
 	public class TenanciesNodeRequestBinder : ITenanciesNodeRequestBinder
@@ -54,7 +55,8 @@ namespace BriteNex.Client.Tenancies
 			var request = InternalBifrostClient.CreateRequest(
 				HttpMethod.Get,
 				_route + queryParams,
-				"1"
+				"1",
+				false
 				);
 
 			return new TenanciesNodeGetRequestSender(_client, request);
@@ -90,7 +92,8 @@ namespace BriteNex.Client.Tenancies
 			var request = InternalBifrostClient.CreateRequest(
 				HttpMethod.Get,
 				_route + queryParams,
-				"1"
+				"1",
+				false
 				);
 
 			return new TenanciesNodeGetRequestSenderV1(_client, request);
@@ -126,7 +129,8 @@ namespace BriteNex.Client.Tenancies
 			var request = InternalBifrostClient.CreateRequest(
 				HttpMethod.Get,
 				_route + queryParams,
-				"2"
+				"2",
+				false
 				);
 
 			return new TenanciesNodeGetRequestSenderV2(_client, request);
@@ -371,6 +375,10 @@ namespace BriteNex.Client.Tenancies
 	public class TenanciesTenancyIdNode : RequestNode, ITenanciesTenancyIdNode
 	{
 		private readonly InternalBifrostClient _client;
+		public TenanciesTenancyIdNode(RequestNode? parent, Guid tenancyId, InternalBifrostClient internalClient) : base(parent, "tenancy-id", tenancyId)
+		{
+			_client = internalClient;
+		}
 
 		public ITenanciesTenancyIdAdminsNode Admins => new TenanciesTenancyIdAdminsNode(
 															this,
@@ -425,6 +433,7 @@ namespace BriteNex.Client.Tenancies
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
 
 	/// <summary>Binder class for single tenancy routes.</summary>
 	[GeneratedCode("bifrost-generator", "1.0.0")]
@@ -456,7 +465,8 @@ namespace BriteNex.Client.Tenancies
 			var request = InternalBifrostClient.CreateRequest(
 				HttpMethod.Get,
 				_route + queryParams,
-				"1"
+				"1",
+				false
 				);
 
 			return new TenanciesTenancyIdNodeGetRequestSender(_client, request);
@@ -492,7 +502,8 @@ namespace BriteNex.Client.Tenancies
 			var request = InternalBifrostClient.CreateRequest(
 				HttpMethod.Get,
 				_route + queryParams,
-				"1"
+				"1",
+				false
 				);
 
 			return new TenanciesTenancyIdNodeGetRequestSenderV1(_client, request);
@@ -528,7 +539,8 @@ namespace BriteNex.Client.Tenancies
 			var request = InternalBifrostClient.CreateRequest(
 				HttpMethod.Get,
 				_route + queryParams,
-				"2"
+				"2",
+				false
 				);
 
 			return new TenanciesTenancyIdNodeGetRequestSenderV2(_client, request);

@@ -9,6 +9,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAdminsNode : RequestNode, ITenanciesTenancyIdAdminsNode
 {
     private readonly InternalBifrostClient internalClient;
+    public TenanciesTenancyIdAdminsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "admins")
+    {
+        this.internalClient = internalClient;
+    }
 
     /// <summary>
     /// Navigates to the tenancyAdmin route.

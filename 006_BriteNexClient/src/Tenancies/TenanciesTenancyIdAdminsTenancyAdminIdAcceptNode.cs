@@ -8,6 +8,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAdminsTenancyAdminIdAcceptNode : RequestNode, ITenanciesTenancyIdAdminsTenancyAdminIdAcceptNode
 {
     private readonly InternalBifrostClient internalClient;
+    public TenanciesTenancyIdAdminsTenancyAdminIdAcceptNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "accept")
+    {
+        this.internalClient = internalClient;
+    }
     /// <summary>
     /// Creates a request binder for configuring and executing HTTP requests.
     /// </summary>

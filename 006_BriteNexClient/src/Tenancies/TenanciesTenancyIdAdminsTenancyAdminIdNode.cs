@@ -8,6 +8,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAdminsTenancyAdminIdNode : RequestNode, ITenanciesTenancyIdAdminsTenancyAdminIdNode
 {
     private readonly InternalBifrostClient internalClient;
+    public TenanciesTenancyIdAdminsTenancyAdminIdNode(RequestNode? parent, Guid tenancyAdminId, InternalBifrostClient internalClient) : base(parent, "tenancy-admin-id", tenancyAdminId)
+    {
+        this.internalClient = internalClient;
+    }
 
     /// <summary>
     /// Navigates to the accept route.

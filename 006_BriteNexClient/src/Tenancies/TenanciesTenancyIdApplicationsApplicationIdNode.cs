@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdApplicationsApplicationIdNode : RequestNode, ITenanciesTenancyIdApplicationsApplicationIdNode
 {
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdApplicationsApplicationIdNode(RequestNode? parent, Guid applicationId, InternalBifrostClient internalClient) : base(parent, "application-id", applicationId)
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Builds a request with explicit conformance to <see cref="ITenanciesTenancyIdApplicationsApplicationIdNodeRequestBinder"/></summary>
     /// <returns>A <see cref="ITenanciesTenancyIdApplicationsApplicationIdNodeRequestBinder"/> instance.</returns>

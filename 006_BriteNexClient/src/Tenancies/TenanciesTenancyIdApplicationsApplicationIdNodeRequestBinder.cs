@@ -112,15 +112,15 @@ public class TenanciesTenancyIdApplicationsApplicationIdNodeRequestBinder : ITen
         );
 
         var request = InternalBifrostClient.CreateRequest(
-            method: HttpMethod.Get,
-            path: $"{_route}{parameters}",
-            version: "1",
-            verbIsWriteOperation: false,
-            body: null,
-            contentType: null,
-            disableSigning: false,
-            disableAutoPagination: false
-            , operationId: null
+            HttpMethod.Get,
+            $"{_route}{parameters}",
+            "1",
+            false,
+            null,
+            null,
+            false,
+            false
+            , null
         );
 
         return new TenanciesTenancyIdApplicationsApplicationIdNodeGetRequestSender(_client, request);
@@ -138,15 +138,15 @@ public class TenanciesTenancyIdApplicationsApplicationIdNodeRequestBinder : ITen
         );
 
         var request = InternalBifrostClient.CreateRequest(
-            method: HttpMethod.Patch,
-            path: $"{_route}{parameters}",
-            version: "1",
-            verbIsWriteOperation: false,
-            body: body,
-            contentType: "application/json",
-            disableSigning: false,
-            disableAutoPagination: false
-            , operationId: null
+            HttpMethod.Patch,
+            $"{_route}{parameters}",
+            "1",
+            false,
+            body,
+            "application/json",
+            false,
+            false
+            , null
         );
 
         return new TenanciesTenancyIdApplicationsApplicationIdNodePatchRequestSender(_client, request);

@@ -9,6 +9,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdApplicationsNode : RequestNode, ITenanciesTenancyIdApplicationsNode
 {
     private readonly InternalBifrostClient internalClient;
+    public TenanciesTenancyIdApplicationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "applications")
+    {
+        this.internalClient = internalClient;
+    }
 
     /// <summary>
     /// Navigates to the application route.

@@ -14,6 +14,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationIdNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationIdNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationIdNode(RequestNode? parent, Guid authenticationConfigurationId, InternalBifrostClient internalClient) : base(parent, "authentication-configuration-id", authenticationConfigurationId)
+        {
+            _internalClient = internalClient;
+        }
         
         /// <summary>
         /// Provides Node /Tenancies/{tenancyId}/AuthenticationApplications/{authenticationApplicationId}/Configurations/{authenticationConfigurationId}/Content

@@ -14,6 +14,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsLiveNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsLiveNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsLiveNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "live")
+        {
+            _internalClient = internalClient;
+        }
         
         /// <summary>
         /// Provides Node /Tenancies/{tenancyId}/AuthenticationApplications/{authenticationApplicationId}/Configurations/Live/Content

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNode : RequestNode, ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNode
 {
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "configurations")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Gets the tenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationId node using the provided authenticationConfigurationId.</summary>
     public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsAuthenticationConfigurationIdNode this[Guid AuthenticationConfigurationId]

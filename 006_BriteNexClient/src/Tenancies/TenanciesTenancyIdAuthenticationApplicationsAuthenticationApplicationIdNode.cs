@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdNode : RequestNode, ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdNode
 {
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdNode(RequestNode? parent, Guid authenticationApplicationId, InternalBifrostClient internalClient) : base(parent, "authentication-application-id", authenticationApplicationId)
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Gets the tenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurations node.</summary>
     public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdConfigurationsNode Configurations

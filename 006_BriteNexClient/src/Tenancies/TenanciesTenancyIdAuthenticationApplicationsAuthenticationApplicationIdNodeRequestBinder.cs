@@ -64,15 +64,15 @@ public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicati
         );
 
         var request = InternalBifrostClient.CreateRequest(
-            method: HttpMethod.Get,
-            path: $"{_route}{parameters}",
-            version: "1",
-            verbIsWriteOperation: false,
-            body: null,
-            contentType: null,
-            disableSigning: false,
-            disableAutoPagination: false
-            , operationId: null
+            HttpMethod.Get,
+            $"{_route}{parameters}",
+            "1",
+            false,
+            null,
+            null,
+            false,
+            false
+            , null
         );
 
         return new TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdNodeGetRequestSender(_client, request);
@@ -92,15 +92,15 @@ public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicati
         );
 
         var request = InternalBifrostClient.CreateRequest(
-            method: HttpMethod.Patch,
-            path: $"{_route}{parameters}",
-            version: "1",
-            verbIsWriteOperation: false,
-            body: body,
-            contentType: "application/json",
-            disableSigning: false,
-            disableAutoPagination: false
-            , operationId: null
+            HttpMethod.Patch,
+            $"{_route}{parameters}",
+            "1",
+            false,
+            body,
+            "application/json",
+            false,
+            false
+            , null
         );
 
         return new TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdNodePatchRequestSender(_client, request);

@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNode : RequestNode, ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNode(RequestNode? parent, Guid authenticationPolicyId, InternalBifrostClient internalClient) : base(parent, "authentication-policy-id", authenticationPolicyId)
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesAuthenticationPolicyIdNodeRequestBinder
             Request()

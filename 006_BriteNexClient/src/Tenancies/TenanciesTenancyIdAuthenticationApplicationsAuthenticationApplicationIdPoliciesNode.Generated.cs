@@ -15,6 +15,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdPoliciesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "policies")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// The indexer takes the policy's Guid and hands it to a new child node along with this

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationApplicationsNode : RequestNode, ITenanciesTenancyIdAuthenticationApplicationsNode
 {
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdAuthenticationApplicationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "applications")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Gets the tenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationId node using the provided authenticationApplicationId.</summary>
     public ITenanciesTenancyIdAuthenticationApplicationsAuthenticationApplicationIdNode this[Guid AuthenticationApplicationId]

@@ -124,15 +124,15 @@ public class TenanciesTenancyIdAuthenticationApplicationsNodeRequestBinder : ITe
         );
 
         var request = InternalBifrostClient.CreateRequest(
-            method: HttpMethod.Get,
-            path: $"{_route}{parameters}",
-            version: "1",
-            verbIsWriteOperation: false,
-            body: null,
-            contentType: null,
-            disableSigning: false,
-            disableAutoPagination: false
-            , operationId: null
+            HttpMethod.Get,
+            $"{_route}{parameters}",
+            "1",
+            false,
+            null,
+            null,
+            false,
+            false
+            , null
         );
 
         return new TenanciesTenancyIdAuthenticationApplicationsNodeGetRequestSender(_client, request);
@@ -152,15 +152,15 @@ public class TenanciesTenancyIdAuthenticationApplicationsNodeRequestBinder : ITe
         );
 
         var request = InternalBifrostClient.CreateRequest(
-            method: HttpMethod.Post,
-            path: $"{_route}{parameters}",
-            version: "1",
-            verbIsWriteOperation: false,
-            body: body,
-            contentType: "application/json",
-            disableSigning: false,
-            disableAutoPagination: false
-            , operationId: null
+            HttpMethod.Post,
+            $"{_route}{parameters}",
+            "1",
+            false,
+            body,
+            "application/json",
+            false,
+            false
+            , null
         );
 
         return new TenanciesTenancyIdAuthenticationApplicationsNodePostRequestSender(_client, request);

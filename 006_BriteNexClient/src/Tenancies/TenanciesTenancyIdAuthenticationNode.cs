@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationNode : RequestNode, ITenanciesTenancyIdAuthenticationNode
 {
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdAuthenticationNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "authentication")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Gets the tenanciesTenancyIdAuthenticationApplications node.</summary>
     public ITenanciesTenancyIdAuthenticationApplicationsNode Applications

@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNode : RequestNode, ITenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNode(RequestNode? parent, Guid authenticationPolicyId, InternalBifrostClient internalClient) : base(parent, "authentication-policy-id", authenticationPolicyId)
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNodeRequestBinder
             Request()

@@ -8,6 +8,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdAuthenticationPoliciesNode : RequestNode, ITenanciesTenancyIdAuthenticationPoliciesNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdAuthenticationPoliciesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "policies")
+        {
+            _internalClient = internalClient;
+        }
 
         public ITenanciesTenancyIdAuthenticationPoliciesAuthenticationPolicyIdNode this[Guid AuthenticationPolicyId]
         {

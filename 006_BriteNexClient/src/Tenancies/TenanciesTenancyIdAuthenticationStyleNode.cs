@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationStyleNode : RequestNode, ITenanciesTenancyIdAuthenticationStyleNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationStyleNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "style")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Provides methods to build HTTP requests for this endpoint.

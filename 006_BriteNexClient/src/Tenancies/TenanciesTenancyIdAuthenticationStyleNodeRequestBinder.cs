@@ -32,7 +32,8 @@ public class TenanciesTenancyIdAuthenticationStyleNodeRequestBinder : ITenancies
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Get,
             _route + queryParams,
-            "1");
+            "1",
+            false);
 
         return new TenanciesTenancyIdAuthenticationStyleNodeGetRequestSender(_internalClient, request);
     }

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "email")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailVerifyNode Verify => new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailVerifyNode(this, _internalClient);
 

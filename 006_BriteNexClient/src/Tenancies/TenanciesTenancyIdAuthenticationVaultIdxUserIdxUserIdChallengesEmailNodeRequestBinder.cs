@@ -32,7 +32,8 @@ public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmai
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Post,
             _route + queryParams,
-            "1");
+            "1",
+            false);
 
         return new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNodePostRequestSender(_internalClient, request);
     }

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailVerifyNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailVerifyNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailVerifyNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "verify")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Provides methods to build HTTP requests for this endpoint.

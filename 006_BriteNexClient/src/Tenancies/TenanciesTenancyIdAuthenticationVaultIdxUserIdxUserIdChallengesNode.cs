@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "challenges")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode Email => new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesEmailNode(this, _internalClient);
 }

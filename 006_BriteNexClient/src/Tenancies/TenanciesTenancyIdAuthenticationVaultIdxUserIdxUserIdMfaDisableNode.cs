@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "disable")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Provides methods to build HTTP requests for this endpoint.

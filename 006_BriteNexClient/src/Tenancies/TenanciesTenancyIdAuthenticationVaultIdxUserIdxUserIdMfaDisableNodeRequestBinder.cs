@@ -32,7 +32,8 @@ public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNode
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Post,
             _route + queryParams,
-            "1");
+            "1",
+            false);
 
         return new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNodePostRequestSender(_internalClient, request);
     }

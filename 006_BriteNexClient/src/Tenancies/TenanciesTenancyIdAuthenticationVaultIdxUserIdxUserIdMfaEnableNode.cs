@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaEnableNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaEnableNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaEnableNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "enable")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Provides methods to build HTTP requests for this endpoint.

@@ -32,7 +32,8 @@ public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaEnableNodeR
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Post,
             _route + queryParams,
-            "1");
+            "1",
+            false);
 
         return new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaEnableNodePostRequestSender(_internalClient, request);
     }

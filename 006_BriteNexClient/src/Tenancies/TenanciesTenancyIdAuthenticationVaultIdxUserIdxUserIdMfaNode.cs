@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "mfa")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNode Disable => new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdMfaDisableNode(this, _internalClient);
 

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdNode(RequestNode? parent, Guid idxUserId, InternalBifrostClient internalClient) : base(parent, "idx-user-id", idxUserId)
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode Challenges => new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdChallengesNode(this, _internalClient);
 

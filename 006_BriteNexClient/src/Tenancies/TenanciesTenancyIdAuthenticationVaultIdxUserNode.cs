@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultIdxUserNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultIdxUserNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultIdxUserNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "idx-user")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdNode this[Guid IdxUserId] => new TenanciesTenancyIdAuthenticationVaultIdxUserIdxUserIdNode(this, IdxUserId, _internalClient);
 }

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdAuthenticationVaultNode : RequestNode, ITenanciesTenancyIdAuthenticationVaultNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdAuthenticationVaultNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "vault")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdAuthenticationVaultIdxUserNode IdxUser => new TenanciesTenancyIdAuthenticationVaultIdxUserNode(this, _internalClient);
 }

@@ -20,6 +20,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdCurrenciesCurrencyIdNode : RequestNode, ITenanciesTenancyIdCurrenciesCurrencyIdNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdCurrenciesCurrencyIdNode(RequestNode? parent, Guid currencyId, InternalBifrostClient internalClient) : base(parent, "currency-id", currencyId)
+        {
+            _internalClient = internalClient;
+        }
         public ITenanciesTenancyIdCurrenciesCurrencyIdNodeRequestBinder Request()
         {
             return new TenanciesTenancyIdCurrenciesCurrencyIdNodeRequestBinder(_internalClient, GetPath());

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdCurrenciesNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdCurrenciesNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdCurrenciesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "currencies")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Indexer for CurrencyId</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdCurrenciesCurrencyIdNode this[global::System.Guid CurrencyId]

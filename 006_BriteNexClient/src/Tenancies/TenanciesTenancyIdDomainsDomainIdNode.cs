@@ -21,6 +21,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdDomainsDomainIdNode : RequestNode, ITenanciesTenancyIdDomainsDomainIdNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdDomainsDomainIdNode(RequestNode? parent, Guid domainId, InternalBifrostClient internalClient) : base(parent, "domain-id", domainId)
+        {
+            _internalClient = internalClient;
+        }
         public ITenanciesTenancyIdDomainsDomainIdRestoreNode Restore { get { return new TenanciesTenancyIdDomainsDomainIdRestoreNode(this, _internalClient); } }
         public ITenanciesTenancyIdDomainsDomainIdVerifyNode Verify { get { return new TenanciesTenancyIdDomainsDomainIdVerifyNode(this, _internalClient); } }
         public ITenanciesTenancyIdDomainsDomainIdNodeRequestBinder Request()

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdDomainsDomainIdRestoreNode : RequestNode, ITenanciesTenancyIdDomainsDomainIdRestoreNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdDomainsDomainIdRestoreNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "restore")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdDomainsDomainIdRestoreNodeRequestBinder Request()
     {

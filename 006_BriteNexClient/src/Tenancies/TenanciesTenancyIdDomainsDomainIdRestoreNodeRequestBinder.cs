@@ -23,7 +23,7 @@ public class TenanciesTenancyIdDomainsDomainIdRestoreNodeRequestBinder : ITenanc
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, null, null, false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdDomainsDomainIdRestoreNodePostRequestSender(_client, requestMessage);
     }
 

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdDomainsDomainIdVerifyNode : RequestNode, ITenanciesTenancyIdDomainsDomainIdVerifyNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdDomainsDomainIdVerifyNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "verify")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdDomainsDomainIdVerifyNodeRequestBinder Request()
     {

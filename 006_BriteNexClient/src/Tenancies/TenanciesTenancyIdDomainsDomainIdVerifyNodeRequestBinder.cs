@@ -23,7 +23,7 @@ public class TenanciesTenancyIdDomainsDomainIdVerifyNodeRequestBinder : ITenanci
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, null, null, false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdDomainsDomainIdVerifyNodePostRequestSender(_client, requestMessage);
     }
 

@@ -14,11 +14,16 @@ using System.Threading;
 
 namespace BriteNex.Client.Tenancies
 {
+	using System = global::System;
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
     public class TenanciesTenancyIdDomainsNode : RequestNode, ITenanciesTenancyIdDomainsNode
     {
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdDomainsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "domains")
+        {
+            _internalClient = internalClient;
+        }
         public ITenanciesTenancyIdDomainsDomainIdNode this[System.Guid DomainId]
         {
             get { return new TenanciesTenancyIdDomainsDomainIdNode(this, DomainId, _internalClient); }

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdFeatureflagsFeatureFlagNameNode : RequestNode, ITenanciesTenancyIdFeatureflagsFeatureFlagNameNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdFeatureflagsFeatureFlagNameNode(RequestNode? parent, global::BriteNex.Client.Enums.FeatureFlagName featureFlagName, InternalBifrostClient internalClient) : base(parent, "feature-flag-name", featureFlagName)
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdFeatureflagsFeatureFlagNameNodeRequestBinder Request()
     {

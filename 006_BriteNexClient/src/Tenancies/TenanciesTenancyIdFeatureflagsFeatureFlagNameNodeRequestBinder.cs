@@ -24,7 +24,7 @@ public class TenanciesTenancyIdFeatureflagsFeatureFlagNameNodeRequestBinder : IT
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Put, _route + queryString, "1", false, body, "application/json", false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Put, _route + queryString, "1", false, body, "application/json", false, false, null);
         return new TenanciesTenancyIdFeatureflagsFeatureFlagNameNodePutRequestSender(_client, requestMessage);
     }
 
@@ -32,7 +32,7 @@ public class TenanciesTenancyIdFeatureflagsFeatureFlagNameNodeRequestBinder : IT
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Delete, _route + queryString, "1", false, null, null, false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Delete, _route + queryString, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdFeatureflagsFeatureFlagNameNodeDeleteRequestSender(_client, requestMessage);
     }
 

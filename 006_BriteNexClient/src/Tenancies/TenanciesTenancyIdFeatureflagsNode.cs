@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdFeatureflagsNode : RequestNode, ITenanciesTenancyIdFeatureflagsNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdFeatureflagsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "featureflags")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdFeatureflagsFeatureFlagNameNode this[BriteNex.Client.Enums.FeatureFlagName FeatureFlagName]
     {

@@ -66,7 +66,7 @@ public class TenanciesTenancyIdFeatureflagsNodeRequestBinder : ITenanciesTenancy
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{{"$select", _select}, {"$filter", _filter}, {"$orderBy", _orderBy}, {"$top", _top}, {"$skip", _skip}, {"$count", _count}});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false, null, null, false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdFeatureflagsNodeGetRequestSender(_client, requestMessage);
     }
 

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         #region Properties
 
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdGcrsGcrIdAssignmentNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "assignment")
+        {
+            this.internalClient = internalClient;
+        }
 
         #endregion Properties
 

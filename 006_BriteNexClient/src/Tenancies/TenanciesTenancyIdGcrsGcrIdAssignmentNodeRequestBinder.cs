@@ -82,15 +82,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Post,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: null,
-                contentType: null,
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Post,
+                route + _queryParams,
+                "1",
+                false,
+                null,
+                null,
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdAssignmentNodePostRequestSender(internalClient, requestMessage);
         }
@@ -109,15 +109,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Delete,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: null,
-                contentType: null,
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Delete,
+                route + _queryParams,
+                "1",
+                false,
+                null,
+                null,
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdAssignmentNodeDeleteRequestSender(internalClient, requestMessage);
         }

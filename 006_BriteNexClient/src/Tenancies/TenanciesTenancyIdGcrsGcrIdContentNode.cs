@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         #region Properties
 
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdGcrsGcrIdContentNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "content")
+        {
+            this.internalClient = internalClient;
+        }
 
         #endregion Properties
 

@@ -70,15 +70,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Get,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: null,
-                contentType: null,
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Get,
+                route + _queryParams,
+                "1",
+                false,
+                null,
+                null,
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdContentNodeGetRequestSender(internalClient, requestMessage);
         }

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdGcrsGcrIdNode : RequestNode, ITenanciesTenancyIdGcrsGcrIdNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdGcrsGcrIdNode(RequestNode? parent, Guid gcrId, InternalBifrostClient internalClient) : base(parent, "gcr-id", gcrId)
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdGcrsGcrIdAssignmentNode Assignment
     {

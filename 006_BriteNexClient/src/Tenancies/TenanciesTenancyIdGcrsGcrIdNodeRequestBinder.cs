@@ -130,15 +130,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Get,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: null,
-                contentType: null,
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Get,
+                route + _queryParams,
+                "1",
+                false,
+                null,
+                null,
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdNodeGetRequestSender(internalClient, requestMessage);
         }
@@ -159,15 +159,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Patch,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: body,
-                contentType: "application/json",
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Patch,
+                route + _queryParams,
+                "1",
+                false,
+                body,
+                "application/json",
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdNodePatchRequestSender(internalClient, requestMessage);
         }
@@ -186,15 +186,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Delete,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: null,
-                contentType: null,
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Delete,
+                route + _queryParams,
+                "1",
+                false,
+                null,
+                null,
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdNodeDeleteRequestSender(internalClient, requestMessage);
         }

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         #region Properties
 
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNode(RequestNode? parent, Guid gcrVersionId, InternalBifrostClient internalClient) : base(parent, "gcr-version-id", gcrVersionId)
+        {
+            this.internalClient = internalClient;
+        }
 
         #endregion Properties
 

@@ -98,7 +98,7 @@ namespace BriteNex.Client.Tenancies
             });
             // The "1" argument is passed unchanged on every request in these builders. Passing no
             // body and no content type marks this as a plain GET.
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", hasBinaryContent: false, body: null, contentType: null, hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", false, null, null, false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodeGetRequestSender(this._internalClient, request);
         }
         
@@ -116,7 +116,7 @@ namespace BriteNex.Client.Tenancies
             });
             // The body object is handed on with a JSON content type, so it must be serialisable as
             // JSON.
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Patch, this._route + queryParams, "1", hasBinaryContent: false, body: body, contentType: "application/json", hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Patch, this._route + queryParams, "1", false, body, "application/json", false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodePatchRequestSender(this._internalClient, request);
         }
         
@@ -129,7 +129,7 @@ namespace BriteNex.Client.Tenancies
             queryParams = global::BriteNex.Client.InternalBifrostClient.BuildQueryParams(new global::System.Collections.Generic.Dictionary<string, object>
             {
             });
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Delete, this._route + queryParams, "1", hasBinaryContent: false, body: null, contentType: null, hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Delete, this._route + queryParams, "1", false, null, null, false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdGcrsGcrIdVersionsGcrVersionIdNodeDeleteRequestSender(this._internalClient, request);
         }
     }

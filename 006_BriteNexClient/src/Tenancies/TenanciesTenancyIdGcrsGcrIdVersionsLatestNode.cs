@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
         /// Client passed to the binder; the route is the path of this node.
         /// </summary>
         private global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdGcrsGcrIdVersionsLatestNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "latest")
+        {
+            _internalClient = internalClient;
+        }
         
         public BriteNex.Client.Tenancies.ITenanciesTenancyIdGcrsGcrIdVersionsLatestNodeRequestBinder Request()
         {

@@ -90,7 +90,7 @@ namespace BriteNex.Client.Tenancies
                 { "$skip", this._skip },
                 { "$count", this._count },
             });
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", hasBinaryContent: false, body: null, contentType: null, hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", false, null, null, false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdGcrsGcrIdVersionsLatestNodeGetRequestSender(this._internalClient, request);
         }
     }

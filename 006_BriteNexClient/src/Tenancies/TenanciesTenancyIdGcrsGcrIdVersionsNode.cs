@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
         #region Properties
 
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdGcrsGcrIdVersionsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "versions")
+        {
+            this.internalClient = internalClient;
+        }
 
         #endregion Properties
 

@@ -130,15 +130,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Get,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: null,
-                contentType: null,
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Get,
+                route + _queryParams,
+                "1",
+                false,
+                null,
+                null,
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdVersionsNodeGetRequestSender(internalClient, requestMessage);
         }
@@ -159,15 +159,15 @@ namespace BriteNex.Client.Tenancies
             });
 
             RequestMessage requestMessage = InternalBifrostClient.CreateRequest(
-                httpMethod: HttpMethod.Post,
-                path: route + _queryParams,
-                contractVersion: "1",
-                requiresSecurity: false,
-                body: body,
-                contentType: "multipart/form-data",
-                isFileResponse: false,
-                isFileRequest: false,
-                bodyParameter: null);
+                HttpMethod.Post,
+                route + _queryParams,
+                "1",
+                false,
+                body,
+                "multipart/form-data",
+                false,
+                false,
+                null);
 
             return new TenanciesTenancyIdGcrsGcrIdVersionsNodePostRequestSender(internalClient, requestMessage);
         }

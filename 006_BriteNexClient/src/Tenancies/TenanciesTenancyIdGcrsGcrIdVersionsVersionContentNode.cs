@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
         /// Client passed to the binder; the route comes from GetPath on this node.
         /// </summary>
         private global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdGcrsGcrIdVersionsVersionContentNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "content")
+        {
+            _internalClient = internalClient;
+        }
         
         public BriteNex.Client.Tenancies.ITenanciesTenancyIdGcrsGcrIdVersionsVersionContentNodeRequestBinder Request()
         {

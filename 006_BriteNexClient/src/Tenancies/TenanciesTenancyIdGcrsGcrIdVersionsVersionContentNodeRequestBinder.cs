@@ -36,7 +36,7 @@ namespace BriteNex.Client.Tenancies
             {
                 { "versionType", this._versionType },
             });
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", hasBinaryContent: false, body: null, contentType: null, hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", false, null, null, false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdGcrsGcrIdVersionsVersionContentNodeGetRequestSender(this._internalClient, request);
         }
     }

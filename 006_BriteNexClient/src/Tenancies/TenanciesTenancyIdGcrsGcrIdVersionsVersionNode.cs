@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client passed down to child nodes so that they can build requests.
         /// </summary>
         private global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdGcrsGcrIdVersionsVersionNode(global::BriteNex.Client.Models.RequestNode? parent, string version, InternalBifrostClient internalClient) : base(parent, "version", version)
+        {
+            _internalClient = internalClient;
+        }
         
         public BriteNex.Client.Tenancies.ITenanciesTenancyIdGcrsGcrIdVersionsVersionContentNode Content
         {

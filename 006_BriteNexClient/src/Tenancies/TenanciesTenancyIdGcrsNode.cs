@@ -11,6 +11,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdGcrsNode : RequestNode, ITenanciesTenancyIdGcrsNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdGcrsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "gcrs")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdGcrsGcrIdNode this[Guid GcrId]
     {

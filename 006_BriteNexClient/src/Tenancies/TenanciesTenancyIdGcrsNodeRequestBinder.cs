@@ -67,7 +67,7 @@ public class TenanciesTenancyIdGcrsNodeRequestBinder : ITenanciesTenancyIdGcrsNo
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{{"$select", _select}, {"$expand", _expand}, {"$orderBy", _orderBy}, {"$top", _top}, {"$skip", _skip}, {"$count", _count}});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false, null, null, false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdGcrsNodeGetRequestSender(_client, requestMessage);
     }
 
@@ -75,7 +75,7 @@ public class TenanciesTenancyIdGcrsNodeRequestBinder : ITenanciesTenancyIdGcrsNo
     {
         var queryString = string.Empty;
         queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?>{{"$select", _select}, {"$expand", _expand}});
-        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, body, "multipart/form-data", false, false, operationBaseUri: null);
+        var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, body, "multipart/form-data", false, false, null);
         return new TenanciesTenancyIdGcrsNodePostRequestSender(_client, requestMessage);
     }
 

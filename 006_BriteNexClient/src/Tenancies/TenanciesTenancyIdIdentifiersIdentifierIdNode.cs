@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
         /// Client shared with the Restore child node and the binder.
         /// </summary>
         private global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentifiersIdentifierIdNode(global::BriteNex.Client.Models.RequestNode? parent, Guid identifierId, InternalBifrostClient internalClient) : base(parent, "identifier-id", identifierId)
+        {
+            _internalClient = internalClient;
+        }
         
         /// <summary>
         /// A new Restore node is built on each access, with this node as its parent so that its

@@ -1,14 +1,13 @@
 namespace BriteNex.Client.Tenancies;
 
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
+using global::System.Net.Http.Headers;
+using global::System.Net.Http.Json;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
 using BriteNex.Client.Models;
-using BriteNex.Client.Http;
 using BriteNex.Client.Options;
 
 using BriteNex.Client.Models.Requests;
@@ -85,7 +84,8 @@ public class TenanciesTenancyIdIdentifiersIdentifierIdNodeRequestBinder : ITenan
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Get,
             url,
-            "1"
+            "1",
+            false
 
         );
 
@@ -100,13 +100,7 @@ public class TenanciesTenancyIdIdentifiersIdentifierIdNodeRequestBinder : ITenan
 
         url = $"{_originalRoute}{queryString}";
 
-        var request = InternalBifrostClient.CreateRequest(
-            HttpMethod.Patch,
-            url,
-            "1",
-            body: body,
-            bodyContentType: "application/json"
-        );
+        var request = InternalBifrostClient.CreateRequest(HttpMethod.Patch, url, "1", false, body, "application/json");
 
         return new TenanciesTenancyIdIdentifiersIdentifierIdNodePatchRequestSender(_internalClient, request);
     }
@@ -122,7 +116,8 @@ public class TenanciesTenancyIdIdentifiersIdentifierIdNodeRequestBinder : ITenan
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Delete,
             url,
-            "1"
+            "1",
+            false
 
         );
 

@@ -1,13 +1,12 @@
 namespace BriteNex.Client.Tenancies;
 
-using System.CodeDom.Compiler;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using global::System.CodeDom.Compiler;
+using global::System.Net.Http;
+using global::System.Net.Http.Headers;
+using global::System.Net.Http.Json;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
 using BriteNex.Client.Models;
-using BriteNex.Client.Http;
 using BriteNex.Client.Options;
 
 
@@ -15,6 +14,10 @@ using BriteNex.Client.Options;
 public class TenanciesTenancyIdIdentifiersIdentifierIdRestoreNode : RequestNode, ITenanciesTenancyIdIdentifiersIdentifierIdRestoreNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdIdentifiersIdentifierIdRestoreNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "restore")
+    {
+        _internalClient = internalClient;
+    }
 
 
     #region Navigation Properties

@@ -1,14 +1,13 @@
 namespace BriteNex.Client.Tenancies;
 
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
+using global::System.Net.Http.Headers;
+using global::System.Net.Http.Json;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
 using BriteNex.Client.Models;
-using BriteNex.Client.Http;
 using BriteNex.Client.Options;
 
 
@@ -35,7 +34,8 @@ public class TenanciesTenancyIdIdentifiersIdentifierIdRestoreNodeRequestBinder :
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Post,
             url,
-            "1"
+            "1",
+            false
 
         );
 

@@ -80,7 +80,7 @@ namespace BriteNex.Client.Tenancies
                 { "$skip", this._skip },
                 { "$count", this._count },
             });
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", hasBinaryContent: false, body: null, contentType: null, hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, this._route + queryParams, "1", false, null, null, false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdIdentifiersNodeGetRequestSender(this._internalClient, request);
         }
         
@@ -95,7 +95,7 @@ namespace BriteNex.Client.Tenancies
             {
             });
             // The identifier body is sent as JSON, so it must be serialisable.
-            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Post, this._route + queryParams, "1", hasBinaryContent: false, body: body, contentType: "application/json", hasNoContent: false, hasFileContent: false, fileContents: null);
+            global::BriteNex.Client.Models.RequestMessage request = global::BriteNex.Client.InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Post, this._route + queryParams, "1", false, body, "application/json", false, false, null);
             return new BriteNex.Client.Tenancies.TenanciesTenancyIdIdentifiersNodePostRequestSender(this._internalClient, request);
         }
     }

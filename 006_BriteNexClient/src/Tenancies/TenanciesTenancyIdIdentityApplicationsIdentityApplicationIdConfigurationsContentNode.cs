@@ -1,4 +1,3 @@
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 
@@ -14,6 +13,10 @@ public partial class TenanciesTenancyIdIdentityApplicationsIdentityApplicationId
     /// node it builds.
     /// </summary>
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsContentNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "content")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>the content of an identity configuration</summary>
     public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsContentLiveNode Live { get { return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsContentLiveNode(this, _client); } }

@@ -1,5 +1,4 @@
 using System;
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 // ========== Request Binder: TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNode ==========
 
@@ -18,6 +18,10 @@ public partial class TenanciesTenancyIdIdentityApplicationsIdentityApplicationId
     /// record returned by the parent node.
     /// </summary>
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "content")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNodeRequestBinder Request() {
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNodeRequestBinder(_client, this.GetPath());
@@ -43,10 +47,7 @@ public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigur
             new Dictionary<string, object?> {  }
         );
         
-        var request = InternalBifrostClient.CreateRequest(
-            method: System.Net.Http.HttpMethod.Get,
-            apiVersion: "1",
-            route: _route + queryParams);
+        var request = InternalBifrostClient.CreateRequest(System.Net.Http.HttpMethod.Get, _route + queryParams, "1", false);
 
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNodeGetRequestSender(_client, request);
     }

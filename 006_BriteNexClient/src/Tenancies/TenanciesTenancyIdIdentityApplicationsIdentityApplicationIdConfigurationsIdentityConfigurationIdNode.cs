@@ -1,5 +1,4 @@
 using System;
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 // ========== Request Binder: TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdNode ==========
 
@@ -18,6 +18,10 @@ public partial class TenanciesTenancyIdIdentityApplicationsIdentityApplicationId
     /// keeps this node as its parent for path building.
     /// </summary>
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdNode(RequestNode? parent, Guid identityConfigurationId, InternalBifrostClient internalClient) : base(parent, "identity-configuration-id", identityConfigurationId)
+    {
+        _client = internalClient;
+    }
 
     /// <summary>the content of an identity configuration</summary>
     public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNode Content { get { return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdContentNode(this, _client); } }
@@ -62,10 +66,7 @@ public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigur
         
         // The route comes from GetPath on the parent node chain, so the tenancy, application and
         // configuration ids must already be in it.
-        var request = InternalBifrostClient.CreateRequest(
-            method: System.Net.Http.HttpMethod.Get,
-            apiVersion: "1",
-            route: _route + queryParams);
+        var request = InternalBifrostClient.CreateRequest(System.Net.Http.HttpMethod.Get, _route + queryParams, "1", false);
 
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdNodeGetRequestSender(_client, request);
     }

@@ -1,5 +1,4 @@
 using System;
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 // ========== Request Binder: TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdPublishNode ==========
 
@@ -18,6 +18,10 @@ public partial class TenanciesTenancyIdIdentityApplicationsIdentityApplicationId
     /// through Content.Live on the collection.
     /// </summary>
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdPublishNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "publish")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdPublishNodeRequestBinder Request() {
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdPublishNodeRequestBinder(_client, this.GetPath());
@@ -43,10 +47,7 @@ public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigur
             new Dictionary<string, object?> {  }
         );
         
-        var request = InternalBifrostClient.CreateRequest(
-            method: System.Net.Http.HttpMethod.Post,
-            apiVersion: "1",
-            route: _route + queryParams);
+        var request = InternalBifrostClient.CreateRequest(System.Net.Http.HttpMethod.Post, _route + queryParams, "1", false);
 
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsIdentityConfigurationIdPublishNodePostRequestSender(_client, request);
     }

@@ -1,5 +1,4 @@
 using System;
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 // ========== Request Binder: TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNode ==========
 
@@ -50,10 +50,7 @@ public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigur
         
         // The query string is appended straight onto the route, so the route must not already
         // carry a query part of its own.
-        var request = InternalBifrostClient.CreateRequest(
-            method: System.Net.Http.HttpMethod.Get,
-            apiVersion: "1",
-            route: _route + queryParams);
+        var request = InternalBifrostClient.CreateRequest(System.Net.Http.HttpMethod.Get, _route + queryParams, "1", false);
 
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNodeGetRequestSender(_client, request);
     }
@@ -68,10 +65,7 @@ public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigur
             new Dictionary<string, object?> {  }
         );
         
-        var request = InternalBifrostClient.CreateRequest(
-            method: System.Net.Http.HttpMethod.Post,
-            apiVersion: "1",
-            route: _route + queryParams, body: body, contentType: "application/json");
+        var request = InternalBifrostClient.CreateRequest(System.Net.Http.HttpMethod.Post, _route + queryParams, "1", false, body, "application/json");
 
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsNodePostRequestSender(_client, request);
     }

@@ -1,5 +1,4 @@
 using System;
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 // ========== Request Binder: TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNode ==========
 
@@ -18,6 +18,10 @@ public partial class TenanciesTenancyIdIdentityApplicationsIdentityApplicationId
     /// stores nothing.
     /// </summary>
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "verify")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNodeRequestBinder Request() {
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNodeRequestBinder(_client, this.GetPath());
@@ -44,10 +48,7 @@ public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigur
             new Dictionary<string, object?> {  }
         );
         
-        var request = InternalBifrostClient.CreateRequest(
-            method: System.Net.Http.HttpMethod.Post,
-            apiVersion: "1",
-            route: _route + queryParams, body: body, contentType: "application/json");
+        var request = InternalBifrostClient.CreateRequest(System.Net.Http.HttpMethod.Post, _route + queryParams, "1", false, body, "application/json");
 
         return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdConfigurationsVerifyNodePostRequestSender(_client, request);
     }

@@ -1,16 +1,15 @@
 namespace BriteNex.Client.Tenancies;
 
 using System;
-using System.CodeDom.Compiler;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
-using System.Text.Json;
-using System.Text.Json.Nodes;
-using System.Threading.Tasks;
-using System.Threading;
+using global::System.CodeDom.Compiler;
+using global::System.Net.Http;
+using global::System.Net.Http.Headers;
+using global::System.Net.Http.Json;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
+using global::System.Threading.Tasks;
+using global::System.Threading;
 using BriteNex.Client.Models;
-using BriteNex.Client.Http;
 using BriteNex.Client.Options;
 
 using BriteNex.Client.Models.Requests;

@@ -4,10 +4,15 @@ using BriteNex.Client.Models.Responses;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryClearNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryClearNode
     {
         private readonly InternalBifrostClient _client;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryClearNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "clear")
+        {
+            _client = internalClient;
+        }
 
 
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryClearObjectTypeNode this[string ObjectType]

@@ -1,4 +1,3 @@
-using BriteNex.Client.Internal;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 
@@ -10,6 +9,10 @@ namespace BriteNex.Client.Tenancies;
 public partial class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryNode
 {
     private readonly InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "repository")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>
     /// Each lookup by object type builds a new child node that carries the given string; this

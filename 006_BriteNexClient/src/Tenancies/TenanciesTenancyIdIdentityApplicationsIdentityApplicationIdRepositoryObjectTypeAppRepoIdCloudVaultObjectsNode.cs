@@ -7,6 +7,7 @@ using BriteNex.Client.Models.Responses;
 using BriteNex.Client.Options;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 #region Node
 
@@ -17,6 +18,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdCloudVaultObjectsNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdCloudVaultObjectsNode
 {
     private InternalBifrostClient bifrostRequestBuilder;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdCloudVaultObjectsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "cloud-vault-objects")
+    {
+        bifrostRequestBuilder = internalClient;
+    }
 
     /// <summary>
     /// Selects a specific ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdCloudVaultObjectsCloudVaultIdNode by index.

@@ -15,6 +15,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdNode
 {
     private InternalBifrostClient bifrostRequestBuilder;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdNode(RequestNode? parent, Guid appRepoId, InternalBifrostClient internalClient) : base(parent, "app-repo-id", appRepoId)
+    {
+        bifrostRequestBuilder = internalClient;
+    }
 
     /// <summary>
     /// Gets the TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdCloudVaultObjects node.

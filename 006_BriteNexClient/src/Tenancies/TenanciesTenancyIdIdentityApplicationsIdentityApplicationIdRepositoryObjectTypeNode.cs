@@ -7,6 +7,7 @@ using BriteNex.Client.Models.Responses;
 using BriteNex.Client.Options;
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 #region Node
 
@@ -17,6 +18,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeNode
 {
     private InternalBifrostClient bifrostRequestBuilder;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeNode(RequestNode? parent, string objectType, InternalBifrostClient internalClient) : base(parent, "object-type", objectType)
+    {
+        bifrostRequestBuilder = internalClient;
+    }
 
     /// <summary>
     /// Selects a specific ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeAppRepoIdNode by index.

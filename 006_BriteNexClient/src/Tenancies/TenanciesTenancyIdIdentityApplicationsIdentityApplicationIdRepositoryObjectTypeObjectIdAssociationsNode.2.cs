@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 
 namespace BriteNex.Client.Tenancies
 {
+    #if false // these interfaces stand complete in their own I*.cs files
     #region Interfaces
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -58,6 +59,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #endif
     #region Request Builders
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -92,7 +94,7 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsNodeGetRequestSender Get()
         {
             var queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?> { ["attribute"] = _attribute, ["$select"] = _select, ["$filter"] = _filter, ["$orderBy"] = _orderBy, ["$top"] = _top, ["$skip"] = _skip, ["$count"] = _count });
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsNodeGetRequestSender(_client, request);
         }
     }

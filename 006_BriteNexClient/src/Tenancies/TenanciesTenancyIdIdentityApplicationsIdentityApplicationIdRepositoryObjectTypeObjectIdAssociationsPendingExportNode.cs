@@ -16,6 +16,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingExportNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingExportNode
     {
         private readonly InternalBifrostClient _client;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingExportNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "pending-export")
+        {
+            _client = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingExportNodeRequestBinder Request()
         {
@@ -24,6 +28,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #if false // these interfaces stand complete in their own I*.cs files
     #region Interfaces
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -58,6 +63,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #endif
     #region Request Builders
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -90,7 +96,7 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingExportNodeGetRequestSender Get()
         {
             var queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?> { ["$select"] = _select, ["$filter"] = _filter, ["$orderBy"] = _orderBy, ["$top"] = _top, ["$skip"] = _skip, ["$count"] = _count });
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociationsPendingExportNodeGetRequestSender(_client, request);
         }
     }

@@ -17,6 +17,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdNode
 {
     private InternalBifrostClient bifrostRequestBuilder;
+    public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdNode(RequestNode? parent, string objectId, InternalBifrostClient internalClient) : base(parent, "object-id", objectId)
+    {
+        bifrostRequestBuilder = internalClient;
+    }
 
     /// <summary>
     /// Gets the TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdAssociations node.

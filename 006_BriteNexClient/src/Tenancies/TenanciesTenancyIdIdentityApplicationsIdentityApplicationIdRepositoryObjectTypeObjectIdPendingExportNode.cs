@@ -15,6 +15,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingExportNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingExportNode
     {
         private readonly InternalBifrostClient _client;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingExportNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "pending-export")
+        {
+            _client = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingExportNodeRequestBinder Request()
         {
@@ -23,6 +27,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #if false // these interfaces stand complete in their own I*.cs files
     #region Interfaces
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -51,6 +56,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #endif
     #region Request Builders
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -77,7 +83,7 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingExportNodeGetRequestSender Get()
         {
             var queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?> { ["attributes"] = _attributes, ["$select"] = _select, ["$expand"] = _expand });
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingExportNodeGetRequestSender(_client, request);
         }
     }

@@ -15,6 +15,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingInboundNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingInboundNode
     {
         private readonly InternalBifrostClient _client;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingInboundNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "pending-inbound")
+        {
+            _client = internalClient;
+        }
 
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingInboundNodeRequestBinder Request()
         {
@@ -23,6 +27,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #if false // these interfaces stand complete in their own I*.cs files
     #region Interfaces
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -51,6 +56,7 @@ namespace BriteNex.Client.Tenancies
     }
 
     #endregion
+    #endif
     #region Request Builders
 
     [GeneratedCode("bifrost-generator", "1.0.0")]
@@ -77,7 +83,7 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingInboundNodeGetRequestSender Get()
         {
             var queryString = InternalBifrostClient.BuildQueryParams(new Dictionary<string, object?> { ["attributes"] = _attributes, ["$select"] = _select, ["$expand"] = _expand });
-            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1");
+            var request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdPendingInboundNodeGetRequestSender(_client, request);
         }
     }

@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsNode
     {
         private readonly InternalBifrostClient _client;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "relationships")
+        {
+            _client = internalClient;
+        }
 
         /// <summary>GET /tenancies/{tenancyId}/identityApplications/{identityApplicationId}/repository/{objectType}/{objectId}/relationships/pendingExport</summary>
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingExportNode PendingExport => new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingExportNode(this, _client);

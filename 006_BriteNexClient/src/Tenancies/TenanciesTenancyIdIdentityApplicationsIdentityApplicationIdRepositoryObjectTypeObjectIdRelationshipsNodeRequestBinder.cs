@@ -140,7 +140,7 @@ namespace BriteNex.Client.Tenancies
             // The request is built from the field values at this moment, so setter calls made
             // after Get() do not change the returned sender. Calling Get() again builds a second
             // request from the current values.
-            var req = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var req = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsNodeGetRequestSender(_internalClient, req);
         }
     }
@@ -224,6 +224,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingExportNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingExportNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingExportNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "pending-export")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Request builder for  operations.
         /// 
@@ -340,7 +344,7 @@ namespace BriteNex.Client.Tenancies
             });
             // This request is also fixed when Get() returns, so later setter calls do not change
             // it.
-            var req = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var req = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingExportNodeGetRequestSender(_internalClient, req);
         }
     }
@@ -420,6 +424,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingInboundNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingInboundNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingInboundNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "pending-inbound")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Request builder for  operations.
         /// 
@@ -535,7 +543,7 @@ namespace BriteNex.Client.Tenancies
             });
             // The request is built from the values at this moment, so later setter calls do not
             // affect it.
-            var req = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1");
+            var req = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryParams, "1", false);
             return new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdRelationshipsPendingInboundNodeGetRequestSender(_internalClient, req);
         }
     }
@@ -619,7 +627,7 @@ namespace BriteNex.Client.Tenancies
         /// Initializes a new instance of the TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeFlowNode class.
         /// 
         /// </summary>
-        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeFlowNode(TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeNode parent, string flow, InternalBifrostClient internalClient)
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeFlowNode(TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeNode parent, string flow, InternalBifrostClient internalClient) : base(parent, "flow", flow)
         {
             this._internalClient = internalClient;
         }
@@ -861,6 +869,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypeObjectIdSynchronizeNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "synchronize")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Node for the Flow path segment
         /// 
@@ -895,6 +907,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "pending-export")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>
         /// Request builder for  operations.
         /// 

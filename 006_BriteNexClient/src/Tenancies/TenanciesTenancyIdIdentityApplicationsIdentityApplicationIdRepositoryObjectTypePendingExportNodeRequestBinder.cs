@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNodeRequestBinder : ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositoryObjectTypePendingExportNodeRequestBinder 
     {

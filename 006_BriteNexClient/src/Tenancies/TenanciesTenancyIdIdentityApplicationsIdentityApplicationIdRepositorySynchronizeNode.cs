@@ -4,10 +4,15 @@ using BriteNex.Client.Models.Responses;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public class TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositorySynchronizeNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositorySynchronizeNode
     {
         private readonly InternalBifrostClient _client;
+        public TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositorySynchronizeNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "synchronize")
+        {
+            _client = internalClient;
+        }
 
 
         public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdRepositorySynchronizeFlowNode this[string Flow]

@@ -1,14 +1,13 @@
 namespace BriteNex.Client.Tenancies;
 
 using System;
-using System.CodeDom.Compiler;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using global::System.CodeDom.Compiler;
+using global::System.Net.Http;
+using global::System.Net.Http.Headers;
+using global::System.Net.Http.Json;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
 using BriteNex.Client.Models;
-using BriteNex.Client.Http;
 using BriteNex.Client.Options;
 
 
@@ -16,6 +15,10 @@ using BriteNex.Client.Options;
 public class TenanciesTenancyIdIdentityApplicationsNode : RequestNode, ITenanciesTenancyIdIdentityApplicationsNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdIdentityApplicationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "applications")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdIdentityApplicationsIdentityApplicationIdNode this[Guid IdentityApplicationId] => new TenanciesTenancyIdIdentityApplicationsIdentityApplicationIdNode(this, IdentityApplicationId, _internalClient);
     #region Navigation Properties

@@ -1,14 +1,13 @@
 namespace BriteNex.Client.Tenancies;
 
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.Http.Json;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
+using global::System.Net.Http.Headers;
+using global::System.Net.Http.Json;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
 using BriteNex.Client.Models;
-using BriteNex.Client.Http;
 using BriteNex.Client.Options;
 
 using BriteNex.Client.Models.Requests;
@@ -93,7 +92,8 @@ public class TenanciesTenancyIdIdentityApplicationsNodeRequestBinder : ITenancie
         var request = InternalBifrostClient.CreateRequest(
             HttpMethod.Get,
             url,
-            "1"
+            "1",
+            false
 
         );
 
@@ -110,13 +110,7 @@ public class TenanciesTenancyIdIdentityApplicationsNodeRequestBinder : ITenancie
 
         url = $"{_originalRoute}{queryString}";
 
-        var request = InternalBifrostClient.CreateRequest(
-            HttpMethod.Post,
-            url,
-            "1",
-            body: body,
-            bodyContentType: "application/json"
-        );
+        var request = InternalBifrostClient.CreateRequest(HttpMethod.Post, url, "1", false, body, "application/json");
 
         return new TenanciesTenancyIdIdentityApplicationsNodePostRequestSender(_internalClient, request);
     }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Models.Queries;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Versions;
 using BriteNex.Client.Options;
 using System.Threading.Tasks;
 using System.Threading;
@@ -13,9 +11,10 @@ using System.Threading;
 #nullable enable
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
-using BriteNex.Client.Tenancies.TenancyIdIdentityClustersClusterId;
 
+#if false // these interfaces stand complete in their own I*.cs files
 #region Interfaces
 
 /// <summary>
@@ -91,6 +90,7 @@ public interface ITenanciesTenancyIdIdentityClustersClusterIdNodeDeleteRequestSe
 
 
 #endregion
+#endif
 
 #region Node
 
@@ -101,6 +101,10 @@ public interface ITenanciesTenancyIdIdentityClustersClusterIdNodeDeleteRequestSe
 public partial class TenanciesTenancyIdIdentityClustersClusterIdNode : RequestNode, ITenanciesTenancyIdIdentityClustersClusterIdNode
 {
     private readonly InternalBifrostClient _internalBifrostClient;
+    public TenanciesTenancyIdIdentityClustersClusterIdNode(RequestNode? parent, int clusterId, InternalBifrostClient internalClient) : base(parent, "cluster-id", clusterId)
+    {
+        _internalBifrostClient = internalClient;
+    }
 
     /// <summary>
     /// Creates the request binder for this node.

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Models.Queries;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Versions;
 using BriteNex.Client.Options;
 using System.Threading.Tasks;
 using System.Threading;
@@ -13,9 +11,10 @@ using System.Threading;
 #nullable enable
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
-using BriteNex.Client.Tenancies.TenancyIdIdentityClusters;
 
+#if false // these interfaces stand complete in their own I*.cs files
 #region Interfaces
 
 /// <summary>
@@ -112,6 +111,7 @@ public interface ITenanciesTenancyIdIdentityClustersNodePostRequestSender
 
 
 #endregion
+#endif
 
 #region Request Binder
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Models.Queries;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Versions;
 using BriteNex.Client.Options;
 using System.Threading.Tasks;
 using System.Threading;
@@ -13,9 +11,10 @@ using System.Threading;
 #nullable enable
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
-using BriteNex.Client.Tenancies.TenancyIdIdentityRules;
 
+#if false // these interfaces stand complete in their own I*.cs files
 #region Interfaces
 
 /// <summary>
@@ -112,6 +111,7 @@ public interface ITenanciesTenancyIdIdentityRulesNodePostRequestSender
 
 
 #endregion
+#endif
 
 #region Node
 
@@ -122,6 +122,10 @@ public interface ITenanciesTenancyIdIdentityRulesNodePostRequestSender
 public partial class TenanciesTenancyIdIdentityRulesNode : RequestNode, ITenanciesTenancyIdIdentityRulesNode
 {
     private readonly InternalBifrostClient _internalBifrostClient;
+    public TenanciesTenancyIdIdentityRulesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "rules")
+    {
+        _internalBifrostClient = internalClient;
+    }
 
     /// <summary>
     /// Gets the node for the given rule id.

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Models.Queries;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Versions;
 using BriteNex.Client.Options;
 using System.Threading.Tasks;
 using System.Threading;
@@ -13,9 +11,10 @@ using System.Threading;
 #nullable enable
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
-using BriteNex.Client.Tenancies.TenancyIdIdentityRulesRuleId;
 
+#if false // these interfaces stand complete in their own I*.cs files
 #region Interfaces
 
 /// <summary>
@@ -77,6 +76,7 @@ public interface ITenanciesTenancyIdIdentityRulesRuleIdNodePatchRequestSender
 
 
 #endregion
+#endif
 
 #region Node
 
@@ -87,6 +87,10 @@ public interface ITenanciesTenancyIdIdentityRulesRuleIdNodePatchRequestSender
 public partial class TenanciesTenancyIdIdentityRulesRuleIdNode : RequestNode, ITenanciesTenancyIdIdentityRulesRuleIdNode
 {
     private readonly InternalBifrostClient _internalBifrostClient;
+    public TenanciesTenancyIdIdentityRulesRuleIdNode(RequestNode? parent, int ruleId, InternalBifrostClient internalClient) : base(parent, "rule-id", ruleId)
+    {
+        _internalBifrostClient = internalClient;
+    }
 
     /// <summary>
     /// Creates the request binder for this node.

@@ -1,17 +1,16 @@
 using System.Net.Http;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Models.Queries;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Versions;
 using BriteNex.Client.Options;
 
 #nullable enable
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
-using BriteNex.Client.Tenancies.TenancyIdIdentitySchemas;
 
+#if false // these interfaces stand complete in their own I*.cs files
 #region Interfaces
 
 /// <summary>
@@ -75,6 +74,7 @@ public interface ITenanciesTenancyIdIdentitySchemasNodeRequestBinder
 }
 
 #endregion
+#endif
 
 #region Node
 
@@ -85,6 +85,10 @@ public interface ITenanciesTenancyIdIdentitySchemasNodeRequestBinder
 public partial class TenanciesTenancyIdIdentitySchemasNode : RequestNode, ITenanciesTenancyIdIdentitySchemasNode
 {
     private readonly InternalBifrostClient _internalBifrostClient;
+    public TenanciesTenancyIdIdentitySchemasNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "schemas")
+    {
+        _internalBifrostClient = internalClient;
+    }
 
     /// <summary>
     /// Creates the request binder for this node.

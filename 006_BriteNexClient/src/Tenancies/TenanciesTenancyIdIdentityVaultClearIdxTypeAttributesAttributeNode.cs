@@ -11,6 +11,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client passed to the binder.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearIdxTypeAttributesAttributeNode(RequestNode? parent, string attribute, InternalBifrostClient internalClient) : base(parent, "attribute", attribute)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Clears one attribute for every vault under this idx_type.

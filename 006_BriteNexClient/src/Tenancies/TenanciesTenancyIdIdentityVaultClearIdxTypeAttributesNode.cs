@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client passed to each attribute node.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearIdxTypeAttributesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "attributes")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Names an attribute across all vaults of this idx_type; the string is used as given.

@@ -11,6 +11,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client passed to the attribute-scoped binder.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdAttributesAttributeNode(RequestNode? parent, string attribute, InternalBifrostClient internalClient) : base(parent, "attribute", attribute)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// This is the narrowest clear: one attribute in one vault.

@@ -39,7 +39,7 @@ namespace BriteNex.Client.Tenancies
             {
             });
             // Version "1" with no content.
-            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + query, "1");
+            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + query, "1", false);
             return new TenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdAttributesAttributeNodePostRequestSender(_internalClient, requestMessage);
             }
 

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client handed to each attribute node.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdAttributesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "attributes")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// The string becomes the attribute path segment; no check for null or empty is done here.

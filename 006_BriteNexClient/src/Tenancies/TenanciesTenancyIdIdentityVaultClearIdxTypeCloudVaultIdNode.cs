@@ -11,6 +11,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client passed to the children of the vault-scoped clear.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearIdxTypeCloudVaultIdNode(RequestNode? parent, Guid cloudVaultId, InternalBifrostClient internalClient) : base(parent, "cloud-vault-id", cloudVaultId)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// A new attributes node on each read; the attribute name is chosen by its indexer.

@@ -5,6 +5,7 @@ using BriteNex.Client.Models;
 
 namespace BriteNex.Client.Tenancies
 {
+    using System = global::System;
     [global::System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public partial class TenanciesTenancyIdIdentityVaultClearIdxTypeNode : RequestNode, ITenanciesTenancyIdIdentityVaultClearIdxTypeNode
     {
@@ -12,6 +13,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client passed to the vault, attributes and binder children.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearIdxTypeNode(RequestNode? parent, global::BriteNex.Client.Enums.IDxType idxType, InternalBifrostClient internalClient) : base(parent, "idx-type", idxType)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// A Guid becomes the cloud_vault_id segment, narrowing the clear to one vault.

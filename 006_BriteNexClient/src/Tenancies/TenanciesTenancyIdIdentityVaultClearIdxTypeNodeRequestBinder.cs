@@ -39,7 +39,7 @@ namespace BriteNex.Client.Tenancies
             {
             });
             // Uses version "1" and sends no content.
-            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + query, "1");
+            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + query, "1", false);
             return new TenanciesTenancyIdIdentityVaultClearIdxTypeNodePostRequestSender(_internalClient, requestMessage);
             }
 

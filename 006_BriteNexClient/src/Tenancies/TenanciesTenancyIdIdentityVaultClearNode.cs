@@ -11,6 +11,10 @@ namespace BriteNex.Client.Tenancies
         /// Shared client handed down to each child node and binder created here.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultClearNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "clear")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Each access builds a new child node, so nothing is cached; the enum value becomes the

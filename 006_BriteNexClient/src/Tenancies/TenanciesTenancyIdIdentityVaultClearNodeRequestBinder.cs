@@ -39,7 +39,7 @@ namespace BriteNex.Client.Tenancies
             {
             });
             // No body or content type is passed, unlike the synchronize POST.
-            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + query, "1");
+            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + query, "1", false);
             return new TenanciesTenancyIdIdentityVaultClearNodePostRequestSender(_internalClient, requestMessage);
             }
 

@@ -6,7 +6,6 @@ using System.Net.Http.Json;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Models.Options;
 using BriteNex.Client.Options;
 using BriteNex.OpenApi.Common;
 
@@ -19,6 +18,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityVaultIdxContactIdxContactIdNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxContactIdxContactIdNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityVaultIdxContactIdxContactIdNode(RequestNode? parent, Guid idxContactId, InternalBifrostClient internalClient) : base(parent, "idx-contact-id", idxContactId)
+    {
+        _client = internalClient;
+    }
 
     /// <summary>
     /// Build request object

@@ -6,7 +6,6 @@ using System.Net.Http.Json;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Models.Options;
 using BriteNex.Client.Options;
 using BriteNex.OpenApi.Common;
 
@@ -19,6 +18,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityVaultIdxDeviceIdxDeviceIdNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxDeviceIdxDeviceIdNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityVaultIdxDeviceIdxDeviceIdNode(RequestNode? parent, Guid idxDeviceId, InternalBifrostClient internalClient) : base(parent, "idx-device-id", idxDeviceId)
+    {
+        _client = internalClient;
+    }
 
     /// <summary>
     /// Build request object

@@ -6,7 +6,6 @@ using System.Net.Http.Json;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Models.Options;
 using BriteNex.Client.Options;
 using BriteNex.OpenApi.Common;
 
@@ -22,6 +21,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityVaultIdxDeviceNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxDeviceNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityVaultIdxDeviceNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "idx-device")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Access IdxDeviceId in parent's tenancies -> tenancyId -> identity -> vault -> idx-device</summary>
     public ITenanciesTenancyIdIdentityVaultIdxDeviceIdxDeviceIdNode this[Guid IdxDeviceId]

@@ -6,7 +6,6 @@ using System.Net.Http.Json;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Models.Options;
 using BriteNex.Client.Options;
 using BriteNex.OpenApi.Common;
 
@@ -19,6 +18,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNode(RequestNode? parent, Guid idxGroupId, InternalBifrostClient internalClient) : base(parent, "idx-group-id", idxGroupId)
+    {
+        _client = internalClient;
+    }
 
     /// <summary>
     /// Build request object

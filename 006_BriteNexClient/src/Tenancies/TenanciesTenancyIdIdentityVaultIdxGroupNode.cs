@@ -6,7 +6,6 @@ using System.Net.Http.Json;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Models.Options;
 using BriteNex.Client.Options;
 using BriteNex.OpenApi.Common;
 
@@ -22,6 +21,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdIdentityVaultIdxGroupNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxGroupNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdIdentityVaultIdxGroupNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "idx-group")
+    {
+        _client = internalClient;
+    }
 
     /// <summary>Access IdxGroupId in parent's tenancies -> tenancyId -> identity -> vault -> idx-group</summary>
     public ITenanciesTenancyIdIdentityVaultIdxGroupIdxGroupIdNode this[Guid IdxGroupId]

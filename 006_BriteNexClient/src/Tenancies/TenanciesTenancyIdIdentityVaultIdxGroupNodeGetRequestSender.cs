@@ -4,7 +4,6 @@ using System.Text.Json;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Models.Options;
 using BriteNex.Client.Options;
 using BriteNex.OpenApi.Common;
 

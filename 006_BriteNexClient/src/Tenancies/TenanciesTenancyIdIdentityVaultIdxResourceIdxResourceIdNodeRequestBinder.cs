@@ -3,9 +3,9 @@
 namespace BriteNex.Client.Tenancies;
 
 using BriteNex.Client.Models;
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
 
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public class TenanciesTenancyIdIdentityVaultIdxResourceIdxResourceIdNodeRequestBinder : ITenanciesTenancyIdIdentityVaultIdxResourceIdxResourceIdNodeRequestBinder
@@ -43,7 +43,7 @@ public class TenanciesTenancyIdIdentityVaultIdxResourceIdxResourceIdNodeRequestB
             ["$select"] = _select,
             ["$expand"] = _expand
         });
-        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""));
+        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""), "1", false);
         return new TenanciesTenancyIdIdentityVaultIdxResourceIdxResourceIdNodeGetRequestSender(_internalClient, reqMsg);
     }
     

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         /// client.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdRelationshipsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "relationships")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Each call returns a fresh binder with empty options; options set on one binder never

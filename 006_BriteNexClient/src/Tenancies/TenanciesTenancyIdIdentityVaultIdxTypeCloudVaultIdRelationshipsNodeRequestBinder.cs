@@ -117,7 +117,7 @@ namespace BriteNex.Client.Tenancies
             // The query string is appended directly to the route, so it must already carry its own
             // leading separator; "1" is passed as the version argument for every call in this
             // group.
-            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + query, "1");
+            var requestMessage = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + query, "1", false);
             return new TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdRelationshipsNodeGetRequestSender(_internalClient, requestMessage);
             }
 

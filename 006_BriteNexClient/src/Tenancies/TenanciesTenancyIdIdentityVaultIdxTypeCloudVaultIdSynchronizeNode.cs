@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         /// nodes.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxTypeCloudVaultIdSynchronizeNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "synchronize")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Returns a new binder per call; the route comes from GetPath over the parent chain.

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesSetNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "set")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a request

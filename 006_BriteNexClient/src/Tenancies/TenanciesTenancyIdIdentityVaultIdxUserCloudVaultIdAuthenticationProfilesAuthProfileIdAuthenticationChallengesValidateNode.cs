@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesValidateNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesValidateNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdAuthenticationChallengesValidateNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "validate")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a request

@@ -4,9 +4,9 @@ namespace BriteNex.Client.Tenancies;
 
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Requests;
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
 
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public class TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdNodeRequestBinder : ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdNodeRequestBinder
@@ -44,7 +44,7 @@ public class TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationPro
             ["$select"] = _select,
             ["$expand"] = _expand
         });
-        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""));
+        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""), "1", false);
         return new TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdAuthenticationProfilesAuthProfileIdNodeGetRequestSender(_internalClient, reqMsg);
     }
     

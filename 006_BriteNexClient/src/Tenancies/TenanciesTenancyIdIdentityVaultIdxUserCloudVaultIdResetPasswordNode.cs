@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdResetPasswordNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdResetPasswordNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdResetPasswordNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "reset-password")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a request

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityVaultIdxUserIdxUserIdNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserIdxUserIdNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxUserIdxUserIdNode(RequestNode? parent, string idxUserId, InternalBifrostClient internalClient) : base(parent, "idx-user-id", idxUserId)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a request

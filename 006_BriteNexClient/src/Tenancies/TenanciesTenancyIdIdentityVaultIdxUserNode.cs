@@ -4,12 +4,16 @@ namespace BriteNex.Client.Tenancies;
 
 using BriteNex.Client.Models;
 using System;
-using System.CodeDom.Compiler;
+using global::System.CodeDom.Compiler;
 
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public class TenanciesTenancyIdIdentityVaultIdxUserNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdIdentityVaultIdxUserNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "idx-user")
+    {
+        _internalClient = internalClient;
+    }
     
     public ITenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdNode this[Guid CloudVaultId] => new TenanciesTenancyIdIdentityVaultIdxUserCloudVaultIdNode(this, CloudVaultId, _internalClient);
     

@@ -5,10 +5,10 @@ namespace BriteNex.Client.Tenancies;
 using BriteNex.Client.Models;
 using BriteNex.Client.Models.Responses;
 using System;
-using System.CodeDom.Compiler;
-using System.Net.Http;
-using System.Threading;
-using System.Threading.Tasks;
+using global::System.CodeDom.Compiler;
+using global::System.Net.Http;
+using global::System.Threading;
+using global::System.Threading.Tasks;
 
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public class TenanciesTenancyIdIdentityVaultIdxUserNodeGetRequestSender : ITenanciesTenancyIdIdentityVaultIdxUserNodeGetRequestSender, IRequestSender

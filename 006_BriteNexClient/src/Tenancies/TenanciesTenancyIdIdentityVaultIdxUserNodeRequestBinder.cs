@@ -3,9 +3,9 @@
 namespace BriteNex.Client.Tenancies;
 
 using BriteNex.Client.Models;
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using System.Net.Http;
+using global::System.CodeDom.Compiler;
+using global::System.Collections.Generic;
+using global::System.Net.Http;
 
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public class TenanciesTenancyIdIdentityVaultIdxUserNodeRequestBinder : ITenanciesTenancyIdIdentityVaultIdxUserNodeRequestBinder
@@ -88,7 +88,7 @@ public class TenanciesTenancyIdIdentityVaultIdxUserNodeRequestBinder : ITenancie
             ["$skip"] = _skip,
             ["$count"] = _count
         });
-        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""));
+        RequestMessage reqMsg = InternalBifrostClient.CreateRequest(HttpMethod.Get, ((_route + queryString) ?? ""), "1", false);
         return new TenanciesTenancyIdIdentityVaultIdxUserNodeGetRequestSender(_internalClient, reqMsg);
     }
     

@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityVaultIdxUserValidateNtlmNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserValidateNtlmNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxUserValidateNtlmNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "validate-ntlm")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a request

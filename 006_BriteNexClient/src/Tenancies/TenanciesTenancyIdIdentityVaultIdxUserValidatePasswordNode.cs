@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdIdentityVaultIdxUserValidatePasswordNode : RequestNode, ITenanciesTenancyIdIdentityVaultIdxUserValidatePasswordNode
     {
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdIdentityVaultIdxUserValidatePasswordNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "validate-password")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a request

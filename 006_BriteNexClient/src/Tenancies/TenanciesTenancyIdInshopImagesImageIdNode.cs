@@ -17,5 +17,9 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdInshopImagesImageIdStreamNode Stream => new TenanciesTenancyIdInshopImagesImageIdStreamNode(this, _internalClient);
         public ITenanciesTenancyIdInshopImagesImageIdNodeRequestBinder Request() => new TenanciesTenancyIdInshopImagesImageIdNodeRequestBinder(_internalClient, GetPath());
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopImagesImageIdNode(RequestNode? parent, Guid imageId, InternalBifrostClient internalClient) : base(parent, "image-id", imageId)
+        {
+            _internalClient = internalClient;
+        }
     }
 }

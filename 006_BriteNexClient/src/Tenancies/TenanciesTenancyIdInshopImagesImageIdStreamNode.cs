@@ -16,5 +16,9 @@ namespace BriteNex.Client.Tenancies
     {
         public ITenanciesTenancyIdInshopImagesImageIdStreamNodeRequestBinder Request() => new TenanciesTenancyIdInshopImagesImageIdStreamNodeRequestBinder(_internalClient, GetPath());
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopImagesImageIdStreamNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "stream")
+        {
+            _internalClient = internalClient;
+        }
     }
 }

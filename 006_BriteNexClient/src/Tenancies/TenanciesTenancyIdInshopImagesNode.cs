@@ -19,5 +19,9 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdInshopImagesUploadNode Upload => new TenanciesTenancyIdInshopImagesUploadNode(this, _internalClient);
         public ITenanciesTenancyIdInshopImagesNodeRequestBinder Request() => new TenanciesTenancyIdInshopImagesNodeRequestBinder(_internalClient, GetPath());
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopImagesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "images")
+        {
+            _internalClient = internalClient;
+        }
     }
 }

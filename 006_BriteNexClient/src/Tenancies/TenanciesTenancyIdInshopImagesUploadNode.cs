@@ -16,5 +16,9 @@ namespace BriteNex.Client.Tenancies
     {
         public ITenanciesTenancyIdInshopImagesUploadNodeRequestBinder Request() => new TenanciesTenancyIdInshopImagesUploadNodeRequestBinder(_internalClient, GetPath());
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopImagesUploadNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "upload")
+        {
+            _internalClient = internalClient;
+        }
     }
 }

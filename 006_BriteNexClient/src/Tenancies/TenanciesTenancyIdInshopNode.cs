@@ -19,5 +19,9 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdInshopSuppliersNode Suppliers => new TenanciesTenancyIdInshopSuppliersNode(this, _internalClient);
         public ITenanciesTenancyIdInshopSupportNode Support => new TenanciesTenancyIdInshopSupportNode(this, _internalClient);
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "inshop")
+        {
+            _internalClient = internalClient;
+        }
     }
 }

@@ -18,5 +18,9 @@ namespace BriteNex.Client.Tenancies
         public ITenanciesTenancyIdInshopProductcategoriesProductCategoryIdNode this[Guid ProductCategoryId] => new TenanciesTenancyIdInshopProductcategoriesProductCategoryIdNode(this, ProductCategoryId, _internalClient);
         public ITenanciesTenancyIdInshopProductcategoriesNodeRequestBinder Request() => new TenanciesTenancyIdInshopProductcategoriesNodeRequestBinder(_internalClient, GetPath());
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdInshopProductcategoriesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "productcategories")
+        {
+            _internalClient = internalClient;
+        }
     }
 }

@@ -14,6 +14,10 @@ public class TenanciesTenancyIdInshopProductcategoriesProductCategoryIdNode
     /// passes whatever value it holds.
     /// </summary>
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdInshopProductcategoriesProductCategoryIdNode(RequestNode? parent, Guid productCategoryId, InternalBifrostClient internalClient) : base(parent, "product-category-id", productCategoryId)
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Create the binder that will generate the request.

@@ -14,6 +14,10 @@ public class TenanciesTenancyIdInshopSuppliersNode
     /// Only read here, both in the indexer and in Request.
     /// </summary>
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdInshopSuppliersNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "suppliers")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Path node for tenancies/{tenancyId}/inshop/suppliers/{supplierId}.

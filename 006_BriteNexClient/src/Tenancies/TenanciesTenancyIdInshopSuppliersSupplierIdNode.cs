@@ -13,6 +13,10 @@ public class TenanciesTenancyIdInshopSuppliersSupplierIdNode
     /// Only read, when a binder is created.
     /// </summary>
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdInshopSuppliersSupplierIdNode(RequestNode? parent, Guid supplierId, InternalBifrostClient internalClient) : base(parent, "supplier-id", supplierId)
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Create the binder that will generate the request.

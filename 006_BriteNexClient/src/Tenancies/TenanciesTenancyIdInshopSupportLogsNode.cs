@@ -13,6 +13,10 @@ public class TenanciesTenancyIdInshopSupportLogsNode
     /// Only read, when Request is called.
     /// </summary>
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdInshopSupportLogsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "logs")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Create the binder that will generate the request.

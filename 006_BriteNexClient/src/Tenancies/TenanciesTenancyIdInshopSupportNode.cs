@@ -13,6 +13,10 @@ public class TenanciesTenancyIdInshopSupportNode
     /// Support has no Request method of its own, so it can only be used to reach Logs.
     /// </summary>
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdInshopSupportNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "support")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Path node for tenancies/{tenancyId}/inshop/support/logs.

@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdLanguagesLanguageIdNode : BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdLanguagesLanguageIdNode
     {
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdLanguagesLanguageIdNode(global::BriteNex.Client.Models.RequestNode? parent, Guid languageId, InternalBifrostClient internalClient) : base(parent, "language-id", languageId)
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a new fluent request binder which allows:

@@ -14,6 +14,10 @@ public class TenanciesTenancyIdLanguagesNode
     /// Only read, in the indexer and in Request.
     /// </summary>
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdLanguagesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "languages")
+    {
+        _internalClient = internalClient;
+    }
 
     /// <summary>
     /// Path node for tenancies/{tenancyId}/languages/{languageId}.

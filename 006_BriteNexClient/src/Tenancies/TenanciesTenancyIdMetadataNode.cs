@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdMetadataNode : BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdMetadataNode
     {
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdMetadataNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "metadata")
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a new fluent request binder which allows:

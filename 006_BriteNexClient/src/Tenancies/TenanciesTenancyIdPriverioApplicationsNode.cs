@@ -8,9 +8,7 @@
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
 
-    using BriteNex.OpenApi.Common.Models;
     using BriteNex.Client;
-    using BriteNex.Client.Exceptions;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Requests;
     using BriteNex.Client.Models.Responses;
@@ -24,6 +22,10 @@
         public partial class TenanciesTenancyIdPriverioApplicationsNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsNode
         {
             private InternalBifrostClient _internalClient;
+            public TenanciesTenancyIdPriverioApplicationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "applications")
+            {
+                _internalClient = internalClient;
+            }
             public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNode this[Guid PriverioApplicationId]
             {
                 get
@@ -106,11 +108,7 @@
                             { "$count", _count },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Get,
-                    route: _route + queryString,
-                    requestVersion: "1"
-                    );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
 
                 return new TenanciesTenancyIdPriverioApplicationsNodeGetRequestSender(_internalClient, __request);
             }
@@ -124,13 +122,7 @@
                             { "$expand", _expand },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Post,
-                    route: _route + queryString,
-                    content: body,
-                    contentType: "application/json",
-                    requestVersion: "1"
-                );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, body, "application/json");
                 return new TenanciesTenancyIdPriverioApplicationsNodePostRequestSender(_internalClient, __request);
             }
         }

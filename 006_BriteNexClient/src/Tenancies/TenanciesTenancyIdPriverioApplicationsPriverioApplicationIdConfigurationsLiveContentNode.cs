@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
         /// Internal Client
         /// </summary>
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsLiveContentNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "content")
+        {
+            _internalClient = internalClient;
+        }
 		
 
         

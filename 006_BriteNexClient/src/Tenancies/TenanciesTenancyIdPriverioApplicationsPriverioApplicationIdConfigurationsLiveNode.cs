@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
         /// Internal Client
         /// </summary>
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsLiveNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "live")
+        {
+            _internalClient = internalClient;
+        }
         
         /// <summary>
         /// TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsLiveContentNode

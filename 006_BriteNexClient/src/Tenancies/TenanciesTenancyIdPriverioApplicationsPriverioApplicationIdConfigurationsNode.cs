@@ -8,9 +8,7 @@
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
 
-    using BriteNex.OpenApi.Common.Models;
     using BriteNex.Client;
-    using BriteNex.Client.Exceptions;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Requests;
     using BriteNex.Client.Models.Responses;
@@ -24,6 +22,10 @@
         public partial class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsNode
         {
             private InternalBifrostClient _internalClient;
+            public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "configurations")
+            {
+                _internalClient = internalClient;
+            }
             public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdNode this[Guid PriverioConfigurationId]
             {
                 get
@@ -113,11 +115,7 @@
                             { "$count", _count },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Get,
-                    route: _route + queryString,
-                    requestVersion: "1"
-                    );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
 
                 return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsNodeGetRequestSender(_internalClient, __request);
             }
@@ -131,13 +129,7 @@
                             { "$expand", _expand },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Post,
-                    route: _route + queryString,
-                    content: body,
-                    contentType: "application/json",
-                    requestVersion: "1"
-                );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Post, _route + queryString, "1", false, body, "application/json");
                 return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsNodePostRequestSender(_internalClient, __request);
             }
         }

@@ -4,9 +4,7 @@
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
 
-    using BriteNex.OpenApi.Common.Models;
     using BriteNex.Client;
-    using BriteNex.Client.Exceptions;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Requests;
     using BriteNex.Client.Models.Responses;
@@ -20,6 +18,10 @@
         public partial class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdContentNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdContentNode
         {
             private InternalBifrostClient _internalClient;
+            public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdContentNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "content")
+            {
+                _internalClient = internalClient;
+            }
             public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdContentNodeRequestBinder Request()
             {
                 return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdContentNodeRequestBinder(_internalClient, this.GetPath());

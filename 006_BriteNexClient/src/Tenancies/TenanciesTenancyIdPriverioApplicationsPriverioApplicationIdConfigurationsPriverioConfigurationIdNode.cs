@@ -8,9 +8,7 @@
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
 
-    using BriteNex.OpenApi.Common.Models;
     using BriteNex.Client;
-    using BriteNex.Client.Exceptions;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Requests;
     using BriteNex.Client.Models.Responses;
@@ -24,6 +22,10 @@
         public partial class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdNode
         {
             private InternalBifrostClient _internalClient;
+            public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdNode(RequestNode? parent, Guid priverioConfigurationId, InternalBifrostClient internalClient) : base(parent, "priverio-configuration-id", priverioConfigurationId)
+            {
+                _internalClient = internalClient;
+            }
             public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdContentNode Content
             {
                 get
@@ -78,11 +80,7 @@
                             { "$expand", _expand },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Get,
-                    route: _route + queryString,
-                    requestVersion: "1"
-                    );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
 
                 return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdNodeGetRequestSender(_internalClient, __request);
             }

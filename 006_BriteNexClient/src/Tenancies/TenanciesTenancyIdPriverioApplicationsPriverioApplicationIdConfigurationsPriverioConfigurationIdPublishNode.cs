@@ -13,6 +13,10 @@ namespace BriteNex.Client.Tenancies
         /// Internal Client
         /// </summary>
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsPriverioConfigurationIdPublishNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "publish")
+        {
+            _internalClient = internalClient;
+        }
 		
 
         

@@ -1,12 +1,9 @@
 using System;
 using global::System.Net.Http;
 using global::System.Threading.Tasks;
-using BriteNex.Abstractions.Plugins;
-using BriteNex.Abstractions.Sdk;
 using BriteNex.Client.Options;
 using System.Threading;
 using global::Microsoft.AspNetCore.Http.Features;
-using BriteNex.Client.ErrorHandling;
 using BriteNex.Client.Models;
 
 namespace BriteNex.Client.Tenancies

@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using BriteNex.Client;
 using BriteNex.Client.Options;
 using BriteNex.Client.Models;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Models.Responses;
 namespace BriteNex.Client.Tenancies;
 [GeneratedCode("bifrost-generator", "1.0.0")]

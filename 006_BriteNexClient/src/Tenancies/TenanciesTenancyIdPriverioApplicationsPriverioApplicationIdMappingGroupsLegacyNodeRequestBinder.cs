@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Net.Http.Json;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Models.Responses;
 namespace BriteNex.Client.Tenancies;
 [GeneratedCode("bifrost-generator", "1.0.0")]

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
         /// Internal Client
         /// </summary>
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdNode(RequestNode? parent, Guid mappingGroupId, InternalBifrostClient internalClient) : base(parent, "mapping-group-id", mappingGroupId)
+        {
+            _internalClient = internalClient;
+        }
 		
         
         /// <summary>

@@ -1,26 +1,22 @@
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
 using System;
-using System.Net.Http;
-using System.Threading;
-using System.Threading.Tasks;
-using System.CodeDom.Compiler;
-using System.Net.Http.Headers;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using global::System.Net.Http;
+using global::System.Threading;
+using global::System.Threading.Tasks;
+using global::System.CodeDom.Compiler;
+using global::System.Net.Http.Headers;
+using global::System.Text.Json;
+using global::System.Text.Json.Nodes;
 using BriteNex.Client.Options;
 using BriteNex.Client.Models;
-using Renrolor.Security.Http;
-using Renrolor.Security.Http.Interceptors;
-using BriteNex.Client.Validators;
 using Renrolor.Platform.Exceptions;
 using FluentValidation;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.DependencyInjection;
-using BriteNex.Client.Models.Binders;
 using BriteNex.Client.Models.Responses;
-using BriteNex.Client.Serializers;
 [GeneratedCode("bifrost-generator", "1.0.0")]
 public interface ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdRestoreNode
 {

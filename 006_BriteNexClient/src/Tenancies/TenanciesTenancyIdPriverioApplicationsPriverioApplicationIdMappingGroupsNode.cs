@@ -3,6 +3,7 @@ using BriteNex.Client.Models;
 
 namespace BriteNex.Client.Tenancies
 {
+	using System = global::System;
 	
     /// <summary>
     /// Mapping group collection endpoints.
@@ -14,6 +15,10 @@ namespace BriteNex.Client.Tenancies
         /// Internal Client
         /// </summary>
         private InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "mapping-groups")
+        {
+            _internalClient = internalClient;
+        }
 		
         
         /// <summary>

@@ -6,16 +6,8 @@ using global::System.Collections.Generic;
 using global::System.Net.Http.Headers;
 using global::Microsoft.Extensions.Http;
 using global::Microsoft.AspNetCore.WebUtilities;
-using BriteNex.Abstractions.Results;
-using BriteNex.Client.ErrorHandling;
 using BriteNex.Client.Models.Requests;
 using global::System.ComponentModel.DataAnnotations;
-using BriteNex.Abstractions.Head;
-using BriteNex.Abstractions.Js;
-using BriteNex.Abstractions.Plugins;
-using BriteNex.Abstractions.Sdk;
-using OpenApi.Contract.v2.Operations;
-using OpenApi.Contract.v2.Models;
 
 namespace BriteNex.Client.Tenancies
 {

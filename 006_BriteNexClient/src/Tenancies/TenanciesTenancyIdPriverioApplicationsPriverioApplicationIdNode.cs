@@ -8,9 +8,7 @@
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Options;
 
-    using BriteNex.OpenApi.Common.Models;
     using BriteNex.Client;
-    using BriteNex.Client.Exceptions;
     using BriteNex.Client.Models;
     using BriteNex.Client.Models.Requests;
     using BriteNex.Client.Models.Responses;
@@ -24,6 +22,10 @@
         public partial class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNode
         {
             private InternalBifrostClient _internalClient;
+            public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNode(RequestNode? parent, Guid priverioApplicationId, InternalBifrostClient internalClient) : base(parent, "priverio-application-id", priverioApplicationId)
+            {
+                _internalClient = internalClient;
+            }
             public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdConfigurationsNode Configurations
             {
                 get
@@ -99,11 +101,7 @@
                             { "$expand", _expand },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Get,
-                    route: _route + queryString,
-                    requestVersion: "1"
-                    );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Get, _route + queryString, "1", false);
 
                 return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNodeGetRequestSender(_internalClient, __request);
             }
@@ -117,13 +115,7 @@
                             { "$expand", _expand },
                         });
 
-                var __request = InternalBifrostClient.CreateRequest(
-                    method: HttpMethod.Patch,
-                    route: _route + queryString,
-                    content: body,
-                    contentType: "application/json",
-                    requestVersion: "1"
-                );
+                var __request = InternalBifrostClient.CreateRequest(HttpMethod.Patch, _route + queryString, "1", false, body, "application/json");
                 return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNodePatchRequestSender(_internalClient, __request);
             }
         }

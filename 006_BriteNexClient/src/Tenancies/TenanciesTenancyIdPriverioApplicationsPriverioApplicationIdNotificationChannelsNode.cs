@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNode
 {
 private readonly InternalBifrostClient _internalClient;
+public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "notification-channels")
+{
+    _internalClient = internalClient;
+}
 public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeRequestBinder Request()
 {
     return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdNotificationChannelsNodeRequestBinder(_internalClient, GetPath());

@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdOperationalLevelNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdOperationalLevelNode
 {
 private readonly InternalBifrostClient _internalClient;
+public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdOperationalLevelNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "operational-level")
+{
+    _internalClient = internalClient;
+}
 public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdOperationalLevelNodeRequestBinder Request()
 {
     return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdOperationalLevelNodeRequestBinder(_internalClient, GetPath());

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Net.Http.Json;
 using BriteNex.Client;
 using BriteNex.Client.Models;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Enums;
 using BriteNex.Client.Models.Responses;
 using BriteNex.Client.Models.Requests;

@@ -8,6 +8,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsNode
 {
 private readonly InternalBifrostClient _internalClient;
+public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "subscriptions")
+{
+    _internalClient = internalClient;
+}
 public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypeNode this[PriverioResourceType PriverioResourceType]
 {
     get

@@ -8,6 +8,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypeNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypeNode
 {
 private readonly InternalBifrostClient _internalClient;
+public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypeNode(RequestNode? parent, global::BriteNex.Client.Enums.PriverioResourceType priverioResourceType, InternalBifrostClient internalClient) : base(parent, "priverio-resource-type", priverioResourceType)
+{
+    _internalClient = internalClient;
+}
 public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdNode this[string PriverioResourceId]
 {
     get

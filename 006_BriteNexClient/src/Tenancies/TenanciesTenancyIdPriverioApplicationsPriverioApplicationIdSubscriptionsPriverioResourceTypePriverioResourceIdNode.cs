@@ -9,6 +9,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdNode : RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdNode
 {
 private readonly InternalBifrostClient _internalClient;
+public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdNode(RequestNode? parent, string priverioResourceId, InternalBifrostClient internalClient) : base(parent, "priverio-resource-id", priverioResourceId)
+{
+    _internalClient = internalClient;
+}
 public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdSubscriptionsPriverioResourceTypePriverioResourceIdPriverioSubscriptionIdNode this[Guid PriverioSubscriptionId]
 {
     get

@@ -9,7 +9,6 @@ using BriteNex.Client;
 using BriteNex.Client.Enums;
 using BriteNex.Client.Options;
 using BriteNex.Client.Models;
-using BriteNex.Client.Exceptions;
 using BriteNex.Client.Models.Responses;
 using BriteNex.Client.Models.Requests;
 namespace BriteNex.Client.Tenancies;

@@ -23,6 +23,10 @@ namespace BriteNex.Client.Tenancies;
         /// Client passed to the binder.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseIdActiveUsersNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "active-users")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>Creates Request Binder</summary>
         public ITenanciesTenancyIdPriverioLicensesLicenseIdActiveUsersNodeRequestBinder Request()
         {

@@ -23,6 +23,10 @@ namespace BriteNex.Client.Tenancies;
         /// Client passed down to the usage, user and binder objects built from this node.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseIdNode(RequestNode? parent, Guid licenseId, InternalBifrostClient internalClient) : base(parent, "license-id", licenseId)
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>Gets the <see cref="ITenanciesTenancyIdPriverioLicensesLicenseIdActiveUsersNode" /></summary>
         public ITenanciesTenancyIdPriverioLicensesLicenseIdActiveUsersNode ActiveUsers
         {

@@ -23,6 +23,10 @@ namespace BriteNex.Client.Tenancies;
         /// Client passed to the usage binder.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseIdUsageNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "usage")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>Creates Request Binder</summary>
         public ITenanciesTenancyIdPriverioLicensesLicenseIdUsageNodeRequestBinder Request()
         {

@@ -23,6 +23,10 @@ namespace BriteNex.Client.Tenancies;
         /// Client passed to the users binder.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseIdUsersNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "users")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>Creates Request Binder</summary>
         public ITenanciesTenancyIdPriverioLicensesLicenseIdUsersNodeRequestBinder Request()
         {

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdPriverioLicensesLicenseKeyNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioLicensesLicenseKeyNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseKeyNode(RequestNode? parent, string licenseKey, InternalBifrostClient internalClient) : base(parent, "license-key", licenseKey)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Gets the Sessions</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsNode Sessions => new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioLicensesLicenseKeySessionsNode(this, _internalClient);

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdPriverioLicensesLicenseKeySessionsNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseKeySessionsNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "sessions")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Indexer for SessionId</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNode this[global::System.Guid SessionId]

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNode(RequestNode? parent, Guid sessionId, InternalBifrostClient internalClient) : base(parent, "session-id", sessionId)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Method Request</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNodeRequestBinder Request()

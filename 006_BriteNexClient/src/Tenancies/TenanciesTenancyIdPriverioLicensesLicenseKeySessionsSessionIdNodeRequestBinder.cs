@@ -55,12 +55,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Get,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: null,
-                contentType: null,
-                httpsRequired: false,
-                modulePrefixRequired: false,
-                modulePrefix: null
+                false,
+                null,
+                null,
+                false,
+                false,
+                null
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNodeGetRequestSender(_internalClient, _request);
@@ -82,12 +82,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Delete,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: null,
-                contentType: null,
-                httpsRequired: false,
-                modulePrefixRequired: false,
-                modulePrefix: null
+                false,
+                null,
+                null,
+                false,
+                false,
+                null
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioLicensesLicenseKeySessionsSessionIdNodeDeleteRequestSender(_internalClient, _request);

@@ -24,6 +24,10 @@ namespace BriteNex.Client.Tenancies;
         /// Client handed to every child node and binder this node creates.
         /// </summary>
         private readonly InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "licenses")
+        {
+            _internalClient = internalClient;
+        }
         /// <summary>Gets the <see cref="ITenanciesTenancyIdPriverioLicensesLicenseIdNode" /></summary>
         public ITenanciesTenancyIdPriverioLicensesLicenseIdNode this[Guid LicenseId]
         {

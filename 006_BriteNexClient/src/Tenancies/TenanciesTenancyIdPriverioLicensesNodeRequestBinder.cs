@@ -12,6 +12,7 @@ using BriteNex.Client.Models.Responses;
 
 
 namespace BriteNex.Client.Tenancies;
+using System = global::System;
 
     /// <summary>
     /// Represents the TenanciesTenancyIdPriverioLicensesNodeRequestBinder

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdPriverioLicensesValidateNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioLicensesValidateNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioLicensesValidateNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "validate")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Method Request</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdPriverioLicensesValidateNodeRequestBinder Request()

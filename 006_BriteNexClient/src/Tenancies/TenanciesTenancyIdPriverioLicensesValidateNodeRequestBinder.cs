@@ -39,12 +39,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Post,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: body,
-                contentType: "application/json",
-                httpsRequired: false,
-                modulePrefixRequired: true,
-                modulePrefix: "Jwks"
+                false,
+                body,
+                "application/json",
+                false,
+                true,
+                "Jwks"
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioLicensesValidateNodePostRequestSender(_internalClient, _request);

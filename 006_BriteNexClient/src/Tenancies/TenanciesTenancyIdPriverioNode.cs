@@ -10,6 +10,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioNode : RequestNode, ITenanciesTenancyIdPriverioNode
 {
     private readonly InternalBifrostClient _internalClient;
+    public TenanciesTenancyIdPriverioNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "priverio")
+    {
+        _internalClient = internalClient;
+    }
 
     public ITenanciesTenancyIdPriverioApplicationsNode Applications => new TenanciesTenancyIdPriverioApplicationsNode(this, _internalClient);
 

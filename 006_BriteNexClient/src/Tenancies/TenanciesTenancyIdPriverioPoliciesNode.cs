@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdPriverioPoliciesNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioPoliciesNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioPoliciesNode(RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "policies")
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Indexer for PolicyId</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdPriverioPoliciesPolicyIdNode this[global::System.Guid PolicyId]

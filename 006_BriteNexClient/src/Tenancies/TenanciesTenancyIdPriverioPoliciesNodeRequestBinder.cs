@@ -100,12 +100,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Get,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: null,
-                contentType: null,
-                httpsRequired: false,
-                modulePrefixRequired: false,
-                modulePrefix: null
+                false,
+                null,
+                null,
+                false,
+                false,
+                null
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioPoliciesNodeGetRequestSender(_internalClient, _request);
@@ -127,12 +127,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Post,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: body,
-                contentType: "application/json",
-                httpsRequired: false,
-                modulePrefixRequired: false,
-                modulePrefix: null
+                false,
+                body,
+                "application/json",
+                false,
+                false,
+                null
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioPoliciesNodePostRequestSender(_internalClient, _request);

@@ -12,6 +12,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdPriverioPoliciesPolicyIdNode : global::BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioPoliciesPolicyIdNode
     {
         private readonly global::BriteNex.Client.InternalBifrostClient _internalClient;
+        public TenanciesTenancyIdPriverioPoliciesPolicyIdNode(RequestNode? parent, Guid policyId, InternalBifrostClient internalClient) : base(parent, "policy-id", policyId)
+        {
+            _internalClient = internalClient;
+        }
 
         /// <summary>Method Request</summary>
         public global::BriteNex.Client.Tenancies.ITenanciesTenancyIdPriverioPoliciesPolicyIdNodeRequestBinder Request()

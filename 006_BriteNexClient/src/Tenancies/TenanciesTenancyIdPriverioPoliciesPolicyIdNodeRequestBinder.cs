@@ -55,12 +55,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Get,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: null,
-                contentType: null,
-                httpsRequired: false,
-                modulePrefixRequired: true,
-                modulePrefix: "Jwks"
+                false,
+                null,
+                null,
+                false,
+                true,
+                "Jwks"
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioPoliciesPolicyIdNodeGetRequestSender(_internalClient, _request);
@@ -84,12 +84,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Patch,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: body,
-                contentType: "application/json",
-                httpsRequired: false,
-                modulePrefixRequired: false,
-                modulePrefix: null
+                false,
+                body,
+                "application/json",
+                false,
+                false,
+                null
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioPoliciesPolicyIdNodePatchRequestSender(_internalClient, _request);
@@ -109,12 +109,12 @@ namespace BriteNex.Client.Tenancies
                 global::System.Net.Http.HttpMethod.Delete,
                 _route + _queryString,
                 "1",
-                hasBody: false,
-                body: null,
-                contentType: null,
-                httpsRequired: false,
-                modulePrefixRequired: false,
-                modulePrefix: null
+                false,
+                null,
+                null,
+                false,
+                false,
+                null
             );
 
             return new global::BriteNex.Client.Tenancies.TenanciesTenancyIdPriverioPoliciesPolicyIdNodeDeleteRequestSender(_internalClient, _request);

@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdSecurityQuestionsNode : BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdSecurityQuestionsNode
     {
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdSecurityQuestionsNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "security-questions")
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Gets the request node for the `set` sub-path.

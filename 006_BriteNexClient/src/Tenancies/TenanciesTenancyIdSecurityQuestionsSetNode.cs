@@ -7,6 +7,10 @@ namespace BriteNex.Client.Tenancies
     public class TenanciesTenancyIdSecurityQuestionsSetNode : BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdSecurityQuestionsSetNode
     {
         private readonly InternalBifrostClient internalClient;
+        public TenanciesTenancyIdSecurityQuestionsSetNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "set")
+        {
+            this.internalClient = internalClient;
+        }
 
         /// <summary>
         /// Creates a new fluent request binder which allows:

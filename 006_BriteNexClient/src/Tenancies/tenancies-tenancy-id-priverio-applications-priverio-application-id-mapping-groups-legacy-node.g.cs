@@ -4,6 +4,10 @@ namespace BriteNex.Client.Tenancies;
 public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNode : BriteNex.Client.Models.RequestNode, ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNode
 {
     private InternalBifrostClient _client;
+    public TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNode(global::BriteNex.Client.Models.RequestNode? parent, InternalBifrostClient internalClient) : base(parent, "legacy")
+    {
+        _client = internalClient;
+    }
 
     public ITenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsLegacyNodeRequestBinder Request()
     {

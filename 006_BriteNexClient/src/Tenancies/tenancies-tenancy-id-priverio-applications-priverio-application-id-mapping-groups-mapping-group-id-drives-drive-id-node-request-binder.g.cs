@@ -40,7 +40,7 @@ public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingG
             { "$expand", _expand },
         });
 
-        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, _routeString + queryParams, "1", isMultipart: false, body: null, andContentType: null, isStream: false, isFormUrlEncoded: false, multipartFields: null);
+        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, _routeString + queryParams, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesDriveIdNodeGetRequestSender(_client, request);
     }
 
@@ -52,7 +52,7 @@ public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingG
         {
         });
 
-        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Patch, _routeString + queryParams, "1", isMultipart: false, body: body, andContentType: "application/json", isStream: false, isFormUrlEncoded: false, multipartFields: null);
+        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Patch, _routeString + queryParams, "1", false, body, "application/json", false, false, null);
         return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesDriveIdNodePatchRequestSender(_client, request);
     }
 
@@ -64,7 +64,7 @@ public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingG
         {
         });
 
-        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Delete, _routeString + queryParams, "1", isMultipart: false, body: null, andContentType: null, isStream: false, isFormUrlEncoded: false, multipartFields: null);
+        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Delete, _routeString + queryParams, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesDriveIdNodeDeleteRequestSender(_client, request);
     }
 }

@@ -22,7 +22,7 @@ public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingG
         {
         });
 
-        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Post, _routeString + queryParams, "1", isMultipart: false, body: null, andContentType: null, isStream: false, isFormUrlEncoded: false, multipartFields: null);
+        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Post, _routeString + queryParams, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesDriveIdRestoreNodePostRequestSender(_client, request);
     }
 }

@@ -70,7 +70,7 @@ public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingG
         {
         });
 
-        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Post, _routeString + queryParams, "1", isMultipart: false, body: body, andContentType: "application/json", isStream: false, isFormUrlEncoded: false, multipartFields: null);
+        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Post, _routeString + queryParams, "1", false, body, "application/json", false, false, null);
         return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodePostRequestSender(_client, request);
     }
 
@@ -91,7 +91,7 @@ public class TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingG
             { "$count", _count },
         });
 
-        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, _routeString + queryParams, "1", isMultipart: false, body: null, andContentType: null, isStream: false, isFormUrlEncoded: false, multipartFields: null);
+        var request = InternalBifrostClient.CreateRequest(global::System.Net.Http.HttpMethod.Get, _routeString + queryParams, "1", false, null, null, false, false, null);
         return new TenanciesTenancyIdPriverioApplicationsPriverioApplicationIdMappingGroupsMappingGroupIdDrivesNodeGetRequestSender(_client, request);
     }
 }

@@ -2,6 +2,7 @@ using BriteNex.Client.Har.Models;
 
 namespace BriteNex.Client.Har.Extensions
 {
+    using System = global::System;
     internal static class HttpRequestMessageHarExtensions
     {
         public static async Task<HarRequest> ToHarRequestAsync(this HttpRequestMessage request, Uri? baseAddress, CancellationToken cancellationToken = default)

@@ -1,6 +1,7 @@
 // Generated from OpenAPI schema. Do not edit.
 namespace BriteNex.Client.Models.Requests
 {
+    using System = global::System;
     [System.CodeDom.Compiler.GeneratedCode("bifrost-generator", "1.0.0")]
     public class AlertsPatchRequest : BriteNex.OpenApi.Common.Interfaces.IContract
     {

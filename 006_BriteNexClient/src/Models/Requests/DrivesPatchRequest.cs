@@ -17,7 +17,7 @@ public class DrivesPatchRequest : IContract
         _driveType = default!;
     }
 
-    public DrivesPatchRequest(DriveType driveType)
+    public DrivesPatchRequest(BriteNex.Client.Enums.DriveType driveType)
     {
         _driveType = driveType;
         ChangedProperties.Add(nameof(DriveType));
@@ -50,7 +50,7 @@ public class DrivesPatchRequest : IContract
 
     [DynamicModelDiscriminator]
     [RequiredInVersions]
-    public DriveType DriveType
+    public BriteNex.Client.Enums.DriveType DriveType
     {
         get => _driveType;
         set
@@ -60,7 +60,7 @@ public class DrivesPatchRequest : IContract
         }
     }
 
-    private DriveType _driveType;
+    private BriteNex.Client.Enums.DriveType _driveType;
 
     [Nullable]
     public Guid? FolderRedirectionPolicyId

@@ -1,4 +1,5 @@
 namespace BriteNex.Client.Models.Requests;
+using System = global::System;
 
 /// <summary>
 /// Patch body for a policy whose Type acts as the discriminator for PolicyData.
