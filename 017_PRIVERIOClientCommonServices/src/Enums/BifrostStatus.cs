@@ -23,6 +23,14 @@ namespace PRIVERIO.Client.CommonServices.Enums
         Unauthorized,
 
         // FeatureToggle related
-        FeatureDisabled
+        FeatureDisabled,
+
+        // No licence key is stored
+        MissingLicense,
+        EventNotFound,
+        EventEnded,
+        Spawned,
+        // 412 Precondition Failed response
+        PreconditionFailed
     }
 }

@@ -55,9 +55,9 @@ public static class BifrostApiServiceFunctions
         // Only these three cloud types have a counterpart; all others map to null.
         return cloudResourceType switch
         {
-            CloudResourceType.MSGraphDriveItem => PriverioResourceType.OneDrive,
-            CloudResourceType.MSGraphTeamsTeam => PriverioResourceType.OneTeams,
-            CloudResourceType.MSGraphTeamsChannel => PriverioResourceType.SharePoint,
+            CloudResourceType.MSGraphDriveItem => PriverioResourceType.MSGraphDriveItem,
+            CloudResourceType.MSGraphTeamsTeam => PriverioResourceType.MSGraphTeamsTeam,
+            CloudResourceType.MSGraphTeamsChannel => PriverioResourceType.MSGraphTeamsChannel,
             _ => null
         };
     }

@@ -32,7 +32,7 @@ namespace PRIVERIO.Client.CommonServices.Helpers
             }
 
             string payloadAsJson = Encoding.UTF8.GetString(payload);
-            _logger.WriteTrace("Push notification raw: {0}", payloadAsJson);
+            _logger.WriteTrace("Push notification raw: {0}", args: payloadAsJson);
             
             // Malformed JSON throws from JToken.Parse here, before the object check below.
             var payloadToken = JToken.Parse(payloadAsJson);

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using PRIVERIO.Client.Common.Helpers;
 using PRIVERIO.Client.Common.Interfaces;
-using PRIVERIO.Client.Common.Models;
 using PRIVERIO.Client.CommonServices.Enums;
 using PRIVERIO.Client.CommonServices.Helpers;
 using PRIVERIO.Client.CommonServices.Interfaces;
@@ -93,7 +92,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             {
                 BaseUrl = _baseUrl,
                 Scope = "bifrost",
-                GrantType = GrantType.BearerToken,
+                GrantType = GrantType.Msal_delegation,
                 MsalPriverioLicence = priverioLicence,
                 UseSilentRefresh = true,
                 AppName = "PRIVERIO",

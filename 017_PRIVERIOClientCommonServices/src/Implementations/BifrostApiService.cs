@@ -121,7 +121,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
                 var result = await _bifrostClient.GetPolicyById(tenancyId, policyId);
                 // A policy of a different type under this id is reported as malformed rather than
                 // converted. The same rule holds for the other policy getters.
-                if (result == null || result.Type != PriverioPolicyType.BandwidthPolicy)
+                if (result == null || result.Type != BriteNex.Client.Enums.PriverioPolicyType.Bandwidth)
                     return new BifrostResult<BandwidthPolicy>(BifrostStatus.MalformedResponse, null);
 
                 var policy = new BandwidthPolicy(result);
@@ -139,7 +139,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             try
             {
                 var result = await _bifrostClient.GetPolicyById(tenancyId, policyId);
-                if (result == null || result.Type != PriverioPolicyType.CleanupPolicy)
+                if (result == null || result.Type != BriteNex.Client.Enums.PriverioPolicyType.Cleanup)
                     return new BifrostResult<CleanupPolicy>(BifrostStatus.MalformedResponse, null);
 
                 var policy = new CleanupPolicy(result);
@@ -157,7 +157,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             try
             {
                 var result = await _bifrostClient.GetPolicyById(tenancyId, policyId);
-                if (result == null || result.Type != PriverioPolicyType.DriveCollaboration)
+                if (result == null || result.Type != BriteNex.Client.Enums.PriverioPolicyType.DriveCollaboration)
                     return new BifrostResult<DriveCollaborationPolicy>(BifrostStatus.MalformedResponse, null);
 
                 var policy = new DriveCollaborationPolicy(result);
@@ -175,7 +175,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             try
             {
                 var result = await _bifrostClient.GetPolicyById(tenancyId, policyId);
-                if (result == null || result.Type != PriverioPolicyType.FolderRedirection)
+                if (result == null || result.Type != BriteNex.Client.Enums.PriverioPolicyType.FolderRedirection)
                     return new BifrostResult<FolderRedirectionPolicy>(BifrostStatus.MalformedResponse, null);
 
                 var policy = new FolderRedirectionPolicy(result);
@@ -259,12 +259,12 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             // message are logged as well.
             if (bifrostException.InnerException != null)
             {
-                _log.WriteError("Bifrost issue: caught exception type {0} with message '{1}'; Detail: exception type {2} with message '{3}'", bifrostException.GetType().Name, bifrostException.Message,
-                    bifrostException.InnerException.GetType().Name, bifrostException.InnerException.Message);
+                _log.WriteError("Bifrost issue: caught exception type {0} with message '{1}'; Detail: exception type {2} with message '{3}'", args: new object[] { bifrostException.GetType().Name, bifrostException.Message,
+                    bifrostException.InnerException.GetType().Name, bifrostException.InnerException.Message });
             }
             else
             {
-                _log.WriteError("Bifrost issue: caught exception type {0} with message '{1}'", bifrostException.GetType().Name, bifrostException.Message);
+                _log.WriteError("Bifrost issue: caught exception type {0} with message '{1}'", args: new object[] { bifrostException.GetType().Name, bifrostException.Message });
             }
 
             try
@@ -354,6 +354,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
                 401 => BifrostStatus.Unauthorized,
                 403 => BifrostStatus.Forbidden,
                 404 => BifrostStatus.NotFound,
+                412 => BifrostStatus.PreconditionFailed,
                 500 => BifrostStatus.InternalServerError,
                 _ => BifrostStatus.UnknownError
             };
@@ -471,8 +472,8 @@ namespace PRIVERIO.Client.CommonServices.Implementations
                 // only logged. It does not fail the request.
                 if (request.CallerIsPassiveSubscriber)
                 {
-                    if (subscriptionType != PriverioSubscriptionType.OperationalPassiveSubscription
-                        && subscriptionType != PriverioSubscriptionType.PassiveSubscription)
+                    if (subscriptionType != PriverioSubscriptionType.Active
+                        && subscriptionType != PriverioSubscriptionType.Passive)
                     {
                         _log.WriteDebug($"Bifrost API Service received unexpected subscription type {sub.SubscriptionType} for resource ID {request.ResourceId} when requesting subscription for passive subscriber");
                     }
@@ -483,7 +484,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
                 }
                 else
                 {
-                    if (subscriptionType == PriverioSubscriptionType.PassiveSubscription)
+                    if (subscriptionType == PriverioSubscriptionType.Passive)
                     {
                         _log.WriteDebug($"Bifrost API Service received unexpected subscription type {sub.SubscriptionType} for resource ID {request.ResourceId} when requesting subscription for non-passive subscriber");
                     }
@@ -496,8 +497,8 @@ namespace PRIVERIO.Client.CommonServices.Implementations
                 SubscriptionDetails? subscriptionDetails = null;
                 // Operational and combined subscriptions must carry an expiry. Without one the
                 // whole result is MalformedResponse, even when placeholder details would be valid.
-                if (subscriptionType == PriverioSubscriptionType.OperationalPassiveSubscription ||
-                    subscriptionType == PriverioSubscriptionType.BothPassiveSubscription)
+                if (subscriptionType == PriverioSubscriptionType.Active ||
+                    subscriptionType == PriverioSubscriptionType.PlaceholderActive)
                 {
                     if (sub.ExpiryTS is not { } expiryTS)
                     {
@@ -510,9 +511,9 @@ namespace PRIVERIO.Client.CommonServices.Implementations
 
                 PlaceholderDetails? placeholderDetails = null;
                 // Remote placeholder and combined subscriptions must carry a non-empty Id. For
-                // BothPassiveSubscription both details are filled in.
-                if (subscriptionType == PriverioSubscriptionType.RemotePlaceholderSubscription ||
-                    subscriptionType == PriverioSubscriptionType.BothPassiveSubscription)
+                // PlaceholderActive both details are filled in.
+                if (subscriptionType == PriverioSubscriptionType.Placeholder ||
+                    subscriptionType == PriverioSubscriptionType.PlaceholderActive)
                 {
                     if (sub.Id == Guid.Empty)
                     {
@@ -695,11 +696,11 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             try
             {
                 var result = await _bifrostClient.PollOperationStatus(tenancyId, applicationId, cancellationToken);
-                // Every level other than NotificationsAvailable, including any value added later,
-                // is reported as Passive.
-                var operationLevel = result.OperationalLevel == OperationalLevel.NotificationsAvailable
-                    ? PRIVERIO.Client.Common.Enums.OperationLevelEnum.Active
-                    : PRIVERIO.Client.Common.Enums.OperationLevelEnum.Passive;
+                // Every level other than NormalMode, including any value added later,
+                // is reported as Suspended.
+                var operationLevel = result.OperationalLevel == OperationalLevel.NormalMode
+                    ? PRIVERIO.Client.Common.Enums.OperationLevelEnum.Normal
+                    : PRIVERIO.Client.Common.Enums.OperationLevelEnum.Suspended;
 
                 var operationLevelResponse = new PollingOperationLevelResponse()
                 {

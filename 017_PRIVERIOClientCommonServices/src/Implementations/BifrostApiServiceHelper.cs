@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using PRIVERIO.Client.Common.Enums;
 using PRIVERIO.Client.Common.Interfaces;
-using PRIVERIO.Client.CommonServices.Enums;
 using PRIVERIO.Client.CommonServices.Models;
 using WELTERIA.PRIVERIO.RegistryHelper;
 
@@ -31,11 +30,11 @@ public class BifrostApiServiceHelper
     public Dictionary<PriverioDriveType, AdditionalDriveProperties> GenerateAdditionalDriveProperties(ProviderCacheTypes providerCacheSettings)
     {
         return new Dictionary<PriverioDriveType, AdditionalDriveProperties>{
-            {PriverioDriveType.CSAttributionDrive, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
-            {PriverioDriveType.CloudStorageConnections, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
-            {PriverioDriveType.CloudStorageProvider, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
-            {PriverioDriveType.MicrosoftTeamsDrive, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings, SiteExclusions = GetSiteExclusion(PriverioDriveType.MicrosoftTeamsDrive)}},
-            {PriverioDriveType.MicrosoftSharepointDrive, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings, SiteExclusions = GetSiteExclusion(PriverioDriveType.MicrosoftSharepointDrive)}},
+            {PriverioDriveType.DirectSharePointSite, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
+            {PriverioDriveType.DynamicCustom, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
+            {PriverioDriveType.DynamicOneDriveShortcuts, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings}},
+            {PriverioDriveType.DynamicMicrosoftTeams, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings, SiteExclusions = GetSiteExclusion(PriverioDriveType.DynamicMicrosoftTeams)}},
+            {PriverioDriveType.DynamicSharePointSites, new AdditionalDriveProperties{ProviderCacheTypes = providerCacheSettings, SiteExclusions = GetSiteExclusion(PriverioDriveType.DynamicSharePointSites)}},
         };
     }
 
@@ -49,12 +48,12 @@ public class BifrostApiServiceHelper
         {
             switch (driveType)
             {
-                case PriverioDriveType.MicrosoftTeamsDrive:
+                case PriverioDriveType.DynamicMicrosoftTeams:
                     // The value name is passed with a null first argument, and the registry helper
                     // resolves what that means.
                     var siteExMsTeams = new SiteExclusionsService(_registryKeyHelper.GetStringValue(null, "DynamicMicrosoftTeamsSiteExclusions"));
                     return siteExMsTeams.RetrieveContent();
-                case PriverioDriveType.MicrosoftSharepointDrive:
+                case PriverioDriveType.DynamicSharePointSites:
                     var siteExMsShare = new SiteExclusionsService(_registryKeyHelper.GetStringValue(null, "DynamicSharePointSitesSiteExclusions"));
                     return siteExMsShare.RetrieveContent();
             }

@@ -1,4 +1,3 @@
-using PRIVERIO.Client.Common.Exceptions;
 using PRIVERIO.Client.Common.Helpers;
 using PRIVERIO.Client.Common.Interfaces;
 using PRIVERIO.Client.CommonServices.Enums;
@@ -187,7 +186,7 @@ public class PolicyService : IPolicyService
             {
               var cloudDriveSetting = drive.CloudDriveSetting != null ? drive.CloudDriveSetting : "null";
               _logService.WriteDebug("GetMappinGroupRequest:Result, MappingGroupId: {0}; Drive: {1}; DriveType: {2}; CloudDriveSetting: {3}",
-                drive.MappingGroupId, drive.DriveLetter, drive.DriveType.ToString(), cloudDriveSetting);
+                args: new object[] { drive.MappingGroupId, drive.DriveLetter, drive.DriveType.ToString(), cloudDriveSetting });
             }
           }
         }

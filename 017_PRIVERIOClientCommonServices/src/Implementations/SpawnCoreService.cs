@@ -91,6 +91,7 @@ public class SpawnCoreService : ISpawnCoreService
         }
 
         _coreProcess = new Process();
+        _coreProcess.EnableRaisingEvents = true;
         _coreProcess.Exited += OnExit;
         _coreProcess.ErrorDataReceived += OnStdErr;
         _coreProcess.OutputDataReceived += OnStdOut;
@@ -230,7 +231,7 @@ public class SpawnCoreService : ISpawnCoreService
         var host = await WaitingTask.ExecUntil<string>(() =>
         {
             return File.Exists(grpcFile) ? ReadHostFromFile(grpcFile) : string.Empty;
-        }, host => host != string.Empty, grpFileTimeout, pollInterval);
+        }, host => host != string.Empty, grpFileTimeout, pollInterval, CancellationToken.None);
         _log?.WriteDebug($"Detected host {host} from grpc file {grpcFile}");
         OnGrpcHostDetected?.Invoke(this, host);
     }
@@ -259,7 +260,7 @@ public class SpawnCoreService : ISpawnCoreService
             }
 
             return new CoreProcessInfo() { GrpcHost = string.Empty, Pid = 0 };
-        }, host => host.GrpcHost != string.Empty, grpcFileTimeout, pollInterval);
+        }, host => host.GrpcHost != string.Empty, grpcFileTimeout, pollInterval, CancellationToken.None);
 
         _log?.WriteDebug($"Detected host (PID={coreInfo.Pid}) from grpc file {coreInfo.GrpcHost}");
         OnGrpcHostDetected?.Invoke(this, coreInfo.GrpcHost);

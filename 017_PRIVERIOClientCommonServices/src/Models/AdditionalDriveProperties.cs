@@ -1,4 +1,4 @@
-using PRIVERIO.Client.CommonServices.Enums;
+using PRIVERIO.Client.Common.Enums;
 
 namespace PRIVERIO.Client.CommonServices.Models;
 

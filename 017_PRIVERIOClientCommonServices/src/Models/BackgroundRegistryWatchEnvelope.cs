@@ -76,7 +76,7 @@ public class BackgroundRegistryWatchEnvelope : IBackgroundRegistryWatchEnvelope<
 
     public event EventHandler? RunStoppedHandler;
 
-    private void OnRunStopped() => RunStoppedHandler?.Invoke(this, EventArgs.Empty);
+    private void OnRunStopped() => RunStoppedHandler?.Invoke(this, System.EventArgs.Empty);
 
     public event EventHandler<RegKeyChangedEventArgs>? RegKeyChangedHandler;
 

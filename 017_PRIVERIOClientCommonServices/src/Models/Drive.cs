@@ -50,7 +50,7 @@ public class Drive
         FolderRedirectionPolicyId = drive.FolderRedirectionPolicyId;
         (DriveType, CloudDriveSetting) = HandleDriveTypeSpecifics(drive, allDrivesAdditionalSettings);
         // The redirection policy is kept only for folder-redirection drives.
-        if (DriveType == PriverioDriveType.FolderRedirection && drive.FolderRedirectionPolicy != null)
+        if (DriveType == PriverioDriveType.DirectOneDrive && drive.FolderRedirectionPolicy != null)
         {
             FolderRedirectionPolicy = new FolderRedirectionPolicy(drive.FolderRedirectionPolicy);
         }
@@ -90,14 +90,14 @@ public class Drive
     {
         Dictionary<BriteNex.Client.Enums.DriveType, PriverioDriveType> driveTypeMapping = new()
         {
-            { BriteNex.Client.Enums.DriveType.AmazonS3, PriverioDriveType.AmazonS3 },
-            { BriteNex.Client.Enums.DriveType.BackBlaze, PriverioDriveType.BackBlaze },
-            { BriteNex.Client.Enums.DriveType.CorStorageService, PriverioDriveType.CorStorageService },
-            { BriteNex.Client.Enums.DriveType.FolderRedirection, PriverioDriveType.FolderRedirection },
-            { BriteNex.Client.Enums.DriveType.GoogleCloud, PriverioDriveType.GoogleCloud },
-            { BriteNex.Client.Enums.DriveType.NetAppFiles, PriverioDriveType.NetAppFiles },
-            { BriteNex.Client.Enums.DriveType.OpenIO, PriverioDriveType.OpenIO },
-            { BriteNex.Client.Enums.DriveType.SharePointOnline, PriverioDriveType.SharePointOnline },
+            { BriteNex.Client.Enums.DriveType.DirectSharePointSite, PriverioDriveType.DirectSharePointSite },
+            { BriteNex.Client.Enums.DriveType.DirectSharedOneDrive, PriverioDriveType.DirectSharedOneDrive },
+            { BriteNex.Client.Enums.DriveType.DirectSharePointDocumentLibrary, PriverioDriveType.DirectSharePointDocumentLibrary },
+            { BriteNex.Client.Enums.DriveType.DirectOneDrive, PriverioDriveType.DirectOneDrive },
+            { BriteNex.Client.Enums.DriveType.DynamicCustom, PriverioDriveType.DynamicCustom },
+            { BriteNex.Client.Enums.DriveType.DynamicMicrosoftTeams, PriverioDriveType.DynamicMicrosoftTeams },
+            { BriteNex.Client.Enums.DriveType.DynamicOneDriveShortcuts, PriverioDriveType.DynamicOneDriveShortcuts },
+            { BriteNex.Client.Enums.DriveType.DynamicSharePointSites, PriverioDriveType.DynamicSharePointSites },
         };
 
         if (driveTypeMapping.TryGetValue(drive.DriveType, out var priverioDriveType))
