@@ -145,7 +145,7 @@ namespace Lanlalor.Providers.Microsoft365
          // Only the first session start after Initialize or EndSession (sign-in state Offline)
          // resolves BaseUrl and applies the collaboration policy. Later calls only replace the
          // policy and bandwidth limiters, and retry authentication if signed out.
-         if(_state.SignIn.State == SignInState.Offline)
+         if(_state.SignIn.State == SignInState.SignOut)
          {
             _log.Debug(ProviderContext, "Start session '{0}' for user: {1}",
                nameof(StartSession), policy.ApplicationTypeName, policy.Authentication?.Username);
@@ -159,14 +159,14 @@ namespace Lanlalor.Providers.Microsoft365
 
             _checkOutManager.SetDriveCollaborationPolicy(policy.DriveCollaborationPolicy);
 
-            _state.SignIn.TransitionTo(SignInState.SignedOut);
+            _state.SignIn.TransitionTo(SignInState.SignInStarted);
          }
 
          // Authentication errors are logged and swallowed here. The session still reports Success,
          // and the Unauthenticated state and its error report carry the failure instead.
          try
          {
-            if (_state.SignIn.State == SignInState.SignedOut)
+            if (_state.SignIn.State == SignInState.SignInStarted)
                await Authenticate(policy.Authentication);
          }
          catch (Exception e)
@@ -182,7 +182,7 @@ namespace Lanlalor.Providers.Microsoft365
       {
          // The transition comes before clearing the endpoints. Its handler disables downloads on
          // the endpoints that are still listed.
-         _state.SignIn.TransitionTo(SignInState.Offline);
+         _state.SignIn.TransitionTo(SignInState.SignOut);
          lock (_providerLock)
          {
             _authState = null;
@@ -217,12 +217,12 @@ namespace Lanlalor.Providers.Microsoft365
 
             // The SignedIn transition happens outside the lock because the state handlers take
             // _providerLock themselves.
-            _state.SignIn.TransitionTo(SignInState.SignedIn);
+            _state.SignIn.TransitionTo(SignInState.SignInAuthenticated);
             return new ProviderResult<ProviderError>(ProviderError.Success);
          }
          catch (Exception)
          {
-            _state.SignIn.TransitionTo(SignInState.Unauthenticated);
+            _state.SignIn.TransitionTo(SignInState.SignInUnauthenticated);
             throw;
          }
       }
@@ -579,7 +579,7 @@ namespace Lanlalor.Providers.Microsoft365
             return await CheckOut(cloudDriveContext, remoteId);
 
          var remoteCheckedOutStatus = await GetEndPoint(cloudDriveContext).CheckOutCanary(remoteId);
-         if(remoteCheckedOutStatus == CheckedOutResponse.CheckedOutToOtherUser)
+         if(remoteCheckedOutStatus == CheckedOutResponse.CheckedOut)
             throw new ProviderException(ProviderError.FileCheckoutRequired);
 
          return new ProviderResult<ProviderError>(ProviderError.Success);
@@ -622,7 +622,7 @@ namespace Lanlalor.Providers.Microsoft365
          // Drive-level refusals (by capability, then by policy) return an error response before
          // any remote call. A per-path policy check follows only after the node info is known.
          var coAuthAllowed = _checkOutManager.IsCoAuthAllowedForCloudDrive(cloudDriveContext);
-         if (coAuthAllowed == ICheckOutManager.CoAuthAllowedResponse.NotAllowedByCapability)
+         if (coAuthAllowed == ICheckOutManager.CoAuthAllowedResponse.ForbiddenByDriveCapability)
          {
             _log.Debug(cloudDriveContext, "File {0} is not eligible for CoAuth because the drive capability does not allow it.",
                nameof(GetCoAuthNodeInfo), remoteId);
@@ -630,12 +630,12 @@ namespace Lanlalor.Providers.Microsoft365
             {
                Error = new ErrorResponse
                {
-                  Error = ProviderError.CoAuthNotAllowedCloudDriveCapability,
+                  Error = ProviderError.CoAuthForbiddenByDrive,
                   ErrorContext = $"The drive capability does not allow CoAuth of this file"
                }
             });
          }
-         else if (coAuthAllowed == ICheckOutManager.CoAuthAllowedResponse.NotAllowedByPolicy)
+         else if (coAuthAllowed == ICheckOutManager.CoAuthAllowedResponse.ForbiddenByDriveCollaborationPolicy)
          {
             _log.Debug(cloudDriveContext, "File {0} is not eligible for CoAuth because the drive collaboration policy does not allow it.",
                nameof(GetCoAuthNodeInfo), remoteId);
@@ -643,7 +643,7 @@ namespace Lanlalor.Providers.Microsoft365
             {
                Error = new ErrorResponse
                {
-                  Error = ProviderError.CoAuthNotAllowedDriveCollaboration,
+                  Error = ProviderError.CoAuthForbiddenByPolicy,
                   ErrorContext = $"The drive collaboration policy does not allow CoAuth of this file"
                }
             });
@@ -664,7 +664,7 @@ namespace Lanlalor.Providers.Microsoft365
                {
                   Error = new ErrorResponse
                   {
-                     Error = ProviderError.CoAuthNotAllowedDriveCollaboration,
+                     Error = ProviderError.CoAuthForbiddenByPolicy,
                      ErrorContext = $"The drive collaboration policy does not allow coauthoring of this file"
                   }
                });
@@ -817,7 +817,7 @@ namespace Lanlalor.Providers.Microsoft365
       {
          _log.Debug(ProviderContext, "IndicateAuthenticationFailure for {0}", 
                nameof(IndicateAuthenticationFailure), ApplicationId);
-         _state.SignIn.TransitionTo(SignInState.Unauthenticated);
+         _state.SignIn.TransitionTo(SignInState.SignInUnauthenticated);
       }
 
       public void IndicateNetworkError()
@@ -894,20 +894,20 @@ namespace Lanlalor.Providers.Microsoft365
          // The resolved notice fires only on recovery from Unauthenticated. Its error id matches
          // the one raised below, so the core can pair them, for example
          // "App1_AuthenticationNeeded".
-         if (update.State == SignInState.SignedIn
-             && update.StateBefore == SignInState.Unauthenticated)
+         if (update.State == SignInState.SignInAuthenticated
+             && update.StateBefore == SignInState.SignInUnauthenticated)
          {
             var context = new CloudDriveContext { ApplicationId = ApplicationId };
             string errorId = $"{ApplicationId}_{ProviderError.AuthenticationNeeded}";
             ReportErrorResolvedDelegate?.Invoke(context, errorId);
          }
-         else if (update.State == SignInState.Unauthenticated)
+         else if (update.State == SignInState.SignInUnauthenticated)
          {
             var context = new CloudDriveContext { ApplicationId = ApplicationId };
             string errorId = $"{ApplicationId}_{ProviderError.AuthenticationNeeded}";
             ReportErrorDelegate?.Invoke(context, ProviderError.AuthenticationNeeded, errorId, "");
          }
-         else if (update.State == SignInState.Offline)
+         else if (update.State == SignInState.SignOut)
          {
             // Dropping to Offline only disables downloads. Endpoints stay listed until EndSession
             // clears them.
@@ -984,7 +984,7 @@ namespace Lanlalor.Providers.Microsoft365
 
          // Only a Connection error counts as offline. Any other failure, such as auth, still
          // counts as reachable.
-         if (exception is { Error.Error: ProviderError.Connection })
+         if (exception is { Error.Error: ProviderError.ConnectionFailed })
          {
             _log?.Debug(ProviderContext, "Test connection probe caught exception '{0}': {1}",
                nameof(TestEndPointConnection), (exception.InnerException ?? exception).GetType().Name, exception.Error.Error);
@@ -1000,8 +1000,8 @@ namespace Lanlalor.Providers.Microsoft365
          // requires both SignedIn and Online.
          var status = new ProviderStatus
          {
-            SignedIn = _state.SignIn != SignInState.Offline,
-            Connected = _state.SignIn == SignInState.SignedIn
+            SignedIn = _state.SignIn != SignInState.SignOut,
+            Connected = _state.SignIn == SignInState.SignInAuthenticated
                         && _state.Online == OnlineState.Online,
          };
 
@@ -1035,13 +1035,13 @@ namespace Lanlalor.Providers.Microsoft365
       /// </summary>
       private void ThrowIfSignOut()
       {
-         if (_state.SignIn == SignInState.Offline)
+         if (_state.SignIn == SignInState.SignOut)
             throw new ProviderException(ProviderError.AuthenticationNotStarted);
       }
 
       private void ThrowIfUnauthenticated()
       {
-         if (_state.SignIn == SignInState.Unauthenticated)
+         if (_state.SignIn == SignInState.SignInUnauthenticated)
             throw new ProviderException(ProviderError.AuthenticationNeeded);
       }
 
@@ -1049,7 +1049,7 @@ namespace Lanlalor.Providers.Microsoft365
       {
          // Canary also counts as offline, so only the Online state passes.
          if (_state.Online != OnlineState.Online)
-            throw new ProviderException(ProviderError.Connection);
+            throw new ProviderException(ProviderError.ConnectionFailed);
       }
 
       private IEndpoint GetEndPoint(CloudDriveContext driveContext)
@@ -1142,7 +1142,7 @@ namespace Lanlalor.Providers.Microsoft365
                   nameof(CheckOutManager_OnCheckRemoteCheckOutStatus), args.RemoteId, e.ToString());
                var approvedErrorCodes = new List<ProviderError>
             {
-               ProviderError.FileNotFound,
+               ProviderError.NotFound,
                ProviderError.NotAvailable
             };
                // FileNotFound and NotAvailable are confirmed straight away. A file missing on the
@@ -1159,14 +1159,14 @@ namespace Lanlalor.Providers.Microsoft365
             // Only a definite answer (checked out to someone else, or not checked out) confirms.
             // RemoteCallFailed or checked out to us leaves args unconfirmed, and what happens next
             // is up to the checkout manager.
-            if (remoteCheckedOutStatus == CheckedOutResponse.CheckedOutToOtherUser)
+            if (remoteCheckedOutStatus == CheckedOutResponse.CheckedOut)
             {
                _log.Debug(args.CloudDriveContext, "Remote indicates file {0} is checked out to a different user",
                   nameof(CheckOutManager_OnCheckRemoteCheckOutStatus), args.RemoteId);
                args.Confirm();
                return;
             }
-            else if (remoteCheckedOutStatus == CheckedOutResponse.NotCheckedOut)
+            else if (remoteCheckedOutStatus == CheckedOutResponse.Available)
             {
                _log.Debug(args.CloudDriveContext, "Remote indicates file {0} is no longer checked out",
                   nameof(CheckOutManager_OnCheckRemoteCheckOutStatus), args.RemoteId);
@@ -1191,7 +1191,7 @@ namespace Lanlalor.Providers.Microsoft365
                nameof(CheckOutManager_OnCheckInFile), args.RemoteId, e.ToString());
             var approvedErrorCodes = new List<ProviderError>
             {
-               ProviderError.FileNotFound,
+               ProviderError.NotFound,
                ProviderError.NotAvailable
             };
             // For a missing or unavailable file, the local checkout record is dropped and the

@@ -4,7 +4,7 @@
 // each install's properties in memory, keyed by the handle string (every session built on the same
 // handle sees the same properties, as with the real engine), and writes the log to the file that the
 // MsiLogFileLocation property names (%TEMP%\MSI<handle>.LOG unless set before). Only the members
-// 021_CustomActions uses.
+// 021_CustomActions uses, and Properties for the host (examples/MsiHost plays msiexec).
 using System.Collections.Concurrent;
 
 namespace CustomActions
@@ -37,6 +37,9 @@ namespace CustomActions
             _properties = Installs.GetOrAdd(aMsiHandle ?? string.Empty, _ => new ConcurrentDictionary<string, string>());
             _properties.TryAdd("MsiLogFileLocation", Path.Combine(Path.GetTempPath(), $"MSI{aMsiHandle}.LOG"));
         }
+
+        /// <summary>The install's whole property table, as msiexec holds it; custom actions use GetProperty.</summary>
+        public IReadOnlyDictionary<string, string> Properties => _properties;
 
         /// <summary>The value a deferred action receives through the CustomActionData property.</summary>
         public string CustomActionData => GetProperty("CustomActionData");

@@ -1,6 +1,6 @@
-using Lanlalor.Providers.Common;
 using Lanlalor.Providers.Microsoft365.Clients.Requests;
 using Lanlalor.Providers.Microsoft365.Clients.Responses;
+using Lanlalor.Providers.Microsoft365.Enums;
 using Lanlalor.Providers.Microsoft365.Models;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
 using Lanlalor.Providers.Types;
@@ -820,7 +820,7 @@ public class MicrosoftApiClient : IMicrosoftApiClient
                 // built from the response.
                 if (_clientsPool.ProviderAuthState.IsTokenValid(bearer))
                 {
-                    throw new ProviderException(ProviderError.InvalidToken, "Authentication token is not valid or does not exist");
+                    throw new ProviderException(ProviderError.TokenInvalid, "Authentication token is not valid or does not exist");
                 }
 
                 break;
@@ -950,11 +950,11 @@ public class MicrosoftApiClient : IMicrosoftApiClient
 
     private HttpClientWrapper GetHttpClient(MicrosoftApiRequestDriveData request)
     {
-        // Only the OneDrive client type uses the Graph client. Every other value goes to a
+        // Only the Graph client type uses the Graph client. Every other value goes to a
         // SharePoint client built for the request's SharePointUrl.
         return request.PrimaryHttpClientType switch
         {
-            HttpClientType.OneDrive => _clientsPool.GetGraphClient(request.CloudDriveContext),
+            PrimaryHttpClientTypes.MSGraph => _clientsPool.GetGraphClient(request.CloudDriveContext),
             _ => _clientsPool.GetSharePointClient(request.CloudDriveContext, request.SharePointUrl)
         };
     }

@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Http.Headers;
-using Lanlalor.Providers.Common;
 using Lanlalor.Providers.Microsoft365.Helpers;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Exceptions;
@@ -109,13 +108,13 @@ public class MicrosoftHttpClientsPool
       {
         _logger?.Error(cloudDriveContext, "No Graph client found", nameof(GetGraphClient));
         throw new ProviderException(
-          ProviderError.authentication_failed);
+          ProviderError.AuthenticationFailed);
       }
       
       if (string.IsNullOrEmpty(_authState.GraphToken))
       {
         throw new ProviderException(
-          ProviderError.authentication_required);
+          ProviderError.AuthenticationNeeded);
       }
       
       // Headers are set before the lock is released, so no other caller gets this client without
@@ -156,7 +155,7 @@ public class MicrosoftHttpClientsPool
       {
         _logger?.Error(cloudDriveContext, "No SPO client found for '{0}'", nameof(GetSharePointClient), url.AbsoluteUri);
         throw new ProviderException(
-          ProviderError.authentication_failed);
+          ProviderError.AuthenticationFailed);
       }
 
       // The first auth entry with the same host and port wins. A host with no entry falls through
@@ -172,7 +171,7 @@ public class MicrosoftHttpClientsPool
         if (string.IsNullOrEmpty(spoBearerToken))
         {
           throw new ProviderException(
-            ProviderError.authentication_required);
+            ProviderError.AuthenticationNeeded);
         }
 
         // The base address comes from the auth entry, not from the requested URL.
@@ -189,7 +188,7 @@ public class MicrosoftHttpClientsPool
       }
 
       throw new ProviderException(
-        ProviderError.authentication_failed);
+        ProviderError.AuthenticationFailed);
     }
   }
 
@@ -204,7 +203,7 @@ public class MicrosoftHttpClientsPool
     if (authState == null)
     {
       throw new ProviderException(
-        ProviderError.authentication_required);
+        ProviderError.AuthenticationNeeded);
     }
 
     lock (_lock)

@@ -1,8 +1,6 @@
 using System.Net;
 using System.Net.Http.Headers;
 using System.Text;
-using Lanlalor.Providers.Common;
-using Lanlalor.Providers.Common.Providers;
 using Lanlalor.Providers.Common.Results;
 using Lanlalor.Providers.Common.Interfaces;
 using Lanlalor.Providers.Microsoft365.Extensions;
@@ -114,7 +112,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // missing client for the library host throws SharePointClientNotFound.
             switch (PrimaryHttpClientType)
             {
-                case PrimaryHttpClientTypes.Graph:
+                case PrimaryHttpClientTypes.MSGraph:
                     {
                         return GraphClient;
                     }
@@ -271,7 +269,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
         public virtual Task<ProviderResult<RemoteLinkMapping>> RemoteLinkToMapping(string remoteLink)
         {
-            throw new ProviderException(ProviderError.RemoteLinkNotImplemented, null);
+            throw new ProviderException(ProviderError.RemoteLinkNotImplemented, (string)null);
         }
 
         public virtual async Task<ProviderResult<DeltaResponse>> RequestDelta(string syncRootId, string deltaToken)
@@ -281,18 +279,16 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             url += "?$select=id,ctag,Name,Size,File,Folder,Package,Deleted,CreatedDateTime,LastModifiedDateTime,ParentReference,SharePointIds";
             if (!string.IsNullOrEmpty(deltaToken))
             {
-                result.DeltaType = DeltaType.Delta;
+                result.DeltaType = DeltaType.Regular;
                 url += "&token=" + deltaToken;
             }
             else
             {
-                result.DeltaType = DeltaType.DeltaInit;
+                result.DeltaType = DeltaType.Full;
             }
 
-            // ignoreNotModified lets the pager treat a 304 as a normal result.
             var (response, children) = await GetPrimaryHttpClient().GetAllPagesAsync<DriveItem>(
-                HttpTelemetryCategory.Delta, url, ShutdownCancellationTokenSource.Token, 
-                ignoreNotModified: true);
+                HttpTelemetryCategory.Delta, url, ShutdownCancellationTokenSource.Token);
 
             await ThrowIfHttpFailed(response);
 
@@ -324,7 +320,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         {
             var result = new DeltaResponse
             {
-                DeltaType = DeltaType.SmartInitDelta,
+                DeltaType = DeltaType.SmartInit,
                 DeltaSyncRootId = syncRootId
             };
 
@@ -437,10 +433,10 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 if (readResponse == null)
                 {
                     var item = await GetDriveItem(id, "$expand=listitem($select=id;$expand=fields($select=_UIVersionString))&$select=id,ctag,size,LastModifiedDateTime,listitem");
-                    if (item == null) throw new ProviderException(ProviderError.ItemNotFound);
+                    if (item == null) throw new ProviderException(ProviderError.NotFound);
                     readResponse = new RemoteReadResponse
                     {
-                        Error = new ErrorResponse { Error = ProviderError.ItemNotFound },
+                        Error = new ErrorResponse { Error = ProviderError.NotFound },
                         CTag = item.CTag,
                         Size = item.Size,
                         ModifiedTime = DateTimeHelpers.DateTimeToISO(item.LastModifiedDateTime),
@@ -477,15 +473,15 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         public virtual async Task<ProviderResult<NodeUpdate>> Create(NodeType nodeType,
             string parentRemoteId, string path, string createdTime)
         {
-            if (nodeType != NodeType.File && nodeType != NodeType.Folder)
+            if (nodeType != NodeType.File && nodeType != NodeType.Directory)
             {
                 Log?.Error(CloudDriveContext, $"Unexpected node type as input: {nodeType}");
-                throw new ProviderException(ProviderError.CreateUnexpectedTypeError, null);
+                throw new ProviderException(ProviderError.CreateUnexpectedTypeError, (string)null);
             }
 
             var (itemName, createdDateTime) = PrepareOperation(path, createdTime);
 
-            var createItemRequestBody = nodeType == NodeType.Folder
+            var createItemRequestBody = nodeType == NodeType.Directory
                 ? new CreateItemRequest { Name = itemName, Folder = new { } }
                 : new CreateItemRequest { Name = itemName, File = new { } };
 
@@ -705,7 +701,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         {
             return new ProviderResult<SubscribeResponse>(new SubscribeResponse
             {
-                State = SubscriptionState.Unsupported
+                State = SubscriptionState.NotSupported
             });
         }
 
@@ -713,7 +709,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         {
             return new ProviderResult<UnsubscribeResponse>(new UnsubscribeResponse
             {
-                State = SubscriptionState.Unsupported
+                State = SubscriptionState.NotSupported
             });
         }
 
@@ -748,7 +744,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 Log.Debug(CloudDriveContext, $"FindFiles for {url} has total numbers of retrieved items till now: {count}.");
             var (response, children) = await GetPrimaryHttpClient().GetAllPagesAsync<DriveItem>(
                 HttpTelemetryCategory.FindFiles, findFilesUrl, ShutdownCancellationTokenSource.Token,
-                progressCallback: findFilesWorkProgressCallback);
+                pageReceivedCallback: findFilesWorkProgressCallback);
 
             await ThrowIfHttpFailed(response);
 
@@ -884,7 +880,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             if (string.IsNullOrEmpty(uploadSessionUrl))
             {
                 Log?.Error(CloudDriveContext, $"Upload session URL not found for {remoteId}");
-                throw new ProviderException(ProviderError.NoUploadSession, null);
+                throw new ProviderException(ProviderError.NoUploadSession, (string)null);
             }
 
             // Ref: https://learn.microsoft.com/en-us/graph/integrate-asynchronous-operations?tabs=http
@@ -902,7 +898,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             {
                 // Large files are considered one of the causes of unusual state when CTAG is not returned from the server instantly
                 Log?.Error(CloudDriveContext, $"CTAG is null on the upload commit for {remoteId}");
-                throw new ProviderException(ProviderError.NoUploadSession, null);
+                throw new ProviderException(ProviderError.NoUploadSession, (string)null);
             }
 
             // A size mismatch is only logged. The size the server returned is what gets reported
@@ -947,12 +943,12 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             var canaryResult = await CheckOutCanary(remoteId);
             // A checkout held by another user is a hard error. One held by the current user counts
             // as success without a second checkout call.
-            if (canaryResult == CheckedOutResponse.Conflict)
+            if (canaryResult == CheckedOutResponse.CheckedOut)
             {
-                throw new ProviderException(ProviderError.NodeCheckedOut, null);
+                throw new ProviderException(ProviderError.NodeCheckedOut, (string)null);
             }
 
-            if (canaryResult == CheckedOutResponse.AlreadyCheckedOutByCurrentUser)
+            if (canaryResult == CheckedOutResponse.CheckedOutByMe)
             {
                 return new ProviderResult<ProviderError>(ProviderError.Success);
             }
@@ -985,14 +981,14 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 if (checkOutUser.ToString() == userId)
                 {
                     Log?.Debug(CloudDriveContext, $"File {remoteId} has been already checked out by the current user");
-                    return CheckedOutResponse.AlreadyCheckedOutByCurrentUser;
+                    return CheckedOutResponse.CheckedOutByMe;
                 }
 
                 Log?.Debug(CloudDriveContext, $"File is checked out by another user: {checkOutUser}");
-                return CheckedOutResponse.Conflict;
+                return CheckedOutResponse.CheckedOut;
             }
 
-            return CheckedOutResponse.Successful;
+            return CheckedOutResponse.Available;
         }
 
         public virtual async Task<ProviderResult<ProviderError>> CheckIn(string remoteId)
@@ -1006,7 +1002,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             {
                 // Can be 400 to because it was not checkout or not sure if checkout already
                 var canaryResult = await CheckOutCanary(remoteId);
-                if (canaryResult == CheckedOutResponse.Successful)
+                if (canaryResult == CheckedOutResponse.Available)
                 {
                     Log?.Debug(CloudDriveContext, $"Couldn't check in file {remoteId} because it's not checked out");
                     return new ProviderResult<ProviderError>(ProviderError.Success);
@@ -1023,7 +1019,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // rejects only clears the header and logs a warning.
             if (authState == null || authState?.GraphToken == null)
             {
-                throw new ProviderException(ProviderError.Unauthorized, null);
+                throw new ProviderException(ProviderError.Unauthorized, (string)null);
             }
 
             GraphClient.DefaultRequestHeaders.Authorization = authState?.IsAuthenticated() == true ? new AuthenticationHeaderValue("Bearer", authState.GraphToken) : null;
@@ -1302,7 +1298,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             try
             {
                 sharepointResponse = await GetSharepointClient(spoUrlHelper.Url).SendAsync(HttpTelemetryCategory.MetaOperationValidationCanary,
-                    sharepointRequest, spoId: SharePointDriveData?.SiteId);
+                    sharepointRequest, telemetryCategoryResourceId: SharePointDriveData?.SiteId);
             }
             catch (HttpRequestException requestException)
             {
@@ -1343,7 +1339,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         private async Task<HttpStatusCode> DeleteUploadSession(string uploadSessionUrl)
         {
             var request = new HttpRequestMessage(HttpMethod.Delete, uploadSessionUrl);
-            var response = await GetPrimaryHttpClient().SendAsJsonAsync(HttpTelemetryCategory.FileUpload, request);
+            var response = await GetPrimaryHttpClient().SendAsync(HttpTelemetryCategory.FileUpload, request);
             return response.StatusCode;
         }
 
@@ -1449,7 +1445,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             {
                 var node = driveNode.ToNode(DriveRootPath);
                 Log?.Debug(CloudDriveContext, $"Conflicting node is detected: id={node.Id}, parentId={node.ParentId}, path={node.Path}, ctag={node.ContentTag}, deleted={node.Deleted}");
-                throw new ConflictException(ProviderError.StateConflict, node);
+                throw new ConflictException(ProviderError.Conflict, node);
             }
         }
 
@@ -1457,7 +1453,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         {
             if (ShutdownCancellationTokenSource.IsCancellationRequested)
             {
-                throw new ProviderException(ProviderError.ProviderShutdownInProgress, null);
+                throw new ProviderException(ProviderError.ShutdownRequested, (string)null);
             }
         }
 
@@ -1470,7 +1466,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 // During the mapping stage we should allow the request to propagate back to the engine
                 // so the engine can intervene and request authentications or other various interactive
                 // measures because the user is here and they can respond.
-                if (!MappingIsFinished) throw new ProviderException(ProviderError.Unauthorized, null);
+                if (!MappingIsFinished) throw new ProviderException(ProviderError.Unauthorized, (string)null);
 
                 // After an endpoint is mapped however there are other responsibilities that should be 
                 // managed by the endpoint itself, and should not propagate back to the engine.
@@ -1633,7 +1629,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     case ProviderError.SharePointClientNotFound:
                     case ProviderError.InvalidMappingProperties:
                     case ProviderError.UnexpectedlyLargeSize:
-                    case ProviderError.ProviderShutdownInProgress:
+                    case ProviderError.ShutdownRequested:
                         return false;
                     default:
                         return true;

@@ -77,7 +77,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     return new ProviderResult<DeltaResponse>(
                         new DeltaResponse
                         {
-                            DeltaType = Types.DeltaType.DeltaAreEqual,
+                            DeltaType = Types.DeltaType.Regular,
                             DeltaSyncRootId = syncRootId,
                             DeltaToken = deltaToken
                         }
@@ -117,40 +117,40 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
         }
 
         public sealed override Task<ProviderResult<DeltaResponse>> RequestSmartInitDelta(string syncRootId)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<NodeUpdate>> Create(NodeType nodeType, string parentRemoteId, string path, string createdTime)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<NodeUpdate>> Move(string remoteId, string targetParentRemoteId, string targetPath, string originParentRemoteId, string originPath, string modifiedTime, bool overwrite)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<NodeUpdate>> Delete(string remoteId, string expectedContentTag)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<NodeUpdate>> Truncate(string remoteId, string expectedContentTag, string modifiedTime)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<NodeUpdate>> Upload(string remoteId, string localId, long size, string expectedContentTag, string modifiedTime)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<NodeUpdate>> CommitUpload(string remoteId, long size, string modifiedTime)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<List<Node>>> FindFiles(string parentId, string fileName)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<Node>> FindNodeItem(string remoteId)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<RemoteReadResponse>> RemoteRead(ProviderProperties properties, string id, string expectedContentTag, string filePath, long totalSize)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<ProviderError>> Download(string id, string filePath)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         public sealed override Task<ProviderResult<CoAuthNodeInfoResponse>> GetCoAuthNodeInfo(string remoteId, string childItemName)
-            => throw new ProviderException(ProviderError.MethodNotSupported, null);
+            => throw new ProviderException(ProviderError.NotSupported, (string)null);
 
         protected async Task<CacheHandler<T>> ImplementCache<T>(DriveSettingsCacheProperties cacheSettings, string resourceId = "generic")
             where T : class
@@ -167,7 +167,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 className
             );
 
-            if (cacheSettings.ProviderCacheTypes.HasFlag(ProviderCacheTypes.LocalStorage))
+            if (cacheSettings.ProviderCacheTypes.HasFlag(ProviderCacheTypes.Local))
             {
                 var cacheStorage = CreateLocalCacheStorage(className);
                 if (cacheStorage != null)
@@ -176,7 +176,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 }
             }
 
-            if (cacheSettings.ProviderCacheTypes.HasFlag(ProviderCacheTypes.ServiceProviderRemote))
+            if (cacheSettings.ProviderCacheTypes.HasFlag(ProviderCacheTypes.Remote))
             {
                 var cacheStorage = CreateRemoteCacheStorage(className);
                 if (cacheStorage != null)

@@ -1,4 +1,3 @@
-using Lanlalor.Providers.Common.Builders;
 using Lanlalor.Providers.Common.Extensions;
 using Lanlalor.Providers.Common.Helpers;
 using Lanlalor.Providers.Common.Interfaces;
@@ -7,23 +6,19 @@ using Lanlalor.Providers.Common.Results;
 using Lanlalor.Providers.Common.Services;
 using Lanlalor.Providers.Microsoft365.Constants;
 using Lanlalor.Providers.Microsoft365.Enums;
-using Lanlalor.Providers.Microsoft365.ErrorMappings;
 using Lanlalor.Providers.Microsoft365.Helpers;
 using Lanlalor.Providers.Microsoft365.Models;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
-using Lanlalor.Providers.Microsoft365.Models.SPO;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Attributes;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Exceptions;
-using Lanlalor.Providers.Types.Formatters.Json;
 using Lanlalor.Providers.Types.Models;
 using Lanlalor.Providers.Types.Streams;
 using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json;
 using System.Net;
-using API = Lanlalor.Providers.Microsoft365.Constants.APIConstants;
 using Nets = System.Net;
 
 namespace Lanlalor.Providers.Microsoft365.Endpoints
@@ -34,7 +29,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
     /// virtual root, and mapping a channel hands it over to a document library endpoint.
     /// </summary>
     [HttpClientRequired]
-    [EndpointType(EndpointTypes.MS365MicrosoftTeam)]
+    [EndpointType(EndpointTypes.DirectMicrosoftTeam)]
     public class DirectMicrosoftTeamEndpoint(
     IHttpClientFactory httpClientFactory,
     IFileDownloader downloader,
@@ -92,7 +87,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             return new DriveConfig()
             {
                 DriveFeatures = DriveFeatures.UsePartialContent,
-                FileSystemCaseHandling = FileSystemCaseHandling.Auto,
+                FileSystemCaseHandling = FileSystemCaseHandling.OperatingSystemDefined,
                 UploadExclusions = null,
                 /*
                  * This should then be read only, no write or share
@@ -119,7 +114,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     httpRequestMessage,
                     cacheLifetime: default,
                     cacheSession: default,
-                    cacheId: default
+                    telemetryCategoryResourceId: default
                 );
             }
             catch (Exception ex)
@@ -188,7 +183,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 Id = syncRootId,
                 ParentId = "",
                 Path = "/",
-                NodeType = NodeType.Folder,
+                NodeType = NodeType.Directory,
                 CreatedTime = M365ProviderConstants.DefaultDateTimeOffset.DateTimeToISO(),
                 ModifiedTime = M365ProviderConstants.DefaultDateTimeOffset.DateTimeToISO(),
                 Deleted = false
@@ -223,7 +218,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // Unlike mapping, this uses ThrowIfHttpFailed, so failures surface as ordinary errors
             // instead of mapping errors.
             await ThrowIfHttpFailed(response);
-            return new ProviderResult<ProviderError>(ProviderError.None);
+            return new ProviderResult<ProviderError>(ProviderError.Success);
         }
 
         /// <summary>
@@ -245,7 +240,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 throw new ProviderException(ProviderError.InvalidData, "Not supported remote link");
             }
 
-            if (remoteLinkParser.GetEndpointType() != EndpointTypes.MS365MicrosoftTeam)
+            if (remoteLinkParser.GetEndpointType() != EndpointTypes.DirectMicrosoftTeam)
             {
                 Log?.Error(CloudDriveContext, "Not supported drive type {0} is requested by remote link '{1}'", nameof(RemoteLinkToMapping), remoteLinkParser.GetEndpointType(), remoteLink);
                 throw new ProviderException(ProviderError.InvalidData, "Not supported drive type");
@@ -415,12 +410,12 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     HttpRequestMessage retrieveConfigurationDrivesAndDocLibrariesDriveRootForSite = new HttpRequestMessage(HttpMethod.Get, $"{spoBetaUrlHelper.GetSitePathFromDocumentLibraryUrl()}/_api/v2.0/drives/{drive.Id}/root:/{folderPath}?$select=id");
 
                     HttpResponseMessage retrieveConfigurationDrivesAndDocLibrariesDriveRootForSiteResponse = await GetSharepointClient(spoBetaUrlHelper.Url)
-                        .SendAsync(HttpTelemetryCategory.RequestMe, retrieveConfigurationDrivesAndDocLibrariesDriveRootForSite, cacheId: drive.Id);
+                        .SendAsync(HttpTelemetryCategory.RequestMe, retrieveConfigurationDrivesAndDocLibrariesDriveRootForSite, telemetryCategoryResourceId: drive.Id);
 
                     /*
                      * This really needs to fail, we have verified this drive should at least contain the driveItem
                      */
-                    await ThrowIfHttpFailed(retrieveConfigurationDrivesAndDocLibrariesDriveRootForSiteResponse, Result: true);
+                    await ThrowIfHttpFailed(retrieveConfigurationDrivesAndDocLibrariesDriveRootForSiteResponse);
 
                     DriveItem driveItem = JsonConvert.DeserializeObject<DriveItem>(await retrieveConfigurationDrivesAndDocLibrariesDriveRootForSiteResponse.Content.ReadAsStringAsync());
                     filesFolder = new FilesFolder
@@ -494,7 +489,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     DriveId = MappingId,
                     DriveTypeData = new CloudDriveTypeData
                     {
-                        Type = EndpointTypes.DirectSharepointDocumentLibrary,
+                        Type = EndpointTypes.DirectSharePointDocumentLibrary,
                         Properties = JsonConvert.SerializeObject(mapProperties)
                     }
                 },
@@ -519,7 +514,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // the whole tree instead of applying changes.
             DeltaResponse delta = new DeltaResponse
             {
-                DeltaType = DeltaType.Initial,
+                DeltaType = DeltaType.Full,
                 DeltaSyncRootId = syncRootId,
                 DeltaToken = string.Empty
             };
@@ -547,9 +542,9 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 requestMessage,
                 cacheLifetime: _httpCacheLifetime,
                 cacheSession: default,
-                cacheId: default);
+                telemetryCategoryResourceId: default);
 
-            await ThrowIfHttpFailed(allChannelsResponse, Result: true);
+            await ThrowIfHttpFailed(allChannelsResponse);
 
             foreach (Channel channel in JsonConvert.DeserializeObject<ChannelsResponse<Channel>>(await allChannelsResponse.Content.ReadAsStringAsync()).Value)
             {
@@ -592,7 +587,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     Id = channel.Id,
                     ParentId = RootNode.Id,
                     Path = $"/{channel.DisplayName.SanitisePath()}",
-                    NodeType = NodeType.SyncRootSharedWithMe,
+                    NodeType = NodeType.RemoteLink,
                     RemoteLink = remoteLinkGenerator?.GetRemoteLink(),
                     CreatedTime = DateTimeOffset.Parse(channel.CreatedDateTime).DateTimeToISO(),
                     ModifiedTime = DateTimeOffset.Parse(channel.CreatedDateTime).DateTimeToISO(),

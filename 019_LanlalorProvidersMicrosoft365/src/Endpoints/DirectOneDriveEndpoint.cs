@@ -5,15 +5,10 @@ using Lanlalor.Providers.Microsoft365.Helpers;
 using Lanlalor.Providers.Microsoft365.Models;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
-using Lanlalor.Providers.Microsoft365.Models.Routes;
-using Lanlalor.Providers.Microsoft365.Models.SPO;
-using Lanlalor.Providers.Microsoft365.MyMicrosoft;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Attributes;
-using Lanlalor.Providers.Types.BifrostMessageHandlers;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Exceptions;
-using Lanlalor.Providers.Types.Helpers;
 using Lanlalor.Providers.Types.Streams;
 using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json;
@@ -149,7 +144,7 @@ public class DirectOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectOneDrivePro
         // an access failure instead of failing later on a null.
         if (string.IsNullOrEmpty(drive?.Root?.Id))
         {
-            throw new ProviderException(ProviderError.access_failure, "'GetMeDriveResponse' response is empty");
+            throw new ProviderException(ProviderError.InvalidCloudDriveMapping, "'GetMeDriveResponse' response is empty");
         }
 
         // No SharePoint user id is passed for the user's own drive.
@@ -178,7 +173,7 @@ public class DirectOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectOneDrivePro
         {
             remoteRootId = _appliedProperties.SubTreeRootId;
             remoteRootUrl = new RemoteLinkGenerator().AsSubTreeRootUrl(drive.Root.WebUrl, _appliedProperties.SubTreeRootId).GetRemoteLink();
-            driveConfig.DriveFeatures |= DriveFeatures.HasTreeEquivalentStreams;
+            driveConfig.DriveFeatures |= DriveFeatures.SubTreeDrive;
 
             Log?.Debug(CloudDriveContext,
                 "Detected sub-tree endpoint mapping. Mapping results will be: rootId={0}, rootUrl={1}",
@@ -198,7 +193,7 @@ public class DirectOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectOneDrivePro
             remoteRootId = driveItem?.Id;
             deepLinkId = driveItem?.Id;
             remoteRootUrl = new RemoteLinkGenerator().AsSubPathRootUrl(drive.Root.WebUrl, _appliedProperties.DeepLinkFolderPath).GetRemoteLink();
-            driveConfig.DriveFeatures |= DriveFeatures.HasTreeEquivalentStreams;
+            driveConfig.DriveFeatures |= DriveFeatures.SubTreeDrive;
 
             Log?.Debug(CloudDriveContext,
                 "Detected deep-link endpoint mapping. Mapping results will be: deepLink={0}, rootId={1}, rootUrl={2}",
@@ -236,7 +231,7 @@ public class DirectOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectOneDrivePro
     {
         var response = await GetMeDriveResponse();
         await ThrowIfHttpFailed(response);
-        return new ProviderResult<ProviderError>(ProviderError.success);
+        return new ProviderResult<ProviderError>(ProviderError.Success);
     }
 
     /// <summary>

@@ -4,14 +4,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Lanlalor.Providers.Common.Helpers;
-using Lanlalor.Providers.Common.Http;
-using Lanlalor.Providers.Common.Http.Middlewares;
 using Lanlalor.Providers.Common.Results;
 using Lanlalor.Providers.Microsoft365.Enums;
 using Lanlalor.Providers.Microsoft365.Extensions;
 using Lanlalor.Providers.Microsoft365.Helpers;
-using Lanlalor.Providers.Microsoft365.Http.Clients.AAD;
-using Lanlalor.Providers.Microsoft365.Http.Clients.Exceptions;
 using Lanlalor.Providers.Microsoft365.Models;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
@@ -20,14 +16,13 @@ using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Attributes;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Exceptions;
-using Lanlalor.Providers.Types.Exceptions.Http;
 using Lanlalor.Providers.Types.Streams;
 using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json;
 
 namespace Lanlalor.Providers.Microsoft365.Endpoints;
 
-[EndpointType(EndpointTypes.SPO)]
+[EndpointType(EndpointTypes.DirectSharePointDocumentLibrary)]
 [HttpClientRequired]
 public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<DirectSharePointDocumentLibraryProperties>
 {
@@ -58,7 +53,7 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
         if (!Uri.IsWellFormedUriString(mappingProperties.Url, UriKind.Absolute))
         {
             Log?.Error(CloudDriveContext, "Not supported mapping URL '{0}'", nameof(SetupMappingProperties), mappingProperties.Url);
-            throw new ProviderException(ProviderError.http_bad_request, "Invalid mapping URL");
+            throw new ProviderException(ProviderError.InvalidInput, "Invalid mapping URL");
         }
 
         if (!string.IsNullOrEmpty(mappingProperties.DeepLinkFolderPath))
@@ -171,7 +166,7 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
             Log?.Warning(CloudDriveContext, "Canary for doclib '{0}' is succeeded, but drive not found in site. Unexpected state for mapping", nameof(MapCloudDrive), _appliedProperties.Url);
             // Reaching this line means the library itself answered successfully but no drive in
             // the site matched its URL, so the URL is reported as an invalid parameter.
-            throw new ProviderException(ProviderError.invalid_parameter, _appliedProperties.Url);
+            throw new ProviderException(ProviderError.InvalidInput, _appliedProperties.Url);
         }
 
         SPOUrlHelper spoUrlHelper = new SPOUrlHelper(drive.Root.WebUrl);
@@ -209,7 +204,7 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
             //Check if subroot and update syncroot and remotelink
             syncRootId = _appliedProperties.SubTreeRootId;
             remoteLink = new RemoteLinkGenerator().AsSubTreeRootUrl(drive.Root.WebUrl, _appliedProperties.SubTreeRootId).GetRemoteLink();
-            driveConfig.DriveFeatures |= DriveFeatures.RemoteRootNotDriveRoot;
+            driveConfig.DriveFeatures |= DriveFeatures.SubTreeDrive;
             Log?.Debug(
                 CloudDriveContext, 
                 "Detected sub-tree endpoint mapping. Mapping results will be: rootId={0}, rootUrl={1}", 
@@ -225,7 +220,7 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
             syncRootId = driveItem.Id;
             deepLinkId = driveItem.Id;
             remoteLink = new RemoteLinkGenerator().AsSubPathRootUrl(drive.Root.WebUrl, _appliedProperties.DeepLinkFolderPath).GetRemoteLink();
-            driveConfig.DriveFeatures |= DriveFeatures.RemoteRootNotDriveRoot;
+            driveConfig.DriveFeatures |= DriveFeatures.SubTreeDrive;
             Log?.Debug(
                 CloudDriveContext, 
                 "Detected deep-link endpoint mapping. Mapping results will be: deepLink={0}, rootId={1}, rootUrl={2}", 
@@ -256,7 +251,7 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
         // The canary reuses the site drive query with the properties applied by the last
         // MapCloudDrive, so it needs a prior mapping.
         await ThrowIfHttpFailed(response);
-        return new ProviderResult<ProviderError>(ProviderError.success);
+        return new ProviderResult<ProviderError>(ProviderError.Success);
     }
 
     public override async Task<ProviderResult<SubscribeResponse>> SubscribeResource(string webHookUrl, int durationSeconds, string clientData)
@@ -311,7 +306,7 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
         var driveCapabilities = new CloudDriveCapabilities
         {
             CheckOutCapability = capabilities?.ForceCheckout == true 
-                ? CloudDriveCheckOutCapability.CheckOutFirst 
+                ? CloudDriveCheckOutCapability.Mandatory 
                 : CloudDriveCheckOutCapability.None,
             CoAuthAllowed = capabilities?.ForceCheckout != true
         };

@@ -28,7 +28,7 @@ using HttpClientWrapper = Lanlalor.Providers.Types.HttpClientWrapper;
 
 namespace Lanlalor.Providers.Microsoft365.Endpoints;
 
-[EndpointType(EndpointTypes.MicrosoftDirectDocumentLibrary)]
+[EndpointType(EndpointTypes.DirectSharePointSite)]
 [HttpClientRequired]
 public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectSharePointSiteProperties>
 {
@@ -67,7 +67,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
         {
             Log?.Error(CloudDriveContext, "Not supported mapping URL '{0}'", nameof(SetupMappingProperties),
                 mappingProperties.Url);
-            throw new ProviderException(ProviderError.InvalidArgument, "Invalid mapping URL");
+            throw new ProviderException(ProviderError.InvalidInput, "Invalid mapping URL");
         }
         // The HTTP cache is kept at 90% of the delta cache lifetime so a fresh delta is never
         // built from HTTP responses older than the delta it replaces; 600 seconds gives an HTTP
@@ -204,7 +204,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
             Id = rootId,
             ParentId = "",
             Path = "/",
-            NodeType = NodeType.Root,
+            NodeType = NodeType.VirtualDirectory,
             CreatedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
             ModifiedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
             Deleted = false
@@ -212,7 +212,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
 
         var driveCapabilities = new CloudDriveCapabilities
         {
-            CheckOutCapability = CloudDriveCheckOutCapability.NoCheckOut,
+            CheckOutCapability = CloudDriveCheckOutCapability.Prohibited,
             CoAuthAllowed = false
         };
 
@@ -239,20 +239,20 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
         if (!remoteLinkParser.IsRemoteLink())
         {
             Log?.Error(CloudDriveContext, "Not supported remote link '{0}'", nameof(RemoteLinkToMapping), remoteLink);
-            throw new ProviderException(ProviderError.InvalidArgument, "Not supported remote link");
+            throw new ProviderException(ProviderError.InvalidInput, "Not supported remote link");
         }
 
         Log?.Debug(CloudDriveContext, "Getting mapping information for {0}", nameof(RemoteLinkToMapping), remoteLink);
 
         RemoteLinkMapping remoteLinkMapping = null;
 
-        if (remoteLinkParser.GetEndpointType() == EndpointTypes.MicrosoftDocumentLibrary)
+        if (remoteLinkParser.GetEndpointType() == EndpointTypes.DirectSharePointDocumentLibrary)
         {
             var url = remoteLinkParser.GetParam("url");
 
             var cloudDriveTypeData = new CloudDriveTypeData
             {
-                Type = EndpointTypes.MicrosoftDocumentLibrary,
+                Type = EndpointTypes.DirectSharePointDocumentLibrary,
                 Properties = JsonConvert.SerializeObject(new DirectSharePointDocumentLibraryProperties
                 {
                     Url = url
@@ -269,7 +269,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
                 DeepLinkId = null
             };
         }
-        else if (remoteLinkParser.GetEndpointType() == EndpointTypes.MicrosoftDirectDocumentLibrary)
+        else if (remoteLinkParser.GetEndpointType() == EndpointTypes.DirectSharePointSite)
         {
             var url = remoteLinkParser.GetParam("url");
             var siteId = remoteLinkParser.GetParam("siteId");
@@ -300,7 +300,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
             var isIncludeSubSitesDisabled = _appliedProperties.HierarchyType == DynamicSPOHierarchyTypes.Flat;
             var cloudDriveTypeData = new CloudDriveTypeData
             {
-                Type = EndpointTypes.MicrosoftDirectDocumentLibrary,
+                Type = EndpointTypes.DirectSharePointSite,
                 Properties = JsonConvert.SerializeObject(new DirectSharePointSiteProperties
                 {
                     DeltaCacheInstanceLifetimeInSeconds = _appliedProperties.DeltaCacheInstanceLifetimeInSeconds,
@@ -330,7 +330,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
         {
             Log?.Error(CloudDriveContext, "Not supported drive type {0} is requested by remote link '{1}'",
                 nameof(RemoteLinkToMapping), remoteLinkParser.GetEndpointType(), remoteLink);
-            throw new ProviderException(ProviderError.InvalidArgument, "Not supported drive type");
+            throw new ProviderException(ProviderError.InvalidInput, "Not supported drive type");
         }
 
         return new ProviderResult<RemoteLinkMapping>(remoteLinkMapping);
@@ -372,7 +372,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
 
         var delta = new DeltaResponse
         {
-            DeltaType = DeltaType.Reset,
+            DeltaType = DeltaType.Full,
             DeltaSyncRootId = syncRootId,
             DeltaToken = ""
         };
@@ -562,7 +562,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
             Id = spoSite.UniqueId,
             ParentId = RootNode.Id,
             Path = siteName,
-            NodeType = NodeType.Container,
+            NodeType = NodeType.RemoteLink,
             RemoteLink = remoteLink.GetRemoteLink(),
             CreatedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
             ModifiedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
@@ -587,7 +587,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
         };
 
         var cmd = $"{_sPOUrlHelper.GetSitePathFromSiteUrl()}/_api/v2.0/drives?$expand=root($select=weburl)&$select=id,name,createddatetime,lastmodifieddatetime";
-        var (response, children) = await GetSharepointClient(_sPOUrlHelper.Url).GetAllPagesAsync<Drive>(HttpTelemetryCategory.List,cmd, ShutdownCancellationTokenSource.Token, 999, HttpCacheLifetime, logFunc, optimisticETag: true);
+        var (response, children) = await GetSharepointClient(_sPOUrlHelper.Url).GetAllPagesAsync<Drive>(HttpTelemetryCategory.List,cmd, ShutdownCancellationTokenSource.Token, 999, HttpCacheLifetime, logFunc);
 
         if (!_spoSitesOptimisationEnabled)
         {
@@ -636,7 +636,7 @@ public class DirectSharePointSiteEndpoint : ConvergeMicrosoft365Endpoint<DirectS
                 Id = d.Id,
                 ParentId = RootNode.Id,
                 Path = documentLibraryName,
-                NodeType = NodeType.Container,
+                NodeType = NodeType.RemoteLink,
                 RemoteLink = remoteLink?.GetRemoteLink(),
                 CreatedTime = ((DateTimeOffset)d.CreatedDateTime).DateTimeToISO(),
                 ModifiedTime = ((DateTimeOffset)d.LastModifiedDateTime).DateTimeToISO(),

@@ -5,15 +5,10 @@ using Lanlalor.Providers.Microsoft365.Helpers;
 using Lanlalor.Providers.Microsoft365.Models;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
-using Lanlalor.Providers.Microsoft365.Models.Routes;
-using Lanlalor.Providers.Microsoft365.Models.SPO;
-using Lanlalor.Providers.Microsoft365.MyMicrosoft;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Attributes;
-using Lanlalor.Providers.Types.BifrostMessageHandlers;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Exceptions;
-using Lanlalor.Providers.Types.Helpers;
 using Lanlalor.Providers.Types.Streams;
 using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json;
@@ -59,7 +54,7 @@ public class DirectSharedOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectShare
                 "Not supported mapping properties: Email and MSGraphUserDriveBasePath are empty",
                 nameof(SetupMappingProperties));
 
-            throw new ProviderException(ProviderError.missing_mapping_properties, "Invalid mapping properties");
+            throw new ProviderException(ProviderError.InvalidMappingProperties, "Invalid mapping properties");
         }
 
         if (!string.IsNullOrEmpty(mappingProperties.DeepLinkFolderPath))
@@ -163,7 +158,7 @@ public class DirectSharedOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectShare
 
         if (string.IsNullOrEmpty(drive?.Root?.Id))
         {
-            throw new ProviderException(ProviderError.access_failure, "'GetSharedDriveResponse' response is empty");
+            throw new ProviderException(ProviderError.InvalidCloudDriveMapping, "'GetSharedDriveResponse' response is empty");
         }
 
         // Both branches repeat the priority used in GetSharedDriveResponse, so that the lookup and
@@ -207,7 +202,7 @@ public class DirectSharedOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectShare
         {
             remoteRootId = _appliedProperties.SubTreeRootId;
             remoteRootUrl = new RemoteLinkGenerator().AsSubTreeRootUrl(drive.Root.WebUrl, _appliedProperties.SubTreeRootId).GetRemoteLink();
-            driveConfig.DriveFeatures |= DriveFeatures.HasTreeEquivalentStreams;
+            driveConfig.DriveFeatures |= DriveFeatures.SubTreeDrive;
 
             Log?.Debug(CloudDriveContext,
                 "Detected sub-tree endpoint mapping. Mapping results will be: rootId={0}, rootUrl={1}",
@@ -226,7 +221,7 @@ public class DirectSharedOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectShare
             remoteRootId = driveItem.Id;
             deepLinkId = driveItem.Id;
             remoteRootUrl = new RemoteLinkGenerator().AsSubPathRootUrl(drive.Root.WebUrl, _appliedProperties.DeepLinkFolderPath).GetRemoteLink();
-            driveConfig.DriveFeatures |= DriveFeatures.HasTreeEquivalentStreams;
+            driveConfig.DriveFeatures |= DriveFeatures.SubTreeDrive;
 
             Log?.Debug(CloudDriveContext,
                 "Detected deep-link endpoint mapping. Mapping results will be: deepLink={0}, rootId={1}, rootUrl={2}",
@@ -262,7 +257,7 @@ public class DirectSharedOneDriveEndpoint : BaseMicrosoft365Endpoint<DirectShare
     {
         var response = await GetSharedDriveResponse();
         await ThrowIfHttpFailed(response);
-        return new ProviderResult<ProviderError>(ProviderError.success);
+        return new ProviderResult<ProviderError>(ProviderError.Success);
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using Lanlalor.Providers.Common.Extensions;
 using Lanlalor.Providers.Common.Helpers;
 using Lanlalor.Providers.Common.Interfaces;
-using Lanlalor.Providers.Common.ModelExtensions;
 using Lanlalor.Providers.Common.Models;
 using Lanlalor.Providers.Common.Results;
 using Lanlalor.Providers.Common.Services;
@@ -14,7 +13,6 @@ using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Attributes;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Exceptions;
-using Lanlalor.Providers.Types.Interfaces;
 using Lanlalor.Providers.Types.Models;
 using Lanlalor.Providers.Types.Streams;
 using Microsoft.Extensions.Caching.Memory;
@@ -25,7 +23,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints;
 /// <summary>
 /// An endpoint that maps a collection of user defined virtual drives with arbitrary endpoint types.
 /// </summary>
-[EndpointType(EndpointTypes.CustomDynamic)]
+[EndpointType(EndpointTypes.DynamicCustom)]
 [HttpClientRequired]
 public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomProperties>
 {
@@ -68,13 +66,13 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
         if (string.IsNullOrEmpty(MappingId))
         {
             Log.Warning(CloudDriveContext, "The custom drive should have defined mapping ID", nameof(SetupMappingProperties));
-            throw new ProviderException(ProviderError.InvalidArgument);
+            throw new ProviderException(ProviderError.InvalidInput);
         }
 
         if (mappingProperties.Drives == null || mappingProperties.Drives.Count == 0)
         {
             Log.Warning(CloudDriveContext, "The custom drive policy does not have any drives configured", nameof(SetupMappingProperties));
-            throw new ProviderException(ProviderError.InvalidArgument);
+            throw new ProviderException(ProviderError.InvalidInput);
         }
 
         // Update hashed drive ids from folder name
@@ -95,7 +93,7 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
     /// <returns>Gets the default drive config.</returns>
     private static DriveConfig GetDefaultDriveConfig() => new()
     {
-        DriveFeatures = DriveFeatures.Default,
+        DriveFeatures = DriveFeatures.None,
         FileSystemCaseHandling = FileSystemCaseHandling.CaseSensitive,
         UploadExclusions = null,
         AllowedOperations = SPOPermissionHelper.AllowReadOnly()
@@ -151,7 +149,7 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
         // A success status with no user id in the body is still treated as a failed mapping.
         if (string.IsNullOrEmpty(me?.Id))
         {
-            throw new ProviderException(ProviderError.NotFoundRemote, $"'{nameof(GetMeResponse)}' response is empty");
+            throw new ProviderException(ProviderError.NotFound, $"'{nameof(GetMeResponse)}' response is empty");
         }
 
         // Create root node
@@ -171,7 +169,7 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
             Id = rootId,
             ParentId = "",
             Path = "/",
-            NodeType = NodeType.VirtualFolder,
+            NodeType = NodeType.VirtualDirectory,
             CreatedTime = M365ProviderConstants.DefaultDateTimeOffset.DateTimeToISO(),
             ModifiedTime = M365ProviderConstants.DefaultDateTimeOffset.DateTimeToISO(),
             Deleted = false,
@@ -179,7 +177,7 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
 
         var capabilities = new CloudDriveCapabilities
         {
-            CheckOutCapability = CloudDriveCheckOutCapability.Disabled,
+            CheckOutCapability = CloudDriveCheckOutCapability.Prohibited,
             CoAuthAllowed = false
         };
 
@@ -243,7 +241,7 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
     {
         var delta = new DeltaResponse
         {
-            DeltaType = DeltaType.Root,
+            DeltaType = DeltaType.Full,
             DeltaSyncRootId = syncRootId,
             DeltaToken = string.Empty
         };
@@ -391,7 +389,7 @@ public class DynamicCustomEndpoint : ConvergeMicrosoft365Endpoint<DynamicCustomP
                 Id = drive.Id,
                 ParentId = RootNode.Id,
                 Path = "/" + drive.FolderName,
-                NodeType = NodeType.Folder,
+                NodeType = NodeType.Directory,
                 RemoteLink = new RemoteLinkGenerator().AsCustomDriveFolderRemoteLink(drive.Id).GetRemoteLink(),
                 CreatedTime = M365ProviderConstants.DefaultDateTimeOffset.DateTimeToISO(),
                 ModifiedTime = M365ProviderConstants.DefaultDateTimeOffset.DateTimeToISO(),

@@ -12,19 +12,17 @@ using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json;
 using Microsoft.Extensions.Http;
 using Lanlalor.Providers.Common.Constants;
+using Lanlalor.Providers.Common.Extensions;
 using Lanlalor.Providers.Common.Helpers;
 using Lanlalor.Providers.Common.Interfaces;
 using Lanlalor.Providers.Common.Models;
 using Lanlalor.Providers.Common.Services;
-using Lanlalor.Providers.Microsoft365.CanaryChecks;
 using Lanlalor.Providers.Microsoft365.Constants;
 using Lanlalor.Providers.Microsoft365.Enums;
-using Lanlalor.Providers.Microsoft365.ErrorHandlers;
 using Lanlalor.Providers.Microsoft365.Extensions;
 using Lanlalor.Providers.Microsoft365.Helpers;
 using Lanlalor.Providers.Microsoft365.Models;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
-using Lanlalor.Providers.Microsoft365.Models.Enums;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
 using Lanlalor.Providers.Types.Attributes;
 using Lanlalor.Providers.Types.Streams;
@@ -34,7 +32,7 @@ using Lanlalor.Providers.Types.Models;
 namespace Lanlalor.Providers.Microsoft365.Endpoints;
 
 [HttpClientRequired]
-[EndpointType(EndpointTypes.Microsoft365Teams)]
+[EndpointType(EndpointTypes.DynamicMicrosoftTeams)]
 public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<DynamicMicrosoftTeamsProperties>
 {
     private Node RootNode { get; set; }
@@ -66,7 +64,7 @@ public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<Dynami
         return new DriveConfig
         {
             DriveFeatures = DriveFeatures.AllowRead,
-            FileSystemCaseHandling = FileSystemCaseHandling.Preserve,
+            FileSystemCaseHandling = FileSystemCaseHandling.KeepCase,
             UploadExclusions = null,
             AllowedOperations = SPOPermissionHelper.AllowReadOnly()
         };
@@ -157,7 +155,7 @@ public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<Dynami
         // id, context URL and drive resource id all derive from this value.
         if (string.IsNullOrEmpty(graphMe?.Id))
         {
-            throw new ProviderException(ProviderError.unexpected_response_data, $"'{nameof(GetMeResponse)}' response is empty");
+            throw new ProviderException(ProviderError.UnexpectedResponseType, $"'{nameof(GetMeResponse)}' response is empty");
         }
         
         // The root id and context URL are both built from the user's Graph id, so they stay stable
@@ -208,12 +206,67 @@ public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<Dynami
     public override async Task<ProviderResult<ProviderError>> RunCanary()
     {
         var response = await GetTeamPresenceResponse();
-        // Unexpected status codes do not throw here, so the canary reports success for any
-        // response that ThrowIfHttpFailed accepts.
-        await ThrowIfHttpFailed(response, throwOnUnexpectedStatusCode: false);
+        // The canary is not run again from inside itself, so a failed status throws directly.
+        await ThrowIfHttpFailed(response, checkCanary: false);
 
         // If not forbidden, it might be a code != 200 (OK)
-        return new ProviderResult<ProviderError>(ProviderError.success);
+        return new ProviderResult<ProviderError>(ProviderError.Success);
+    }
+
+    /// <summary>
+    /// Lists the teams the user is joined to as remote links under the root; each link maps to a
+    /// DirectMicrosoftTeam drive through RemoteLinkToMapping.
+    /// </summary>
+    public override async Task<ProviderResult<DeltaResponse>> RequestVirtualDelta(string syncRootId, string deltaToken)
+    {
+        var deltaHelper = new VirtualDeltaHelper(Log, CloudDriveContext, false);
+        if (_deltaCacheHandler.IsValid())
+        {
+            Log?.Debug(CloudDriveContext, "Result returned from cache", nameof(RequestVirtualDelta));
+            var cachedResult = _deltaCacheHandler.Retrieve();
+            deltaHelper.Deduplicate(cachedResult);
+            return new ProviderResult<DeltaResponse>(cachedResult);
+        }
+
+        var delta = new DeltaResponse
+        {
+            DeltaType = DeltaType.Full,
+            DeltaSyncRootId = syncRootId,
+            DeltaToken = string.Empty
+        };
+        delta.DeltaNodes.Add(RootNode);
+
+        var (response, teams) = await GraphClient.GetAllPagesAsync<Team>(HttpTelemetryCategory.CloudDrive,
+            "v1.0/me/joinedTeams?$select=id,displayName,description,isArchived,createdDateTime", ShutdownCancellationTokenSource.Token,
+            cacheLifetime: HttpCacheLifetime);
+        await ThrowIfHttpFailed(response);
+
+        foreach (var team in teams.Value)
+        {
+            ThrowIfShutdownRequested();
+            if (team.IsArchived && !_appliedProperties.IsShowArchivedTeamsEnabled)
+            {
+                Log?.Debug(CloudDriveContext, "The team {0} ({1}) is archived and will not be shown as the settings is configured not to", nameof(RequestVirtualDelta), team.Id, team.DisplayName);
+                continue;
+            }
+
+            var createdTime = string.IsNullOrEmpty(team.CreatedDateTime) ? M365ProviderConstants.DefaultDateTimeOffset : DateTimeOffset.Parse(team.CreatedDateTime);
+            delta.DeltaNodes.Add(new Node
+            {
+                Id = team.Id,
+                ParentId = RootNode.Id,
+                Path = $"/{team.DisplayName.SanitisePath()}",
+                NodeType = NodeType.RemoteLink,
+                RemoteLink = new RemoteLinkGenerator().AsMicrosoftTeamRemoteLink(team.Id).GetRemoteLink(),
+                CreatedTime = createdTime.DateTimeToISO(),
+                ModifiedTime = createdTime.DateTimeToISO(),
+                Deleted = false
+            });
+        }
+
+        deltaHelper.Deduplicate(delta);
+        await _deltaCacheHandler.Update(delta);
+        return new ProviderResult<DeltaResponse>(delta);
     }
 
     public override async Task<ProviderResult<RemoteLinkMapping>> RemoteLinkToMapping(string remoteLink)
@@ -223,15 +276,15 @@ public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<Dynami
         if (!parser.IsRemoteLink())
         {
             Log?.Error(CloudDriveContext, "Not supported remote link '{0}'", nameof(RemoteLinkToMapping), remoteLink);
-            throw new ProviderException(ProviderError.no_supported_remote_link, "Not supported remote link");
+            throw new ProviderException(ProviderError.InvalidInput, "Not supported remote link");
         }
 
         // The link must point at the Teams root type; it is then remapped to the single-team type
         // below.
-        if (parser.GetEndpointType() != EndpointTypes.Microsoft365Teams)
+        if (parser.GetEndpointType() != EndpointTypes.DynamicMicrosoftTeams)
         {
             Log?.Error(CloudDriveContext, "Not supported drive type {0} is requested by remote link '{1}'", nameof(RemoteLinkToMapping), parser.GetEndpointType(), remoteLink);
-            throw new ProviderException(ProviderError.no_supported_remote_link, "Not supported drive type");
+            throw new ProviderException(ProviderError.InvalidInput, "Not supported drive type");
         }
 
         Log?.Debug(CloudDriveContext, "Getting mapping information for {0}", nameof(RemoteLinkToMapping), remoteLink);
@@ -239,7 +292,7 @@ public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<Dynami
         var cloudTypeData =
             new CloudDriveTypeData
             {
-                Type = EndpointTypes.Microsoft365SiteTeam,
+                Type = EndpointTypes.DirectMicrosoftTeam,
             };
 
         // If the link has no teamId, the null value is serialized as is; no check is made here.

@@ -17,7 +17,6 @@ using Lanlalor.Providers.Microsoft365.Models.Bifrost;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Attributes;
-using Lanlalor.Providers.Types.Bifrost.ProviderContracts;
 using Lanlalor.Providers.Types.Enums;
 using Lanlalor.Providers.Types.Exceptions;
 using Lanlalor.Providers.Types.Models;
@@ -104,7 +103,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             return new DriveConfig
             {
                 DriveFeatures = DriveFeatures.FullTreeTraversal,
-                FileSystemCaseHandling = FileSystemCaseHandling.Insensitive,
+                FileSystemCaseHandling = FileSystemCaseHandling.CaseInsensitive,
                 UploadExclusions = null,
                 AllowedOperations = SPOPermissionHelper.AllowReadOnly(),
             };
@@ -192,7 +191,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 Id = rootId,
                 ParentId = "",
                 Path = "/",
-                NodeType = NodeType.VirtualFolder,
+                NodeType = NodeType.VirtualDirectory,
                 CreatedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
                 ModifiedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
                 Deleted = false
@@ -200,7 +199,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
             var capabilities = new CloudDriveCapabilities()
             {
-                CheckOutCapability = CloudDriveCheckOutCapability.WhenRequired,
+                CheckOutCapability = CloudDriveCheckOutCapability.Optional,
                 CoAuthAllowed = false,
             };
 
@@ -333,7 +332,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
             // Every uncached call is reported as an initial get with an empty token, so the client
             // always receives the full set of shortcuts instead of changes.
-            var delta = new DeltaResponse { DeltaType = DeltaType.InitialGet, DeltaSyncRootId = syncRootId, DeltaToken = "" };
+            var delta = new DeltaResponse { DeltaType = DeltaType.Full, DeltaSyncRootId = syncRootId, DeltaToken = "" };
             // The root virtual folder is added first so that every shortcut node, whose ParentId
             // is the root id, has its parent in the same delta.
             delta.DeltaNodes.Add(RootNode);
@@ -347,7 +346,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             };
 
             var (response, searchResultHits) = await GraphClient.SearchAsync<ListItem>(HttpTelemetryCategory.Delta, requestBody);
-            await ThrowIfHttpFailed(response, traceResponse: true);
+            await ThrowIfHttpFailed(response);
             foreach (var hit in searchResultHits)
             {
                 // Each hit costs a Graph round trip, so shutdown is checked per item to stop long
@@ -380,7 +379,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     Id = driveItem.Id,
                     ParentId = RootNode.Id,
                     Path = nodePath,
-                    NodeType = NodeType.VirtualShortcut,
+                    NodeType = NodeType.RemoteLink,
                     RemoteLink = remoteLinkGenerator.GetRemoteLink(),
                     CreatedTime = DateTimeHelpers.DateTimeToISO(driveItem.CreatedDateTime),
                     ModifiedTime = DateTimeHelpers.DateTimeToISO(driveItem.LastModifiedDateTime),
@@ -415,7 +414,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             var response = await GetSharepointClient(driveItemSpoHelper.Url).GetAsync(HttpTelemetryCategory.Delta,
                 $"{driveItemSpoHelper.Url}/_api/v2.0/drives/{driveItem.RemoteItem.ParentReference.DriveId}/items/{driveItem.RemoteItem.Id}?$select=sharepointids,weburl");
 
-            await ThrowIfHttpFailed(response, traceResponse: true);
+            await ThrowIfHttpFailed(response);
             var odDriveItem = JsonConvert.DeserializeObject<DriveItem>(await response.Content.ReadAsStringAsync());
 
             // A target without SharePoint ids cannot yield a library URL or a site-based drive
@@ -477,7 +476,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // item within that window do not reach Graph. An HTTP failure still throws instead of
             // returning null.
             var response = await GraphClient.GetAsync(HttpTelemetryCategory.Delta, urlPath, HttpCacheLifetime);
-            await ThrowIfHttpFailed(response, traceResponse: true);
+            await ThrowIfHttpFailed(response);
 
             var listItem = JsonConvert.DeserializeObject<ListItem>(await response.Content.ReadAsStringAsync());
 

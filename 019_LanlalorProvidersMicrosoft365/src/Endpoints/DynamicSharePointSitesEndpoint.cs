@@ -1,4 +1,3 @@
-using Lanlalor.Providers.Common;
 using Lanlalor.Providers.Common.Constants;
 using Lanlalor.Providers.Common.Extensions;
 using Lanlalor.Providers.Common.Helpers;
@@ -30,7 +29,7 @@ using System.Net.Http.Headers;
 namespace Lanlalor.Providers.Microsoft365.Endpoints
 {
     [HttpClientRequired]
-    [EndpointType(EndpointTypes.SharedSites)]
+    [EndpointType(EndpointTypes.DynamicSharePointSites)]
     public class DynamicSharePointSitesEndpoint : ConvergeMicrosoft365Endpoint<DynamicSharePointSitesProperties>
     {
         private Node RootNode { get; set; }
@@ -119,7 +118,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             return new DriveConfig
             {
                 DriveFeatures = DriveFeatures.ReadOnly,
-                FileSystemCaseHandling = FileSystemCaseHandling.Insensitive,
+                FileSystemCaseHandling = FileSystemCaseHandling.CaseInsensitive,
                 UploadExclusions = null,
                 AllowedOperations = SPOPermissionHelper.AllowReadOnly()
             };
@@ -146,7 +145,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
             if (string.IsNullOrEmpty(site?.Id))
             {
-                throw new ProviderException(ProviderError.invalidResponse, "'GetRootSiteResponse' response is empty");
+                throw new ProviderException(ProviderError.UnexpectedResponseType, "'GetRootSiteResponse' response is empty");
             }
 
             var rootId = new RemoteIdGenerator().AsSharePointSitesRootId(site.Id).GetId();
@@ -217,7 +216,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             var response = await GetRootSiteResponse();
             await ThrowIfHttpFailed(response, null, false);
 
-            return new ProviderResult<ProviderError>(ProviderError.none);
+            return new ProviderResult<ProviderError>(ProviderError.Success);
         }
 
         public override async Task<ProviderResult<RemoteLinkMapping>> RemoteLinkToMapping(string remoteLink)
@@ -226,22 +225,22 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
             if (!remoteLinkParser.IsRemoteLink())
             {
-                Log?.Error(CloudDriveContext, "Not supported remote link '{0}'", remoteLink);
-                throw new ProviderException(ProviderError.invalidRemoteLink, "Not supported remote link");
+                Log?.Error(CloudDriveContext, "Not supported remote link '{0}'", nameof(RemoteLinkToMapping), remoteLink);
+                throw new ProviderException(ProviderError.InvalidInput, "Not supported remote link");
             }
 
-            if (remoteLinkParser.GetEndpointType() != EndpointTypes.SharedSite)
+            if (remoteLinkParser.GetEndpointType() != EndpointTypes.DirectSharePointSite)
             {
-                Log?.Error(CloudDriveContext, "Not supported drive type {0} is requested by remote link '{1}'",
+                Log?.Error(CloudDriveContext, "Not supported drive type {0} is requested by remote link '{1}'", nameof(RemoteLinkToMapping),
                     remoteLinkParser.GetEndpointType(), remoteLink);
-                throw new ProviderException(ProviderError.invalidRemoteLink, "Not supported drive type");
+                throw new ProviderException(ProviderError.InvalidInput, "Not supported drive type");
             }
 
-            Log?.Debug(CloudDriveContext, "Getting mapping information for {0}", remoteLink);
+            Log?.Debug(CloudDriveContext, "Getting mapping information for {0}", nameof(RemoteLinkToMapping), remoteLink);
             
             var driveTypeData = new CloudDriveTypeData
             {
-                Type = EndpointTypes.SharedSite
+                Type = EndpointTypes.DirectSharePointSite
             };
 
             var remoteLinkUrl = remoteLinkParser.GetParam("url");
@@ -260,7 +259,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                 // Throw an error as this mapping is not valid
                 if(!await _spoSiteHelper.CheckRemoteLinkSiteEligibility(GetSharepointClient(new Uri(internalSite.WebUrl)), internalSite))
                 {
-                    throw new ProviderException(ProviderError.mappingSiteLockedOrNoDocsLibsReturn0ItemsFolder, "Site Locked or No Doc Libs and SubSite so showing 0 items folder"); 
+                    throw new ProviderException(ProviderError.IsLockedSite, "Site Locked or No Doc Libs and SubSite so showing 0 items folder"); 
                 }
             }
             
@@ -346,7 +345,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             {
                 Log?.Debug(CloudDriveContext,
                     "Excluding sites is not yet implemented but exclusions have been found");
-                Log?.Trace(CloudDriveContext, "Excluding sites: '{0}'", string.Join(", ", _appliedProperties.SiteExclusions.Select(x=>x.Url)));
+                Log?.Trace(CloudDriveContext, "Excluding sites: '{0}'", nameof(RequestVirtualDelta), string.Join(", ", _appliedProperties.SiteExclusions.Select(x=>x.Url)));
             }
             // ENDSITE Exclusions Add
 
@@ -378,7 +377,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     GetSharepointClient(_defaultSiteBaseUrl!),
                     500, startingRow);
 
-                Log?.Debug(CloudDriveContext, "Retrieved {0} rows starting from {1} of {2}",
+                Log?.Debug(CloudDriveContext, "Retrieved {0} rows starting from {1} of {2}", nameof(RequestVirtualDelta),
                     500, startingRow,
                     searchResults?.PrimaryQueryResult?.RelevantResults?.TotalRows ?? 0);
                 if (_spoSiteHelper.HasSites(searchResults))
@@ -420,7 +419,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                         if (spoUrlHelper.IsSPOSiteExcluded(_appliedProperties.SiteExclusions, _appliedProperties.HierarchyType))
                         {
                             Log!.Trace(CloudDriveContext,
-                                "Skipping site {0} as it is excluded and not in the exception list", spoSite.WebUrl);
+                                "Skipping site {0} as it is excluded and not in the exception list", nameof(RequestVirtualDelta), spoSite.WebUrl);
                             continue;
                         }
 
@@ -431,7 +430,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                         if (spoSites.Any(x => x.UniqueId == spoSite.UniqueId))
                         {
                             Log!.Trace(CloudDriveContext,
-                                "Site {0} is a duplicate of a previous calculated site", spoSite.WebUrl);
+                                "Site {0} is a duplicate of a previous calculated site", nameof(RequestVirtualDelta), spoSite.WebUrl);
                             continue;
                         }
 
@@ -444,7 +443,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                                 // the site-state cache as locked and never reaches the checks
                                 // below, so it gets no node. The cache is written with the flag
                                 // false here and flushed once at the end of the listing.
-                                Log!.Trace(CloudDriveContext, "Site '{0}' is being skipped as it is locked and cache being added", spoSite.WebUrl);
+                                Log!.Trace(CloudDriveContext, "Site '{0}' is being skipped as it is locked and cache being added", nameof(RequestVirtualDelta), spoSite.WebUrl);
                                 await _siteStateCache!.AddOrUpdateItem(spoSite.UniqueId,new SPOSiteState(spoSite.SiteId, true), false);
                                 continue;
                             }
@@ -454,9 +453,9 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                             // again on a later fresh listing.
                             if (spoSite.LockedState != null && spoSite.LockedState.Equals("unlocked", StringComparison.OrdinalIgnoreCase))
                             {
-                                Log?.Trace(CloudDriveContext, "Updating cache for '{0}' because it is now consider unlocked due to the spo api response", spoSite.WebUrl);
+                                Log?.Trace(CloudDriveContext, "Updating cache for '{0}' because it is now consider unlocked due to the spo api response", nameof(RequestVirtualDelta), spoSite.WebUrl);
                                 await _siteStateCache.AddOrUpdateItem(spoSite.UniqueId,
-                                    new SPOSiteState(spoSite.SiteId), false);
+                                    new SPOSiteState(spoSite.SiteId, false), false);
                             }
                         }
 
@@ -535,7 +534,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                         if (!spoSite.IsTeam && _showOnlyTeams)
                         {
                             Log!.Trace(CloudDriveContext,
-                                "Skipping site {0} as we are only showing teams and this is not a team",
+                                "Skipping site {0} as we are only showing teams and this is not a team", nameof(RequestVirtualDelta),
                                 spoSite.WebUrl);
                             continue;
                         }
@@ -545,7 +544,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                         if (spoSite.IsTeam && !_showTeams)
                         {
                             Log!.Trace(CloudDriveContext,
-                                "Skipping site {0} as this is a team and we are not showing teams",
+                                "Skipping site {0} as this is a team and we are not showing teams", nameof(RequestVirtualDelta),
                                 spoSite.WebUrl);
                             continue;
                         }
@@ -555,7 +554,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                         if (spoSite.IsTeamArchived && !_showArchivedTeams)
                         {
                             Log!.Trace(CloudDriveContext,
-                                "Skipping site {0} as this is a team that is archived and we are not showing teams that are archived",
+                                "Skipping site {0} as this is a team that is archived and we are not showing teams that are archived", nameof(RequestVirtualDelta),
                                 spoSite.WebUrl);
                             continue;
                         }
@@ -569,7 +568,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                                 !_showCommunicationSitesWithoutMemberships &&
                                 !_showAnonymousAccessSites)
                             {
-                                Log!.Trace(CloudDriveContext, "Skipping site {0} as there is no unified group and we are not allowed to show sites without unified groups or communication sites without memberships or anonymous access",
+                                Log!.Trace(CloudDriveContext, "Skipping site {0} as there is no unified group and we are not allowed to show sites without unified groups or communication sites without memberships or anonymous access", nameof(RequestVirtualDelta),
                                     spoSite.WebUrl);
                                 continue;
                             }
@@ -582,7 +581,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                             {
                                 if (!_showCommunicationSitesWithoutMemberships)
                                 {
-                                    Log!.Trace(CloudDriveContext, "Skipping site {0} as it is a communication site (type of 'sitepagepublishing') and we are not allowing communication sites without memberships",
+                                    Log!.Trace(CloudDriveContext, "Skipping site {0} as it is a communication site (type of 'sitepagepublishing') and we are not allowing communication sites without memberships", nameof(RequestVirtualDelta),
                                         spoSite.WebUrl);
                                     continue;
                                 }
@@ -591,7 +590,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                             {
                                 if (!_showSitesWithoutGroups && !_showAnonymousAccessSites)
                                 {
-                                    Log!.Trace(CloudDriveContext, "Skipping site {0} as it is not a communication site and has no group and we cannot show anonymous or sites without groups",
+                                    Log!.Trace(CloudDriveContext, "Skipping site {0} as it is not a communication site and has no group and we cannot show anonymous or sites without groups", nameof(RequestVirtualDelta),
                                         spoSite.WebUrl);
                                     continue;
                                 }
@@ -602,7 +601,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                         // the "royal tenenbaums" and other sites visible that aren't visible to the end user in a browser
                         if (spoSite.GroupId != null && !spoSite.HasGroupMembership && !_showAnonymousAccessSites && !spoSite.IsTeam)
                         {
-                            Log!.Trace(CloudDriveContext, "Skipping site {0} as the user does not have a membership to the group and anonymous access is not allowed",
+                            Log!.Trace(CloudDriveContext, "Skipping site {0} as the user does not have a membership to the group and anonymous access is not allowed", nameof(RequestVirtualDelta),
                                 spoSite.WebUrl);
                             continue;
                         }
@@ -618,7 +617,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                             }
                             else
                             {
-                                Log?.Info(CloudDriveContext, "Site has no value for custom site name attribute {0}: {1}",
+                                Log?.Info(CloudDriveContext, "Site has no value for custom site name attribute {0}: {1}", nameof(RequestVirtualDelta),
                                     _appliedProperties.CustomSiteNameAttribute, spoQueryItem.Url);
                             }
                         }
@@ -678,7 +677,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
             if (siteClient == null)
             {
-                Log?.Debug(CloudDriveContext, "Skipping site {0} as there is no SPO client defined for it", spoSite.WebUrl);
+                Log?.Debug(CloudDriveContext, "Skipping site {0} as there is no SPO client defined for it", nameof(CreateSiteNode), spoSite.WebUrl);
                 return null; // One site failing isn't an issue, we log who failed though
             }
 
@@ -693,14 +692,14 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // it renames every site folder.
             var path = _appliedProperties.EnableV2Compatibility ? $"/{spoSite.DisplayName.SanitisePathV2()}" : $"/{spoSite.DisplayName.SanitisePath()}";
 
-            Log?.Trace(CloudDriveContext, "Site {0} with name {1} is permitted", spoSite.WebUrl, path);
+            Log?.Trace(CloudDriveContext, "Site {0} with name {1} is permitted", nameof(CreateSiteNode), spoSite.WebUrl, path);
 
             return new Node
             {
                 Id = spoSite.UniqueId,
                 ParentId = RootNode.Id,
                 Path = path,
-                NodeType = NodeType.Container,
+                NodeType = NodeType.RemoteLink,
                 RemoteLink = remoteLink.GetRemoteLink(),
                 CreatedTime =
                     DateTimeHelpers.DateTimeToISO(
@@ -730,7 +729,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             // otherwise discard the body.
             if (allGroupsResponse.StatusCode == HttpStatusCode.BadRequest)
             {
-                Log?.Error(CloudDriveContext, "Bad request, this is most likely due to having more than 11,000 groups you are a member of. {0}", await allGroupsResponse.Content.ReadAsStringAsync());
+                Log?.Error(CloudDriveContext, "Bad request, this is most likely due to having more than 11,000 groups you are a member of. {0}", nameof(GetGroupMemberships), await allGroupsResponse.Content.ReadAsStringAsync());
             }
 
             await ThrowIfHttpFailed(allGroupsResponse);
@@ -752,17 +751,17 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             ThrowIfShutdownRequested();
             void OnItemsFetched(string url, int count)
             {
-                Log!.Debug(CloudDriveContext, "GetGroups for {0} has total numbers of retrieved items till now: {1}.", url, count);
+                Log!.Debug(CloudDriveContext, "GetGroups for {0} has total numbers of retrieved items till now: {1}.", nameof(GetGroups), url, count);
             }
 
             // Pages of up to 999 groups are fetched. Only the id and provisioning options are
             // selected, so the returned Group objects carry nothing else.
             var (response, children) = await GraphClient.GetAllPagesAsync<Group>(HttpTelemetryCategory.CloudDrive, 
-                "v1.0/groups?$select=id,resourceProvisioningOptions",ShutdownCancellationTokenSource.Token, 999, httpCacheLifetime:HttpCacheLifetime, onItemsFetched: OnItemsFetched, telemetryKey: "TeamGroups");
+                "v1.0/groups?$select=id,resourceProvisioningOptions",ShutdownCancellationTokenSource.Token, 999, cacheLifetime:HttpCacheLifetime, pageReceivedCallback: OnItemsFetched, telemetryCategoryResourceId: "TeamGroups");
 
             await ThrowIfHttpFailed(response);
 
-            Log?.Debug(CloudDriveContext, "There are {0} groups returned", children.Value.Count());
+            Log?.Debug(CloudDriveContext, "There are {0} groups returned", nameof(GetGroups), children.Value.Count());
             return children.Value;
         }
 
@@ -820,7 +819,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     if (teamResponse.StatusCode == HttpStatusCode.Forbidden)
                     {
                         Log?.Debug(CloudDriveContext,
-                            "The user is joined to the team {0} ({1}) however when accessing the team the user does not have access, this is most likely a server side configuration issue with the team and user.", joinedTeam.Id, joinedTeam.DisplayName);
+                            "The user is joined to the team {0} ({1}) however when accessing the team the user does not have access, this is most likely a server side configuration issue with the team and user.", nameof(GetTeams), joinedTeam.Id, joinedTeam.DisplayName);
                         continue;
                     }
 
@@ -832,7 +831,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
 
                 joinedTeams.Add(teamNode);
 
-                Log?.Trace(CloudDriveContext, "User is joined to the Microsoft team: {0} ({1}), Archived: {2}", teamNode.Id, teamNode.DisplayName, teamNode.IsArchived);
+                Log?.Trace(CloudDriveContext, "User is joined to the Microsoft team: {0} ({1}), Archived: {2}", nameof(GetTeams), teamNode.Id, teamNode.DisplayName, teamNode.IsArchived);
             }
 
             return joinedTeams;
@@ -853,15 +852,15 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             }
             catch (Exception e)
             {
-                Log?.Debug(CloudDriveContext, "Failed to send canary: '{0}' {1}",
+                Log?.Debug(CloudDriveContext, "Failed to send canary: '{0}' {1}", nameof(GetRootSiteResponse),
                     (e.InnerException ?? e).GetType().Name, e.Message);
-                Log?.Trace(CloudDriveContext, "Trace stack for canary failure: {0}",
+                Log?.Trace(CloudDriveContext, "Trace stack for canary failure: {0}", nameof(GetRootSiteResponse),
                     e.StackTrace);
                 throw;
             }
             
             Log?.Debug(CloudDriveContext,
-                "Attempted to run canary check in dynamic SharePoint Sites endpoint, status code returned was {0}",
+                "Attempted to run canary check in dynamic SharePoint Sites endpoint, status code returned was {0}", nameof(GetRootSiteResponse),
                 response.StatusCode);
             return response;
         }

@@ -23,7 +23,7 @@ public static class DeltaResponseExtensions
     private static bool ShouldExcludeNode(Node node, IMultiItemCacheWrapper<SPOSiteState> siteStateCache)
     {
         // Nodes without a site state entry are kept
-        if (!siteStateCache.TryGetItem(node.Id, out var siteState))
+        if (!siteStateCache.TryGetItem<SPOSiteState>(node.Id, out var siteState))
             return false;
 
         // If state is not valid then keep the drive

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Lanlalor.Providers.Common.ExceptionHandling;
 using Lanlalor.Providers.Common.Results;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Enums;
@@ -134,7 +133,7 @@ namespace Lanlalor.Providers.Microsoft365.Helpers
             }
 
             // Only not found errors are checked again; every other error keeps its original type.
-            if (originalError is ProviderError.DriveNotFound or ProviderError.DriveItemNotFound)
+            if (originalError is ProviderError.DriveMappingNotFound or ProviderError.NotFound)
             {
                 try
                 {

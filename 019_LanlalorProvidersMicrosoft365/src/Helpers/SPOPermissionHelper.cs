@@ -24,10 +24,10 @@ public class SPOPermissionHelper
     {
         // Begins with no flags; each operation is added only when its permission bit is set.
         AllowedFolderOperations target = 0;
-        target.ShouldAdd(AllowedFolderOperations.ListDirectory, CanListDirectories());
-        target.ShouldAdd(AllowedFolderOperations.Read, CanReadContent());
-        target.ShouldAdd(AllowedFolderOperations.Create, CanCreateAndMove());
-        target.ShouldAdd(AllowedFolderOperations.Modify, CanModifyContent());
+        target.ShouldAdd(AllowedFolderOperations.ListDirectories, CanListDirectories());
+        target.ShouldAdd(AllowedFolderOperations.ReadContent, CanReadContent());
+        target.ShouldAdd(AllowedFolderOperations.CreateAndMove, CanCreateAndMove());
+        target.ShouldAdd(AllowedFolderOperations.ModifyContent, CanModifyContent());
         target.ShouldAdd(AllowedFolderOperations.Delete, CanDelete());
 
         return target;
@@ -72,13 +72,13 @@ public class SPOPermissionHelper
     /// </summary>
     public static AllowedFolderOperations AllowAll()
     {
-        return AllowedFolderOperations.ListDirectory | AllowedFolderOperations.Read | AllowedFolderOperations.Create |
-               AllowedFolderOperations.Modify | AllowedFolderOperations.Delete;
+        return AllowedFolderOperations.ListDirectories | AllowedFolderOperations.ReadContent | AllowedFolderOperations.CreateAndMove |
+               AllowedFolderOperations.ModifyContent | AllowedFolderOperations.Delete;
     }
     
     public static AllowedFolderOperations AllowReadOnly()
     {
-        return AllowedFolderOperations.ListDirectory |
-               AllowedFolderOperations.Read;
+        return AllowedFolderOperations.ListDirectories |
+               AllowedFolderOperations.ReadContent;
     }
 }

@@ -406,7 +406,7 @@ namespace Lanlalor.Providers.Microsoft365.Helpers
 
                 // Record whether this site has doclibs or subsites already so we dont need to look it up
                 // Remember the check can be quite expensive
-                var spoSiteCacheSite = _siteStateCache.TryGetItem(spoSite.UniqueId, out var cacheSite);
+                var spoSiteCacheSite = _siteStateCache.TryGetItem<SPOSiteState>(spoSite.UniqueId, out var cacheSite);
                 // When there is no cache entry, the whole block is skipped and the site is shown
                 // (true at the end). Sites that fail the eligibility check get their entry from
                 // CheckRemoteLinkSiteEligibility.

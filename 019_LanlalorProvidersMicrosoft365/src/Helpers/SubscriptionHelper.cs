@@ -3,7 +3,6 @@ using System.Net.Http;
 using Lanlalor.Providers.Microsoft365.Models.MSGraph;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Enums;
-using Lanlalor.Providers.Types.Telemetry;
 using Newtonsoft.Json;
 
 namespace Lanlalor.Providers.Microsoft365.Helpers;
@@ -73,7 +72,7 @@ public class SubscriptionHelper
 
             return new SubscribeResponse()
             {
-                State = SubscriptionState.Failed,
+                State = SubscriptionState.Error,
                 Error = GetErrorStatus(httpEx.StatusCode)
             };
         }
@@ -84,8 +83,8 @@ public class SubscriptionHelper
 
             return new SubscribeResponse()
             {
-                State = SubscriptionState.Failed,
-                Error = SubscriptionError.InternalError
+                State = SubscriptionState.Error,
+                Error = SubscriptionError.Persistent
             };
         }
 
@@ -96,7 +95,7 @@ public class SubscriptionHelper
         {
             ResourceId = resourceId,
             SubscriptionId = subscription.Id,
-            State = SubscriptionState.Created,
+            State = SubscriptionState.Subscribed,
             ExpiryTime = DateTimeHelpers.DateTimeToISO(subscription.ExpirationDateTime),
             RawResponse = jsonString
         };
@@ -122,8 +121,8 @@ public class SubscriptionHelper
 
             return new UnsubscribeResponse()
             {
-                State = SubscriptionState.Failed,
-                Error = SubscriptionError.InternalError,
+                State = SubscriptionState.Error,
+                Error = SubscriptionError.Persistent,
             };
         }
 
@@ -134,7 +133,7 @@ public class SubscriptionHelper
         {
             ResourceId = resourceId,
             SubscriptionId = subscriptionId,
-            State = SubscriptionState.Deleted,
+            State = SubscriptionState.Unsubscribed,
         };
     }
 
@@ -146,10 +145,10 @@ public class SubscriptionHelper
     {
         return statusCode switch
         {
-            null => SubscriptionError.InternalError,
-            HttpStatusCode.BadRequest => SubscriptionError.InternalError,
-            HttpStatusCode.Forbidden => SubscriptionError.AccessDenied,
-            _ => SubscriptionError.Throttling
+            null => SubscriptionError.Persistent,
+            HttpStatusCode.BadRequest => SubscriptionError.Persistent,
+            HttpStatusCode.Forbidden => SubscriptionError.Forbidden,
+            _ => SubscriptionError.Temporary
         };
     }
 }

@@ -62,7 +62,7 @@ namespace Lanlalor.Providers.Microsoft365.Models.MSGraph
             return ToNode(driveRootPath, '/');
         }
 
-        public Node ToNode(string driveRootPath, char pathSeparator)
+        public Node ToNode(string driveRootPath, char pathSeparator = '/')
         {
             var isFile = File != null;
             var isFolder = Folder != null;
@@ -93,7 +93,7 @@ namespace Lanlalor.Providers.Microsoft365.Models.MSGraph
             }
             else if (isFolder)
             {
-                graphFormat.NodeType = NodeType.Folder;
+                graphFormat.NodeType = NodeType.Directory;
             }
             else
             {

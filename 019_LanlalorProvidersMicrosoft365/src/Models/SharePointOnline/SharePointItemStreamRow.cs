@@ -87,7 +87,7 @@ namespace Lanlalor.Providers.Microsoft365.Models.SharePointOnline
             }
             else if (isFolderWithSubFolders)
             {
-                graphFormat.NodeType = NodeType.Folder;
+                graphFormat.NodeType = NodeType.Directory;
             }
             else
             {

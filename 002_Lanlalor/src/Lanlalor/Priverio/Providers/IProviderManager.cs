@@ -19,6 +19,7 @@ namespace Lanlalor.Priverio.Providers
         ReadFileDelegate ReadLocalFileDelegate          { get; set; }
         RemoteReadFileDelegate RemoteReadFileDelegate   { get; set; }
         RemoteUpdateDelegate RemoteUpdateDelegate       { get; set; }
+        RemoteProgressDelegate RemoteProgressDelegate   { get; set; }
 
         LogDelegate LogDelegate                         { get; set; }
         IsHttpTraceAllowedDelegate IsHttpTraceAllowedDelegate { get; set; }
@@ -45,6 +46,11 @@ namespace Lanlalor.Priverio.Providers
 
         FindFilesDelegate FindFilesDelegate                     { get; set; }
         FindNodeItemDelegate FindNodeItemDelegate               { get; set; }
+
+        /// <summary>
+        /// Read once by Initialize; set it before calling Initialize.
+        /// </summary>
+        HttpTelemetryEventDelegate HttpTelemetryEventDelegate   { get; set; }
 
 
 

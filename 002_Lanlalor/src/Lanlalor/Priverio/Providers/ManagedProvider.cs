@@ -2,7 +2,6 @@ using Priverio.Providers.ProviderManager.Caching;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Common.Interfaces;
 using Lanlalor.Providers.Common.Results;
-using Lanlalor.Providers.Microsoft365.Exceptions;
 using Lanlalor.Providers.Types.Exceptions;
 
 namespace Lanlalor.Priverio.Providers;
@@ -51,14 +50,14 @@ public class ManagedProvider
 
             // These flags let the provider react on its next request: re-authenticate or treat the
             // network as down.
-            if (targetSiteException.Error.Error == ProviderError.Unauthenticated)
+            if (targetSiteException.Error.Error == ProviderError.AuthenticationFailed)
             {
                 //
                 // Indicate authentication error so that provider may request authentication the next time it is required
                 //
                 _instance.IndicateAuthenticationFailure();
             }
-            else if(targetSiteException.Error.Error == ProviderError.Network)
+            else if(targetSiteException.Error.Error == ProviderError.ConnectionFailed)
             {
                 //
                 // Indicate network error

@@ -53,7 +53,7 @@ public class ProviderFactory : IProviderFactory
         {
             _logger.Debug(null, "Could not create provider due to error '{0}'", nameof(CreateProvider), e.Message);
             _logger.Trace(null, "Could not create provider with exception '{0}", nameof(CreateProvider), e.StackTrace);
-            throw new ProviderException(ProviderError.InvalidParameters);
+            throw new ProviderException(ProviderError.InvalidInput);
         }
     }
 
@@ -80,7 +80,7 @@ public class ProviderFactory : IProviderFactory
         {
             _logger.Debug(null, "Could not create endpoint due to error '{0}'", nameof(CreateEndpoint), e.Message);
             _logger.Trace(null, "Could not create endpoint with exception '{0}", nameof(CreateEndpoint), e.StackTrace);
-            throw new ProviderException(ProviderError.InvalidParameters);
+            throw new ProviderException(ProviderError.InvalidInput);
         }
     }
 }

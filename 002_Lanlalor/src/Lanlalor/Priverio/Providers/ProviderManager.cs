@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Priverio.Providers.ProviderManager;
 using Priverio.Providers.ProviderManager.Caching;
-using Lanlalor.Providers.Common;
 using Lanlalor.Providers.Common.Interfaces;
 using Lanlalor.Providers.Common.Results;
 using Lanlalor.Providers.Common.Services;
@@ -172,7 +171,7 @@ namespace Lanlalor.Priverio.Providers
                 {
                     ProviderStartSessionDelegate?.Invoke(sessionPolicy, new ErrorResponse
                     {
-                        Error = ProviderError.None
+                        Error = ProviderError.Success
                     });
                 }
                 else
@@ -254,7 +253,7 @@ namespace Lanlalor.Priverio.Providers
                     var mapCloudDriveResponse = result.Data;
                     MappedCloudDriveDelegate?.Invoke(mapping, mapCloudDriveResponse, new ErrorResponse
                     {
-                        Error = ProviderError.None
+                        Error = ProviderError.Success
                     });
                 }
                 else
@@ -310,7 +309,7 @@ namespace Lanlalor.Priverio.Providers
 
                         MappedRemoteLinkDelegate?.Invoke(cloudDriveContext, remoteLink, mapCloudDriveResponse, new ErrorResponse
                         {
-                            Error = ProviderError.None
+                            Error = ProviderError.Success
                         });
                     }
                     else
@@ -375,7 +374,7 @@ namespace Lanlalor.Priverio.Providers
 
         public void RequestDelta(CloudDriveContext cloudDriveContext, string syncRootId, string deltaToken, bool setupDelta)
         {
-            var operationContext = new ProviderOperationContext(ProviderOperationType.Delta, $"SyncRootId={syncRootId},DeltaToken={deltaToken},SetupDelta={setupDelta}");
+            var operationContext = new ProviderOperationContext(ProviderOperationType.RequestDelta, $"SyncRootId={syncRootId},DeltaToken={deltaToken},SetupDelta={setupDelta}");
 
             async Task<ProviderResult<DeltaResponse>> action(IProvider x)
             {
@@ -396,7 +395,7 @@ namespace Lanlalor.Priverio.Providers
                 {
                     DeltaDelegate?.Invoke(cloudDriveContext, result.Data, new ErrorResponse
                     {
-                        Error = ProviderError.None
+                        Error = ProviderError.Success
                     });
                 }
                 else
@@ -410,7 +409,7 @@ namespace Lanlalor.Priverio.Providers
 
         public void RequestSmartInitDelta(CloudDriveContext cloudDriveContext, string syncRootId)
         {
-            var operationContext = new ProviderOperationContext(ProviderOperationType.DeltaInit, $"SyncRootId={syncRootId}");
+            var operationContext = new ProviderOperationContext(ProviderOperationType.RequestSmartInitDelta, $"SyncRootId={syncRootId}");
 
             async Task<ProviderResult<DeltaResponse>> action(IProvider x) => await x.RequestSmartInitDelta(cloudDriveContext, syncRootId);
 
@@ -421,7 +420,7 @@ namespace Lanlalor.Priverio.Providers
                 {
                     DeltaDelegate?.Invoke(cloudDriveContext, result.Data, new ErrorResponse
                     {
-                        Error = ProviderError.None
+                        Error = ProviderError.Success
                     });
                 }
                 else
@@ -465,7 +464,7 @@ namespace Lanlalor.Priverio.Providers
             var result = task.WaitForCompletion();
             if (result.IsSuccess)
             {
-                return new ErrorResponse { Error = ProviderError.None };
+                return new ErrorResponse { Error = ProviderError.Success };
             }
             else
             {
@@ -480,12 +479,21 @@ namespace Lanlalor.Priverio.Providers
 
             async Task<ProviderResult<ProviderError>> action(IProvider x) => await x.Authenticate(authentication);
 
-            CreateProviderTask(action, cloudDriveContext, operationContext);
+            // Success reaches the host through ProviderStatusDelegate when the provider signs in;
+            // a failure is reported with the provider's error id form, e.g. "App1_AuthenticationNeeded".
+            CreateProviderTask(action, cloudDriveContext, operationContext).ContinueWith(t =>
+            {
+                var result = t.Result;
+                if (!result.IsSuccess)
+                {
+                    ReportErrorDelegate?.Invoke(cloudDriveContext, result.Exception.Error.Error, $"{applicationId}_{result.Exception.Error.Error}", result.Exception.Error.ErrorContext);
+                }
+            });
         }
 
         public void Create(CloudDriveContext cloudDriveContext, NodeType nodeType, string parentRemoteId, string path, string createdTime, long operationId)
         {
-            RemoteUpdateType operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.CreateDir : RemoteUpdateType.CreateFile;
+            RemoteUpdateType operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.CreateRemoteFolder : RemoteUpdateType.CreateRemoteFile;
             var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, Path={path}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
@@ -503,7 +511,7 @@ namespace Lanlalor.Priverio.Providers
 
         public void Move(CloudDriveContext cloudDriveContext, NodeType nodeType, string remoteId, string targetParentRemoteId, string targetPath, string originParentRemoteId, string originPath, string modifiedTime, bool overwrite, long operationId)
         {
-            var operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.MoveDir : RemoteUpdateType.MoveFile;
+            var operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.MoveRemoteFolder : RemoteUpdateType.MoveRemoteFile;
             var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, Path={targetPath}, Overwrite={overwrite}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
@@ -518,7 +526,7 @@ namespace Lanlalor.Priverio.Providers
 
         public void Delete(CloudDriveContext cloudDriveContext, NodeType nodeType, string remoteId, string expectedContentTag, long operationId)
         {
-            var operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.DeleteDir : RemoteUpdateType.DeleteFile;
+            var operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.DeleteRemoteFolder : RemoteUpdateType.DeleteRemoteFile;
             var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, ExpectedCtag={expectedContentTag}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
@@ -533,7 +541,7 @@ namespace Lanlalor.Priverio.Providers
 
         public void Upload(CloudDriveContext cloudDriveContext, string remoteId, string localId, long size, string expectedContentTag, string modifiedTime, long operationId)
         {
-            const RemoteUpdateType operationFlag = RemoteUpdateType.Upload;
+            const RemoteUpdateType operationFlag = RemoteUpdateType.UpdateRemoteFileContent;
             var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, Size={size}, ExpectedCtag={expectedContentTag}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
@@ -568,7 +576,7 @@ namespace Lanlalor.Priverio.Providers
 
         public void UnblockUpload(CloudDriveContext cloudDriveContext, string remoteId, string modifiedTime, long operationId)
         {
-            const RemoteUpdateType operationFlag = RemoteUpdateType.Upload;
+            const RemoteUpdateType operationFlag = RemoteUpdateType.UpdateRemoteFileContent;
             // Retry is the stored retry count plus one, so the first resume logs Retry=1.
             var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"RESUME, OpId={operationId}, Retry={_uploadCommitManager.GetRetryCount(remoteId) + 1}");
 
@@ -630,7 +638,7 @@ namespace Lanlalor.Priverio.Providers
                 var result = t.Result;
                 if (result.IsSuccess)
                 {
-                    FindFilesDelegate?.Invoke(cloudDriveContext, parentId, fileName, result.Data, new ErrorResponse { Error = ProviderError.None });
+                    FindFilesDelegate?.Invoke(cloudDriveContext, parentId, fileName, result.Data, new ErrorResponse { Error = ProviderError.Success });
                 }
                 else
                 {
@@ -650,7 +658,7 @@ namespace Lanlalor.Priverio.Providers
                 var result = t.Result;
                 if (result.IsSuccess)
                 {
-                    FindNodeItemDelegate?.Invoke(cloudDriveContext, remoteId, result.Data, new ErrorResponse { Error = ProviderError.None });
+                    FindNodeItemDelegate?.Invoke(cloudDriveContext, remoteId, result.Data, new ErrorResponse { Error = ProviderError.Success });
                 }
                 else
                 {
@@ -709,7 +717,7 @@ namespace Lanlalor.Priverio.Providers
             {
                 // On failure only State=Failed is returned. The error detail appears only in the
                 // log.
-                return new SubscribeResponse { State = SubscriptionState.Failed };
+                return new SubscribeResponse { State = SubscriptionState.Error };
             }
             else
             {
@@ -727,7 +735,7 @@ namespace Lanlalor.Priverio.Providers
             var result = task.WaitForCompletion();
             if (!result.IsSuccess)
             {
-                return new UnsubscribeResponse { State = SubscriptionState.Failed };
+                return new UnsubscribeResponse { State = SubscriptionState.Error };
             }
             else
             {
@@ -766,7 +774,7 @@ namespace Lanlalor.Priverio.Providers
                     { ProviderOperationType.ReleaseCloudDriveContext, 1 },
                     { ProviderOperationType.Resume, 1 },
                     { ProviderOperationType.Pause, 1 },
-                    { ProviderOperationType.GlobalStateChanged, 1 },
+                    { ProviderOperationType.GlobalOnline, 1 },
 
                     { ProviderOperationType.BlockCommitUpload, 2 },
                     { ProviderOperationType.UnblockCommitUpload, 2 },
@@ -776,13 +784,16 @@ namespace Lanlalor.Priverio.Providers
                     { ProviderOperationType.FindNodeItem, 2 },
                     { ProviderOperationType.Download, 2 },
                     { ProviderOperationType.GetCoAuthNodeInfo, 2 },
-                    { ProviderOperationType.DeltaInit, 2 },
+                    { ProviderOperationType.RequestSmartInitDelta, 2 },
 
-                    { ProviderOperationType.Delta, 3 },
-                    { ProviderOperationType.Create, 3 },
-                    { ProviderOperationType.Delete, 3 },
-                    { ProviderOperationType.Move, 3 },
-                    { ProviderOperationType.Upload, 3 },
+                    { ProviderOperationType.RequestDelta, 3 },
+                    { ProviderOperationType.CreateRemoteFile, 3 },
+                    { ProviderOperationType.CreateRemoteFolder, 3 },
+                    { ProviderOperationType.DeleteRemoteFile, 3 },
+                    { ProviderOperationType.DeleteRemoteFolder, 3 },
+                    { ProviderOperationType.MoveRemoteFile, 3 },
+                    { ProviderOperationType.MoveRemoteFolder, 3 },
+                    { ProviderOperationType.UpdateRemoteFileContent, 3 },
                     { ProviderOperationType.Truncate, 3 },
                     { ProviderOperationType.MultipartUpload, 3 },
                     { ProviderOperationType.CommitUpload, 3 },
@@ -791,7 +802,7 @@ namespace Lanlalor.Priverio.Providers
 
             // One scheduler per provider, so the limits apply per session and not across all
             // sessions.
-            var scheduler = new ProviderManagerScheduler(policy, null);
+            var scheduler = new ProviderManagerScheduler(policy, _log);
             _log.Debug(cloudDriveContext, "Provider scheduler policy created: MaxCountTotalTasks={0}, MaxCountDeltaTasks={1}, MaxCountUploadTasks = {2}, MaxCountDownloadTasks = {3}", nameof(CreateProviderManagerScheduler), policy.MaxCountTotalTasks, policy.MaxCountDeltaTasks, policy.MaxCountUploadTasks, policy.MaxCountDownloadTasks);
             return scheduler;
         }
@@ -954,7 +965,7 @@ namespace Lanlalor.Priverio.Providers
                         throw new ProviderException(ProviderError.TimeoutWasCancelled);
                     }
 
-                    throw new ProviderException(ProviderError.TimeoutWasOccured);
+                    throw new ProviderException(ProviderError.Timeout);
                 }
             }
 
@@ -994,7 +1005,7 @@ namespace Lanlalor.Priverio.Providers
             void action(IProvider x) => x.EnableUploads();
             RunForEachProviderAction(action, new ProviderOperationContext(ProviderOperationType.Resume));
 
-            _state.Pause.TransitionTo(PauseState.Running);
+            _state.Pause.TransitionTo(PauseState.Unpaused);
         }
 
         //
@@ -1012,7 +1023,7 @@ namespace Lanlalor.Priverio.Providers
             _log.Debug(null, "ProviderManager changed state from {0} to {1}", nameof(Event_OnlineStateChanged), update.StateBefore, update.State);
             
             void action(IProvider x) => x.IndicateGlobalOnline(update.State == OnlineState.Online);
-            RunForEachProviderAction(action, new ProviderOperationContext(ProviderOperationType.GlobalStateChanged, $"State={update.State}"));
+            RunForEachProviderAction(action, new ProviderOperationContext(ProviderOperationType.GlobalOnline, $"State={update.State}"));
             
             UpdateStatusForCore();
         }
@@ -1099,7 +1110,7 @@ namespace Lanlalor.Priverio.Providers
             {
                 RemoteUpdateDelegate?.Invoke(
                     cloudDriveContext,
-                    !result.IsSuccess ? result.Exception.Error : new ErrorResponse { Error = ProviderError.None },
+                    !result.IsSuccess ? result.Exception.Error : new ErrorResponse { Error = ProviderError.Success },
                     operationContext.OperationType.ToRemoteUpdateType(),
                     operationId, result.Data ?? new NodeUpdate(),
                     null);

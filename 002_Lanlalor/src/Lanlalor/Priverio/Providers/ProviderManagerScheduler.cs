@@ -138,17 +138,17 @@ namespace Lanlalor.Priverio.Providers
 
             switch (task.OperationContext.OperationType)
             {
-                case ProviderOperationType.Delta:
+                case ProviderOperationType.RequestDelta:
                     {
-                        int count = _activeTasks.Count(item => item.OperationContext.OperationType == ProviderOperationType.Delta);
+                        int count = _activeTasks.Count(item => item.OperationContext.OperationType == ProviderOperationType.RequestDelta);
                         if (count > 0 && count >= _policy.MaxCountDeltaTasks)
                             return false;
                         break;
                     }
 
-                case ProviderOperationType.Upload:
+                case ProviderOperationType.UpdateRemoteFileContent:
                     {
-                        int count = _activeTasks.Count(item => item.OperationContext.OperationType == ProviderOperationType.Upload);
+                        int count = _activeTasks.Count(item => item.OperationContext.OperationType == ProviderOperationType.UpdateRemoteFileContent);
                         if (count > 0 && count >= _policy.MaxCountUploadTasks)
                             return false;
                         break;

@@ -19,9 +19,9 @@ namespace Lanlalor.Priverio.Providers
         public ProviderManagerState()
         {
             // Starts not paused; only toggling between the two states is allowed.
-            Pause = new StateMachine<PauseState>(_stateLock, PauseState.NotPaused)
-                .AddTransition(PauseState.NotPaused, PauseState.Paused)
-                .AddTransition(PauseState.Paused, PauseState.NotPaused);
+            Pause = new StateMachine<PauseState>(_stateLock, PauseState.Unpaused)
+                .AddTransition(PauseState.Unpaused, PauseState.Paused)
+                .AddTransition(PauseState.Paused, PauseState.Unpaused);
 
             // Starts offline until set online.
             Online = new StateMachine<OnlineState>(_stateLock, OnlineState.Offline)

@@ -115,7 +115,7 @@ public class HttpTelemetryDispatcher : IHttpTelemetryDispatcher
             Metadata = metadata,
             EndpointType = endpointType,
             BackendService = remoteBackendService,
-            RequestCategory = Enum.TryParse(telemetryCategory, out HttpTelemetryCategory httpTelemetryCategory) ? httpTelemetryCategory : HttpTelemetryCategory.Uncategorized,
+            RequestCategory = Enum.TryParse(telemetryCategory, out HttpTelemetryCategory httpTelemetryCategory) ? httpTelemetryCategory : HttpTelemetryCategory.Unknown,
             CategoryResourceId = telemetryCategoryResourceId,
         };
 

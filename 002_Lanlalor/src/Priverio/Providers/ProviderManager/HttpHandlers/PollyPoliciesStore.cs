@@ -85,7 +85,7 @@ public static class PollyPoliciesStore
         // Exceptions carry no response, so retries after them always use the exponential fallback.
         if (response?.Result == null)
         {
-            logger.Trace(null, "Retry hit (#{0}) with no retry-after value. Total retry wait is {1}", retryAttempt, retryAfterDefault.TotalSeconds);
+            logger.Trace(null, "Retry hit (#{0}) with no retry-after value. Total retry wait is {1}", nameof(GetServerWaitDuration), retryAttempt, retryAfterDefault.TotalSeconds);
             return retryAfterDefault;
         }
 
@@ -110,12 +110,12 @@ public static class PollyPoliciesStore
         // The server's value is clamped to the range MinRetryDuration to MaxRetryDuration.
         if (retryAfter < resiliencySettings.MinRetryDuration)
         {
-            logger.Trace(null, "Retry hit (#{0}) will use min value {1} instead of retry-after value {2}.", retryAttempt, resiliencySettings.MinRetryDuration, retryAfter);
+            logger.Trace(null, "Retry hit (#{0}) will use min value {1} instead of retry-after value {2}.", nameof(GetServerWaitDuration), retryAttempt, resiliencySettings.MinRetryDuration, retryAfter);
             retryAfter = resiliencySettings.MinRetryDuration;
         }
         else if (retryAfter > resiliencySettings.MaxRetryDuration)
         {
-            logger.Trace(null, "Retry hit (#{0}) will use max value {1} instead of retry-after value {2}.", retryAttempt, resiliencySettings.MaxRetryDuration, retryAfter);
+            logger.Trace(null, "Retry hit (#{0}) will use max value {1} instead of retry-after value {2}.", nameof(GetServerWaitDuration), retryAttempt, resiliencySettings.MaxRetryDuration, retryAfter);
             retryAfter = resiliencySettings.MaxRetryDuration;
         }
 
@@ -129,7 +129,7 @@ public static class PollyPoliciesStore
         // A wait that is still zero after clamping uses the exponential fallback, with no jitter.
         var adjustedRetry = retryAfter == TimeSpan.Zero ? retryAfterDefault : retryAfter.Add(new TimeSpan(0, 0, dispersion));
 
-        logger.Trace(null, "Retry hit (#{0}) with retry-after value of {1} and a dispersion of {2} with total retry wait of {3}", retryAttempt, retryAfter.TotalSeconds, dispersion, adjustedRetry);
+        logger.Trace(null, "Retry hit (#{0}) with retry-after value of {1} and a dispersion of {2} with total retry wait of {3}", nameof(GetServerWaitDuration), retryAttempt, retryAfter.TotalSeconds, dispersion, adjustedRetry);
 
         return adjustedRetry;
     }
