@@ -1,4 +1,3 @@
-using PRIVERIO.Client.ViewModel.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Win32;
@@ -43,10 +42,10 @@ namespace PRIVERIO.Client.ViewModel
 
             // The resource version comes first, then the registry "Version" value, separated by
             // one space.
-            PriverioVersion = resourceVersion + " " + registryKeyHelper.GetStringValue("Version", KeyLevel.Machine, RegistryHive.LocalMachine);
-            CoreVersion = registryKeyHelper.GetStringValue("NativeClientVersion", KeyLevel.Machine, RegistryHive.LocalMachine);
-            DriverVersion = registryKeyHelper.GetStringValue("DriverVersion", KeyLevel.Machine, RegistryHive.LocalMachine);
-            InstallerVersion = registryKeyHelper.GetStringValue("InstallerVersion", KeyLevel.Machine, RegistryHive.LocalMachine);
+            PriverioVersion = resourceVersion + " " + registryKeyHelper.GetStringValue("Version", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
+            CoreVersion = registryKeyHelper.GetStringValue("NativeClientVersion", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
+            DriverVersion = registryKeyHelper.GetStringValue("DriverVersion", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
+            InstallerVersion = registryKeyHelper.GetStringValue("InstallerVersion", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
             // Each line of the versions block reads one registry value, so a missing value leaves
             // an empty label after its colon.
             VersionsText = $"Core: {CoreVersion}\nDriver: {DriverVersion}\nInstaller: {InstallerVersion}";

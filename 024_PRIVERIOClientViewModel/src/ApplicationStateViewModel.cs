@@ -135,7 +135,7 @@ namespace PRIVERIO.Client.ViewModel
         /// </summary>
         private void HandleUserSignIn(object sender, UserSignedInState e)
         {
-            if (e == UserSignedInState.In)
+            if (e == UserSignedInState.SignedIn)
             {
                 foreach (IProvider provider in _application.User.Providers)
                 {

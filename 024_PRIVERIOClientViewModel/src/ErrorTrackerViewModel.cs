@@ -35,17 +35,17 @@ namespace PRIVERIO.Client.ViewModel
         /// </summary>
         private readonly Dictionary<InternalErrorType, ErrorType> _errorTypeFromInternal = new()
         {
-            { InternalErrorType.None, ErrorType.Unknown },
-            { InternalErrorType.BaseFolderNotFound, ErrorType.MappingGroupNotFound },
-            { InternalErrorType.InvalidConfig, ErrorType.InvalidConfig },
-            { InternalErrorType.BifrostLicenceUserCountExceeded, ErrorType.LicenceUserCountExceeded },
-            { InternalErrorType.BifrostConfigurationIssue, ErrorType.BifrostConfigurationIssue },
-            { InternalErrorType.BifrostLicenceServerAuthenticationFailure, ErrorType.LicenceServerAuthenticationFailure },
-            { InternalErrorType.BifrostLicenceServerUnreachable, ErrorType.LicenceServerUnreachable },
-            { InternalErrorType.BifrostIsInAdminMode, ErrorType.AdminMode },
-            { InternalErrorType.DatabaseReqiuredHardMigration, ErrorType.DatabaseRequiredHardMigration },
-            { InternalErrorType.DriveAlreadyUsedNonPRIVERIO, ErrorType.DriveAlreadyUsedNonPRIVERIO },
-            { InternalErrorType.OutOfDriveLetters, ErrorType.OutOfDriveLetters }
+            { InternalErrorType.Application_UnknownError, ErrorType.Unknown },
+            { InternalErrorType.Application_MappingGroupNotFound, ErrorType.MappingGroupNotFound },
+            { InternalErrorType.Application_InvalidConfig, ErrorType.InvalidConfig },
+            { InternalErrorType.Application_LicenceUserCountExceeded, ErrorType.LicenceUserCountExceeded },
+            { InternalErrorType.Application_BifrostConfigurationIssue, ErrorType.BifrostConfigurationIssue },
+            { InternalErrorType.Application_CannotAuthLicenceServer, ErrorType.LicenceServerAuthenticationFailure },
+            { InternalErrorType.Application_NoResponseFromLicenceServer, ErrorType.LicenceServerUnreachable },
+            { InternalErrorType.Application_AdministratorMode, ErrorType.AdminMode },
+            { InternalErrorType.Database_RequiredHardMigration, ErrorType.DatabaseRequiredHardMigration },
+            { InternalErrorType.Drive_AlreadyUsedNonPRIVERIO, ErrorType.DriveAlreadyUsedNonPRIVERIO },
+            { InternalErrorType.Drive_OutOfDriveLetters, ErrorType.OutOfDriveLetters }
         };
 
         /// <summary>
@@ -54,13 +54,13 @@ namespace PRIVERIO.Client.ViewModel
         /// </summary>
         private readonly Dictionary<GrpcErrorType, ErrorType> _errorTypeFromGrpc = new()
         {
-            { GrpcErrorType.None, ErrorType.Unknown },
-            { GrpcErrorType.ProviderAuthenticationFailure, ErrorType.ProviderAuthenticationFailure },
-            { GrpcErrorType.FileSlowRead, ErrorType.FileSlowRead },
-            { GrpcErrorType.FileSyncError, ErrorType.FileSyncError },
+            { GrpcErrorType.Unspecified, ErrorType.Unknown },
+            { GrpcErrorType.AuthenticationFailure, ErrorType.ProviderAuthenticationFailure },
+            { GrpcErrorType.SlowRead, ErrorType.FileSlowRead },
+            { GrpcErrorType.SyncError, ErrorType.FileSyncError },
             { GrpcErrorType.DatabaseMigrationFailure, ErrorType.DatabaseMigrationFailure },
             { GrpcErrorType.DriveSlowMount, ErrorType.DriveSlowMount },
-            { GrpcErrorType.DriveFileSystemMountFailure, ErrorType.DriveFileSystemMountFailure },
+            { GrpcErrorType.DriveFspFailure, ErrorType.DriveFileSystemMountFailure },
             { GrpcErrorType.DriveInvalidRemote, ErrorType.DriveInvalidRemote },
             { GrpcErrorType.DriveForbidden, ErrorType.DriveForbidden },
             { GrpcErrorType.DriveSlowNavigation, ErrorType.DriveSlowNavigation },
@@ -68,7 +68,7 @@ namespace PRIVERIO.Client.ViewModel
             { GrpcErrorType.CoAuthDisabledByAdmin, ErrorType.CoAuthDisabledByAdmin },
             { GrpcErrorType.CoAuthDisabledOffline, ErrorType.CoAuthDisabledOffline },
             { GrpcErrorType.CoAuthDisabledUrlNotDetected, ErrorType.CoAuthDisabledUrlNotDetected },
-            { GrpcErrorType.CoAuthEnabledWhilePaused, ErrorType.CoAuthWhilePaused },
+            { GrpcErrorType.CoAuthWhilePaused, ErrorType.CoAuthWhilePaused },
         };
 
         public ObservableCollection<ErrorDetails> ErrorStates { get; private set; }
@@ -107,7 +107,7 @@ namespace PRIVERIO.Client.ViewModel
 
         private void HandleUserSignIn(object sender, UserSignedInState e)
         {
-            if (e == UserSignedInState.In)
+            if (e == UserSignedInState.SignedIn)
             {
                 foreach (IProvider provider in _application.User.Providers)
                 {
@@ -168,15 +168,15 @@ namespace PRIVERIO.Client.ViewModel
             switch (e.InternalError.Value)
             {
                 // Errors that require notification
-                case InternalErrorType.BaseFolderNotFound:
-                case InternalErrorType.DriveAlreadyUsedNonPRIVERIO:
-                case InternalErrorType.OutOfDriveLetters:
-                case InternalErrorType.None:
-                case InternalErrorType.InvalidConfig:
-                case InternalErrorType.BifrostLicenceUserCountExceeded:
-                case InternalErrorType.BifrostConfigurationIssue:
-                case InternalErrorType.DatabaseReqiuredHardMigration:
-                case InternalErrorType.BifrostIsInAdminMode:
+                case InternalErrorType.Application_MappingGroupNotFound:
+                case InternalErrorType.Drive_AlreadyUsedNonPRIVERIO:
+                case InternalErrorType.Drive_OutOfDriveLetters:
+                case InternalErrorType.Application_UnknownError:
+                case InternalErrorType.Application_InvalidConfig:
+                case InternalErrorType.Application_LicenceUserCountExceeded:
+                case InternalErrorType.Application_BifrostConfigurationIssue:
+                case InternalErrorType.Database_RequiredHardMigration:
+                case InternalErrorType.Application_AdministratorMode:
                     // Notification types are shown once and then dropped from the source map, so
                     // they never reach ErrorStates.
                     ErrorNotifications?.Invoke(this, details);
@@ -186,8 +186,8 @@ namespace PRIVERIO.Client.ViewModel
                     break;
 
                 // Errors that require severe visual indication
-                case InternalErrorType.BifrostLicenceServerAuthenticationFailure:
-                case InternalErrorType.BifrostLicenceServerUnreachable:
+                case InternalErrorType.Application_CannotAuthLicenceServer:
+                case InternalErrorType.Application_NoResponseFromLicenceServer:
                     ErrorStates.Add(details);
                     break;
             }
@@ -199,26 +199,26 @@ namespace PRIVERIO.Client.ViewModel
 
             switch (e.ExternalError.Value)
             {
-                case GrpcErrorType.ProviderAuthenticationFailure:
-                case GrpcErrorType.FileSyncError:
+                case GrpcErrorType.AuthenticationFailure:
+                case GrpcErrorType.SyncError:
                     ErrorStates.Add(details);
                     break;
 
                 // These raise a notification but stay in the source map, unlike the group below.
-                case GrpcErrorType.DriveFileSystemMountFailure:
+                case GrpcErrorType.DriveFspFailure:
                 case GrpcErrorType.DriveInvalidRemote:
                     ErrorNotifications?.Invoke(this, details);
                     break;
 
-                case GrpcErrorType.FileSlowRead:
+                case GrpcErrorType.SlowRead:
                 case GrpcErrorType.DatabaseMigrationFailure:
                 case GrpcErrorType.DriveSlowNavigation:
                 case GrpcErrorType.CoAuthDisabledByAdmin:
                 case GrpcErrorType.CoAuthDisabledOffline:
                 case GrpcErrorType.CoAuthDisabledAccountMismatch:
                 case GrpcErrorType.CoAuthDisabledUrlNotDetected:
-                case GrpcErrorType.CoAuthEnabledWhilePaused:
-                case GrpcErrorType.None:
+                case GrpcErrorType.CoAuthWhilePaused:
+                case GrpcErrorType.Unspecified:
                     ErrorNotifications?.Invoke(this, details);
 
                     // Remove the error to prevent it from appearing in warning and side bar list

@@ -15,7 +15,7 @@ namespace PRIVERIO.Client.ViewModel
             set => SetProperty(ref _userName, value);
         }
 
-        public bool IsSignedOut => _application.UserSignedInTracker.State == UserSignedInState.Out;
+        public bool IsSignedOut => _application.UserSignedInTracker.State == UserSignedInState.SignedOut;
         /// <summary>
         /// Throws if the user has an empty provider list; null is returned only when the
         /// application, user or list is null.

@@ -94,7 +94,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
         private void OnTransitioned(StateMachine<AuthenticationHelperState, AuthenticationHelperTrigger>.Transition transition)
         {
             _log.WriteTrace("AuthenticationHelper transition: {0} -> {1} ({2})",
-                [transition.Source, transition.Destination, transition.Trigger]);
+                args: [transition.Source, transition.Destination, transition.Trigger]);
         }
 
         /// <summary>
@@ -104,15 +104,21 @@ namespace PRIVERIO.Client.DomainModel.Helpers
         private void OnUnhandledTransition(AuthenticationHelperState state, AuthenticationHelperTrigger trigger)
         {
             _log.WriteTrace("AuthenticationHelper ignoring transition from {0} via {1} because it is not allowed",
-                [state, trigger]);
+                args: [state, trigger]);
         }
 
         public async Task OnEntry_AuthenticationExpiryWait()
         {
             TimeSpan interval;
-            using (_lock.EnterScope())
+            // Enter/Exit rather than EnterScope: the Lock.Scope ref struct can't live in an async method in C# 12.
+            _lock.Enter();
+            try
             {
                 interval = _authenticationExpiryInterval;
+            }
+            finally
+            {
+                _lock.Exit();
             }
             // Interval is in milliseconds; for example 3600 seconds becomes 3600000.
             _authenticationExpiryTimer.Interval = interval.TotalMilliseconds;
@@ -147,7 +153,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
             }
             catch (Exception exception)
             {
-                _log.WriteError("Authentication failed with exception: {0}", [exception]);
+                _log.WriteError("Authentication failed with exception: {0}", args: [exception]);
             }
 
             if (success)
@@ -166,7 +172,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
         private async Task OnEntry_AuthenticationFailedRetryWait()
         {
             _log.WriteDebug("Waiting for {0} seconds before retrying authentication",
-                [TimeSpan.FromMilliseconds(_retryWaitTimer.Interval).TotalSeconds]);
+                args: [TimeSpan.FromMilliseconds(_retryWaitTimer.Interval).TotalSeconds]);
             _retryWaitTimer.Start();
             await Task.CompletedTask;
         }
@@ -196,7 +202,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                 if (authenticationExpiryInterval <= TimeSpan.Zero)
                 {
                     _log.WriteDebug("Invalid authentication expiry interval, using default value {0}",
-                        [15]);
+                        args: [15]);
                     authenticationExpiryInterval = TimeSpan.FromSeconds(15);
                 }
                 _authenticationExpiryInterval = authenticationExpiryInterval;

@@ -117,7 +117,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                 {
                     _log.WriteDebug("Proxy has changed");
                 }
-                _log.WriteTrace("Proxy is now: {0}", [_proxyWrapper.GetProxy(new Uri("https://service.example"))]);
+                _log.WriteTrace("Proxy is now: {0}", args: [_proxyWrapper.GetProxy(new Uri("https://service.example"))]);
                 // Raised on every check, including ones that change nothing, so listeners may get
                 // the same state repeatedly.
                 OnNetworkConnected(connectedNetworks);
@@ -159,7 +159,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
             }
             catch (Exception e)
             {
-                _log.WriteError("Error registering network list manager '{0}'", [e.Message]);
+                _log.WriteError("Error registering network list manager '{0}'", args: [e.Message]);
             }
         }
         public void UnRegisterforNetworklistManager()
@@ -175,7 +175,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
             }
             catch (Exception e)
             {
-                _log.WriteWarning("Error unregistering network list manager '{0}'", [e.Message]);
+                _log.WriteWarning("Error unregistering network list manager '{0}'", args: [e.Message]);
             }
             _log.WriteDebug("Unregistered network connection tracking");
         }
@@ -195,7 +195,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                     .ToList()
                 : new() { default };
 
-            _log.WriteDebug("Network connectivity has changed to ({0}): {1}", [(int)newConnectivity, string.Join(", ", connectivityFlags)]);
+            _log.WriteDebug("Network connectivity has changed to ({0}): {1}", args: [(int)newConnectivity, string.Join(", ", connectivityFlags)]);
 
             CheckNetworkAdapters();
         }
@@ -207,9 +207,9 @@ namespace PRIVERIO.Client.DomainModel.Helpers
         private void OnNetworkConnected(List<INetworkWrapper> connectedNetworks)
         {
             string names = string.Join(", ", connectedNetworks.Select(n => n.Name));
-            _log.WriteInfo("Internet is connected to: {0}", [names]);
+            _log.WriteInfo("Internet is connected to: {0}", args: [names]);
             LogNetworkDetails(connectedNetworks);
-            OnConnectivityChange?.Invoke(this, new ConnectivityChangeEventArgs(CoreClientConnectionState.CONNECTED));
+            OnConnectivityChange?.Invoke(this, new ConnectivityChangeEventArgs(CoreClientConnectionState.Connected));
         }
 
         private void LogNetworkDetails(List<INetworkWrapper> connectedNetworks)
@@ -221,13 +221,13 @@ namespace PRIVERIO.Client.DomainModel.Helpers
 
                 foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
                 {
-                    if (networkInterface.OperationalStatus == OperationalStatus.Up)
+                    if (networkInterface.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
                     {
                         // An ID that is not a GUID parses to Guid.Empty and is logged as
                         // DISCONNECTED.
                         Guid.TryParse(networkInterface.Id, out Guid adapterId);
                         string connectionState = connectedAdapterIds.Contains(adapterId) ? "CONNECTED" : "DISCONNECTED";
-                        _log.WriteDebug("Network Interface: {0} ({1})", [networkInterface.Name, connectionState]);
+                        _log.WriteDebug("Network Interface: {0} ({1})", args: [networkInterface.Name, connectionState]);
 
                         // IPv4
                         IPInterfaceProperties properties = networkInterface.GetIPProperties();
@@ -237,7 +237,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                         if (ipv4Addresses.Any())
                         {
                             string ipv4 = string.Join(", ", ipv4Addresses.Select(ipv4 => $"{ipv4.Address} ({ipv4.IPv4Mask})"));
-                            _log.WriteTrace("Network Interface: {0} - IPv4: {1}", [networkInterface.Name, ipv4]);
+                            _log.WriteTrace("Network Interface: {0} - IPv4: {1}", args: [networkInterface.Name, ipv4]);
                         }
 
                         // IPv6
@@ -247,7 +247,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                         if (ipv6Addresses.Any())
                         {
                             string ipv6 = string.Join(", ", ipv6Addresses.Select(ipv6 => ipv6.Address.ToString()));
-                            _log.WriteTrace("Network Interface: {0} - IPv6: {1}", [networkInterface.Name, ipv6]);
+                            _log.WriteTrace("Network Interface: {0} - IPv6: {1}", args: [networkInterface.Name, ipv6]);
                         }
 
                         // Gateway
@@ -257,7 +257,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                         if (gateways.Any())
                         {
                             string gatewayAddresses = string.Join(", ", gateways.Select(g => g.Address.ToString()));
-                            _log.WriteTrace("Network Interface: {0} - Gateways: {1}", [networkInterface.Name, gatewayAddresses]);
+                            _log.WriteTrace("Network Interface: {0} - Gateways: {1}", args: [networkInterface.Name, gatewayAddresses]);
                         }
 
                         // DNS
@@ -265,21 +265,21 @@ namespace PRIVERIO.Client.DomainModel.Helpers
                         if (dnsAddresses.Any())
                         {
                             string dnsServers = string.Join(", ", dnsAddresses.Select(dns => dns.ToString()));
-                            _log.WriteTrace("Network Interface: {0} - DNS Servers: {1}", [networkInterface.Name, dnsServers]);
+                            _log.WriteTrace("Network Interface: {0} - DNS Servers: {1}", args: [networkInterface.Name, dnsServers]);
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                _log.WriteWarning("Error logging network details: {0}", [e.Message]);
+                _log.WriteWarning("Error logging network details: {0}", args: [e.Message]);
             }
         }
 
         private void OnNetworkDisconnected()
         {
             _log.WriteInfo("Internet is not connected");
-            OnConnectivityChange?.Invoke(this, new ConnectivityChangeEventArgs(CoreClientConnectionState.NOT_CONNECTED));
+            OnConnectivityChange?.Invoke(this, new ConnectivityChangeEventArgs(CoreClientConnectionState.Disconnected));
         }
 
         /// <summary>

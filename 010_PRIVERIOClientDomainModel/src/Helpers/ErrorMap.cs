@@ -41,7 +41,7 @@ internal class ErrorMap : IErrorMap
     /// <summary>
     /// Internal errors carry the fixed origin "Internal" and no remote or path details.
     /// </summary>
-    public void RaiseError(string id, InternalErrorType error, string context)
+    public void RaiseError(string id, InternalErrorType error, string context = "")
     {
         ErrorData errorData = new ErrorData
         {

@@ -33,7 +33,7 @@ public struct GrpcDriveStatus
                 Mounted = MountState.Unmounted;
               break;
             default:
-                Mounted = MountState.Offline;
+                Mounted = MountState.Unavailable;
               break;
         }
     }
@@ -57,25 +57,25 @@ public struct GrpcEndpointStatus
         // Protobuf enums can hold numbers outside the declared names, so the discard arm is needed
         // to keep the switch from throwing.
         DriveType = status.DriveType switch {
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Accelerated => PriverioDriveType.GfSpoBatchSync,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.AcceleratedOptimized => PriverioDriveType.GfSpoBatchSyncVersion2,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Custom => PriverioDriveType.DataOps,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.GfBox => PriverioDriveType.GfBoxEnterpriseBox,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.GfScp => PriverioDriveType.GfScpIngestion,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.PersonalSyncProvider => PriverioDriveType.Personal,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Lan => PriverioDriveType.Lan,
-            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.GfOBox50 => PriverioDriveType.GfOBoxV50,
-            _ => PriverioDriveType.Unknown,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Accelerated => PriverioDriveType.DynamicMicrosoftTeams,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.AcceleratedOptimized => PriverioDriveType.DynamicSharePointSites,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Custom => PriverioDriveType.DirectSharePointSite,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.GfBox => PriverioDriveType.DynamicCustom,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.GfScp => PriverioDriveType.DirectOneDrive,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.PersonalSyncProvider => PriverioDriveType.DirectSharePointDocumentLibrary,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Lan => PriverioDriveType.DirectSharedOneDrive,
+            MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.GfOBox50 => PriverioDriveType.DynamicOneDriveShortcuts,
+            _ => PriverioDriveType.Undefined,
         };
 
         CloudResourceId = status.CloudResourceId;
 
         SubscriptionCapability = status.SubscriptionCapability switch
         {
-            ReportStatus.Types.SubscriptionCapability.NoSubscription => SubscriptionCapability.NoSubscription,
-            ReportStatus.Types.SubscriptionCapability.Partial => SubscriptionCapability.Partial,
-            ReportStatus.Types.SubscriptionCapability.Full => SubscriptionCapability.Full,
-            _ => SubscriptionCapability.Unknown,
+            ReportStatus.Types.SubscriptionCapability.Unsupported => SubscriptionCapability.Unsupported,
+            ReportStatus.Types.SubscriptionCapability.Passive => SubscriptionCapability.Passive,
+            ReportStatus.Types.SubscriptionCapability.Active => SubscriptionCapability.Active,
+            _ => SubscriptionCapability.Undefined,
         };
 
         IsActive = status.IsActive;

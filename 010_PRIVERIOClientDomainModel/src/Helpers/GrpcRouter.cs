@@ -65,8 +65,8 @@ internal class GrpcRouter : IGrpcRouter
             RemoteId = error.RemoteId,
             CloudPath = error.CloudPath,
             SystemPath = error.SystemPath,
-            NodeType = error.NodeType,
-            Error = error.Error,
+            NodeType = (Common.Enums.NodeType)error.NodeType,
+            Error = (Common.Enums.SyncErrorType)error.Error,
         });
     }
 
@@ -82,16 +82,16 @@ internal class GrpcRouter : IGrpcRouter
             ConflictId = conflict.ConflictId,
             EndpointId = conflict.EndpointId,
             LocalId = conflict.LocalId,
-            LocalNodeType = conflict.LocalNodeType,
+            LocalNodeType = (Common.Enums.NodeType)conflict.LocalNodeType,
             RemoteId = conflict.RemoteId,
-            RemoteNodeType = conflict.RemoteNodeType,
+            RemoteNodeType = (Common.Enums.NodeType)conflict.RemoteNodeType,
             CloudBasePath = conflict.CloudBasePath,
             CloudResolvedPath = conflict.CloudResolvedPath,
             CloudConflictingPath = conflict.CloudConflictingPath,
             SystemBasePath = conflict.SystemBasePath,
             SystemResolvedPath = conflict.SystemResolvedPath,
             SystemConflictingPath = conflict.SystemConflictingPath,
-            Conflict = conflict.Conflict,
+            Conflict = (Common.Enums.SyncConflictType)conflict.Conflict,
         });
     }
 
@@ -100,12 +100,12 @@ internal class GrpcRouter : IGrpcRouter
         ActivityReported?.Invoke(this, new GrpcActivity
         {
             ActivityId = activity.ActivityId,
-            Activity = activity.Type,
-            State = activity.State,
+            Activity = (Common.Enums.ActivityType)activity.Type,
+            State = (Common.Enums.ActivityState)activity.State,
             EndpointId = activity.EndpointId,
             LocalId = activity.LocalId,
             RemoteId = activity.RemoteId,
-            NodeType = activity.NodeType,
+            NodeType = (Common.Enums.NodeType)activity.NodeType,
             CloudPath = activity.CloudPath,
             SystemPath = activity.SystemPath,
             BytesTotal = activity.BytesTotal,
@@ -121,8 +121,8 @@ internal class GrpcRouter : IGrpcRouter
     {
         GrpcError grpcError = new GrpcError
         {
-            OriginType = error.Origin,
-            GrpcErrorType = error.Error,
+            OriginType = (Common.Enums.OriginType)error.Origin,
+            GrpcErrorType = (Common.Enums.GrpcErrorType)error.Error,
             OriginId = error.OriginId,
             ErrorId = error.ErrorId,
             Context = error.Context,
@@ -148,7 +148,7 @@ internal class GrpcRouter : IGrpcRouter
     {
         UploadSessionReported?.Invoke(this, new GrpcUploadSession {
             UploadSessionId = uploadSession.UploadSessionId,
-            State = uploadSession.State,
+            State = (Common.Enums.UploadSessionState)uploadSession.State,
             CurrentPendingBytes = uploadSession.CurrentPendingBytes,
             CumulativeActiveBytes = uploadSession.CumulativeActiveBytes,
             CumulativeSkippedBytes = uploadSession.CumulativeSkippedBytes,
@@ -178,7 +178,7 @@ internal class GrpcRouter : IGrpcRouter
             EndpointType = httpTelemetryEvent.EndpointType,
             CategoryResourceId = httpTelemetryEvent.CategoryResourceId,
             BackendService = httpTelemetryEvent.BackendService,
-            RequestCategory = httpTelemetryEvent.RequestCategory,
+            RequestCategory = (Common.Enums.HttpTelemetryCategory)httpTelemetryEvent.RequestCategory,
         });
     }
 

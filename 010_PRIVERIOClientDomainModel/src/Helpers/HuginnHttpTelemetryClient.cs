@@ -1,8 +1,6 @@
 using PRIVERIO.Client.DomainModel.Interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using PRIVERIO.Client.Common.Models.HttpTelemetry;
-using PRIVERIO.Client.DomainModel.Extensions;
 using System.Diagnostics;
 
 namespace PRIVERIO.Client.DomainModel.Helpers;

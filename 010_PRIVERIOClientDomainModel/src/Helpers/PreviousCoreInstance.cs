@@ -20,7 +20,7 @@ public class PreviousCoreInstance
     private readonly PriverioLinkListener _listener;
     private readonly IPriverioLink _priverioLink;
     private Process? _coreProcess;
-    private GrpcState _state = GrpcState.Idle;
+    private GrpcState _state = GrpcState.Disconnected;
 
     private CoreProcessInfo? _info;
     private CancellationTokenSource _isShutdownCompletedToken;
@@ -110,7 +110,7 @@ public class PreviousCoreInstance
     private void OnPriverioUnreachable()
     {
         _log.WriteDebug($"Core with PID {_info.Pid} is lost for {_info.GrpcHost}");
-        _state = GrpcState.Idle;
+        _state = GrpcState.Disconnected;
     }
 
     /// <summary>

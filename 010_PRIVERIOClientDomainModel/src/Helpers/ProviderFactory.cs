@@ -1,6 +1,5 @@
 using PRIVERIO.Client.DomainModel.Interfaces;
 using PRIVERIO.Client.DomainModel.Models;
-using PRIVERIO.Client.DomainModel.Components;
 using Welteria.ProxyDiscovery;
 using WELTERIA.PRIVERIO.Authentication.Implementations;
 using WELTERIA.PRIVERIO.Authentication.Models;

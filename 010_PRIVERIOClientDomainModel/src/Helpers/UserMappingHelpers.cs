@@ -1,5 +1,4 @@
 using PRIVERIO.Client.DomainModel.Interfaces;
-using PRIVERIO.Client.DomainModel.Components;
 using PRIVERIO.Client.CommonServices.Interfaces;
 using PRIVERIO.Client.CommonServices.Models;
 using WELTERIA.PRIVERIO.Logger;

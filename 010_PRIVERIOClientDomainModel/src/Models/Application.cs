@@ -14,7 +14,7 @@ using PRIVERIO.Client.DomainModel.Interfaces;
 using PRIVERIO.Client.OperationalStatus.Interfaces;
 using PRIVERIO.Generated.Config;
 using PRIVERIO.Link;
-using WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
+using static WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
 using WELTERIA.PRIVERIO.Logger;
 using WELTERIA.PRIVERIO.RegistryHelper;
 using Lanlalor.Priverio.Ui;
@@ -137,12 +137,12 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // Initial states: licence pending, network "checking" until the first connectivity
             // event arrives, and database not connected until the core reports StartRequired.
-            LicenceStateTracker = new LegacyStateTracker<LicenceState>(LicenceState.Pending);
-            PausedStateTracker = new LegacyStateTracker<PausedState>(PausedState.Running);
-            SyncingStateTracker = new LegacyStateTracker<SyncingState>(SyncingState.NotSyncing);
-            UserSignedInTracker = new LegacyStateTracker<UserSignedInState>(UserSignedInState.NotSignedIn);
-            NetworkConnectionStateTracker = new LegacyStateTracker<ConnectionState>(ConnectionState.Checking);
-            DatabaseStateTracker = new LegacyStateTracker<DatabaseState>(DatabaseState.NotConnected);
+            LicenceStateTracker = new LegacyStateTracker<LicenceState>(LicenceState.Validating);
+            PausedStateTracker = new LegacyStateTracker<PausedState>(PausedState.Active);
+            SyncingStateTracker = new LegacyStateTracker<SyncingState>(SyncingState.Inactive);
+            UserSignedInTracker = new LegacyStateTracker<UserSignedInState>(UserSignedInState.SignedOut);
+            NetworkConnectionStateTracker = new LegacyStateTracker<ConnectionState>(ConnectionState.Startup);
+            DatabaseStateTracker = new LegacyStateTracker<DatabaseState>(DatabaseState.NotReady);
 
             // Handlers are subscribed after every tracker is created, because any event may fire
             // at once and write to a tracker.
@@ -184,7 +184,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         private void WireUpAuthDataCachePath()
         {
             // attempt to wire up authentication data path if the feature is enabled in the registry
-            if (_registryKeyHelper.GetIntegerValue("ODSyncRemoverEnabled", KeyLevel.CurrentUser, RegistryHive.LocalMachine) == 1)
+            if (_registryKeyHelper.GetIntegerValue("ODSyncRemoverEnabled", KeyLevel.User, RegistryHive.LocalMachine) == 1)
             {
                 foreach (var provider in User.Providers)
                 {
@@ -208,7 +208,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // User sessions are ended only while the core is still running. Once it has stopped,
             // there is nothing to end them against.
-            if (_core.CoreStateTracker.State != CoreState.Stopped)
+            if (_core.CoreStateTracker.State != CoreState.Initialising)
             {
                 _log.WriteDebug("Core is not stopped yet, user session will be stopped.");
 
@@ -253,16 +253,16 @@ namespace PRIVERIO.Client.DomainModel.Models
         /// </summary>
         private async Task OnCoreStateChanged(object sender, CoreState e)
         {
-            if (e == CoreState.StartRequired)
+            if (e == CoreState.Ready)
             {
                 if (_core.DatabaseMigration == DatabaseMigrationType.Failed)
                 {
                     // A failed migration is reported, but the database is still marked Connected
                     // and startup goes on.
-                    _errorMap.RaiseError("migration", InternalErrorType.DatabaseMigration, "");
+                    _errorMap.RaiseError("migration", InternalErrorType.Database_RequiredHardMigration, "");
                 }
 
-                await DatabaseStateTracker.SetState(DatabaseState.Connected);
+                await DatabaseStateTracker.SetState(DatabaseState.Ready);
 
                 if (CompletedInitialLoad && User != null)
                 {
@@ -298,8 +298,8 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             try
             {
-                UserSignedInTracker.State = UserSignedInState.LoadingUser;
-                LicenceStateTracker.State = LicenceState.Pending;
+                UserSignedInTracker.State = UserSignedInState.SigningIn;
+                LicenceStateTracker.State = LicenceState.Validating;
 
                 if (!await LoadUser())
                 {
@@ -309,7 +309,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                     // set.
                     if (!_config.FeatureAuthFlowImplementations)
                     {
-                        UserSignedInTracker.State = UserSignedInState.NotSignedIn;
+                        UserSignedInTracker.State = UserSignedInState.SignedOut;
                     }
 
                     return;
@@ -330,7 +330,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // While suspended the user shows as SignedInUnregisteredCertificate. This state is set
             // even before the initial load has finished.
-            UserSignedInTracker.State = UserSignedInState.SignedInUnregisteredCertificate;
+            UserSignedInTracker.State = UserSignedInState.Suspended;
             _log.WriteInfo("Starting operational level : Suspend");
 
             // Before the initial load no sessions, providers or telemetry have been started, so
@@ -398,24 +398,24 @@ namespace PRIVERIO.Client.DomainModel.Models
                 // without raising an error.
                 case BifrostStatus.MissingLicense:
                 case BifrostStatus.NotFound:
-                    LicenceStateTracker.State = LicenceState.FetchedManually;
+                    LicenceStateTracker.State = LicenceState.Unknown;
                     return false;
                 case BifrostStatus.InternalServerError:
                     _errorMap.RaiseError("loadUserError", InternalErrorType.Licence);
-                    LicenceStateTracker.State = LicenceState.FetchedManually;
+                    LicenceStateTracker.State = LicenceState.Unknown;
                     return false;
-                case BifrostStatus.InvalidLicense:
+                case BifrostStatus.LicenceIssue:
                     _errorMap.RaiseError("loadUserError", InternalErrorType.InvalidLicence);
-                    LicenceStateTracker.State = LicenceState.Failed;
+                    LicenceStateTracker.State = LicenceState.Invalid;
                     return false;
                 case BifrostStatus.EventNotFound:
                     _errorMap.RaiseError("loadUserError", InternalErrorType.EventNotFound);
-                    LicenceStateTracker.State = LicenceState.Failed;
+                    LicenceStateTracker.State = LicenceState.Invalid;
                     return false;
                 case BifrostStatus.BadRequest:
-                    _errorMap.RaiseError("loadUserError", InternalErrorType.BifrostConnection);
+                    _errorMap.RaiseError("loadUserError", InternalErrorType.Application_NoResponseFromLicenceServer);
                     _log.WriteError("Bifrost policy status request returned BadRequest!");
-                    LicenceStateTracker.State = LicenceState.Failed;
+                    LicenceStateTracker.State = LicenceState.Invalid;
                     return false;
                 case BifrostStatus.Success:
                     var user = new User(_providerFactory, _policyService, _core.PriverioLink, _log, _registryKeyHelper, _config, _licenceService, _proxyWrapper, _policyService.BrowserTitle, _serviceProvider);
@@ -448,7 +448,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                     }
                     catch (InteractiveAuthenticationFailed)
                     {
-                        LicenceStateTracker.State = LicenceState.Failed;
+                        LicenceStateTracker.State = LicenceState.Invalid;
                         return false;
                     }
 
@@ -462,66 +462,66 @@ namespace PRIVERIO.Client.DomainModel.Models
                             _errorMap.RemoveError("loadUserError");
                             break;
                         case BifrostStatus.MissingLicense:
-                            LicenceStateTracker.State = LicenceState.FetchedManually;
+                            LicenceStateTracker.State = LicenceState.Unknown;
                             return false;
-                        case BifrostStatus.NoSeatsAvailable:
+                        case BifrostStatus.LicenceUserCountExceeded:
                             LicenceStateTracker.State = LicenceState.ClientLimitReached;
                             return false;
                         case BifrostStatus.InternalServerError:
                             _errorMap.RaiseError("loadUserError", InternalErrorType.Licence);
-                            LicenceStateTracker.State = LicenceState.FetchedManually;
+                            LicenceStateTracker.State = LicenceState.Unknown;
                             return false;
-                        case BifrostStatus.ExpiredLicense:
-                            LicenceStateTracker.State = LicenceState.Failed;
-                            UserSignedInTracker.State = UserSignedInState.NotSignedIn;
+                        case BifrostStatus.LicenceExpired:
+                            LicenceStateTracker.State = LicenceState.Expired;
+                            UserSignedInTracker.State = UserSignedInState.SignedOut;
                             return false;
                         case BifrostStatus.EventEnded:
                             _errorMap.RaiseError("loadUserError", InternalErrorType.EventEnded);
-                            LicenceStateTracker.State = LicenceState.Failed;
+                            LicenceStateTracker.State = LicenceState.Invalid;
                             return false;
                         case BifrostStatus.EventNotFound:
                             _errorMap.RaiseError("loadUserError", InternalErrorType.EventNotFound);
-                            LicenceStateTracker.State = LicenceState.Failed;
+                            LicenceStateTracker.State = LicenceState.Invalid;
                             return false;
-                        case BifrostStatus.InvalidLicense:
+                        case BifrostStatus.LicenceIssue:
                             _errorMap.RaiseError("loadUserError", InternalErrorType.InvalidLicence);
-                            LicenceStateTracker.State = LicenceState.Failed;
+                            LicenceStateTracker.State = LicenceState.Invalid;
                             return false;
                         case BifrostStatus.BadRequest:
-                            _errorMap.RaiseError("loadUserError", InternalErrorType.BifrostConnection);
+                            _errorMap.RaiseError("loadUserError", InternalErrorType.Application_NoResponseFromLicenceServer);
                             _log.WriteError("Bifrost licence validation request returned BadRequest!");
-                            LicenceStateTracker.State = LicenceState.Failed;
+                            LicenceStateTracker.State = LicenceState.Invalid;
                             return false;
                         case BifrostStatus.WrongTenancy:
                             // Wrong tenancy and Forbidden reuse the EventEnded error type and fall
                             // back to manual licence entry.
                             _errorMap.RaiseError("loadUserError", InternalErrorType.EventEnded);
                             _log.WriteError($"The user is logged in to a remote system that is not bound to the license key (WrongTenancyException)");
-                            LicenceStateTracker.State = LicenceState.FetchedManually;
+                            LicenceStateTracker.State = LicenceState.Unknown;
                             return false;
                         case BifrostStatus.Forbidden:
                             _errorMap.RaiseError("loadUserError", InternalErrorType.EventEnded);
                             _log.WriteError("The user is logged in to a remote system that is not bound to the license key (Forbidden)");
-                            LicenceStateTracker.State = LicenceState.FetchedManually;
+                            LicenceStateTracker.State = LicenceState.Unknown;
                             return false;
                         default:
-                            _errorMap.RaiseError("loadUserError", InternalErrorType.BifrostConnection, $"{bifrostStatus}");
+                            _errorMap.RaiseError("loadUserError", InternalErrorType.Application_NoResponseFromLicenceServer, $"{bifrostStatus}");
                             _log.WriteError($"Unexpected Bifrost status was returned from licence validation: {bifrostStatus}");
-                            LicenceStateTracker.State = LicenceState.Failed;
+                            LicenceStateTracker.State = LicenceState.Invalid;
                             return false;
                     }
 
                     _bifrostApiService.SetExternalId(_priverioVersionOptions.PriverioVersion, _licenceService.GetLicenceKey(), User.UserExternalId);
-                    LicenceStateTracker.State = LicenceState.ManuallyEntered;
+                    LicenceStateTracker.State = LicenceState.Validated;
                     UserSignedInTracker.State = UserSignedInState.SignedIn;
                     // Operational status tracking starts only after a successful load. With no
                     // providers the application id is Guid.Empty.
                     await _operationStatusService.StartAsync(_policyService.GetTenancyId(), _policyService.Providers.FirstOrDefault()?.ApplicationId ?? Guid.Empty);
                     return true;
                 default:
-                    _errorMap.RaiseError("loadUserError", InternalErrorType.BifrostConnection, $"{startupPolicyResponse}");
+                    _errorMap.RaiseError("loadUserError", InternalErrorType.Application_NoResponseFromLicenceServer, $"{startupPolicyResponse}");
                     _log.WriteError($"Unexpected Bifrost status was returned from getting startup policy: {startupPolicyResponse}");
-                    LicenceStateTracker.State = LicenceState.Failed;
+                    LicenceStateTracker.State = LicenceState.Invalid;
                     return false;
             }
         }
@@ -532,7 +532,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 await _telemetryService.StopAsync();
                 await User.EndUserSessions();
-                UserSignedInTracker.State = UserSignedInState.NotSignedIn;
+                UserSignedInTracker.State = UserSignedInState.SignedOut;
                 User = null;
             }
         }
@@ -552,16 +552,16 @@ namespace PRIVERIO.Client.DomainModel.Models
             // A tracker is written only when the reported flag differs, so listeners are not
             // notified for repeated identical statuses.
             var eventPaused = PausedStateTracker.State == PausedState.Paused;
-            var eventSyncing = SyncingStateTracker.State == SyncingState.IsSyncing;
+            var eventSyncing = SyncingStateTracker.State == SyncingState.Syncing;
 
             if (e.IsPaused != eventPaused)
             {
-                PausedStateTracker.State = e.IsPaused ? PausedState.Paused : PausedState.Running;
+                PausedStateTracker.State = e.IsPaused ? PausedState.Paused : PausedState.Active;
             }
 
             if (e.IsSyncing != eventSyncing)
             {
-                SyncingStateTracker.State = e.IsSyncing ? SyncingState.IsSyncing : SyncingState.NotSyncing;
+                SyncingStateTracker.State = e.IsSyncing ? SyncingState.Syncing : SyncingState.Inactive;
             }
 
             if (e.ShutdownCompleted)
@@ -582,7 +582,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
         private void HandleGrpcError(object sender, GrpcError e)
         {
-            if (e.OriginType == OriginType.Bifrost || e.OriginType == OriginType.Core || e.OriginType == OriginType.Grpc)
+            if (e.OriginType == OriginType.Global || e.OriginType == OriginType.Database || e.OriginType == OriginType.Unspecified)
             {
                 _errorMap.RaiseError(e.ErrorId, e);
                 _log.WriteDebug($"Grpc Error is raised on application: {e.ErrorId}");
@@ -616,7 +616,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                 if (e.IsConnected && !CompletedInitialLoad)
                 {
                     IsLoading = true;
-                    await UserSignedInTracker.SetState(UserSignedInState.NotSignedIn);
+                    await UserSignedInTracker.SetState(UserSignedInState.SignedOut);
                     _log.WriteDebug("Network is connected and initial load is not completed, attempting do initial startup");
                     await DoInitialStartup();
                 }
@@ -657,13 +657,13 @@ namespace PRIVERIO.Client.DomainModel.Models
             // Cleared first so an error from the previous user does not outlive the reload.
             _errorMap.RemoveError("loadUserError");
             await UnloadUser();
-            LicenceStateTracker.State = LicenceState.Pending;
-            UserSignedInTracker.State = UserSignedInState.LoadingUser;
+            LicenceStateTracker.State = LicenceState.Validating;
+            UserSignedInTracker.State = UserSignedInState.SigningIn;
 
             if (!await LoadUser())
             {
                 User = null;
-                UserSignedInTracker.State = UserSignedInState.NotSignedIn;
+                UserSignedInTracker.State = UserSignedInState.SignedOut;
             }
         }
 

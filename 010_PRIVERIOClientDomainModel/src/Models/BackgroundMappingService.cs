@@ -84,7 +84,7 @@ public class BackgroundMappingService: IDisposable
         }
     }
     
-    public List<BackgroundMappingEnvelope> PrepareMappingRequest(IList<Drive> drives, BackgroundDriveMappingPolicy policy)
+    public List<BackgroundMappingEnvelope> PrepareMappingRequest(IList<CommonServices.Models.Drive> drives, BackgroundDriveMappingPolicy policy)
     {
         // Preparing is one-shot: a second call while anything is still queued throws rather than
         // mixing two drive sets into one queue.
@@ -107,7 +107,7 @@ public class BackgroundMappingService: IDisposable
     /// A default Guid for dependsOn means the mapping has no dependency; GetNextBatch relies on
     /// that value.
     /// </summary>
-    private void PrepareMapping(BackgroundDriveMappingPolicy policy, Drive drive, Guid dependsOn = default)
+    private void PrepareMapping(BackgroundDriveMappingPolicy policy, CommonServices.Models.Drive drive, Guid dependsOn = default)
     {
         _log.WriteTrace("Preparing drive " + drive.Label + " request");
         
@@ -115,28 +115,28 @@ public class BackgroundMappingService: IDisposable
         MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId driveTypeId;
         switch (drive.DriveType)
         {
-            case Common.Enums.PriverioDriveType.CloudDrive:
+            case Common.Enums.PriverioDriveType.DynamicMicrosoftTeams:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudDrive;
                 break;
-            case Common.Enums.PriverioDriveType.CloudStorage:
+            case Common.Enums.PriverioDriveType.DynamicSharePointSites:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudStorage;
                 break;
-            case Common.Enums.PriverioDriveType.CloudFolders:
+            case Common.Enums.PriverioDriveType.DirectSharePointSite:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudFolder;
                 break;
-            case Common.Enums.PriverioDriveType.LocalFolders:
+            case Common.Enums.PriverioDriveType.DynamicCustom:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.LocalDrive;
                 break;
-            case Common.Enums.PriverioDriveType.Dweb:
+            case Common.Enums.PriverioDriveType.DirectOneDrive:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.DwebDrive;
                 break;
-            case Common.Enums.PriverioDriveType.LinuxVm:
+            case Common.Enums.PriverioDriveType.DirectSharePointDocumentLibrary:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.LinuxDrive;
                 break;
-            case Common.Enums.PriverioDriveType.ServiceVm:
+            case Common.Enums.PriverioDriveType.DirectSharedOneDrive:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.ServiceVmDrive;
                 break;
-            case Common.Enums.PriverioDriveType.ExternalDrive:
+            case Common.Enums.PriverioDriveType.DynamicOneDriveShortcuts:
                 driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.ExternalDrive;
                 break;
             default:
@@ -163,7 +163,7 @@ public class BackgroundMappingService: IDisposable
 
     
 
-    public void AddMapping(Drive? drive, BackgroundDriveMappingPolicy policy, Guid dependsOnId = default)
+    public void AddMapping(CommonServices.Models.Drive? drive, BackgroundDriveMappingPolicy policy, Guid dependsOnId = default)
     {
         if (drive == null)
         {
@@ -399,7 +399,7 @@ public class BackgroundMappingService: IDisposable
     
     private static void HandleBeginFailure(BackgroundMappingEnvelope mappingEnvelope)
     {
-        if (mappingEnvelope.Policy.MappingGroupType == MappingGroupType.Standard)
+        if (mappingEnvelope.Policy.MappingGroupType == MappingGroupType.SingleDriveLetter)
         {
             mappingEnvelope.MessageState = BackgroundDriveMappingState.Failed;
             mappingEnvelope.NextAttempt = DateTime.UtcNow + mappingEnvelope.Policy.DelayOnRetry;
@@ -439,7 +439,7 @@ public class BackgroundMappingService: IDisposable
 
     private static void HandleAwaitFailure(BackgroundMappingEnvelope mappingEnvelope)
     {
-        if (mappingEnvelope.Policy.MappingGroupType == MappingGroupType.Standard)
+        if (mappingEnvelope.Policy.MappingGroupType == MappingGroupType.SingleDriveLetter)
         {
             mappingEnvelope.MessageState = BackgroundDriveMappingState.Failed;
             mappingEnvelope.NextAttempt = DateTime.UtcNow + mappingEnvelope.Policy.DelayOnRetry;

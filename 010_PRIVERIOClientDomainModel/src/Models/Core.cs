@@ -35,14 +35,14 @@ namespace PRIVERIO.Client.DomainModel.Models
         /// </summary>
         private const int CoreKillTimeoutSec = 5;
 
-        public LegacyStateTracker<CoreState> CoreStateTracker { get; private set; } = new(CoreState.Stopped);
+        public LegacyStateTracker<CoreState> CoreStateTracker { get; private set; } = new(CoreState.Initialising);
 
         /// <summary>
         /// Shared with the caller; cancelling it signals that the engine has finished or exited and
         /// ends the quit polling in StopCore.
         /// </summary>
         private CancellationTokenSource? _isShutdownCompletedToken;
-        public DatabaseMigrationType DatabaseMigration { get; private set; } = DatabaseMigrationType.NoMigration;
+        public DatabaseMigrationType DatabaseMigration { get; private set; } = DatabaseMigrationType.None;
 
         public bool DevelopmentMode { get; private set; } = false;
 
@@ -79,11 +79,11 @@ namespace PRIVERIO.Client.DomainModel.Models
                     _log.WriteInfo($"Core exited with code: 0x{exitCode:X}");
                     if (exitCode == 0)
                     {
-                        CoreStateTracker.State = CoreState.Exited;
+                        CoreStateTracker.State = CoreState.ShutDownNormally;
                     }
                     else
                     {
-                        CoreStateTracker.State = CoreState.CoreExitedWithError;
+                        CoreStateTracker.State = CoreState.UnplannedExit;
                     }
 
                     // Notify the main thread to exit
@@ -122,7 +122,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             catch (Exception e)
             {
                 _log.WriteError($"Exception setting up Core: {e}");
-                CoreStateTracker.State = CoreState.CoreExitedWithError;
+                CoreStateTracker.State = CoreState.UnplannedExit;
             }
         }
 
@@ -225,7 +225,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                     var process = System.Diagnostics.Process.GetCurrentProcess();
                     var version = process.MainModule.FileVersionInfo.FileVersion;
                     var pid = process.Id;
-                    _priverioLink.OnLog(LogLevel.Information, $"PRIVERIO UI version {version} [PID={pid}]");
+                    _priverioLink.OnLog(Lanlalor.Priverio.Ui.LogLevel.Info, $"PRIVERIO UI version {version} [PID={pid}]");
                 };
                 linkActions.OnPriverioUnreachable = HandlePriverioUnreachable;
 
@@ -235,7 +235,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             catch (Exception e)
             {
                 _log.WriteError($"Exception setting up Core: {e}");
-                CoreStateTracker.State = CoreState.CoreExitedWithError;
+                CoreStateTracker.State = CoreState.UnplannedExit;
             }
         }
 
@@ -256,17 +256,17 @@ namespace PRIVERIO.Client.DomainModel.Models
 
         void HandleUiHostUnreachable()
         {
-            _uiHostGrpcState = GrpcState.Unreachable;
+            _uiHostGrpcState = GrpcState.Disconnected;
         }
 
         void HandlePriverioUnreachable()
         {
-            _grpcState = GrpcState.Unreachable;
+            _grpcState = GrpcState.Disconnected;
             // Losing the link during an orderly shutdown is expected; at any other time it is
             // recorded as an engine failure.
-            if (CoreStateTracker.State != CoreState.Stopping)
+            if (CoreStateTracker.State != CoreState.ShutDownRequested)
             {
-                CoreStateTracker.State = CoreState.CoreExitedWithError;
+                CoreStateTracker.State = CoreState.UnplannedExit;
             }
         }
 
@@ -282,21 +282,21 @@ namespace PRIVERIO.Client.DomainModel.Models
                     switch (status.DatabaseMigrationType)
                     {
                         case ReportsResponse.Types.ReportStatus.Types.DbMigrationType.MajorUpdate:
-                            DatabaseMigration = DatabaseMigrationType.MajorVersion;
+                            DatabaseMigration = DatabaseMigrationType.Hard;
                             break;
                         case ReportsResponse.Types.ReportStatus.Types.DbMigrationType.MinorVersion:
-                            DatabaseMigration = DatabaseMigrationType.MinorVersion;
+                            DatabaseMigration = DatabaseMigrationType.Soft;
                             break;
                         default:
-                            DatabaseMigration = DatabaseMigrationType.NoMigration;
+                            DatabaseMigration = DatabaseMigrationType.None;
                             break;
                     }
-                    await CoreStateTracker.SetState(CoreState.Running);
+                    await CoreStateTracker.SetState(CoreState.Ready);
                 }
             }
             if (status.ShutdownRequested)
             {
-                CoreStateTracker.State = CoreState.Stopping;
+                CoreStateTracker.State = CoreState.ShutDownRequested;
             }
             if (status.ShutdownCompleted)
             {
@@ -305,7 +305,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                 _isShutdownCompletedToken!.Cancel();
                 if(DevelopmentMode)
                 {
-                    CoreStateTracker.State = CoreState.Exited;
+                    CoreStateTracker.State = CoreState.ShutDownNormally;
                 }
             }
 
@@ -319,7 +319,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // Before the engine is Running there is no quit handshake, so nothing is waited on.
             if (
-                CoreStateTracker.State == CoreState.Stopped
+                CoreStateTracker.State == CoreState.Initialising
                 || CoreStateTracker.State == CoreState.Starting
             )
             {
@@ -328,8 +328,8 @@ namespace PRIVERIO.Client.DomainModel.Models
             }
 
             if (
-                CoreStateTracker.State == CoreState.CoreExitedWithError
-                || CoreStateTracker.State == CoreState.Exited
+                CoreStateTracker.State == CoreState.UnplannedExit
+                || CoreStateTracker.State == CoreState.ShutDownNormally
             )
             {
                 _log.WriteDebug("Core exited already");

@@ -4,6 +4,7 @@ using PRIVERIO.Client.DomainModel.Interfaces;
 using PRIVERIO.Client.DomainModel.Helpers;
 using WELTERIA.PRIVERIO.Logger;
 using Lanlalor.Priverio.Ui;
+using System.IO;
 
 namespace PRIVERIO.Client.DomainModel.Models
 {
@@ -51,7 +52,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             _conflictFeed = new ConflictFeed();
             _activityFeed = new ActivityFeed();
             // Starts in Error until a status report gives this drive's mount state.
-            MountStateTracker = new(MountState.Error);
+            MountStateTracker = new(MountState.MountFailed);
             Mapping = mapping;
         }
 
@@ -69,7 +70,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 var grpcError = new GrpcError
                 {
-                    OriginType = OriginType.FileSystem,
+                    OriginType = OriginType.Drive,
                     GrpcErrorType = GrpcErrorType.SyncError,
                     OriginId = $"{e.SystemPath.First()}",
                     ErrorId = e.ErrorId,
@@ -124,7 +125,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         {
             // Errors are matched on the mapping id as a string, unlike sync errors, which are
             // matched by drive letter.
-            if (e.OriginType == OriginType.FileSystem && e.OriginId == Mapping?.Id.ToString())
+            if (e.OriginType == OriginType.Drive && e.OriginId == Mapping?.Id.ToString())
             {
                 _errorMap!.RaiseError(e.ErrorId, e);
                 _log.WriteDebug("Grpc Error is raised on drive: " + e.ErrorId);

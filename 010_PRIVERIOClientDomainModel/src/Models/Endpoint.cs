@@ -44,7 +44,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
         public async Task<CloudSubscriptionResult> Subscribe(string webHookUrl, TimeSpan duration, string clientData)
         {
-            // Inactive endpoints get a NotAvailable result without contacting the backend.
+            // Inactive endpoints get a Temporary result without contacting the backend.
             if (!IsActive)
             {
                  _log.WriteDebug($"Ignoring subscribe request for {Id}/{DriveType} because endpoint is inactive");
@@ -52,7 +52,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                  {
                      SubscriptionId = string.Empty,
                      ExpiryTime = string.Empty,
-                     Error = CloudSubscriptionError.NotAvailable,
+                     Error = CloudSubscriptionError.Temporary,
                  };
             }
 
@@ -66,9 +66,9 @@ namespace PRIVERIO.Client.DomainModel.Models
                         ClientData = clientData
                     });
 
-            // Any state other than Success yields empty id and expiry, with the error converted
+            // Any state other than Subscribed yields empty id and expiry, with the error converted
             // from the reply.
-            if (result.State != Lanlalor.Priverio.Ui.SubscriptionState.Success)
+            if (result.State != Lanlalor.Priverio.Ui.SubscriptionState.Subscribed)
             {
                 _log.WriteError($"Not possible to subscribe {Id}/{DriveType} with reason {result.State}");
                 return new CloudSubscriptionResult()
@@ -83,7 +83,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 SubscriptionId = result.SubscriptionId,
                 ExpiryTime = result.ExpiryTime,
-                Error = CloudSubscriptionError.None,
+                Error = CloudSubscriptionError.Undefined,
             };
         }
 
@@ -104,7 +104,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                         SubscriptionId = subscriptionId,
                     });
 
-            if (result.State != Lanlalor.Priverio.Ui.SubscriptionState.Failure)
+            if (result.State != Lanlalor.Priverio.Ui.SubscriptionState.Unsubscribed)
             {
                 _log.WriteError($"Not possible to unsubscribe {Id}/{DriveType} with reason {result.State}");
                 return false;
@@ -169,7 +169,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // Status reports cover many endpoints; reports without this Id leave the state
             // unchanged.
-            if (!e.EndpointStatuses.TryGetValue(Id, out GrpcEndpointStatus? endpointStatus))
+            if (!e.EndpointStatuses.TryGetValue(Id, out GrpcEndpointStatus endpointStatus))
             {
                 return;
             }
@@ -189,21 +189,21 @@ namespace PRIVERIO.Client.DomainModel.Models
             ActiveStateChanged?.Invoke(this, EventArgs.Empty);
         }
         /// <summary>
-        /// Maps backend subscription errors onto client errors; the names do not line up one to
-        /// one, e.g. InvalidWebhook becomes NotAllowed, and unknown values become None.
+        /// Maps backend subscription errors onto client errors name for name (Forbidden, Temporary,
+        /// Persistent); unknown values become Undefined.
         /// </summary>
         private CloudSubscriptionError ConvertToCloudSubscriptionError(Lanlalor.Priverio.Ui.SubscriptionError grpcError)
         {
             switch (grpcError)
             {
-                case Lanlalor.Priverio.Ui.SubscriptionError.NotAllowed:
-                    return CloudSubscriptionError.NotEnoughPermissions;
-                case Lanlalor.Priverio.Ui.SubscriptionError.NotAvailable:
-                    return CloudSubscriptionError.NotAvailable;
-                case Lanlalor.Priverio.Ui.SubscriptionError.InvalidWebhook:
-                    return CloudSubscriptionError.NotAllowed;
+                case Lanlalor.Priverio.Ui.SubscriptionError.Forbidden:
+                    return CloudSubscriptionError.Forbidden;
+                case Lanlalor.Priverio.Ui.SubscriptionError.Temporary:
+                    return CloudSubscriptionError.Temporary;
+                case Lanlalor.Priverio.Ui.SubscriptionError.Persistent:
+                    return CloudSubscriptionError.Persistent;
                 default:
-                    return CloudSubscriptionError.None;
+                    return CloudSubscriptionError.Undefined;
             }
         }
     }

@@ -10,24 +10,24 @@ namespace PRIVERIO.Client.DomainModel.Models
     /// </summary>
     public static class GrpcMarshalling
     {
-        public static bool Marshal(CoAuthStatus from)
+        public static bool Marshal(this CoAuthStatus from)
         {
-            // Only Allowed maps to true; every other status turns co-authoring off.
-            return from == CoAuthStatus.Allowed;
+            // Only Enabled maps to true; every other status turns co-authoring off.
+            return from == CoAuthStatus.Enabled;
         }
 
-        public static StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode Marshal(CheckoutType from)
+        public static StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode Marshal(this CheckoutType from)
         {
             // Values outside the two known modes fall back to ImmediateCheckout.
             return from switch
             {
-                CheckoutType.ImmediateCheckout => StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode.ImmediateCheckout,
-                CheckoutType.ExplicitCheckout => StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode.ExplicitCheckout,
+                CheckoutType.Auto => StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode.ImmediateCheckout,
+                CheckoutType.Off => StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode.ExplicitCheckout,
                 _ => StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CheckoutMode.ImmediateCheckout
             };
         }
 
-        public static List<StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CoAuthSupportedApp> Marshal(CoAuthAppType from)
+        public static List<StartProviderSessionRequest.Types.DriveCollaborationPolicy.Types.CoAuthSupportedApp> Marshal(this CoAuthAppType from)
         {
             // CoAuthAppType is treated as flags; each set bit adds one app, in the order
             // PowerPoint, Excel, Word. No bits set gives an empty list.
@@ -52,7 +52,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             return result;
         }
 
-        public static RedirectedFolders? Marshal(FolderRedirectionPolicy? from)
+        public static RedirectedFolders? Marshal(this FolderRedirectionPolicy? from)
         {
             if (from == null)
             {

@@ -5,6 +5,7 @@ using PRIVERIO.Client.DomainModel.Helpers;
 using PRIVERIO.Client.DomainModel.Interfaces;
 using WELTERIA.PRIVERIO.Logger;
 using System.Text.RegularExpressions;
+using System.IO;
 
 namespace PRIVERIO.Client.DomainModel.Models
 {
@@ -28,7 +29,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         private readonly ActivityFeed _activityFeed;
 
         public LegacyStateTracker<MountState> MountStateTracker { get; private set; }
-        public Drive Mapping { get; private set; }
+        public CommonServices.Models.Drive Mapping { get; private set; }
 
         public IErrorMap ErrorMap => _errorMap;
         public IConflictFeed ConflictFeed => _conflictFeed;
@@ -53,8 +54,8 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // Never leaves Missing here, and the empty DriveLetter keeps this instance from
             // matching any lettered drive.
-            MountStateTracker = new LegacyStateTracker<MountState>(MountState.Missing);
-            Mapping = new Drive()
+            MountStateTracker = new LegacyStateTracker<MountState>(MountState.Unavailable);
+            Mapping = new CommonServices.Models.Drive()
             {
                 DriveLetter = string.Empty,
             };
@@ -79,8 +80,8 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             GrpcError error = new GrpcError
             {
-                OriginType = OriginType.Command,
-                GrpcErrorType = GrpcErrorType.Sync,
+                OriginType = OriginType.Drive,
+                GrpcErrorType = GrpcErrorType.SyncError,
                 OriginId = !string.IsNullOrEmpty(e.SystemPath) ? $"{e.SystemPath.First()}" : string.Empty,
                 ErrorId = e.ErrorId,
                 LocalId = e.LocalId,
@@ -99,9 +100,9 @@ namespace PRIVERIO.Client.DomainModel.Models
         {
             // Resolutions arrive for all drives; only known errors that carry an external error
             // are removed here.
-            if (_errorMap.TryGetError(e, out ErrorData? errorData))
+            if (_errorMap.TryGetError(e, out ErrorData errorData))
             {
-                if (errorData!.ExternalError != null)
+                if (errorData.ExternalError != null)
                 {
                     _errorMap.RemoveError(e);
                 }

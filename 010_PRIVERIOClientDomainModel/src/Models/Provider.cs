@@ -13,15 +13,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Enums = PRIVERIO.Client.Common.Constants.Enums;
 using PRIVERIO.Client.DomainModel.CustomEventArgs;
-using WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
+using static WELTERIA.PRIVERIO.Authentication.Models.Exceptions;
 using System.IO;
 using PRIVERIO.Generated.Config;
 using Newtonsoft.Json;
 using PRIVERIO.Client.Common.Helpers;
-using PRIVERIO.Client.CommonServices.Models.GrpcErrors;
-using PRIVERIO.Client.Common.Constants;
 
 namespace PRIVERIO.Client.DomainModel.Models
 {
@@ -132,17 +129,17 @@ namespace PRIVERIO.Client.DomainModel.Models
             _errorMap = new ErrorMap();
             _authData = null;
 
-            SessionStateTracker = new LegacyStateTracker<SessionState>(SessionState.NotStarted);
+            SessionStateTracker = new LegacyStateTracker<SessionState>(SessionState.Creating);
             // Authentication starts out as Authenticated, so a gRPC auth error reported before any
             // sign-in still triggers the renewal path in HandleGrpcError.
             AuthenticationStateTracker = new LegacyStateTracker<AuthenticationState>(AuthenticationState.Authenticated);
             ConnectionStateTracker = new LegacyStateTracker<ConnectionState>(ConnectionState.Disconnected);
-            ProviderMappingStateTracker = new LegacyStateTracker<ProviderMappingState>(ProviderMappingState.NotStarted);
+            ProviderMappingStateTracker = new LegacyStateTracker<ProviderMappingState>(ProviderMappingState.Normal);
 
             ApplicationId = providerPolicy.ApplicationId;
             _backgroundMappingService = new(log, OnBeginMapping, OnReadyToMap, OnAwaitMapping, OnCompleted);
 
-            var appVersion = _registryKeyHelper.GetStringValue("Version", RegistryHive.LocalMachine) ?? "0.0.0.0";
+            var appVersion = _registryKeyHelper.GetStringValue("Version", registryHive: RegistryHive.LocalMachine) ?? "0.0.0.0";
             _authService.Initialize(_providerPolicy?.ProviderSettings?.Data?.AzureEnvironment, appVersion);
 
             _authenticationHelper = new AuthenticationHelper(_log, _config, ApplicationId, OnAuthenticationHelper_Reauthenticate);
@@ -151,7 +148,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         public async Task StartSession(MappingGroup mappingGroup)
         {
             // Calling this again while a session is running does nothing.
-            if (SessionStateTracker.State == SessionState.Started)
+            if (SessionStateTracker.State == SessionState.Running)
                 return;
 
             var settings = new StartProviderSessionRequest
@@ -210,14 +207,14 @@ namespace PRIVERIO.Client.DomainModel.Models
 
             // The state is set even if re-authentication failed. A status report from the sync
             // service may also have set it to Started already.
-            SessionStateTracker.State = SessionState.Started;
+            SessionStateTracker.State = SessionState.Running;
         }
 
         public async Task EndSession()
         {
             // The background mapping service is disposed here and is not recreated, so mapping
             // after a session has ended is not supported by this instance.
-            if (SessionStateTracker.State != SessionState.Started)
+            if (SessionStateTracker.State != SessionState.Running)
                 return;
 
             _authenticationHelper.Stop();
@@ -231,7 +228,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             await _priverioLink.OnEndProviderSession(args);
         }
 
-        public async Task MapDrives(IList<Drive> mappings, bool hasAutoAssignedDriveLetters)
+        public async Task MapDrives(IList<CommonServices.Models.Drive> mappings, bool hasAutoAssignedDriveLetters)
         {
             //Capture order of drives so we can send them back in the right order to consumers
             _drivesOrder = mappings.Select(d => d.Id).ToList();
@@ -257,13 +254,13 @@ namespace PRIVERIO.Client.DomainModel.Models
             }
         }
 
-        public async Task MapDrivesClassic(IList<Drive> mappings)
+        public async Task MapDrivesClassic(IList<CommonServices.Models.Drive> mappings)
         {
             // With no mappings, consumers are still notified, so they do not wait for drives that
             // will never arrive.
             if (mappings.Any() == false)
             {
-                ProviderMappingStateTracker.State = ProviderMappingState.NotStarted;
+                ProviderMappingStateTracker.State = ProviderMappingState.Normal;
                 DrivesInitialised?.Invoke(this, EventArgs.Empty);
 
                 return;
@@ -276,14 +273,14 @@ namespace PRIVERIO.Client.DomainModel.Models
                 MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId driveTypeId;
                 switch (drive.DriveType)
                 {
-                    case PriverioDriveType.Array: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Array; break;
-                    case PriverioDriveType.Bundle: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Bundle; break;
-                    case PriverioDriveType.CloudContent: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudContent; break;
-                    case PriverioDriveType.CloudOverlay: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudOverlay; break;
-                    case PriverioDriveType.FileServer: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.FileServer; break;
-                    case PriverioDriveType.Repository: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Repository; break;
+                    case PriverioDriveType.DynamicMicrosoftTeams: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Array; break;
+                    case PriverioDriveType.DynamicSharePointSites: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Bundle; break;
+                    case PriverioDriveType.DirectSharePointSite: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudContent; break;
+                    case PriverioDriveType.DynamicCustom: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.CloudOverlay; break;
+                    case PriverioDriveType.DirectOneDrive: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.FileServer; break;
+                    case PriverioDriveType.DirectSharePointDocumentLibrary: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Repository; break;
                     case PriverioDriveType.Undefined: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Undefined; break;
-                    case PriverioDriveType.Volume: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Volume; break;
+                    case PriverioDriveType.DirectSharedOneDrive: driveTypeId = MapDrivesRequest.Types.DriveMapping.Types.DriveTypeId.Volume; break;
                     default: throw new NotImplementedException("Wrong drive type is listed");
                 }
 
@@ -307,7 +304,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                 }
                 else
                 {
-                    _errorMap.RaiseError(driveMapping.DriveId, InternalErrorType.DriveMappingFailed, driveMapping.DriveLetter ?? "");
+                    _errorMap.RaiseError(driveMapping.DriveId, InternalErrorType.Drive_AlreadyUsedNonPRIVERIO, driveMapping.DriveLetter ?? "");
                 }
             }
 
@@ -328,7 +325,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             }
         }
 
-        private async Task MapDrivesWithAutoAssign(IList<Drive> mappings)
+        private async Task MapDrivesWithAutoAssign(IList<CommonServices.Models.Drive> mappings)
         {
             InitialiseMappings(mappings);
             
@@ -368,7 +365,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             }
         }
 
-        private async Task MapDrivesWithoutAutoAssign(IList<Drive> mappings)
+        private async Task MapDrivesWithoutAutoAssign(IList<CommonServices.Models.Drive> mappings)
         {
             InitialiseMappings(mappings);
 
@@ -384,11 +381,11 @@ namespace PRIVERIO.Client.DomainModel.Models
             _backgroundMappingService.StartProcessIfNeeded(false);
         }
 
-        private void InitialiseMappings(IList<Drive> mappings)
+        private void InitialiseMappings(IList<CommonServices.Models.Drive> mappings)
         {
             if (mappings.Any() == false)
             {
-                ProviderMappingStateTracker.State = ProviderMappingState.NotStarted;
+                ProviderMappingStateTracker.State = ProviderMappingState.Normal;
                 DrivesInitialised?.Invoke(this, EventArgs.Empty);
                 return;
             }
@@ -414,7 +411,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             //If its the last drive letter raise an exausted drive letter error
             if(driveMappingInfo.MessageState == BackgroundDriveMappingState.OutOfLetters)
             {
-                _errorMap.RaiseError(driveMappingInfo.Drive.Id.ToString(), InternalErrorType.DriveOutOfLetters, driveMappingInfo.Drive.Label ?? "");
+                _errorMap.RaiseError(driveMappingInfo.Drive.Id.ToString(), InternalErrorType.Drive_OutOfDriveLetters, driveMappingInfo.Drive.Label ?? "");
                 DrivesInitialised?.Invoke(this, EventArgs.Empty);
                 _log.WriteWarning($"The last drive letter of {driveMappingInfo.Drive.Label} ({string.Join(",", driveMappingInfo.Drive.DriveLetters)}) has been attempted so considered unmountable.");
 
@@ -438,7 +435,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                 //If its the first time on a none multi lettered config, raise a problem
                 if (driveMappingInfo.LastCallbackSuccess != false && driveMappingInfo.Policy.MappingGroupType == MappingGroupType.SingleDriveLetter)
                 {
-                    _errorMap.RaiseError(driveMappingInfo.Drive.Id.ToString(), InternalErrorType.DriveMappingFailed, driveMappingInfo.Drive.DriveLetter ?? "");
+                    _errorMap.RaiseError(driveMappingInfo.Drive.Id.ToString(), InternalErrorType.Drive_AlreadyUsedNonPRIVERIO, driveMappingInfo.Drive.DriveLetter ?? "");
 
                     _driveTracker.FirstOrDefault(d => d.Id == driveMappingInfo.Id).MountState = MountState.MissingLetters;
 
@@ -493,7 +490,7 @@ namespace PRIVERIO.Client.DomainModel.Models
                     // NotStarted and the mapping is treated as failed.
                     mountedCompleteTask.MountedEvent.WaitOne(TimeSpan.FromMinutes(60));
 
-                    if (mountedCompleteTask.MountState == MountState.MissingLetters || mountedCompleteTask.MountState == MountState.NotStarted)
+                    if (mountedCompleteTask.MountState == MountState.MissingLetters || mountedCompleteTask.MountState == MountState.Mounting)
                     {
                         return false;
                     }
@@ -565,7 +562,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         {
             _log.WriteDebug("Reset authentication and reauthenticate requested externally");
 
-            AuthenticationStateTracker.State = AuthenticationState.Unknown;
+            AuthenticationStateTracker.State = AuthenticationState.Authenticating;
 
             ResetAuthData();
             var success = await HandleReauthenticationFlow();
@@ -574,7 +571,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 _log.WriteInfo("Could not authenticate");
 
-                AuthenticationStateTracker.State = AuthenticationState.Failed;
+                AuthenticationStateTracker.State = AuthenticationState.Unauthenticated;
             }
             else
             {
@@ -685,13 +682,13 @@ namespace PRIVERIO.Client.DomainModel.Models
                 // zero or negative delay.
                 if (authenticateIn <= TimeSpan.FromSeconds(120))
                 {
-                    _log.WriteDebug("Authentication expiry interval is less than allowed minimum for reauthentication, using default interval of {0}", TimeSpan.FromSeconds(15).TotalSeconds);
+                    _log.WriteDebug("Authentication expiry interval is less than allowed minimum for reauthentication, using default interval of {0}", args: TimeSpan.FromSeconds(15).TotalSeconds);
                     authenticateIn = TimeSpan.FromSeconds(15);
                 }
                 else
                 {
                     authenticateIn = authenticateIn.Subtract(TimeSpan.FromSeconds(120));
-                    _log.WriteDebug("Authentication expiry interval with expiry {0} set to {1}", expiryTime, authenticateIn);
+                    _log.WriteDebug("Authentication expiry interval with expiry {0} set to {1}", args: new object[] { expiryTime, authenticateIn });
                 }
                 
                 _authenticationHelper.Authenticated(authenticateIn);
@@ -705,7 +702,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         {
             _log.WriteDebug("Authenticate requested externally");
 
-            AuthenticationStateTracker.State = AuthenticationState.Unknown;
+            AuthenticationStateTracker.State = AuthenticationState.Authenticating;
 
             ResetAuthData();
             var success = await HandleAuthenticationFlow();
@@ -714,7 +711,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 _log.WriteInfo("Could not authenticate");
 
-                AuthenticationStateTracker.State = AuthenticationState.Failed;
+                AuthenticationStateTracker.State = AuthenticationState.Unauthenticated;
             }
             else
             {
@@ -728,7 +725,7 @@ namespace PRIVERIO.Client.DomainModel.Models
 
         private async Task<bool> OnAuthenticationHelper_Reauthenticate()
         {
-            AuthenticationStateTracker.State = AuthenticationState.Unknown;
+            AuthenticationStateTracker.State = AuthenticationState.Authenticating;
 
             var success = await HandleReauthenticationFlow();
 
@@ -750,14 +747,14 @@ namespace PRIVERIO.Client.DomainModel.Models
             // and a salt read from the registry. The salt is empty when the registry value is
             // missing. Changing any of these yields a different discriminator.
             var machineFingerprint = $"{Environment.MachineName}-{Environment.ProcessorCount}-{Environment.OSVersion}";
-            var hashSalt = _registryKeyHelper.GetStringValue("HashSalt", RegistryHive.LocalMachine) ?? string.Empty;
+            var hashSalt = _registryKeyHelper.GetStringValue("HashSalt", registryHive: RegistryHive.LocalMachine) ?? string.Empty;
 
             return HashGenerationHelper.CreateHash($"{graphUserId}:{machineFingerprint}:{hashSalt}");
         }
 
         private bool SessionIsLive()
         {
-            return SessionStateTracker.State == SessionState.Started;
+            return SessionStateTracker.State == SessionState.Running;
         }
 
         /// <summary>
@@ -798,14 +795,14 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 _errorMap.RaiseError(e.ErrorId, e);
                 _log.WriteDebug("Grpc Error is raised on provider: " + e.ErrorId);
-                if (e.GrpcErrorType == GrpcErrorType.Auth)
+                if (e.GrpcErrorType == GrpcErrorType.AuthenticationFailure)
                 {
                     // Only the first auth error while authenticated starts a renewal. Further
                     // errors arriving during the Unknown or Failed states do nothing beyond
                     // recording the error.
                     if (AuthenticationStateTracker.State != AuthenticationState.Authenticated)
                         return;
-                    AuthenticationStateTracker.State = AuthenticationState.Unknown;
+                    AuthenticationStateTracker.State = AuthenticationState.Authenticating;
                     _authenticationHelper.AuthenticationErrorReported();
                 }
             }
@@ -817,7 +814,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             // both the error map and the state untouched.
             if (_errorMap.TryGetError(e, out var errorData) &&
                  errorData.ExternalError != null &&
-                 errorData.ExternalError == GrpcErrorType.Auth)
+                 errorData.ExternalError == GrpcErrorType.AuthenticationFailure)
             {
                 _errorMap.RemoveError(e);
 
@@ -831,9 +828,9 @@ namespace PRIVERIO.Client.DomainModel.Models
             // NotStarted tracker is moved to Started here.
             if (e.ProviderStatuses.TryGetValue(ApplicationId.ToString(), out var providerStatus))
             {
-                if (SessionStateTracker.State == SessionState.NotStarted)
+                if (SessionStateTracker.State == SessionState.Creating)
                 {
-                    SessionStateTracker.State = SessionState.Started;
+                    SessionStateTracker.State = SessionState.Running;
                 }
 
                 // Comparison binds before inequality, so this updates the tracker only when the
@@ -900,7 +897,7 @@ namespace PRIVERIO.Client.DomainModel.Models
         public async Task LoadAuthFromDb(string enteredUsername)
         {
             //Get the stored username
-            var storedUserName = await _priverioLink.OnRetrieveData(DataStore.StorageKit, "Username");
+            var storedUserName = await _priverioLink.OnRetrieveData(DataStore.Database, "Username");
 
             //Check whether we have one stored and whether it matches the one given
             if (string.IsNullOrEmpty(storedUserName) || (!string.IsNullOrEmpty(enteredUsername) && !enteredUsername.Equals(storedUserName, StringComparison.InvariantCultureIgnoreCase)))

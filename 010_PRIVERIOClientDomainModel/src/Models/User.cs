@@ -81,7 +81,7 @@ public class User : IUser
         // With no policies at all, an error is raised and no provider is created.
         if (_policyService.Providers.Count == 0)
         {
-            _errorMap.RaiseError("loadUserError", InternalErrorType.UnexpectedInternalError);
+            _errorMap.RaiseError("loadUserError", InternalErrorType.Application_UnknownError);
             _log.WriteError("No ProviderPolicy found during load user!");
             return;
         }
@@ -117,7 +117,7 @@ public class User : IUser
         if (IsAdministrator)
         {
             _log.WriteInfo($"PRIVERIO has been launched in administrator mode");
-            _errorMap.RaiseError("adminMode", InternalErrorType.EnvironmentInAdminMode, "PRIVERIO has been launched in administrator mode");
+            _errorMap.RaiseError("adminMode", InternalErrorType.Application_AdministratorMode, "PRIVERIO has been launched in administrator mode");
         }
 
         var loadActions = new List<Task>();
@@ -154,7 +154,7 @@ public class User : IUser
             else
             {
                 _log.WriteError($"Mapping Group was not found");
-                _errorMap.RaiseError("mappingGroupNotFound", InternalErrorType.MappingGroupNotFound);
+                _errorMap.RaiseError("mappingGroupNotFound", InternalErrorType.Application_MappingGroupNotFound);
             }
         }
     }
@@ -188,7 +188,7 @@ public class User : IUser
                     return;
                 }
                 // Set only after the reload succeeds; on failure the state is left unchanged.
-                provider.ProviderMappingStateTracker.State = ProviderMappingState.NotActive;
+                provider.ProviderMappingStateTracker.State = ProviderMappingState.Normal;
                 taskCompletionSource.TrySetResult();
             }
         };
@@ -205,11 +205,11 @@ public class User : IUser
 
         // The first external id is stored; later sessions must match it or no provider session
         // starts.
-        var dbUserId = await _priverioLink.OnRetrieveData(DataStore.Runtime, "ExternalUserId");
+        var dbUserId = await _priverioLink.OnRetrieveData(DataStore.Database, "ExternalUserId");
 
         if (string.IsNullOrEmpty(dbUserId))
         {
-            await _priverioLink.OnStoreData(DataStore.Runtime, "ExternalUserId", UserExternalId);
+            await _priverioLink.OnStoreData(DataStore.Database, "ExternalUserId", UserExternalId);
         }
         else if(dbUserId != UserExternalId)
         {
@@ -225,7 +225,7 @@ public class User : IUser
             if (mappingGroup == null)
             {
                 _log.WriteError($"Mapping Group was not found with applicationId {provider.ApplicationId}");
-                _errorMap.RaiseError("mappingGroupNotFound", InternalErrorType.MappingGroupNotFound);
+                _errorMap.RaiseError("mappingGroupNotFound", InternalErrorType.Application_MappingGroupNotFound);
                 continue;
             }
             // Raised before the provider session starts, so handlers run before any drive is
@@ -243,7 +243,7 @@ public class User : IUser
             {
                 await provider.StartSession(mappingGroup);
                 
-                await provider.MapDrives(new List<Drive>(), mappingGroup.HasAutoAssignedDriveLetters);
+                await provider.MapDrives(new List<CommonServices.Models.Drive>(), mappingGroup.HasAutoAssignedDriveLetters);
             }
         }
     }
@@ -272,7 +272,7 @@ public class User : IUser
         // Relies on provider order: the first created provider is used for authentication.
         var provider = _providers.FirstOrDefault(); //(provider is bifrost)
         if (provider == null) {
-            _errorMap.RaiseError("authenticateAsync", InternalErrorType.UnexpectedInternalError);
+            _errorMap.RaiseError("authenticateAsync", InternalErrorType.Application_UnknownError);
             _log.WriteError("Bifrost provider not found for authentication!");
             return false;
         }
@@ -289,9 +289,9 @@ public class User : IUser
         var m365Provider = _providers.FirstOrDefault(); //(provider is bifrost)
         if (m365Provider == null)
         {
-            _errorMap.RaiseError("validateLicenseAsync", InternalErrorType.UnexpectedInternalError);
+            _errorMap.RaiseError("validateLicenseAsync", InternalErrorType.Application_UnknownError);
             _log.WriteError("Bifrost provider not found for licence validation!");
-            return BifrostStatus.error;
+            return BifrostStatus.UnknownError;
         }
 
         // The token getter and reauthentication callbacks are passed as delegates, so the licence
@@ -307,7 +307,7 @@ public class User : IUser
 
         // UserExternalId is set only on a valid licence; StartUserSession compares the stored id
         // against it.
-        if(status == BifrostStatus.ok)
+        if(status == BifrostStatus.Success)
             UserExternalId = m365Provider.UserExternalId;
         
         return status;

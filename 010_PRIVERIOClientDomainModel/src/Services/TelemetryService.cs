@@ -161,8 +161,8 @@ public class TelemetryService : ITelemetryService, IProviderTelemetry, IUITeleme
         }
         catch (Exception e)
         {
-            _logger.WriteDebug("Unable to send telemetry data due to '{0}'", e.Message);
-            _logger.WriteTrace("Unable to send telemetry data with exception '{0}'", e.StackTrace ?? string.Empty);
+            _logger.WriteDebug("Unable to send telemetry data due to '{0}'", args: e.Message);
+            _logger.WriteTrace("Unable to send telemetry data with exception '{0}'", args: e.StackTrace ?? string.Empty);
             // Every failed batch counts toward the error threshold; nothing shown resets the count
             // after a success.
             OnError();
@@ -292,8 +292,8 @@ public class TelemetryService : ITelemetryService, IProviderTelemetry, IUITeleme
         }
         catch (Exception e)
         {
-            _logger.WriteDebug("Unable to add telemetry data to queue due to '{0}'", e.Message);
-            _logger.WriteTrace("Unable to add telemetry data to queue due with exception '{0}'", e.StackTrace ?? string.Empty);
+            _logger.WriteDebug("Unable to add telemetry data to queue due to '{0}'", args: e.Message);
+            _logger.WriteTrace("Unable to add telemetry data to queue due with exception '{0}'", args: e.StackTrace ?? string.Empty);
         }
     }
 
@@ -324,8 +324,8 @@ public class TelemetryService : ITelemetryService, IProviderTelemetry, IUITeleme
         }
         catch (Exception e)
         {
-            _logger.WriteDebug("Unable to add telemetry data to queue due to '{0}'", e.Message);
-            _logger.WriteTrace("Unable to add telemetry data to queue with exception '{0}'", e.StackTrace ?? string.Empty);
+            _logger.WriteDebug("Unable to add telemetry data to queue due to '{0}'", args: e.Message);
+            _logger.WriteTrace("Unable to add telemetry data to queue with exception '{0}'", args: e.StackTrace ?? string.Empty);
         }
     }
 
@@ -386,9 +386,9 @@ public class TelemetryService : ITelemetryService, IProviderTelemetry, IUITeleme
         _telemetryClient.SetupClient(mappingGroup.TelemetryPolicy.PolicyData.Data.TelemetryUrl, authenticationIdToken, startupPolicy.TenancyId);
 
         _logger.WriteDebug("Telemetry client set up with: URL={0}, BatchSize={1}, ReportingPeriod={2}",
-            mappingGroup.TelemetryPolicy.PolicyData.Data.TelemetryUrl,
+            args: [mappingGroup.TelemetryPolicy.PolicyData.Data.TelemetryUrl,
             _telemetryQueue.BatchSize,
-            _telemetryQueue.ReportingPeriod);
+            _telemetryQueue.ReportingPeriod]);
     }
 
     public void SetMsalToken(string msalToken)

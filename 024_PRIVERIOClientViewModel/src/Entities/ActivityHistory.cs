@@ -63,7 +63,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
         {
             // Only sync uploads and downloads count as in progress; the other activity types never
             // show progress.
-            get => (Type == ActivityType.SyncUpload || Type == ActivityType.SyncDownload) && (State == ActivityState.InProgress || State == ActivityState.Starting);
+            get => (Type == ActivityType.Uploading || Type == ActivityType.Downloading) && (State == ActivityState.Underway || State == ActivityState.Started);
         }
 
         /// <summary>
@@ -78,16 +78,16 @@ namespace PRIVERIO.Client.ViewModel.Entities
             {
                 // A failed item shows the resource text joined with "Failed", so the percent is
                 // not filled into the format string here.
-                if (State == ActivityState.Failed)
+                if (State == ActivityState.Aborted)
                 {
-                    if (Type == ActivityType.SyncUpload)
+                    if (Type == ActivityType.Uploading)
                         return Languages.Resource.ActivityHistory_Uploading + " - " + Languages.Resource.Common_Failed;
                     return Languages.Resource.ActivityHistory_Downloading + " - " + Languages.Resource.Common_Failed;
                 }
                 // The resource string is used as a format, with the percent passed as argument 0.
-                if (Type == ActivityType.SyncUpload)
+                if (Type == ActivityType.Uploading)
                     return string.Format(Languages.Resource.ActivityHistory_Uploading, ProgressPercent);
-                if (Type == ActivityType.SyncDownload)
+                if (Type == ActivityType.Downloading)
                     return string.Format(Languages.Resource.ActivityHistory_Downloading, ProgressPercent);
                 return "";
             }
@@ -99,8 +99,8 @@ namespace PRIVERIO.Client.ViewModel.Entities
             { 
                 // A delete that went through is dimmed to half opacity, while a failed delete
                 // stays fully visible.
-                if (Type == ActivityType.Delete)
-                    return State == ActivityState.Failed ? 1 : 0.5;
+                if (Type == ActivityType.Deleted)
+                    return State == ActivityState.Aborted ? 1 : 0.5;
                 return 1;
             }
         }
@@ -112,7 +112,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
                 if (!PathIsValid)
                     return false;
                 // Deleted items have no folder left to open.
-                if (Type == ActivityType.Delete)
+                if (Type == ActivityType.Deleted)
                     return false;
                 return true;
             }
@@ -123,23 +123,23 @@ namespace PRIVERIO.Client.ViewModel.Entities
             get
             {
                 // A missing path or a failed state takes priority over the activity type.
-                if (!PathIsValid || State == ActivityState.Failed)
+                if (!PathIsValid || State == ActivityState.Aborted)
                     return "/Resources/Images/ActivityHistory/file_notfound.png";
 
                 switch (Type)
                 {
-                    case ActivityType.SuffixUpdate:
+                    case ActivityType.Coauth:
                         return "/Resources/Images/ActivityHistory/file_coauth.png";
                     case ActivityType.Create:
                         return "/Resources/Images/ActivityHistory/file_done.png";
-                    case ActivityType.Delete:
+                    case ActivityType.Deleted:
                         return "/Resources/Images/ActivityHistory/file_empty.png";
-                    case ActivityType.SyncUpload:
+                    case ActivityType.Uploading:
                         // A finished transfer shows the same done icon as a create.
                         return IsInProgress ? "/Resources/Images/ActivityHistory/file_upload.png" : "/Resources/Images/ActivityHistory/file_done.png";
-                    case ActivityType.SyncDownload:
+                    case ActivityType.Downloading:
                         return IsInProgress ? "/Resources/Images/ActivityHistory/file_download.png" : "/Resources/Images/ActivityHistory/file_done.png";
-                    case ActivityType.Rename:
+                    case ActivityType.Renamed:
                         return "/Resources/Images/ActivityHistory/file_done.png";
                     default: // Shouldnt be used
                         return "/Resources/Images/ActivityHistory/file_done.png";
@@ -155,21 +155,21 @@ namespace PRIVERIO.Client.ViewModel.Entities
                 if (!PathIsValid)
                     return Languages.Resource.ActivityHistory_NotFound;
 
-                if (State == ActivityState.Failed)
+                if (State == ActivityState.Aborted)
                 {
                     switch (Type)
                     {
-                        case ActivityType.SuffixUpdate:
+                        case ActivityType.Coauth:
                             return Languages.Resource.ActivityHistory_Coauth + " - " + Languages.Resource.Common_Failed;
                         case ActivityType.Create:
                             return Languages.Resource.ActivityHistory_Created + " - " + Languages.Resource.Common_Failed;
-                        case ActivityType.Delete:
+                        case ActivityType.Deleted:
                             return Languages.Resource.ActivityHistory_Deleted + " - " + Languages.Resource.Common_Failed;
-                        case ActivityType.SyncUpload:
+                        case ActivityType.Uploading:
                             return Languages.Resource.ActivityHistory_Uploaded + " - " + Languages.Resource.Common_Failed;
-                        case ActivityType.SyncDownload:
+                        case ActivityType.Downloading:
                             return Languages.Resource.ActivityHistory_Downloaded + " - " + Languages.Resource.Common_Failed;
-                        case ActivityType.Rename:
+                        case ActivityType.Renamed:
                             return Languages.Resource.ActivityHistory_Renamed + " - " + Languages.Resource.Common_Failed;
                         default: // Shouldnt be used
                             return Languages.Resource.Common_Failed;
@@ -179,17 +179,17 @@ namespace PRIVERIO.Client.ViewModel.Entities
                 {
                     switch (Type)
                     {
-                        case ActivityType.SuffixUpdate:
+                        case ActivityType.Coauth:
                             return Languages.Resource.ActivityHistory_Coauth;
                         case ActivityType.Create:
                             return Languages.Resource.ActivityHistory_Created;
-                        case ActivityType.Delete:
+                        case ActivityType.Deleted:
                             return Languages.Resource.ActivityHistory_Deleted;
-                        case ActivityType.SyncUpload:
+                        case ActivityType.Uploading:
                             return Languages.Resource.ActivityHistory_Uploaded;
-                        case ActivityType.SyncDownload:
+                        case ActivityType.Downloading:
                             return Languages.Resource.ActivityHistory_Downloaded;
-                        case ActivityType.Rename:
+                        case ActivityType.Renamed:
                             return Languages.Resource.ActivityHistory_Renamed;
                         default: // Shouldnt be used
                             return "";

@@ -198,12 +198,12 @@ namespace PRIVERIO.Client.ViewModel.Entities
                     text = Languages.Resource.IssueResolver_NameClash_Title_FileFile;
                 }
                 else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.File
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_NameClash_Title_FileFolder;
                 }
-                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_NameClash_Title_FolderFolder;
                 }
@@ -227,12 +227,12 @@ namespace PRIVERIO.Client.ViewModel.Entities
                     text = Languages.Resource.IssueResolver_NameClash_Message_FileFile;
                 }
                 else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.File
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_NameClash_Message_FileFolder;
                 }
-                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_NameClash_Message_FolderFolder;
                 }
@@ -256,12 +256,12 @@ namespace PRIVERIO.Client.ViewModel.Entities
                     text = Languages.Resource.IssueResolver_KeepLocalFileName;
                 }
                 else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.File
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_KeepLocalFileName;
                 }
-                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_KeepLocalFolder;
                 }
@@ -283,12 +283,12 @@ namespace PRIVERIO.Client.ViewModel.Entities
                     text = Languages.Resource.IssueResolver_RenameLocalFile;
                 }
                 else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.File
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_RenameLocalFile;
                 }
-                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_RenameLocalFolder;
                 }
@@ -310,12 +310,12 @@ namespace PRIVERIO.Client.ViewModel.Entities
                     text = Languages.Resource.IssueResolver_Tooltip_RetainFile;
                 }
                 else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.File
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_Tooltip_RetainFile;
                 }
-                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_Tooltip_RetainFolder;
                 }
@@ -337,12 +337,12 @@ namespace PRIVERIO.Client.ViewModel.Entities
                     text = Languages.Resource.IssueResolver_Tooltip_RenameFile;
                 }
                 else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.File
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_Tooltip_RenameFile;
                 }
-                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder
-                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                else if (LocalNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory
+                    && RemoteNodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     text = Languages.Resource.IssueResolver_Tooltip_RenameFolder;
                 }
@@ -359,7 +359,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
             {
                 // Anything that is not Folder, an undefined node type included, gets the file
                 // icon.
-                if (LocalNodeType != PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                if (LocalNodeType != PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     return "/Resources/Images/conflict_fileicon.png";
                 }
@@ -373,7 +373,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
         {
             get
             {
-                if (RemoteNodeType != PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                if (RemoteNodeType != PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     return "/Resources/Images/conflict_fileicon.png";
                 }
@@ -577,7 +577,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
         {
             get
             {
-                if (LocalNodeType != PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                if (LocalNodeType != PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     return Languages.Resource.IssueResolver_File + " (" + Languages.Resource.IssueResolver_TypeLocal + ")";
                 }
@@ -591,7 +591,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
         {
             get
             {
-                if (RemoteNodeType != PRIVERIO.Client.Common.Enums.NodeType.Folder)
+                if (RemoteNodeType != PRIVERIO.Client.Common.Enums.NodeType.Directory)
                 {
                     return Languages.Resource.IssueResolver_File + " (" + Languages.Resource.IssueResolver_TypeOnline + ")";
                 }

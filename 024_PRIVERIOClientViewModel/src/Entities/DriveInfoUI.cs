@@ -224,19 +224,19 @@ namespace PRIVERIO.Client.ViewModel.Entities
         {
             switch (DriveType)
             {
-                case PriverioDriveType.AmazonDrive:
+                case PriverioDriveType.DirectOneDrive:
                     return "/Resources/Images/DriveView/single_drive_icon.png";
-                case PriverioDriveType.OneDriveSharepoint:
+                case PriverioDriveType.DirectSharePointSite:
                     return "/Resources/Images/DriveView/single_drive_icon.png";
-                case PriverioDriveType.Webdav:
+                case PriverioDriveType.DirectSharePointDocumentLibrary:
                     return "/Resources/Images/DriveView/single_drive_icon.png";
-                case PriverioDriveType.Converge:
+                case PriverioDriveType.DynamicCustom:
                     return "/Resources/Images/DriveView/converge_drive_icon.png";
-                case PriverioDriveType.ConvergeOneDrive:
+                case PriverioDriveType.DynamicOneDriveShortcuts:
                     return "/Resources/Images/DriveView/converge_drive_icon.png";
-                case PriverioDriveType.ConvergeSharepoint:
+                case PriverioDriveType.DynamicSharePointSites:
                     return "/Resources/Images/DriveView/converge_drive_icon.png";
-                case PriverioDriveType.ConvergeGoogleDrive:
+                case PriverioDriveType.DynamicMicrosoftTeams:
                     return "/Resources/Images/DriveView/converge_drive_icon.png";
             }
             return "/Resources/Images/DriveView/single_drive_icon.png";
@@ -251,10 +251,10 @@ namespace PRIVERIO.Client.ViewModel.Entities
                 switch (activity.State)
                 {
                     //remove same activities
-                    case ActivityState.Completed:
+                    case ActivityState.Finished:
                         // A Completed event is never added to the history; it only removes the
                         // matching Processing entries and returns.
-                        var removeItems = ActivityHistoryList.Where(x => x.NodeId == activity.NodeId && x.Type == activity.Type && x.State == ActivityState.Processing).ToList();
+                        var removeItems = ActivityHistoryList.Where(x => x.NodeId == activity.NodeId && x.Type == activity.Type && x.State == ActivityState.Underway).ToList();
                         if (removeItems.Any())
                         {
                             foreach (var item in removeItems)
@@ -264,7 +264,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
                         }
                         return;
                     //update same or add new started activity
-                    case ActivityState.Processing:
+                    case ActivityState.Underway:
                         {
                             // An existing Started or Processing entry for the same node and type
                             // is updated in place, moved to Processing, and nothing new is added;
@@ -274,7 +274,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
                             {
                                 foreach (var item in updateItems)
                                 {
-                                    item.State = ActivityState.Processing;
+                                    item.State = ActivityState.Underway;
                                     item.BytesTotal = activity.BytesTotal;
                                     item.BytesTransferred = activity.BytesTransferred;
                                 }
@@ -283,11 +283,11 @@ namespace PRIVERIO.Client.ViewModel.Entities
                         }
                         break;
                     //remove same in progress activities
-                    case ActivityState.Error:
+                    case ActivityState.Aborted:
                         {
                             // After removing the Processing entries, an Error event goes on and is
                             // added to the history as a new entry.
-                            var removeInProgress = ActivityHistoryList.Where(x => x.NodeId == activity.NodeId && x.Type == activity.Type && x.State == ActivityState.Processing).ToList();
+                            var removeInProgress = ActivityHistoryList.Where(x => x.NodeId == activity.NodeId && x.Type == activity.Type && x.State == ActivityState.Underway).ToList();
                             if (removeInProgress.Any())
                             {
                                 foreach (var item in removeInProgress)
@@ -302,7 +302,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
                 // For Create and Update, this leaves at most one entry per NodeId and Type that is
                 // not Processing: any earlier Started, Completed or Error entry is dropped before
                 // the new one is added.
-                var deletedInProgress = ActivityHistoryList.Where(x => x.NodeId == activity.NodeId && x.Type == activity.Type && !(x.State == ActivityState.Processing)).ToArray();
+                var deletedInProgress = ActivityHistoryList.Where(x => x.NodeId == activity.NodeId && x.Type == activity.Type && !(x.State == ActivityState.Underway)).ToArray();
                 foreach (var item in deletedInProgress)
                 {
                     ActivityHistoryList.Remove(item);
@@ -333,14 +333,14 @@ namespace PRIVERIO.Client.ViewModel.Entities
             {
                 if (_uploadingFiles.Any(x => x == activity.NodeId))
                 {
-                    if (activity.State is ActivityState.Error or ActivityState.Completed)
+                    if (activity.State is ActivityState.Aborted or ActivityState.Finished)
                     {
                         _uploadingFiles.Remove(activity.NodeId);
                     }
                 } 
                 else
                 {
-                    if (activity.State is ActivityState.Started or ActivityState.Processing)
+                    if (activity.State is ActivityState.Started or ActivityState.Underway)
                     {
                         _uploadingFiles.Add(activity.NodeId);
                     }

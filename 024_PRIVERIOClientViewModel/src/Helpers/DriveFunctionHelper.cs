@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using PRIVERIO.Client.Common;
 using PRIVERIO.Client.Common.Enums;
 using PRIVERIO.Client.DomainModel;
-using PRIVERIO.Client.DomainModel.DrivesManagement;
 using PRIVERIO.Client.DomainModel.Interfaces;
 using PRIVERIO.Client.ViewModel.Entities;
 using Lanlalor.Priverio.Ui;
@@ -26,7 +25,7 @@ namespace PRIVERIO.Client.ViewModel.Helpers
                 DriveType = drive.Mapping.DriveType,
                 IsOrphan = drive.IsOrphanDrive,
                 IsDriveUnavailable = drive.MountStateTracker.State == MountState.Unavailable,
-                IsMounting = drive.MountStateTracker.State != MountState.UpToDate,
+                IsMounting = drive.MountStateTracker.State != MountState.Mounted,
             };
             var errors = new List<DriveErrorUI>();
             // Builds a new error list on each call; the drive's error map is only read.
@@ -60,11 +59,11 @@ namespace PRIVERIO.Client.ViewModel.Helpers
                 {
                     // Lock and forbidden sync errors get their own types; every other sync error
                     // falls back to the general SyncError.
-                    if (item.Value.SyncErrorType == SyncErrorType.LockError)
+                    if (item.Value.SyncErrorType == SyncErrorType.Locked)
                     {
                         error.ErrorType = DriveErrorType.SyncError_Locked;
                     }
-                    else if (item.Value.SyncErrorType == SyncErrorType.ForbiddenError)
+                    else if (item.Value.SyncErrorType == SyncErrorType.Forbidden)
                     {
                         error.ErrorType = DriveErrorType.SyncError_Forbidden;
                     }
@@ -73,7 +72,7 @@ namespace PRIVERIO.Client.ViewModel.Helpers
                         error.ErrorType = DriveErrorType.SyncError;
                     }
                 }
-                else if (item.Value.ExternalError is GrpcErrorType.ForbiddenError)
+                else if (item.Value.ExternalError is GrpcErrorType.DriveForbidden)
                 {
                     error.ErrorType = DriveErrorType.Forbidden;
                 }
@@ -94,7 +93,7 @@ namespace PRIVERIO.Client.ViewModel.Helpers
         public static bool IsNameClashConflict(SyncConflictType conflictType, NodeType localNodeType, out NodeType nodeType)
         {
             nodeType = localNodeType;
-            return conflictType == SyncConflictType.FileSystemConflict;
+            return conflictType == SyncConflictType.NameClash;
         }
     }
 }

@@ -16,13 +16,13 @@ namespace PRIVERIO.Client.ViewModel.Helpers
                 // Success gives an empty string so that callers show no message.
                 case ErrorCode.Success:
                     return "";
-                case ErrorCode.ErrorCriticalIoError:
+                case ErrorCode.CriticalError:
                     return Resource.FileSystemReply_CriticalError;
-                case ErrorCode.ErrorAccessDenied:
+                case ErrorCode.AccessDenied:
                     return Resource.FileSystemReply_AccessDenied;
-                case ErrorCode.ErrorPathNotFound:
+                case ErrorCode.PathNotFound:
                     return Resource.FileSystemReply_PathNotFound;
-                case ErrorCode.ErrorNotFound:
+                case ErrorCode.NotFound:
                     return Resource.FileSystemReply_NotFound;
                 // Any code not listed, including codes added later, gives the generic
                 // unknown-error text.

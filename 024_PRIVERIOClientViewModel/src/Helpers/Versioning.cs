@@ -8,7 +8,7 @@ namespace PRIVERIO.Client.ViewModel.Helpers
         {
             // Input that does not parse (null, empty, or a single number such as "3") gives
             // "Unknown" instead of throwing.
-            if (!Version.TryParse(versionStr, out Version version))
+            if (!System.Version.TryParse(versionStr, out System.Version version))
             {
                 return "Unknown";
             }

@@ -181,7 +181,9 @@ public class NotificationChannelHandler : INotificationChannelHandler
         _tenancyId = tenancyId;
         _applicationId = applicationId;
         _cloudResourceId = cloudResourceId;
-        _cloudResourceType = CloudResourceType.UserDrive;
+        // The notify service reports a resource back by this value as its subject.
+        _clientState = cloudResourceId;
+        _cloudResourceType = CloudResourceType.MSGraphDriveItem;
         _source = "msGraph";
         // The machine starts in Idle, and only StartingSubscription leaves it.
         _stateMachine = new StateMachine<NotificationChannelHandlerState, NotificationChannelHandlerTrigger>(NotificationChannelHandlerState.Idle);
@@ -678,11 +680,11 @@ public class NotificationChannelHandler : INotificationChannelHandler
         
         switch (result.ResponseStatus)
         {
-            case BifrostStatus.Exception:
+            case BifrostStatus.UnknownError:
                 throw new NotificationChannelHandlerTemporaryErrorException($"{result.ResponseStatus} from request subscription");
             case BifrostStatus.Spawned:
                 throw new NotificationChannelHandlerTemporaryErrorException($"{result.ResponseStatus} from request subscription");
-            case BifrostStatus.Unauthorised:
+            case BifrostStatus.Unauthorized:
             // Authentication failures are retried after AuthenticationFailureRetryDelay instead of
             // the default delay.
             case BifrostStatus.Forbidden:
@@ -716,9 +718,9 @@ public class NotificationChannelHandler : INotificationChannelHandler
         
         switch (result.Error)
         {
-            case CloudSubscriptionError.None:
+            case CloudSubscriptionError.Undefined:
                 return result;
-            case CloudSubscriptionError.CloudSubscriptionForbidden:
+            case CloudSubscriptionError.Forbidden:
                 throw new NotificationChannelHandlerCloudSubscriptionForbiddenException("Forbidden response from request cloud subscription");
             case CloudSubscriptionError.Temporary:
                 throw new NotificationChannelHandlerTemporaryErrorException("Temporary error from request cloud subscription");
@@ -756,14 +758,14 @@ public class NotificationChannelHandler : INotificationChannelHandler
         
         switch (result.ResponseStatus)
         {
-            case BifrostStatus.Exception:
+            case BifrostStatus.UnknownError:
                 throw new NotificationChannelHandlerTemporaryErrorException($"{result.ResponseStatus} from update subscription placeholder");
             case BifrostStatus.Spawned:
                 throw new NotificationChannelHandlerTemporaryErrorException($"{result.ResponseStatus} from update subscription placeholder");
             // PreconditionFailed is retried as a temporary error.
             case BifrostStatus.PreconditionFailed:
                 throw new NotificationChannelHandlerTemporaryErrorException($"{result.ResponseStatus} from update subscription placeholder");
-            case BifrostStatus.Unauthorised:
+            case BifrostStatus.Unauthorized:
             case BifrostStatus.Forbidden:
             case BifrostStatus.NotFound:
                 // Temp error to account for possibility that the loss of the placeholder 

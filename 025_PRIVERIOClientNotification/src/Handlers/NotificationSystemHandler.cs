@@ -196,7 +196,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
 
     private async void NotifyChannelUrlReceived(object? sender, string url)
     {
-        _logger.WriteInfo("NotificationSystemHandler get system channel with URI: {0}", url);
+        _logger.WriteInfo("NotificationSystemHandler get system channel with URI: {0}", args: url);
         // Id is set before the trigger fires, so it is already populated when ReadyEvent(true) is
         // raised from WaitForEvents entry.
         Id = url;
@@ -357,19 +357,19 @@ public class NotificationSystemHandler : INotificationSystemHandler
 
             if (_welteRiaNotifyAppId == welteRiaNotifyAppId)
             {
-                _logger.WriteTrace("Notification system handler already initialised with WELTERIA Notify AppId {0} - ignoring", _welteRiaNotifyAppId);
+                _logger.WriteTrace("Notification system handler already initialised with WELTERIA Notify AppId {0} - ignoring", args: _welteRiaNotifyAppId);
                 return;
             }
 
             if (!string.IsNullOrEmpty(_welteRiaNotifyAppId))
             {
-                _logger.WriteError("Attempt to initialise notification system handler with WELTERIA Notify AppId {0} when it is already initialised with {1} - setting persistent error state", welteRiaNotifyAppId, _welteRiaNotifyAppId);
+                _logger.WriteError("Attempt to initialise notification system handler with WELTERIA Notify AppId {0} when it is already initialised with {1} - setting persistent error state", args: [welteRiaNotifyAppId, _welteRiaNotifyAppId]);
                 _stateMachine.FireAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
                 return;
             }
 
             _welteRiaNotifyAppId = welteRiaNotifyAppId;
-            _logger.WriteDebug("Notification system handler initialised with WELTERIA Notify AppId {0}", _welteRiaNotifyAppId);
+            _logger.WriteDebug("Notification system handler initialised with WELTERIA Notify AppId {0}", args: _welteRiaNotifyAppId);
         }
 
         // Fired outside the lock; Create entry takes the lock again to read the id.

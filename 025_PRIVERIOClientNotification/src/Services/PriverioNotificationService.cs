@@ -126,6 +126,83 @@ namespace PRIVERIO.Client.Notification.Services
         }
 
         /// <summary>
+        /// Adds a PRIVERIO endpoint. Endpoints of the same cloud resource share one cloud resource
+        /// handler (with its notification channel handler); each endpoint gets its own PRIVERIO
+        /// endpoint handler. The endpoint's active state is followed from here on.
+        /// </summary>
+        public void AddEndpointItem(IEndpoint endpoint, string webhookUrl, TimeSpan startupActiveDeltaPeriod, TimeSpan startupFallbackDeltaPeriod,
+            TimeSpan startupNotificationPeriod, Guid tenancyId, Guid applicationId)
+        {
+            var cloudResourceId = endpoint.CloudResourceId;
+
+            lock (_lockObject)
+            {
+                _endpoints.Add(endpoint);
+
+                var cloudResourceHandler = _cloudResourceHandlers.FirstOrDefault(e => e.CloudResourceId == cloudResourceId);
+                if (cloudResourceHandler == null)
+                {
+                    var notificationChannelHandler = _handlerFactory.CreateNotificationChannelHandler(_logger, cloudResourceId, webhookUrl,
+                        tenancyId, applicationId, _bifrostApiService, _notificationChannelHandlerOptions.Value);
+                    notificationChannelHandler.NotificationChannelIdDelegate = () => _notificationSystemHandler.Id;
+                    notificationChannelHandler.CloudSubscribeDelegate = (webHookUrl, duration, clientData) =>
+                        HandleCloudResourceHandlerSubscribe(cloudResourceId, webHookUrl, duration, clientData);
+                    notificationChannelHandler.CloudUnsubscribeDelegate = subscriptionId => HandleCloudResourceHandlerUnsubscribe(cloudResourceId, subscriptionId);
+                    notificationChannelHandler.CloudSubscriptionPossibleDelegate = () => HandleCloudSubscriptionPossible(cloudResourceId);
+
+                    cloudResourceHandler = _handlerFactory.CreateCloudResourceHandler(_logger, cloudResourceId, notificationChannelHandler, _cloudResourceHandlerOptions.Value);
+                    cloudResourceHandler.OnNotificationsActivatedEvent += HandleCloudResourceHandlerNotificationsActivated;
+                    cloudResourceHandler.OnNotificationsDeactivatedEvent += HandleCloudResourceHandlerNotificationsDeactivated;
+                    _cloudResourceHandlers.Add(cloudResourceHandler);
+
+                    // A handler added after the system became ready or went offline is told the
+                    // current state now, as later events only report changes.
+                    if (_notificationSystemHandler.IsReady)
+                        cloudResourceHandler.NotificationSystemIsReady();
+                    if (!_systemOnline)
+                        cloudResourceHandler.SystemOffline();
+                }
+
+                var priverioEndpointHandler = _handlerFactory.CreatePriverioEndpointHandler(_logger, endpoint.Id, cloudResourceId,
+                    startupActiveDeltaPeriod, startupFallbackDeltaPeriod, startupNotificationPeriod, _priverioEndpointHandlerOptions.Value);
+                priverioEndpointHandler.RequestDeltaDelegate = endpoint.RequestDelta;
+                priverioEndpointHandler.SetDeltaPeriodOverrideDelegate = endpoint.SetDeltaPeriodOverride;
+                priverioEndpointHandler.UnsetDeltaPeriodOverrideDelegate = endpoint.UnsetDeltaPeriodOverride;
+                _priverioEndpointHandlers.Add(priverioEndpointHandler);
+
+                if (!_systemOnline)
+                    priverioEndpointHandler.SystemOffline();
+
+                endpoint.ActiveStateChanged += (_, _) => HandleEndpointActiveStateChanged(endpoint, cloudResourceHandler, priverioEndpointHandler);
+
+                // The endpoint may already be active, in which case no change event will come.
+                if (endpoint.IsActive)
+                    HandleEndpointActiveStateChanged(endpoint, cloudResourceHandler, priverioEndpointHandler);
+            }
+        }
+
+        /// <summary>
+        /// The endpoint handler is switched first, so it is already active when the cloud resource
+        /// handler reports an existing subscription to it.
+        /// </summary>
+        private void HandleEndpointActiveStateChanged(IEndpoint endpoint, ICloudResourceHandler cloudResourceHandler, IPriverioEndpointHandler priverioEndpointHandler)
+        {
+            lock (_lockObject)
+            {
+                if (endpoint.IsActive)
+                {
+                    priverioEndpointHandler.EndpointActivated();
+                    cloudResourceHandler.EndpointActivated(endpoint.Id);
+                }
+                else
+                {
+                    priverioEndpointHandler.EndpointDeactivated();
+                    cloudResourceHandler.EndpointDeactivated(endpoint.Id);
+                }
+            }
+        }
+
+        /// <summary>
         /// Handles drive changed events from the notification system handler
         /// Distributes the event to all cloud resource handlers and priverio endpoint handlers for the resource
         /// </summary>
@@ -385,7 +462,7 @@ namespace PRIVERIO.Client.Notification.Services
                 // Picks the first donor in list order, so with several donors the earliest added
                 // one handles every request for that resource.
                 endpoint = _endpoints.FirstOrDefault(e => e.CloudResourceId == cloudResourceId &&
-                                                          e.SubscriptionCapability == PRIVERIO.Client.Common.Enums.SubscriptionCapability.Donor);
+                                                          e.SubscriptionCapability == PRIVERIO.Client.Common.Enums.SubscriptionCapability.Active);
             }
 
             if (endpoint == null)
@@ -416,7 +493,7 @@ namespace PRIVERIO.Client.Notification.Services
             lock (_lockObject)
             {
                 endpoint = _endpoints.FirstOrDefault(e => e.CloudResourceId == cloudResourceId &&
-                                                          e.SubscriptionCapability == PRIVERIO.Client.Common.Enums.SubscriptionCapability.Donor);
+                                                          e.SubscriptionCapability == PRIVERIO.Client.Common.Enums.SubscriptionCapability.Active);
             }
 
             // Having no donor is reported as an exception rather than a false return, so false
@@ -444,7 +521,7 @@ namespace PRIVERIO.Client.Notification.Services
                 // This is only a snapshot. A donor present now may be gone by the time Subscribe
                 // runs, so Subscribe still checks again.
                 donorExists = _endpoints.Any(e => e.CloudResourceId == cloudResourceId &&
-                                                  e.SubscriptionCapability == PRIVERIO.Client.Common.Enums.SubscriptionCapability.Donor);
+                                                  e.SubscriptionCapability == PRIVERIO.Client.Common.Enums.SubscriptionCapability.Active);
             }
             
             // No asynchronous work is done here. Task.FromResult only fits the async signature the

@@ -13,6 +13,10 @@ namespace PRIVERIO.Client.CommonServices.Models
         Failed,
         NextLetter,
         OutOfLetters,
-        Cancelled
+        Cancelled,
+        /// <summary>
+        /// Set by nothing here; the processing loop skips an envelope in this state.
+        /// </summary>
+        None
     }
 }
