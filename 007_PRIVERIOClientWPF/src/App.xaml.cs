@@ -126,7 +126,7 @@ namespace PRIVERIO.Client.WPF
                     "SOFTWARE\\WELTERIA Cloud\\Cloud Drive Mapper");
 
                 // Check version of PRIVERIO app.
-                var priverioAppVersion = _registryKeyHelper.GetStringValue("InstallerVersion", KeyLevel.HKLM) ?? "unknown";
+                var priverioAppVersion = _registryKeyHelper.GetStringValue("InstallerVersion", KeyLevel.LocalMachine) ?? "unknown";
                 _meLog.WriteInfo("PRIVERIO Installer version {0}", null, nameof(OnStartup), priverioAppVersion);
                 // The log has no file sink yet at this point. The file sink is added only after
                 // ApplicationPaths is known, so these first lines depend on whatever sinks Log
@@ -135,10 +135,10 @@ namespace PRIVERIO.Client.WPF
                     uiVersion ?? "unknown", uiPid);
 
                 // Create a config for the current version if one does not exist
-                _registryKeyHelper.CreateRegistryKey("", KeyLevel.HKLM);
+                _registryKeyHelper.CreateRegistryKey("", KeyLevel.LocalMachine);
 
                 // PRIVERIO setup local variables
-                string appDir = _registryKeyHelper.GetStringValue("Path", KeyLevel.HKLM) ?? string.Empty;
+                string appDir = _registryKeyHelper.GetStringValue("Path", KeyLevel.LocalMachine) ?? string.Empty;
                 // A path given with --config wins. Otherwise config.json in the installed Path
                 // directory is used. If Path is missing from the registry, appDir is empty and the
                 // result is just "config.json", which resolves against the working directory.
@@ -157,7 +157,7 @@ namespace PRIVERIO.Client.WPF
                     // Terminate calls Environment.Exit, so a second instance stops here. This
                     // happens before ApplicationPaths is built and before the log file sink is
                     // added, so that instance never creates a log file of its own.
-                    Terminate((int)ExitStatus.AlreadyRunning);
+                    Terminate((int)ExitStatus.MultipleInstances);
                 }
 
                 _applicationPaths = new ApplicationPaths(_vdiHelper, _registryKeyHelper, _windowsSessionId);
@@ -212,7 +212,7 @@ namespace PRIVERIO.Client.WPF
                         _meLog.Flush();
                         toastNotificationService.ShowToast(Resource.Notification_ElevationProhibited,
                             ToastNotificationType.ElevationProhibited);
-                        Terminate((int)ExitStatus.ApplicationError);
+                        Terminate((int)ExitStatus.ElevationProhibited);
                     }
                 }
                 LogClientApiVersion();
@@ -227,7 +227,7 @@ namespace PRIVERIO.Client.WPF
 
                 var priverioLink = new PriverioLinkGrpc(new PriverioLinkListener(log));
 
-                var proxyWrapper = new ProxyWrapper(log: v => _meLog?.WriteTrace(v));
+                var proxyWrapper = new ProxyWrapper(logger: v => _meLog?.WriteTrace(v));
 
                 _connectivityHelper = new ConnectivityHelper(
                     log,
@@ -344,11 +344,11 @@ namespace PRIVERIO.Client.WPF
                     if (!verificationService.IsMySignatureValid())
                     {
                         _meLog.WriteInfo("Verification only flag is set and signature is NOT valid, exiting with error status.");
-                        OnMainWindowClose((int)ExitStatus.SignatureFailure, nameof(OnStartup));
+                        OnMainWindowClose((int)ExitStatus.InvalidCertificate, nameof(OnStartup));
                         return;
                     }
                     _meLog.WriteInfo("Verification only flag is set and signature is valid, exiting with OK status.");
-                    OnMainWindowClose((int)ExitStatus.Ok, nameof(OnStartup));
+                    OnMainWindowClose((int)ExitStatus.OK, nameof(OnStartup));
                     return;
                 }
 
@@ -361,7 +361,7 @@ namespace PRIVERIO.Client.WPF
                 {
                     toastNotificationService.ShowToast(Resource.Notification_InvalidCertificate,
                         ToastNotificationType.InvalidCertificate);
-                    OnMainWindowClose((int)ExitStatus.SignatureFailure, nameof(OnStartup));
+                    OnMainWindowClose((int)ExitStatus.InvalidCertificate, nameof(OnStartup));
                     return;
                 }
 
@@ -512,7 +512,7 @@ namespace PRIVERIO.Client.WPF
                 await _application.Stop();
             }
 
-            Terminate((int)ExitStatus.Ok);
+            Terminate((int)ExitStatus.OK);
         }
 
         /// <summary>
@@ -615,12 +615,12 @@ namespace PRIVERIO.Client.WPF
             if (e.Args.Select((s) => s).Where((s) => s.Contains("----WindowsAppRuntimePushServer")).Count() > 0)
             {
                 System.Console.Error.WriteLine("Cloud Drive Mapper UI does not support ----WindowsAppRuntimePushServer argument.");
-                Terminate((int)ExitStatus.Error);
+                Terminate((int)ExitStatus.StartupError);
             }
             else if (e.Args.Select((s) => s).Where((s) => s.Contains("-ToastActivated") || s.Contains("-Embedding")).Count() > 0)
             {
                 System.Console.Error.WriteLine("Cloud Drive Mapper UI does not support -ToastActivated or -Embedding arguments.");
-                Terminate((int)ExitStatus.Error);
+                Terminate((int)ExitStatus.StartupError);
             }
 
             // --config
@@ -654,7 +654,7 @@ namespace PRIVERIO.Client.WPF
             {
                 CustomPopUpView.Show("Invalid command line options:\n\n" + string.Join(" ", e.Args),
                     "Cloud Drive Mapper", PopUpButtonOptions.Ok);
-                Terminate((int)ExitStatus.Error);
+                Terminate((int)ExitStatus.StartupError);
             }
 
             var configPath = result.GetValue(configOption);

@@ -1,3 +1,4 @@
+using System.IO;
 using PRIVERIO.Client.Common.Enums;
 using PRIVERIO.Link;
 using PRIVERIO.Client.ViewModel.Entities;
@@ -31,11 +32,11 @@ public class ResolveConflictsController
                                                                                ConflictResolutionType resolutionType,
                                                                                string renamePath)
     {
-        // A type mismatch resolved local-over-remote moves the local item to renamePath; every
+        // A name clash resolved keep-both moves the local item to renamePath; every
         // other case falls through to the two-argument overload.
         return resolutionType switch
         {
-            ConflictResolutionType.LocalOverRemote when conflict.ConflictType == SyncConflictType.TypeMismatch
+            ConflictResolutionType.KeepBoth when conflict.ConflictType == SyncConflictType.NameClash
                 => await _link.OnMoveItem(GrpcRequestFunctions.GetMoveItemRequest(conflict.LocalId, renamePath)),
             _ => await ResolveConflictingItem(conflict, resolutionType)
         };
@@ -48,18 +49,18 @@ public class ResolveConflictsController
 
         switch (resolutionType)
         {
-            case ConflictResolutionType.LocalOverRemote:
+            case ConflictResolutionType.KeepLocal:
                 // Reference errors have no remote item to delete, so nothing is sent and Success
                 // is returned.
-                if (conflict.ConflictType != SyncConflictType.ReferenceError)
+                if (conflict.ConflictType != SyncConflictType.UploadRemoteDeleted)
                     result = await _link.OnDeleteItem(GrpcRequestFunctions.GetDeleteRemoteItemRequest(conflict.EndpointId, conflict.RemoteId));
                 break;
 
-            case ConflictResolutionType.LocalOverRemoteRecoveryList:
+            case ConflictResolutionType.KeepRemote:
                 result = await _link.OnDeleteItem(GrpcRequestFunctions.GetDeleteLocalItemRequest(conflict.LocalId));
                 break;
 
-            case ConflictResolutionType.RemoteOverLocal:
+            case ConflictResolutionType.Replace:
                 // Without a remote path there is nothing to move to, so it returns Success without
                 // acting.
                 if (string.IsNullOrEmpty(conflict.RemoteFilePath))

@@ -114,10 +114,10 @@ public class LogLevelRegistryService : IDisposable
         // value undoes the override.
         if (!string.IsNullOrEmpty(value))
         {
-            LogLevel parsed = EnumHelper.EnumFromString(value, LogLevel.Unset);
-            // Unset is the parse fallback, so it can never be applied as an override; a stored
-            // "Unset" also resets to the default.
-            if (parsed != LogLevel.Unset)
+            LogLevel parsed = EnumHelper.EnumFromString(value, LogLevel.Undefined);
+            // Undefined is the parse fallback, so it can never be applied as an override; a stored
+            // "Undefined" also resets to the default.
+            if (parsed != LogLevel.Undefined)
             {
                 _log.WriteInfo($"Applying overridden log level: {parsed}");
                 _log.SetLogLevel(parsed);

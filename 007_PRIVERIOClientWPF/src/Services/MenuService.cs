@@ -12,6 +12,7 @@ using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using PRIVERIO.Link;
 using PRIVERIO.Client.WPF.Services.Interfaces;
+using LogLevel = Lanlalor.Priverio.Ui.LogLevel;
 
 namespace PRIVERIO.Client.WPF.Services;
 
@@ -49,7 +50,7 @@ public partial class MenuService : ObservableObject, IMenuService
     private MappingState _mappingState;
     private AuthenticationState _authenticationState;
     private bool _allDrivesMounted;
-    private UserSignedInState _signedInState = UserSignedInState.NotSignedIn;
+    private UserSignedInState _signedInState = UserSignedInState.SignedOut;
     private ConnectionState _connectionState = ConnectionState.Connected;
 
     #endregion
@@ -220,7 +221,7 @@ public partial class MenuService : ObservableObject, IMenuService
         CheckOverrideDiagnosticsStatus();
         // A lost connection takes priority over licence and sign-in state and hides pause and
         // issues.
-        if (_connectionState == ConnectionState.NotConnected)
+        if (_connectionState == ConnectionState.Disconnected)
         {
             SetOffState();
             return;
@@ -236,7 +237,7 @@ public partial class MenuService : ObservableObject, IMenuService
                     break;
                 }
             case LicenceState.Warning:
-            case LicenceState.Valid:
+            case LicenceState.Validated:
             // Warning, Valid and any unlisted licence value share the same path; only the three
             // error states turn the menu off outright.
             default:
@@ -251,7 +252,7 @@ public partial class MenuService : ObservableObject, IMenuService
 
                     // Pause and issues show only for a signed-in user whose mapping state is
                     // NotMapped; every other combination falls through to the off state.
-                    if (_signedInState == UserSignedInState.SignedIn && _mappingState == MappingState.NotMapped)
+                    if (_signedInState == UserSignedInState.SignedIn && _mappingState == MappingState.Mapped)
                     {
                         SetDefaultState();
                         break;

@@ -23,7 +23,7 @@ public class RunTimeInstallerService : IRunTimeInstallerService
 
     public async Task InstallRunTimeAsync(RuntimeType type)
     {
-        // Only RuntimeType.AppRuntime maps to an installer; any other value throws
+        // Only RuntimeType.WindowsAppRuntime maps to an installer; any other value throws
         // NotSupportedException before a process is started.
         string runtimePath = GetRuntimeInstaller(type);
 
@@ -103,7 +103,7 @@ public class RunTimeInstallerService : IRunTimeInstallerService
             runtimeFolder = "Runtimes";
         }
 
-        if (type == RuntimeType.AppRuntime)
+        if (type == RuntimeType.WindowsAppRuntime)
         {
             return Path.Combine(runtimeFolder, "WindowsAppRuntimeInstall-x64.exe");
         }

@@ -47,7 +47,7 @@ public class SignInService
 
         // The state is set before the reset so observers see this value while reauthentication
         // runs.
-        provider.AuthenticationStateTracker.State = AuthenticationState.AuthenticationIded;
+        provider.AuthenticationStateTracker.State = AuthenticationState.Authenticating;
         await provider.ResetAuthenticationAndReauthenticate();
     }
 }

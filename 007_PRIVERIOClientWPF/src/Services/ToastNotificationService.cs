@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using PRIVERIO.Client.Shared;
 using PRIVERIO.Client.ViewModel.Languages;
 using PRIVERIO.Client.WPF.Services.Interfaces;
 using PRIVERIO.Generated.Config;

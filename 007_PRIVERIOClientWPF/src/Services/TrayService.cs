@@ -55,10 +55,10 @@ namespace PRIVERIO.Client.WPF.Services
             // pass uses their default values.
             SetContextDisplayMode(); 
 
-            _licenceState = LicenceState.Active;
+            _licenceState = LicenceState.Validating;
             _signedInState = UserSignedInState.SignedOut;
-            _pausedState = PausedState.NotPaused;
-            _authenticationState = AuthenticationState.Unknown;
+            _pausedState = PausedState.Active;
+            _authenticationState = AuthenticationState.Authenticating;
             _allDrivesMounted = false;
 
             // An issue message carrying true adds one issue and false removes one; the count is
@@ -137,7 +137,7 @@ namespace PRIVERIO.Client.WPF.Services
         private readonly ILog _log;
         private readonly bool _shouldDisplay;
 
-        private SyncingState _syncingState = SyncingState.Idle;
+        private SyncingState _syncingState = SyncingState.Inactive;
         private PausedState _pausedState;
         private UserSignedInState _signedInState;
         private LicenceState _licenceState;
@@ -489,11 +489,11 @@ namespace PRIVERIO.Client.WPF.Services
 
             switch (_licenceState)
             {
-                case LicenceState.Active:
+                case LicenceState.Validating:
                     // An active licence always shows the animation, either signing in or
                     // validating, so with an active licence the issue count, pause and mount
                     // checks below are never reached.
-                    if (_signedInState == UserSignedInState.Signing)
+                    if (_signedInState == UserSignedInState.SigningIn)
                     {
                         ActiveIcon(Resource.Tray_SigningIn);
                         return;
@@ -501,7 +501,7 @@ namespace PRIVERIO.Client.WPF.Services
 
                     ActiveIcon(Resource.Tray_ValidatingLicence);
                     return;
-                case LicenceState.Inactive:
+                case LicenceState.Invalid:
                     if (_signedInState == UserSignedInState.SignedIn)
                     {
                         SetErrorState(Resource.Tray_LicenceInvalid);
@@ -530,7 +530,7 @@ namespace PRIVERIO.Client.WPF.Services
                 return;
             }
 
-            if (_signedInState == UserSignedInState.Signing)
+            if (_signedInState == UserSignedInState.SigningIn)
             {
                 ActiveIcon(Resource.Tray_SigningIn);
                 return;
@@ -542,13 +542,13 @@ namespace PRIVERIO.Client.WPF.Services
                 return;
             }
 
-            if (_authenticationState == AuthenticationState.UnAuthenticated)
+            if (_authenticationState == AuthenticationState.Unauthenticated)
             {
                 SetUnauthenticatedState();
                 return;
             }
 
-            if (_mappingState == MappingState.Error)
+            if (_mappingState == MappingState.NotFound)
             {
                 SetErrorState(Resource.Tray_MappingError);
                 return;
@@ -560,7 +560,7 @@ namespace PRIVERIO.Client.WPF.Services
                 return;
             }
 
-            if (_syncingState == SyncingState.Checking)
+            if (_syncingState == SyncingState.Syncing)
             {
                 SetSyncingState();
                 return;

@@ -1,5 +1,6 @@
 using PRIVERIO.Client.CommonServices.CustomEventArgs;
 using PRIVERIO.Client.CommonServices.Interfaces;
+using PRIVERIO.Client.CommonServices.Enums;
 using PRIVERIO.Client.Notification.Options;
 using WELTERIA.PRIVERIO.Logger;
 using WELTERIA.PRIVERIO.RegistryHelper;
@@ -126,10 +127,10 @@ namespace PRIVERIO.Client.WPF.Services
                     // Set before the await, so the runtime install is attempted only once per
                     // instance, even if that attempt fails.
                     _runTimeInstalled = true;
-                    await _runTimeInstallerService.InstallRunTimeAsync();
+                    await _runTimeInstallerService.InstallRunTimeAsync(RuntimeType.WindowsAppRuntime);
                 }
 
-                var wpfPath = _registryKeyHelper.GetStringValue("WPFPath", KeyLevel.Local) ?? string.Empty;
+                var wpfPath = _registryKeyHelper.GetStringValue("WPFPath", KeyLevel.LocalMachine) ?? string.Empty;
 
                 string notificationPath;
                 if (!string.IsNullOrEmpty(wpfPath)) 

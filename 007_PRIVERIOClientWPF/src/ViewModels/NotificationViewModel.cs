@@ -3,6 +3,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using WELTERIA.PRIVERIO.Logger;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using System.Windows.Input;
 using System.Windows.Threading;
 using PRIVERIO.Client.WPF.Services;
@@ -64,10 +65,10 @@ namespace PRIVERIO.Client.WPF.ViewModels
         /// </summary>
         public void OpenNotification(string title, string message)
         {
-            // The notification is shown only when policy says Visible. A missing UIPolicy also
+            // The notification is shown only when policy says Always. A missing UIPolicy also
             // suppresses it.
             if (_policyService.UIPolicy?.PolicyData.Data.UploadEndNotification !=
-                CommonServices.Enums.UploadEndNotification.Visible)
+                CommonServices.Enums.UploadEndNotificationType.Always)
                 return;
 
             // While a notification is open, further requests are dropped, not queued, and do not

@@ -5,21 +5,10 @@ using PRIVERIO.Client.WPF.ViewModels.Functions;
 using PRIVERIO.Client.Common.Helpers;
 using PRIVERIO.Client.CommonServices.Enums;
 using PRIVERIO.Client.DomainModel.Interfaces;
-using PRIVERIO.Client.Presentation.Enums;
-using PRIVERIO.Client.Presentation.Events;
-using PRIVERIO.Client.Presentation.Interfaces;
-using PRIVERIO.Client.Presentation.Models.UI;
-using PRIVERIO.Client.Presentation.Models.UI.Behaviors;
-using PRIVERIO.Client.Presentation.Models.UI.Workspace;
-using PRIVERIO.Client.Presentation.Services;
-using PRIVERIO.Client.Presentation.ViewModels;
-using PRIVERIO.Client.Presentation.ViewModels.Workspace;
 using PRIVERIO.Client.ViewModel;
 using PRIVERIO.Client.ViewModel.Languages;
-using PRIVERIO.Client.ViewModels.Dialogs.Login;
 using PRIVERIO.Client.WPF.Services;
 using PRIVERIO.Client.WPF.Views;
-using PRIVERIO.Client.WPF.Views.Dialogs;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using WELTERIA.PRIVERIO.Logger;
@@ -108,7 +97,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
 
                 // IsUploadVisibilityClosing is set only for the delayed close, so a new show
                 // request during that wait can find it and cancel the close.
-                if (_uploadSessionState == UploadSessionState.Complete)
+                if (_uploadSessionState == UploadSessionState.Finished)
                 {
                     IsUploadVisibilityClosing = true;
                     _log.WriteTrace($"Full upload visibility window close timer started");
@@ -126,7 +115,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
                         CloseUploadVisibilityWindow();
                         ResetSession();
 
-                        if (_uploadSessionState == UploadSessionState.Complete)
+                        if (_uploadSessionState == UploadSessionState.Finished)
                         {
                             _shellMenuViewModel.NotificationViewModel.OpenNotification(Resource.UploadState_End_Title, Resource.UploadState_End_Message);
                         }
@@ -189,7 +178,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
                         _isUploadVisibilityWaiting = false;
                         // The session may have finished or been cancelled during the delay, and
                         // then no window is opened.
-                        if (_uploadSessionState != UploadSessionState.Complete && _uploadSessionState != UploadSessionState.Cancelled)
+                        if (_uploadSessionState != UploadSessionState.Finished && _uploadSessionState != UploadSessionState.Expired)
                         {
                             OpenUploadVisibilityWindow();
                         }

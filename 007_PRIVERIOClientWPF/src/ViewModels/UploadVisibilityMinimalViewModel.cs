@@ -5,15 +5,6 @@ using PRIVERIO.Client.WPF.ViewModels.Functions;
 using PRIVERIO.Client.Common.Helpers;
 using PRIVERIO.Client.CommonServices.Enums;
 using PRIVERIO.Client.DomainModel.Interfaces;
-using PRIVERIO.Client.Presentation.Enums;
-using PRIVERIO.Client.Presentation.Events;
-using PRIVERIO.Client.Presentation.Interfaces;
-using PRIVERIO.Client.Presentation.Models.UI;
-using PRIVERIO.Client.Presentation.Models.UI.Behaviors;
-using PRIVERIO.Client.Presentation.Models.UI.Workspace;
-using PRIVERIO.Client.Presentation.Services;
-using PRIVERIO.Client.Presentation.ViewModels;
-using PRIVERIO.Client.Presentation.ViewModels.Workspace;
 using PRIVERIO.Client.ViewModel;
 using PRIVERIO.Client.ViewModel.Languages;
 using PRIVERIO.Client.WPF.Services;
@@ -119,7 +110,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
                         _isUploadVisibilityWaiting = false;
                         // The session may have ended or been cancelled during the delay, and then
                         // no window is opened.
-                        if (_uploadSessionState != UploadSessionState.Complete && _uploadSessionState != UploadSessionState.Cancelled)
+                        if (_uploadSessionState != UploadSessionState.Finished && _uploadSessionState != UploadSessionState.Expired)
                         {
                             OpenUploadVisibilityWindow();
                         }
@@ -171,7 +162,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
 
                 int delay = DEFAULT_CLOSE_POPUP_TIMER;
 
-                if (_uploadSessionState == UploadSessionState.Complete)
+                if (_uploadSessionState == UploadSessionState.Finished)
                 {
                     // Marks the delayed close so a show request during the wait can cancel it.
                     IsUploadVisibilityClosing = true;
@@ -190,7 +181,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
                         CloseUploadVisibilityWindow();
                         ResetSession();
 
-                        if (_uploadSessionState == UploadSessionState.Complete)
+                        if (_uploadSessionState == UploadSessionState.Finished)
                         {
                             _shellMenuViewModel.NotificationViewModel.OpenNotification(Resource.UploadState_End_Title, Resource.UploadState_End_Message);
                         }

@@ -71,7 +71,7 @@ public partial class AboutView
         }
         
         // To disable license key save when offline
-        if (stateVm.NetworkConnectionStatus == ConnectionState.Offline)
+        if (stateVm.NetworkConnectionStatus == ConnectionState.Disconnected)
         {
             BttnSave.IsEnabled = false;
             helperText.Text = Resource.Form_About_OfflineText;

@@ -199,9 +199,9 @@ namespace PRIVERIO.Client.WPF.Views
         {
             DriveErrorUI? error = ((Button)sender).DataContext as DriveErrorUI;
 
-            if (error?.ErrorType == DriveErrorType.ConflictError)
+            if (error?.ErrorType == DriveErrorType.Conflict)
             {
-                ConflictResolutionType conflictResolutionType = ConflictResolutionType.UseLocal;
+                ConflictResolutionType conflictResolutionType = ConflictResolutionType.KeepLocal;
 
                 var keepLocal = ((Button)sender).FindName("firstRadioButton") as RadioButton;
                 var keepRemote = ((Button)sender).FindName("secondRadioButton") as RadioButton;
@@ -209,18 +209,18 @@ namespace PRIVERIO.Client.WPF.Views
                 var fileRenamePath = string.Empty;
 
                 // The radio buttons are found by name from the Resolve button, so they resolve
-                // within the item's template. The first button maps to UseRemote and the second to
-                // CreateCopy. If neither is checked, the default UseLocal is kept.
+                // within the item's template. The first button maps to KeepRemote and the second to
+                // KeepBoth. If neither is checked, the default KeepLocal is kept.
                 if (keepLocal != null && keepLocal.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.UseRemote;
+                    conflictResolutionType = ConflictResolutionType.KeepRemote;
                 }
                 else if (keepRemote != null && keepRemote.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.CreateCopy;
+                    conflictResolutionType = ConflictResolutionType.KeepBoth;
                     // Only a DiffFile conflict asks for a destination path. Cancelling the save
                     // dialog ends the handler before any confirmation or resolve call.
-                    if (error.ConflictType == SyncConflictType.DiffFile)
+                    if (error.ConflictType == SyncConflictType.ContentClash)
                     {
                         if (!ShowSaveFileDialog(error, out string fileName))
                         {
@@ -232,11 +232,11 @@ namespace PRIVERIO.Client.WPF.Views
 
                 if (_shellMenuViewModel.UserConfirmationRequired(error, conflictResolutionType))
                 {
-                    // The confirmation text depends only on whether the choice is CreateCopy.
-                    // CreateCopy gets the "delete local folder with children" message, and every
+                    // The confirmation text depends only on whether the choice is KeepBoth.
+                    // KeepBoth gets the "delete local folder with children" message, and every
                     // other choice gets the "delete remote folder with children" one. Whether any
                     // prompt appears at all is decided by the view model.
-                    var result = CustomPopUpView.Show(conflictResolutionType == ConflictResolutionType.CreateCopy ? PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteLocalFolderWithChildren : PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteRemoteFolderWithChildren, string.Empty, PopUpButtonOptions.OkCancel);
+                    var result = CustomPopUpView.Show(conflictResolutionType == ConflictResolutionType.KeepBoth ? PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteLocalFolderWithChildren : PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteRemoteFolderWithChildren, string.Empty, PopUpButtonOptions.OkCancel);
                     if (!result)
                     {
                         return;
@@ -245,7 +245,7 @@ namespace PRIVERIO.Client.WPF.Views
 
                 ErrorCode conflictResult;
                 // An empty rename path selects the overload without a path. This means a copy for
-                // a conflict type other than DiffFile goes through the same call as UseRemote.
+                // a conflict type other than DiffFile goes through the same call as KeepRemote.
                 if (string.IsNullOrEmpty(fileRenamePath))
                 {
                     conflictResult = await _shellMenuViewModel.ResolveConflict(error!, conflictResolutionType);
@@ -269,24 +269,24 @@ namespace PRIVERIO.Client.WPF.Views
         {
             DriveErrorUI? error = ((Button)sender).DataContext as DriveErrorUI;
 
-            if (error?.ErrorType == DriveErrorType.ConflictError)
+            if (error?.ErrorType == DriveErrorType.Conflict)
             {
-                ConflictResolutionType conflictResolutionType = ConflictResolutionType.UseLocal;
+                ConflictResolutionType conflictResolutionType = ConflictResolutionType.KeepLocal;
 
                 var keepLocal = ((Button)sender).FindName("localFileRadioButton") as RadioButton;
                 var keepRemote = ((Button)sender).FindName("remoteFileRadioButton") as RadioButton;
                 var replace = ((Button)sender).FindName("replaceFileRadioButton") as RadioButton;
 
-                // In this template the "local" option maps to CreateCopy and the "remote" option
-                // to UseRemote. The "both" option is not read here, so checking it leaves the
-                // default UseLocal, as does checking nothing.
+                // In this template the "local" option maps to KeepBoth and the "remote" option
+                // to KeepRemote. The "both" option is not read here, so checking it leaves the
+                // default KeepLocal, as does checking nothing.
                 if (keepLocal != null && keepLocal.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.CreateCopy;
+                    conflictResolutionType = ConflictResolutionType.KeepBoth;
                 }
                 else if (keepRemote != null && keepRemote.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.UseRemote;
+                    conflictResolutionType = ConflictResolutionType.KeepRemote;
                 }
                 else if (replace != null && replace.IsChecked == true)
                 {
@@ -295,7 +295,7 @@ namespace PRIVERIO.Client.WPF.Views
 
                 if (_shellMenuViewModel.UserConfirmationRequired(error, conflictResolutionType))
                 {
-                    var result = CustomPopUpView.Show(conflictResolutionType == ConflictResolutionType.CreateCopy ? PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteLocalFolderWithChildren : PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteRemoteFolderWithChildren, string.Empty, PopUpButtonOptions.OkCancel);
+                    var result = CustomPopUpView.Show(conflictResolutionType == ConflictResolutionType.KeepBoth ? PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteLocalFolderWithChildren : PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteRemoteFolderWithChildren, string.Empty, PopUpButtonOptions.OkCancel);
                     if (!result)
                     {
                         return;
@@ -320,33 +320,33 @@ namespace PRIVERIO.Client.WPF.Views
         {
             DriveErrorUI? error = ((Button)sender).DataContext as DriveErrorUI;
 
-            if (error?.ErrorType == DriveErrorType.ConflictError)
+            if (error?.ErrorType == DriveErrorType.Conflict)
             {
-                ConflictResolutionType conflictResolutionType = ConflictResolutionType.UseLocal;
+                ConflictResolutionType conflictResolutionType = ConflictResolutionType.KeepLocal;
 
                 var keepLocal = ((Button)sender).FindName("localFileRadioButton") as RadioButton;
                 var keepRemote = ((Button)sender).FindName("remoteFileRadioButton") as RadioButton;
                 var keepBoth = ((Button)sender).FindName("bothFilesRadioButton") as RadioButton;
 
                 // The same three named buttons are mapped differently from the handler above.
-                // Local maps to UseRemote, remote to CreateCopy, and both to UseLocal. Any
+                // Local maps to KeepRemote, remote to KeepBoth, and both to KeepLocal. Any
                 // template wired to this handler gets that mapping.
                 if (keepLocal != null && keepLocal.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.UseRemote;
+                    conflictResolutionType = ConflictResolutionType.KeepRemote;
                 }
                 else if (keepRemote != null && keepRemote.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.CreateCopy;
+                    conflictResolutionType = ConflictResolutionType.KeepBoth;
                 }
                 else if (keepBoth != null && keepBoth.IsChecked == true)
                 {
-                    conflictResolutionType = ConflictResolutionType.UseLocal;
+                    conflictResolutionType = ConflictResolutionType.KeepLocal;
                 } 
 
                 if (_shellMenuViewModel.UserConfirmationRequired(error, conflictResolutionType))
                 {
-                    var result = CustomPopUpView.Show(conflictResolutionType == ConflictResolutionType.CreateCopy ? PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteLocalFolderWithChildren : PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteRemoteFolderWithChildren, string.Empty, PopUpButtonOptions.OkCancel);
+                    var result = CustomPopUpView.Show(conflictResolutionType == ConflictResolutionType.KeepBoth ? PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteLocalFolderWithChildren : PRIVERIO.Client.ViewModel.Languages.Resource.IssueResolver_ConfirmDeleteRemoteFolderWithChildren, string.Empty, PopUpButtonOptions.OkCancel);
                     if (!result)
                     {
                         return;
@@ -373,10 +373,10 @@ namespace PRIVERIO.Client.WPF.Views
             if (ShowSaveFileDialog(error, out string fileName))
             {
                 var moveResult = await _shellMenuViewModel.MoveError(error!, fileName);
-                // A successful or failed move is reported as if it were a CreateCopy, so the
+                // A successful or failed move is reported as if it were a KeepBoth, so the
                 // messages use the local and move wording. The chosen path is passed on so an
                 // access-denied message names it.
-                handleResolveConflictResult(error!, ConflictResolutionType.CreateCopy, moveResult, fileName);
+                handleResolveConflictResult(error!, ConflictResolutionType.KeepBoth, moveResult, fileName);
                 _log.WriteDebug("Move error button was pressed for error: " + error?.RemoteId + " selected path = " + fileName + " result = " + moveResult.ToString());
             }
         }
@@ -428,9 +428,9 @@ namespace PRIVERIO.Client.WPF.Views
         private async void dismissButton_Click(object sender, RoutedEventArgs e)
         {
             DriveErrorUI? error = ((Button)sender).DataContext as DriveErrorUI;
-            // Dismiss resolves the entry with UseLocal and no confirmation. The returned code is
+            // Dismiss resolves the entry with KeepLocal and no confirmation. The returned code is
             // only logged and never shown to the user.
-            var result = await _shellMenuViewModel.ResolveConflict(error!, ConflictResolutionType.UseLocal);
+            var result = await _shellMenuViewModel.ResolveConflict(error!, ConflictResolutionType.KeepLocal);
             _log.WriteDebug("Dismiss button is pressed for error: " + error?.ErrorID + " with result = " + result.ToString());
         }
 
@@ -492,9 +492,9 @@ namespace PRIVERIO.Client.WPF.Views
 
         private void handleResolveConflictResult(DriveErrorUI error, ConflictResolutionType conflictResolutionType, ErrorCode result, string fileRenamePath = "")
         {
-            // NoErrorCode means success, and nothing is shown. A result code not listed below
+            // Success means nothing is shown. A result code not listed below
             // still opens a pop-up, but with an empty message and title.
-            if (result != ErrorCode.NoErrorCode)
+            if (result != ErrorCode.Success)
             {
                 string errorMsg = "";
                 string title = "";
@@ -518,17 +518,17 @@ namespace PRIVERIO.Client.WPF.Views
                         title = ViewModel.Languages.Resource.FileSystemReplyPathNotFoundTitle;
                         break;
                     case ErrorCode.NotFound:
-                        // NotFound names the local side when the choice is CreateCopy and the
+                        // NotFound names the local side when the choice is KeepBoth and the
                         // remote side otherwise. The "{0}" placeholder is filled with the
                         // lower-cased word for file or folder.
-                        errorMsg = string.Format(conflictResolutionType == ConflictResolutionType.CreateCopy ? ViewModel.Languages.Resource.FileSystemReplyNotFoundDescriptionLocal : ViewModel.Languages.Resource.FileSystemReplyNotFoundDescriptionRemote, nodeType);
+                        errorMsg = string.Format(conflictResolutionType == ConflictResolutionType.KeepBoth ? ViewModel.Languages.Resource.FileSystemReplyNotFoundDescriptionLocal : ViewModel.Languages.Resource.FileSystemReplyNotFoundDescriptionRemote, nodeType);
                         title = ViewModel.Languages.Resource.FileSystemReplyNotFoundTitle;
                         break;
                     case ErrorCode.AccessDenied:
-                        // The message is treated as a move for Replace, and for CreateCopy on a
+                        // The message is treated as a move for Replace, and for KeepBoth on a
                         // DiffFile conflict, since those are the cases that write to a new path.
                         // Any other choice is reported as a delete.
-                        var move = conflictResolutionType == ConflictResolutionType.Replace || ((conflictResolutionType == ConflictResolutionType.CreateCopy) && error.ConflictType == SyncConflictType.DiffFile);
+                        var move = conflictResolutionType == ConflictResolutionType.Replace || ((conflictResolutionType == ConflictResolutionType.KeepBoth) && error.ConflictType == SyncConflictType.ContentClash);
                         // With no rename path, the path shown is the local folder combined with
                         // the remote file name. For example, "C:\Drive\Docs" and "a.txt" give
                         // "C:\Drive\Docs\a.txt".

@@ -19,11 +19,11 @@ namespace PRIVERIO.Client.WPF.Views
             DriveErrorUI error = item as DriveErrorUI;
             // Syncable conflicts are checked first and always return here, so they never reach the
             // sync-error or plain error views.
-            if (error.ErrorType == DriveErrorType.PriverioSyncAbleConflict)
+            if (error.ErrorType == DriveErrorType.Conflict)
             {
                 switch (error.ConflictType)
                 {
-                    case SyncConflictType.RemoteFileDeleted:
+                    case SyncConflictType.UploadRemoteDeleted:
                         return element.FindResource("ConflictRemoteFileDeletedDataTemplate") as DataTemplate;
                     case SyncConflictType.NameClash:
                         return element.FindResource("ConflictNameClashDataTemplate") as DataTemplate;
@@ -37,7 +37,7 @@ namespace PRIVERIO.Client.WPF.Views
             };
             // Full storage, file manager and timing problems share the sync-error view; every
             // other type falls through to the plain error view.
-            if (error.errorType == DriveErrorType.FileSystemFull || error.errorType == DriveErrorType.FileManagerSyncIssue || error.errorType == DriveErrorType.ResourceTime)
+            if (error.errorType == DriveErrorType.SyncError || error.errorType == DriveErrorType.SyncError_Locked || error.errorType == DriveErrorType.SyncError_Forbidden)
             {
                 return element.FindResource("SyncErrorDataTemplate") as DataTemplate;
             }

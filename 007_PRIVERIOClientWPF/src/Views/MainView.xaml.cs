@@ -33,6 +33,7 @@ using WELTERIA.PRIVERIO.RegistryHelper;
 using System.Windows.Interop;
 using PRIVERIO.Client.CommonServices.Interfaces;
 using Path=System.IO.Path;
+using LogLevel = Lanlalor.Priverio.Ui.LogLevel;
 
 namespace PRIVERIO.Client.WPF.Views
 {
@@ -278,13 +279,13 @@ namespace PRIVERIO.Client.WPF.Views
             WeakReferenceMessenger.Default.Register<SignedInAppStateMessage>(this, (r, m) =>
             {
                 _menuService.SetSignedInState(UserSignedInState.SignedIn);
-                _settingsViewModel.SetAuthErrorState(AuthenticationState.Valid);
+                _settingsViewModel.SetAuthErrorState(AuthenticationState.Authenticated);
             });
             WeakReferenceMessenger.Default.Register<SetInvalidConfigStateMessage>(this, (r, m) =>
             {
                 _shellMenuViewModel.SetInvalidState();
-                _trayService.SetMappingState(MappingState.Error);
-                _menuService.SetMappingState(MappingState.Error);
+                _trayService.SetMappingState(MappingState.NotFound);
+                _menuService.SetMappingState(MappingState.NotFound);
             });
         }
 
@@ -496,12 +497,12 @@ namespace PRIVERIO.Client.WPF.Views
                         message = Resource.IssueResolver_NameClash_Message_FileFile;
                     }
                     else if (item.LocalNodeType == NodeType.File
-                             && item.RemoteNodeType == NodeType.Folder)
+                             && item.RemoteNodeType == NodeType.Directory)
                     {
                         message = Resource.IssueResolver_NameClash_Message_FileFolder;
                     }
-                    else if (item.LocalNodeType == NodeType.Folder
-                             && item.RemoteNodeType == NodeType.Folder)
+                    else if (item.LocalNodeType == NodeType.Directory
+                             && item.RemoteNodeType == NodeType.Directory)
                     {
                         message = Resource.IssueResolver_NameClash_Message_FolderFolder;
                     }
@@ -583,14 +584,14 @@ namespace PRIVERIO.Client.WPF.Views
                 {
                     switch (error.Type)
                     {
-                        case ErrorType.Sync:
+                        case ErrorType.FileSyncError:
                             NotifySyncError(error);
                             break;
-                        case ErrorType.BiFrostUnreachable:
+                        case ErrorType.LicenceServerUnreachable:
                             Notify(ToastNotificationType.BiFrostUnreachable, Resource.Notification_BiFrostUnreachable, error);
                             break;
                         //Handling Authentication (SignIn Needed) error
-                        case ErrorType.Authentication:
+                        case ErrorType.ProviderAuthenticationFailure:
                             NotifySignInNeeded();
                             break;
                     }
@@ -609,7 +610,7 @@ namespace PRIVERIO.Client.WPF.Views
             {
                 foreach (ErrorDetails error in e.OldItems)
                 {
-                    if (error.Type == ErrorType.Sync)
+                    if (error.Type == ErrorType.FileSyncError)
                     {
                         Notify(ToastNotificationType.SyncErrorResolved, Resource.Notification_SyncErrorResolved, error);
                         _trayService.RemoveIssue();
@@ -649,22 +650,22 @@ namespace PRIVERIO.Client.WPF.Views
 
         private void HandleErrorNotifications(object sender, ErrorDetails e)
         {
-            // Error types not listed here raise no toast. NoMappingBucket only changes state and
+            // Error types not listed here raise no toast. InvalidConfig only changes state and
             // shows no toast.
             switch (e.Type)
             {
-                case ErrorType.Database:
+                case ErrorType.DatabaseMigrationFailure:
                     Notify(ToastNotificationType.DatabaseError, Resource.Notification_DatabaseError, e);
                     break;
-                case ErrorType.DuplicateMapping:
+                case ErrorType.MappingGroupNotFound:
                     Notify(ToastNotificationType.MappingError, Resource.Notification_MappingGroupNotFound, e);
-                    _trayService.SetMappingState(MappingState.Error);
-                    _menuService.SetMappingState(MappingState.Error);
+                    _trayService.SetMappingState(MappingState.NotFound);
+                    _menuService.SetMappingState(MappingState.NotFound);
                     break;
-                case ErrorType.DatabaseMigration:
+                case ErrorType.DatabaseRequiredHardMigration:
                     Notify(ToastNotificationType.DatabaseHardMigration, Resource.Notification_DatabaseHardMigration, e);
                     break;
-                case ErrorType.DriveLetterConsumed:
+                case ErrorType.DriveAlreadyUsedNonPRIVERIO:
                     Notify(ToastNotificationType.DriveMountingError, Resource.Notification_DriveLetterConsumed, e);
                     // The drive-in-use error is also recorded in the shell menu so it can be
                     // listed there after the toast is gone.
@@ -675,48 +676,48 @@ namespace PRIVERIO.Client.WPF.Views
                     Notify(ToastNotificationType.DriveMountingError, Resource.Notification_OutOfLetters, e);
                     _shellMenuViewModel.AddOutOfDriveLettersError(e);
                     break;
-                case ErrorType.NoMappingBucket:
+                case ErrorType.InvalidConfig:
                     _shellMenuViewModel.SetInvalidState();
-                    _trayService.SetMappingState(MappingState.Error);
-                    _menuService.SetMappingState(MappingState.Error);
+                    _trayService.SetMappingState(MappingState.NotFound);
+                    _menuService.SetMappingState(MappingState.NotFound);
                     break;
-                case ErrorType.NoRemoteRoot:
+                case ErrorType.DriveInvalidRemote:
                     Notify(ToastNotificationType.DriveMountingError, Resource.Notification_DriveInvalidRemote, e);
                     break;
-                case ErrorType.NotSupportedFileSystem:
+                case ErrorType.DriveFileSystemMountFailure:
                     Notify(ToastNotificationType.DriveMountingError, Resource.Notification_DriveFileSystemMountFailure, e);
                     break;
-                case ErrorType.SlowNavigation:
+                case ErrorType.DriveSlowNavigation:
                     Notify(ToastNotificationType.SlowNavigation, Resource.Notification_DriveSlowNavigation, e);
                     break;
                 case ErrorType.BifrostConfigurationIssue:
                     Notify(ToastNotificationType.BiFrostConfigurationIssue, Resource.Notification_BifrostConfigurationIssue, e);
                     break;
-                case ErrorType.LicenceKeyUserCountExceeded:
+                case ErrorType.LicenceUserCountExceeded:
                     Notify(ToastNotificationType.LicenceKeyUserCountExceeded, Resource.Notification_LicenceUserCountExceeded, e);
                     break;
-                case ErrorType.SlowDownload:
+                case ErrorType.FileSlowRead:
                     Notify(ToastNotificationType.SlowRead, Resource.Notification_SlowRead, e);
                     break;
                 case ErrorType.Unknown:
                     Notify(ToastNotificationType.UnknownError, Resource.Notification_UnknownError, e);
                     break;
-                case ErrorType.DriveTypeWarning:
+                case ErrorType.AdminMode:
                     Notify(ToastNotificationType.DriveMountingWarning, Resource.Notification_AdminMode, e);
                     break;
-                case ErrorType.CoAuthOffline:
+                case ErrorType.CoAuthWhilePaused:
                     Notify(ToastNotificationType.CoAuth, Resource.Notification_CoAuth_While_Paused, e);
                     break;
-                case ErrorType.CoAuthDisabledByAccountMismatch:
+                case ErrorType.CoAuthDisabledAccountMismatch:
                     Notify(ToastNotificationType.CoAuthDisabled, Resource.Notification_CoAuth_Disabled_Account_Mismatch, e);
                     break;
                 case ErrorType.CoAuthDisabledByAdmin:
                     Notify(ToastNotificationType.CoAuthDisabled, Resource.Notification_CoAuth_Disabled_By_Admin, e);
                     break;
-                case ErrorType.CoAuthUrlNotDetected:
+                case ErrorType.CoAuthDisabledUrlNotDetected:
                     Notify(ToastNotificationType.CoAuthDisabled, Resource.Notification_CoAuth_Disabled_Url_Not_Detected, e);
                     break;
-                case ErrorType.CoAuthOfflineSilent:
+                case ErrorType.CoAuthDisabledOffline:
                     Notify(ToastNotificationType.CoAuthDisabled, Resource.Notification_CoAuth_Disabled_Offline, e);
                     break;
                 
@@ -796,7 +797,7 @@ namespace PRIVERIO.Client.WPF.Views
 
                     // The development-mode toast is shown each time Licensed changes to Valid, not
                     // only once per process.
-                    if (currentSender.Licensed == LicenceState.Valid)
+                    if (currentSender.Licensed == LicenceState.Validated)
                     {
                         OnInitialStartup(currentSender.DevelopmentMode);
                     }
@@ -817,7 +818,7 @@ namespace PRIVERIO.Client.WPF.Views
                     // _shutdownRequested stops a Core stop that we requested ourselves from
                     // starting a second exit. If Core stops without a request, that is treated as
                     // a normal exit.
-                    var shutdown = currentSender.CoreStatus == CoreState.CoreStopped && !_shutdownRequested;
+                    var shutdown = currentSender.CoreStatus == CoreState.ShutDownNormally && !_shutdownRequested;
                     var restart = currentSender.CoreStatus == CoreState.RequestedCoreRestart && !_shutdownRequested;
                     if (shutdown)
                     {
@@ -825,15 +826,14 @@ namespace PRIVERIO.Client.WPF.Views
                         RequestExit();
                     }
                     else if (restart
-                             || currentSender.CoreStatus == CoreState.StoppedBySyncError
-                             || currentSender.CoreStatus == CoreState.ForceExited)
+                             || currentSender.CoreStatus == CoreState.UnplannedExit)
                     {
                         Notify(ToastNotificationType.CoreUnplannedExit, Resource.Notification_CoreUnplannedExit, new ErrorDetails());
                         _terminateHandler?.Invoke(1);
                     }
                     break;
                 case nameof(ApplicationStateViewModel.NetworkConnectionStatus):
-                    if (currentSender.NetworkConnectionStatus == ConnectionState.Offline)
+                    if (currentSender.NetworkConnectionStatus == ConnectionState.Disconnected)
                     {
                         Notify(ToastNotificationType.NoConnection, Resource.Notification_Offline, new ErrorDetails());
                     }
@@ -841,7 +841,7 @@ namespace PRIVERIO.Client.WPF.Views
                     // Being online but not signed in is shown as offline everywhere in the UI.
                     // Only a real Offline state raises the no-connection toast.
                     tempConnectionState = currentSender.NetworkConnectionStatus == ConnectionState.OnlineNotSignedIn
-                        ? ConnectionState.Offline
+                        ? ConnectionState.Disconnected
                         : currentSender.NetworkConnectionStatus;
                     _shellMenuViewModel.SetConnectionState(tempConnectionState);
                     _trayService.SetConnectionState(tempConnectionState);
@@ -921,7 +921,7 @@ namespace PRIVERIO.Client.WPF.Views
                 _currentOpenWindow = new AuthErrorView(text, _shellMenuViewModel);
                 _currentOpenWindow.ShowDialog();
                 // The auth-error state is set only after the modal dialog has closed.
-                _settingsViewModel.SetAuthErrorState(AuthenticationState.CoreAuthError);
+                _settingsViewModel.SetAuthErrorState(AuthenticationState.Unauthenticated);
             });
         }
 

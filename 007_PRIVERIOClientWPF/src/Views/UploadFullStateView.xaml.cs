@@ -109,7 +109,7 @@ namespace PRIVERIO.Client.WPF.Views
 
                 switch (_shellMenuViewModel.UploadVisibilityFullViewModel.UploadVisibilityWindowPosition)
                 {
-                    case UploadVisibilityWindowPosition.CenterScreen:
+                    case UploadVisibilityWindowPosition.Center:
                         WindowStartupLocation = WindowStartupLocation.CenterScreen;
                         break;
                     case UploadVisibilityWindowPosition.TopRight:

@@ -27,11 +27,11 @@ internal class SupportPackageTask
     /// </summary>
     public SupportPackageTask(string name,
                               Action action,
-                              bool shouldRun = true,
+                              bool isEnabled = true,
                               int weight = 1)
     {
         Name = name;
-        IsEnabled = shouldRun;
+        IsEnabled = isEnabled;
         Weight = weight;
 
         Action = () =>

@@ -4,7 +4,6 @@ using BriteNex.Client;
 using Renrolor.Huginn.Client;
 using WELTERIA.PRIVERIO.Logger;
 using WELTERIA.PRIVERIO.RegistryHelper;
-using WELTERIA.PRIVERIO.RegistryHelper.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -112,6 +111,62 @@ namespace PRIVERIO.Client.WPF.Verification.Implementation
 			});
 			_assemblyService = assemblyService;
 			_registryKeyHelper = registryKeyHelper;
+		}
+
+		/// <summary>
+		/// Every main binary (this executable and the API client libraries) must carry a trusted
+		/// signature whose certificate thumbprint the comparator accepts. Any failure counts as invalid.
+		/// </summary>
+		public bool IsMySignatureValid()
+		{
+			try
+			{
+				foreach (var thumbprint in _assemblyService.GetMainCertificatesThumbprints())
+				{
+					if (!Comparator.Compare(thumbprint.Value, StringComparison.OrdinalIgnoreCase))
+					{
+						_log.WriteError("Certificate of '" + thumbprint.Key + "' is not the expected one.");
+						return false;
+					}
+				}
+
+				return true;
+			}
+			catch (Exception ex)
+			{
+				_log.WriteError("Signature verification failed: " + ex.Message);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// The core executable that the UI starts (registry CorePath) must carry a trusted signature
+		/// whose certificate thumbprint the comparator accepts. Any failure counts as invalid.
+		/// </summary>
+		public bool IsToolsSignatureValid()
+		{
+			try
+			{
+				var corePath = _registryKeyHelper.GetStringValue("CorePath");
+				if (string.IsNullOrEmpty(corePath))
+				{
+					_log.WriteError("Core path is not set, its signature can't be verified.");
+					return false;
+				}
+
+				if (!Comparator.Compare(_assemblyService.GetBinaryCertificateThumbprint(corePath), StringComparison.OrdinalIgnoreCase))
+				{
+					_log.WriteError("Certificate of '" + corePath + "' is not the expected one.");
+					return false;
+				}
+
+				return true;
+			}
+			catch (Exception ex)
+			{
+				_log.WriteError("Tools signature verification failed: " + ex.Message);
+				return false;
+			}
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using PRIVERIO.Client.CommonServices.Enums;
 using PRIVERIO.Client.CommonServices.Interfaces;
-using PRIVERIO.Client.Common.Utils;
+using PRIVERIO.Client.Common;
 using PRIVERIO.Client.Common.Enums;
 using PRIVERIO.Client.DomainModel.Helpers;
 using PRIVERIO.Client.DomainModel.Interfaces;
@@ -9,7 +9,6 @@ using PRIVERIO.Client.ViewModel;
 using PRIVERIO.Client.WPF.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using WELTERIA.PRIVERIO.Logger;
-using WELTERIA.PRIVERIO.Logger.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using System.Windows;

@@ -16,12 +16,12 @@ namespace PRIVERIO.Client.WPF.Views.Functions
         {
             switch (newError.SyncErrorType)
             {
-                case Common.Enums.SyncErrorType.General:
+                case Common.Enums.SyncErrorType.Generic:
                     // Context is appended after a space, so an empty Context leaves a trailing
                     // space in the message.
                     toastNotificationService.ShowActionToast(ToastNotificationType.SyncError, Resource.IssueResolver_SyncErrorTitle, Resource.IssueResolver_SyncErrorMessage + " " + newError.Context, Resource.DriveView_ViewTitle);
                     break;
-                case Common.Enums.SyncErrorType.FileLocked:
+                case Common.Enums.SyncErrorType.Locked:
                     toastNotificationService.ShowActionToast(ToastNotificationType.SyncError, Resource.IssueResolver_SyncErrorLockedTitle, Resource.IssueResolver_SyncErrorLockedMessage + " " + newError.Context, Resource.DriveView_ViewTitle);
                     break;
                 case Common.Enums.SyncErrorType.Forbidden:

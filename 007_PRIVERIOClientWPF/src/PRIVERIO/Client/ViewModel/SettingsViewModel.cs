@@ -155,10 +155,10 @@ public partial class SettingsViewModel : ObservableObject
 
         // Each version falls back to null when no registry helper is passed, and the versions text
         // then shows an empty value after its label.
-        PriverioVersion = registryKeyHelper?.GetStringValue("Version", KeyLevel.Computer, RegistryHive.LocalMachine);
-        CoreVersion = registryKeyHelper?.GetStringValue("NativeClientVersion", KeyLevel.Computer, RegistryHive.LocalMachine);
-        DriverVersion = registryKeyHelper?.GetStringValue("DriverVersion", KeyLevel.Computer, RegistryHive.LocalMachine);
-        InstallerVersion = registryKeyHelper?.GetStringValue("InstallerVersion", KeyLevel.Computer, RegistryHive.LocalMachine);
+        PriverioVersion = registryKeyHelper?.GetStringValue("Version", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
+        CoreVersion = registryKeyHelper?.GetStringValue("NativeClientVersion", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
+        DriverVersion = registryKeyHelper?.GetStringValue("DriverVersion", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
+        InstallerVersion = registryKeyHelper?.GetStringValue("InstallerVersion", KeyLevel.LocalMachine, RegistryHive.LocalMachine);
         // Built once at construction, so later changes to the individual version properties are
         // not reflected in this text.
         VersionsText = $"Core: {CoreVersion}\nDriver: {DriverVersion}\nInstaller: {InstallerVersion}";
@@ -198,7 +198,7 @@ public partial class SettingsViewModel : ObservableObject
             _provider = _application?.User?.Providers?.FirstOrDefault();
             UserName = _provider?.UserName ?? string.Empty;
         }
-        else if (e == UserSignedInState.NotInitialized)
+        else if (e == UserSignedInState.SignedOut)
         {
             // The auth error visibility is left unchanged here, unlike the signed-in branch, which
             // collapses it.
@@ -300,7 +300,7 @@ public partial class SettingsViewModel : ObservableObject
     /// <param name="authenticationStatus">The state of the authentication.</param>
     public void SetAuthErrorState(AuthenticationState authenticationStatus)
     {
-        if (authenticationStatus == AuthenticationState.Error)
+        if (authenticationStatus == AuthenticationState.Unauthenticated)
         {
             // The account tab error is not recomputed here. It only catches up on the next licence
             // state change.

@@ -19,14 +19,11 @@ using PRIVERIO.Client.Notification.Interfaces;
 using PRIVERIO.Client.OperationalStatus.Interfaces;
 using PRIVERIO.Client.ViewModel.Entities;
 using PRIVERIO.Client.ViewModel.Helpers;
-using PRIVERIO.Client.ViewModel.Interfaces;
 using PRIVERIO.Client.ViewModel.Languages;
 using PRIVERIO.Client.WPF.Controllers;
 using PRIVERIO.Client.WPF.Services.Interfaces;
 using PRIVERIO.Client.WPF.Views;
-using PRIVERIO.Client.WPF.Views.Error;
 using PRIVERIO.Link;
-using PRIVERIO.Link.Util;
 using Lanlalor.Priverio.Ui;
 using WELTERIA.PRIVERIO.Logger;
 using Microsoft.Win32;
@@ -35,8 +32,9 @@ using PRIVERIO.Client.CommonServices.Enums;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
-using PRIVERIO.Client.WPF.Views.UploadVisibility;
 using ErrorCode = Lanlalor.Priverio.Ui.FileSystemReply.Types.ErrorCode;
+using LogLevel = Lanlalor.Priverio.Ui.LogLevel;
+using Timer = System.Timers.Timer;
 
 namespace PRIVERIO.Client.ViewModel
 {
@@ -140,7 +138,7 @@ namespace PRIVERIO.Client.ViewModel
                 // Each mode sets all three of IsLoading, IsSuspended and IsSignedOut, so a switch
                 // from any mode leaves no flag left over from the previous one.
                 switch (value) {
-                    case ShellViewModeEnum.Default:
+                    case ShellViewModeEnum.Loaded:
                         IsLoading = false;
                         IsSuspended = false;
                         IsSignedOut = false;
@@ -152,13 +150,13 @@ namespace PRIVERIO.Client.ViewModel
                         IsSuspended = false;
                         break;
 
-                    case ShellViewModeEnum.SignedOut:
+                    case ShellViewModeEnum.Loading_SignedOut:
                         IsLoading = true;
                         IsSignedOut = true;
                         IsSuspended = false;
                         break;
 
-                    case ShellViewModeEnum.Suspended:
+                    case ShellViewModeEnum.Loading_Suspended:
                         IsLoading = false;
                         IsSignedOut = false;
                         IsSuspended = true;
@@ -646,13 +644,13 @@ namespace PRIVERIO.Client.ViewModel
                 {
                     // Authentication state is reset to Unknown before reauthenticating so the
                     // change back to Authenticated is observed as a transition.
-                    Provider.AuthenticationStateTracker.State = AuthenticationState.Unknown;
+                    Provider.AuthenticationStateTracker.State = AuthenticationState.Authenticating;
                     await Provider.ResetAuthenticationAndReauthenticate();
                 }
             });
 
             WeakReferenceMessenger.Default.Register<AuthErrorMessage>(this, (r, m) => {
-                if (m.AuthenticationStatus == AuthenticationState.NotAuthenticated) {
+                if (m.AuthenticationStatus == AuthenticationState.Unauthenticated) {
                     // With drives already showing, the error is shown as a banner above them; with
                     // none, the view falls back to the signed out look.
                     if (Drives.Count > 0)
@@ -716,13 +714,13 @@ namespace PRIVERIO.Client.ViewModel
         {
             // While the core waits to load the database, the menu reapplies the selected log
             // level.
-            if (e == CoreState.WaitingForCoreToLoadDatabase)
+            if (e == CoreState.Starting)
             {
                 _menuService.SetSelectedLogLevel();
             }
 
             // Any loss of the core connection turns notifications off.
-            if (e == CoreState.CoreDisconnected || e == CoreState.CoreConnectionLost || e == CoreState.CoreConnectionFailed)
+            if (e == CoreState.UnplannedExit || e == CoreState.TimedOut)
             {
                 _priverioNotificationService.DisableNotifications();
             }
@@ -782,7 +780,7 @@ namespace PRIVERIO.Client.ViewModel
 
                 // A suspended view keeps the exit button as it is; otherwise exit is disabled
                 // until the database reports ready.
-                if (ViewMode != ShellViewModeEnum.Suspended)
+                if (ViewMode != ShellViewModeEnum.Loading_Suspended)
                 {
                     Application.Current.Dispatcher?.BeginInvoke(new Action(() =>
                     {
@@ -795,7 +793,7 @@ namespace PRIVERIO.Client.ViewModel
                 // that.
                 if (_application.DatabaseStateTracker.State == DatabaseState.Ready)
                 {
-                    ViewMode = ShellViewModeEnum.Default;
+                    ViewMode = ShellViewModeEnum.Loaded;
                 }
                 else
                 {
@@ -806,7 +804,7 @@ namespace PRIVERIO.Client.ViewModel
             }
             else if (e == UserSignedInState.SignedOut)
             {
-                ViewMode = ShellViewModeEnum.SignedOut;
+                ViewMode = ShellViewModeEnum.Loading_SignedOut;
             }
             else if (e == UserSignedInState.Suspended)
             {
@@ -818,7 +816,7 @@ namespace PRIVERIO.Client.ViewModel
 
                 // Drives are marked unmounted before the mode switch raises the suspended event.
                 _menuService.SetDrivesMountedState(false);
-                ViewMode = ShellViewModeEnum.Suspended;
+                ViewMode = ShellViewModeEnum.Loading_Suspended;
 
 
                 if (System.Windows.Application.Current.Dispatcher != null)
@@ -845,7 +843,7 @@ namespace PRIVERIO.Client.ViewModel
             }
 
             // Loading stays on while any provider still waits for sync root registration.
-            IsLoading = _application.User.Providers.Any(a => a.ProviderMappingStateTracker.State == ProviderMappingState.WaitingForSyncRootRegistration);
+            IsLoading = _application.User.Providers.Any(a => a.ProviderMappingStateTracker.State == ProviderMappingState.Mapping);
         }
 
         public void InitDrivesEvents()
@@ -907,7 +905,7 @@ namespace PRIVERIO.Client.ViewModel
         {
             DriveErrorUI? newError = new DriveErrorUI()
             {
-                ErrorType = DriveErrorType.DriveLetterInUse,
+                ErrorType = DriveErrorType.DriveInUseNonPRIVERIO,
                 DriveLetter = e.Context,
                 ErrorID = Guid.Parse(e.Id),
                 FileName = e.Context
@@ -1004,7 +1002,7 @@ namespace PRIVERIO.Client.ViewModel
 
                 // A letter in use or out of letters error is dropped once its drive is neither in
                 // mapping error nor mounting.
-                var mappingError = this.errors?.Where(x => x.ErrorID == drive.Id && (x.ErrorType == DriveErrorType.DriveLetterInUse || x.errorType == DriveErrorType.OutOfDriveLetters) && !drive.HasMappingError && !drive.IsMounting).FirstOrDefault();
+                var mappingError = this.errors?.Where(x => x.ErrorID == drive.Id && (x.ErrorType == DriveErrorType.DriveInUseNonPRIVERIO || x.errorType == DriveErrorType.OutOfDriveLetters) && !drive.HasMappingError && !drive.IsMounting).FirstOrDefault();
                 this.errors.Remove(mappingError);
 
                 AddErrosToErrorList(drive.Errors, newErrorsAndConflicts);
@@ -1012,7 +1010,7 @@ namespace PRIVERIO.Client.ViewModel
 
             // Copy any Conflicts that are not in the Drives list
             // Because they have been removed when the Drive is disconnected
-            foreach (DriveErrorUI oldConflict in Errors.Where(x => x.ErrorType == DriveErrorType.Conflict || x.ErrorType == DriveErrorType.DriveLetterInUse || x.ErrorType == DriveErrorType.OutOfDriveLetters))
+            foreach (DriveErrorUI oldConflict in Errors.Where(x => x.ErrorType == DriveErrorType.Conflict || x.ErrorType == DriveErrorType.DriveInUseNonPRIVERIO || x.ErrorType == DriveErrorType.OutOfDriveLetters))
             {
                 if (!newErrorsAndConflicts.Any(x => x.ErrorID == oldConflict.ErrorID) && !oldConflict.IsResolved)
                 {
@@ -1080,13 +1078,13 @@ namespace PRIVERIO.Client.ViewModel
                 activityHistory.Date = DateTime.Now.AddSeconds(-1);
             }
 
-            if (activity.Activity == ActivityType.SyncUp)
+            if (activity.Activity == ActivityType.Uploading)
             {
                 // An upload already tracked ends on Complete or Error; one not yet tracked starts
                 // on Active or Starting, adding to the batch total.
                 if (_uploadingFiles.Any(x => x == activity.NodeId))
                 {
-                    if ((activity.State == ActivityState.Complete) || (activity.State == ActivityState.Error))
+                    if ((activity.State == ActivityState.Finished) || (activity.State == ActivityState.Aborted))
                     {
                         _uploadingFiles.Remove(activity.NodeId);
                         // The view closes here only when all uploads are done and the upload
@@ -1099,7 +1097,7 @@ namespace PRIVERIO.Client.ViewModel
                         }
                     }
                 }
-                else if (activity.State == ActivityState.Active || activity.State == ActivityState.Starting)
+                else if (activity.State == ActivityState.Underway || activity.State == ActivityState.Started)
                 {
                     _uploadingFiles.Add(activity.NodeId);
                     uploadStateViewClosed = false;
@@ -1181,16 +1179,16 @@ namespace PRIVERIO.Client.ViewModel
             switch (errorCode)
             {
                 case ErrorCode.AlreadyExists:
-                    error.ErrorType = DriveErrorType.DestinationAlreadyExists;
+                    error.ErrorType = DriveErrorType.MoveError;
                     break;
                 case ErrorCode.Success:
                     RemoveConflict(error);
                     break;
-                case ErrorCode.InsufficientPermissions:
-                    error.ErrorType = DriveErrorType.NoPermission;
+                case ErrorCode.AccessDenied:
+                    error.ErrorType = DriveErrorType.MoveError;
                     break;
                 default:
-                    error.ErrorType = DriveErrorType.Unknown;
+                    error.ErrorType = DriveErrorType.MoveError;
                     break;
             }
 
@@ -1359,7 +1357,7 @@ namespace PRIVERIO.Client.ViewModel
             // leave the other as it is.
             switch (licensed)
             {
-                case LicenceState.NotValid:
+                case LicenceState.Invalid:
                     {
                         IsLoading = false;
                         IsInvalidLicence = true;
@@ -1371,7 +1369,7 @@ namespace PRIVERIO.Client.ViewModel
                         IsLicenceExpired = true;
                         break;
                     }
-                case LicenceState.Valid:
+                case LicenceState.Validated:
                     {
                         IsInvalidLicence = false;
                         IsLicenceExpired = false;
