@@ -7,6 +7,7 @@ using Priverio.Common.Logging.Enums;
 using Priverio.Common.Logging.Factory;
 using Priverio.Common.Logging.Interfaces;
 using Priverio.PlugIn.Helper.Interfaces;
+using RegistryStandIn;
 using WELTERIA.PRIVERIO.RegistryHelper;
 
 namespace ExcelHost;
@@ -64,15 +65,5 @@ public sealed class HostConnection : IConnection
         var client = new CoAuthLinkClient(_log);
         client.Start(GrpcFileHelper.ReadHostAddressFromFile(filePath));
         return client;
-    }
-
-    private sealed class MemoryRegistry : IRegistryKeyOperations
-    {
-        public Dictionary<(RegistryHive, string, string), object> Values { get; } = new();
-
-        public object RetrieveRegValue(RegistryHive registryHive, string keyPath, string valueName) =>
-            Values.GetValueOrDefault((registryHive, keyPath, valueName));
-
-        public string[] GetSubKeyNames(RegistryHive registryHive, string keyPath) => [];
     }
 }

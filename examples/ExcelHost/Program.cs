@@ -1,14 +1,10 @@
 // Plays Excel for the add-in: starts PRIVERIO.ExcelAddIn.ThisAddIn on a stand-in Excel application,
 // opens a workbook whose hyperlinks are the command-line arguments and prints them before and after.
-// The core is played by a CoAuthLink server (coauth_link.proto) on a Unix socket: paths under
-// \\priverio\ are the product's and stand for the same path under P:\.
+// The core is played by the CoAuthLink stand-in of stubs/ (coauth_link.proto) on a Unix socket: paths
+// under \\priverio\ are the product's and stand for the same path under P:\.
 //   dotnet run --project examples/ExcelHost -- "\\priverio\Finance\Budget.xlsx" https://example.com/
+using CoAuthLinkStandIn;
 using ExcelHost;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Server.Kestrel.Core;
-using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging;
 using Microsoft.Office.Interop.Excel;
 using PRIVERIO.ExcelAddIn;
 using Priverio.PlugIn.Helper.Factory;
@@ -19,20 +15,13 @@ if (args.Length == 0)
     return 2;
 }
 
-string dir = Directory.CreateTempSubdirectory("excelhost-").FullName;
+// The core: serves CoAuthLink on a socket and announces it in <pid>.grpc in the session's gRPC folder.
+var core = new CoAuthLinkServer();
+await core.InitializeAsync();
+string dir = core.GrpcDirectory;
 try
 {
-    // The core: serves CoAuthLink on a socket and announces it in <pid>.grpc in the session's gRPC folder.
-    string socket = Path.Combine(dir, "core.sock");
-    var builder = WebApplication.CreateSlimBuilder();
-    builder.Logging.ClearProviders();
-    builder.WebHost.ConfigureKestrel(o => o.ListenUnixSocket(socket, l => l.Protocols = HttpProtocols.Http2));
-    builder.Services.AddGrpc();
-    await using var core = builder.Build();
-    core.MapGrpcService<CoreCoAuthLink>();
-    await core.StartAsync();
-    File.WriteAllText(Path.Combine(dir, $"{Environment.ProcessId}.grpc"), "unix:" + socket + Environment.NewLine);
-    Console.WriteLine($"core stand-in: CoAuthLink at unix:{socket}, {CoreCoAuthLink.UncRoot} -> {CoreCoAuthLink.LocalRoot}");
+    Console.WriteLine($"core stand-in: CoAuthLink at {core.Address}, {CoAuthLinkServer.UncRoot} -> {CoAuthLinkServer.LocalRoot}");
 
     // What Connection.Startup builds, over the session's registry values the core writes (held in memory).
     ConnectionFactory._instance = new HostConnection(grpcDirectory: dir, logDirectory: dir);
@@ -49,12 +38,11 @@ try
 
     addIn.Shutdown();
     ConnectionFactory.GetInstance().GetLogger()?.Flush();
-    await core.StopAsync();
     return 0;
 }
 finally
 {
-    Directory.Delete(dir, true);
+    await core.DisposeAsync();
 }
 
 static void Print(string title, Hyperlink[] links)

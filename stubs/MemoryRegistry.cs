@@ -1,0 +1,18 @@
+// Stand-in for the Windows registry, which Linux lacks, for the Excel example: the registry helper's
+// IRegistryKeyOperations over values held in memory, keyed by hive, key path and value name.
+using Microsoft.Win32;
+using WELTERIA.PRIVERIO.RegistryHelper;
+
+namespace RegistryStandIn;
+
+public sealed class MemoryRegistry : IRegistryKeyOperations
+{
+    public Dictionary<(RegistryHive, string, string), object> Values { get; } = new();
+
+    public object RetrieveRegValue(RegistryHive registryHive, string keyPath, string valueName) =>
+        Values.GetValueOrDefault((registryHive, keyPath, valueName));
+
+    public string[] GetSubKeyNames(RegistryHive registryHive, string keyPath) =>
+        Values.Keys.Where(k => k.Item1 == registryHive && k.Item2.StartsWith(keyPath + @"\", StringComparison.OrdinalIgnoreCase))
+            .Select(k => k.Item2[(keyPath.Length + 1)..].Split('\\')[0]).Distinct().ToArray();
+}
