@@ -113,7 +113,7 @@ public class ResolveConflictsControllerTests
     [InlineData(SyncConflictType.ContentClash, ConflictResolutionType.KeepLocal, "delete remote endpoint-1 remote-9")]
     [InlineData(SyncConflictType.UploadRemoteDeleted, ConflictResolutionType.KeepLocal, null)]
     [InlineData(SyncConflictType.ContentClash, ConflictResolutionType.KeepRemote, "delete local local-7")]
-    [InlineData(SyncConflictType.NameClash, ConflictResolutionType.KeepBoth, "move local-7 /renamed/budget (2).xlsx")]
+    [InlineData(SyncConflictType.ContentClash, ConflictResolutionType.KeepBoth, "move local-7 /renamed/budget (2).xlsx")]
     public async Task EachResolution_SendsItsRequest(SyncConflictType type, ConflictResolutionType resolution, string? expectedCall)
     {
         var (core, result) = await Resolve(c => c.ResolveConflictingItem(Conflict(type), resolution, "/renamed/budget (2).xlsx"));

@@ -32,11 +32,11 @@ public class ResolveConflictsController
                                                                                ConflictResolutionType resolutionType,
                                                                                string renamePath)
     {
-        // A name clash resolved keep-both moves the local item to renamePath; every
+        // A content clash resolved keep-both moves the local item to renamePath; every
         // other case falls through to the two-argument overload.
         return resolutionType switch
         {
-            ConflictResolutionType.KeepBoth when conflict.ConflictType == SyncConflictType.NameClash
+            ConflictResolutionType.KeepBoth when conflict.ConflictType == SyncConflictType.ContentClash
                 => await _link.OnMoveItem(GrpcRequestFunctions.GetMoveItemRequest(conflict.LocalId, renamePath)),
             _ => await ResolveConflictingItem(conflict, resolutionType)
         };
