@@ -1,5 +1,6 @@
-// Stand-in for the Windows registry, which Linux lacks, for the Excel example: the registry helper's
-// IRegistryKeyOperations over values held in memory, keyed by hive, key path and value name.
+// Stand-in for the Windows registry, which Linux lacks, for the Excel example and the add-in tests:
+// the registry helper's IRegistryKeyOperations over values held in memory, keyed by hive, key path and
+// value name.
 using Microsoft.Win32;
 using WELTERIA.PRIVERIO.RegistryHelper;
 
@@ -15,4 +16,18 @@ public sealed class MemoryRegistry : IRegistryKeyOperations
     public string[] GetSubKeyNames(RegistryHive registryHive, string keyPath) =>
         Values.Keys.Where(k => k.Item1 == registryHive && k.Item2.StartsWith(keyPath + @"\", StringComparison.OrdinalIgnoreCase))
             .Select(k => k.Item2[(keyPath.Length + 1)..].Split('\\')[0]).Distinct().ToArray();
+
+    /// <summary>
+    /// The registry helper 009's Connection.Startup builds on its product key, over the values the core
+    /// writes there under HKCU for this Windows session: its gRPC and log folders.
+    /// </summary>
+    public static RegistryKeyHelper ForSession(string grpcDirectory, string logDirectory)
+    {
+        const string productKey = @"SOFTWARE\TelmeMex\Cloud Drive Mapper";
+        string sessionKey = $@"{productKey}\SessionData\{System.Diagnostics.Process.GetCurrentProcess().SessionId}";
+        var registry = new MemoryRegistry();
+        registry.Values[(RegistryHive.CurrentUser, sessionKey, "GrpcDirectoryPath")] = grpcDirectory;
+        registry.Values[(RegistryHive.CurrentUser, sessionKey, "LogDirectoryPath")] = logDirectory;
+        return new RegistryKeyHelper(null, productKey, "", registry);
+    }
 }

@@ -44,6 +44,14 @@ namespace Priverio.PlugIn.Helper
       _pid = System.Diagnostics.Process.GetCurrentProcess().Id;
     }
 
+    /// <summary>
+    /// Startup uses this registry helper instead of building one over the Windows registry.
+    /// </summary>
+    public Connection(IRegistryKeyHelper registry) : this()
+    {
+      _registry = registry;
+    }
+
     public IConfig GetConfig()
     {
       return _config;
@@ -63,7 +71,7 @@ namespace Priverio.PlugIn.Helper
 
       // The registry helper has to exist before the config and logging are loaded, because both
       // read from it.
-      _registry = new RegistryKeyHelper(null, @"SOFTWARE\TelmeMex\Cloud Drive Mapper", "");
+      _registry = _registry ?? new RegistryKeyHelper(null, @"SOFTWARE\TelmeMex\Cloud Drive Mapper", "");
 
       _config = LoadConfig();
 

@@ -34,7 +34,7 @@ namespace WELTERIA.PRIVERIO.RegistryHelper
         {
         }
 
-        private RegistryKeyHelper(ILog? log, string rootPath, string subPath, IRegistryKeyOperations registryKeyOperations)
+        public RegistryKeyHelper(ILog? log, string rootPath, string subPath, IRegistryKeyOperations registryKeyOperations)
         {
             _log = log is null ? null : new LogWithContext(log, new LogContext { Category = "Utils" });
             _keyPath = CombinePath(rootPath, subPath);

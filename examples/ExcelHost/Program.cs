@@ -4,10 +4,11 @@
 // under \\priverio\ are the product's and stand for the same path under P:\.
 //   dotnet run --project examples/ExcelHost -- "\\priverio\Finance\Budget.xlsx" https://example.com/
 using CoAuthLinkStandIn;
-using ExcelHost;
 using Microsoft.Office.Interop.Excel;
 using PRIVERIO.ExcelAddIn;
+using Priverio.PlugIn.Helper;
 using Priverio.PlugIn.Helper.Factory;
+using RegistryStandIn;
 
 if (args.Length == 0)
 {
@@ -23,8 +24,8 @@ try
 {
     Console.WriteLine($"core stand-in: CoAuthLink at {core.Address}, {CoAuthLinkServer.UncRoot} -> {CoAuthLinkServer.LocalRoot}");
 
-    // What Connection.Startup builds, over the session's registry values the core writes (held in memory).
-    ConnectionFactory._instance = new HostConnection(grpcDirectory: dir, logDirectory: dir);
+    // 009's Connection, its registry helper over the session's values the core writes (held in memory).
+    ConnectionFactory._instance = new Connection(MemoryRegistry.ForSession(grpcDirectory: dir, logDirectory: dir));
 
     var links = args.Select(a => new Hyperlink(a)).ToArray();
     var workbook = new Workbook(Path.Combine(dir, "Links.xlsx"), new Worksheet("Sheet1", links));

@@ -3,6 +3,7 @@ using CustomActions.Actions;
 using CustomActions.CDMV2;
 using CustomActions.LicenseKey;
 using CustomActions.Logging;
+using CustomActions.TelmeMexFsp;
 
 namespace CustomActionsTests;
 
@@ -110,5 +111,52 @@ public sealed class CustomActionEntryTests : IDisposable
         Assert.Equal(0, result);
         Assert.Equal("3.24.2", _install.GetProperty("InstallerVersion"));
         Assert.Equal(Path.Combine(@"C:\App", "3.24.2"), _install.GetProperty("InstallerVersionedPath"));
+    }
+
+    [Fact]
+    public void CleanupFirstTimeInstalls_UnregistersTheDllMovedBackToAppPath()
+    {
+        // The first temp folder searched is LocalApplicationData\Temp, which is $XDG_DATA_HOME/Temp here.
+        string previous = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _tempDir);
+        string tempDll = Path.Combine(_tempDir, "Temp", "TelmeMexFspTemp1", @"SxS\SxS.1.2.3", "TelmeMexFsp-x64.dll");
+        Directory.CreateDirectory(Path.GetDirectoryName(tempDll));
+        File.WriteAllText(tempDll, "");
+        string appPath = Path.Combine(_tempDir, "App");
+        var commands = new DriverCommands("1.2.3");
+
+        try
+        {
+            Assert.Equal(0, TelmeMexFspDriverCleanupHandler.CleanupFirstTimeInstalls(_install, appPath, commands, new FileSystemWrapper()));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previous);
+        }
+
+        Assert.Equal(Path.Combine(appPath, @"SxS\SxS.1.2.3", "TelmeMexFsp-x64.dll"), commands.UnregisteredExisting);
+        Assert.True(File.Exists(tempDll));
+    }
+
+    /// <summary>sc.exe reporting one running TelmeMexFsp driver; regsvr32's target is kept when it exists then.</summary>
+    private sealed class DriverCommands(string version) : IProcessExecutor
+    {
+        public string UnregisteredExisting { get; private set; }
+
+        public string[] ExecuteCommandCaptureOutput(string command)
+        {
+            if (command.StartsWith("regsvr32.exe /u") && File.Exists(command.Split('"')[1]))
+            {
+                UnregisteredExisting = command.Split('"')[1];
+            }
+
+            return command.StartsWith("sc.exe query")
+                ? [$"SERVICE_NAME: TelmeMexFsp+{version}", "        TYPE               : 2  FILE_SYSTEM_DRIVER", "        STATE              : 4  RUNNING"]
+                : [];
+        }
+
+        public int ExecuteCommandReturnExitCode(string command) => throw new NotSupportedException(command);
+
+        public int ExecuteProcess(string fileName, string arguments, out string stdout, out string stderr) => throw new NotSupportedException(fileName);
     }
 }

@@ -1,13 +1,8 @@
 using Microsoft.Office.Interop.Excel;
 using PRIVERIO.ExcelAddIn;
-using PRIVERIO.Generated.Config;
-using Priverio.Common.GrpcClients.Interfaces;
-using Priverio.Common.Helpers;
-using Priverio.Common.Logging;
-using Priverio.Common.Logging.Enums;
-using Priverio.Common.Logging.Interfaces;
+using Priverio.PlugIn.Helper;
 using Priverio.PlugIn.Helper.Factory;
-using Priverio.PlugIn.Helper.Interfaces;
+using RegistryStandIn;
 
 namespace PriverioPlugInHelper.Tests;
 
@@ -21,37 +16,22 @@ public sealed class ExcelAddInTests(CoAuthLinkServer server) : IClassFixture<CoA
     [InlineData(true, true, @"\\priverio\Finance\Budget.xlsx")]
     public void OpenedWorkbookIsConvertedOnlyWhenFeatureOnAndAddInsNotDisabled(bool feature, bool disabled, string expected)
     {
-        var config = new Config { FeatureExcelAddInUncPathConversion = feature, DevelopmentDisableOfficeAddIns = disabled };
-        ConnectionFactory._instance = new StartedConnection(config, server.GrpcDirectory);
+        ConnectionFactory._instance = new Connection(MemoryRegistry.ForSession(server.GrpcDirectory, server.GrpcDirectory));
         var excel = new Application();
         var addIn = new ThisAddIn(excel);
         var link = new Hyperlink(@"\\priverio\Finance\Budget.xlsx");
         var afterShutdown = new Hyperlink(@"\\priverio\HR\Staff.docx");
 
         addIn.Startup();
+        // Neither setting has a registry override, so they are set on the config Startup loaded.
+        var config = ConnectionFactory.GetInstance().GetConfig();
+        config.FeatureExcelAddInUncPathConversion = feature;
+        config.DevelopmentDisableOfficeAddIns = disabled;
         excel.OpenWorkbook(new Workbook(@"C:\Books\Summary.xlsx", new Worksheet("Sheet1", link)));
         addIn.Shutdown();
         excel.OpenWorkbook(new Workbook(@"C:\Books\Staff.xlsx", new Worksheet("Sheet1", afterShutdown)));
 
         Assert.Equal(expected, link.Address);
         Assert.Equal(@"\\priverio\HR\Staff.docx", afterShutdown.Address);
-    }
-
-    /// <summary>A connection as Connection.Startup leaves it, without the Windows registry.</summary>
-    private sealed class StartedConnection(IConfig config, string grpcDirectory) : IConnection
-    {
-        private readonly ILog _log = new Log();
-
-        public void Startup(ToolContext toolContext) { }
-        public void Shutdown() => _log.Dispose();
-        public IConfig GetConfig() => config;
-        public ILog GetLogger() => _log;
-
-        public ICoAuthLinkClient GetGrpcClient()
-        {
-            var client = new CoAuthLinkClient(_log);
-            client.Start(GrpcFileHelper.ReadHostAddressFromFile(GrpcFileHelper.GetGrpcFilePath(grpcDirectory)));
-            return client;
-        }
     }
 }

@@ -117,11 +117,12 @@ namespace CustomActions.TelmeMexFsp
 
                 string sxsFolderName = "SxS\\SxS." + driverVersion;
                 string appSxsFolderPath = Path.Combine(appPath, sxsFolderName); 
+                string tempSxsFolderPath = Path.Combine(matchingFolder, sxsFolderName);
                 session.Log("Found TelmeMexFsp Driver Pack at location: " + matchingFolder, MsiSession.InstallMessage.INFO);
                 session.Log("Moving folder back to AppPath: " + appSxsFolderPath, MsiSession.InstallMessage.INFO);
 
                 fs.CreateDirectory(Path.GetDirectoryName(appSxsFolderPath));
-                fs.MoveDirectory(matchingFolder, appSxsFolderPath);
+                fs.MoveDirectory(tempSxsFolderPath, appSxsFolderPath);
 
                 // --- START REGSVR OPERATION ---
                 string dllPath = Path.Combine(appSxsFolderPath, "TelmeMexFsp-x64.dll");
@@ -146,7 +147,7 @@ namespace CustomActions.TelmeMexFsp
                 }
 
                 // Move folder back to the original Temp location
-                fs.MoveDirectory(appSxsFolderPath, matchingFolder);
+                fs.MoveDirectory(appSxsFolderPath, tempSxsFolderPath);
                 session.Log("Moved contents back to Temp successfully: " + matchingFolder, MsiSession.InstallMessage.INFO);
             }
             catch (Exception ex)
