@@ -105,7 +105,7 @@ public sealed class PriverioNotificationServiceTests : IDisposable
 
         var log = new Log();
         var registry = Answering.For<IRegistryKeyHelper>((name, args) =>
-            name == nameof(IRegistryKeyHelper.GetStringValue) && (string)args![0]! == "WPFPath" ? Path.Combine(_dir, "PRIVERIO.Client.WPF.exe") : null);
+            name == nameof(IRegistryKeyHelper.GetStringValue) && (string)args![0]! == "WPFPath" ? Path.Combine(_dir, "PRIVERIO.Client.UI.exe") : null);
         var wrapper = new WnsNotifyClientWrapper(log, registry, new NoRuntimeInstall(), Options.Create(new WnsNotifyClientWrapperOptions()));
 
         var bifrost = Answering.For<IBifrostApiService>((name, args) =>

@@ -4,6 +4,7 @@ using Grpc.Core;
 using Lanlalor.Priverio.Ui;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using PRIVERIO.Client.Common.Enums;
 using PRIVERIO.Client.Common.Options;
 using PRIVERIO.Client.Common.PriverioLink;
 using PRIVERIO.Client.Common.UiHostLink;
@@ -11,6 +12,7 @@ using PRIVERIO.Client.CommonServices.Interfaces;
 using PRIVERIO.Client.DomainModel.Interfaces;
 using PRIVERIO.Client.OperationalStatus.Interfaces;
 using PRIVERIO.Client.ViewModel;
+using PRIVERIO.Client.ViewModel.Entities;
 using PRIVERIO.Client.ViewModel.Languages;
 using PRIVERIO.Generated.Config;
 using PRIVERIO.Link;
@@ -215,6 +217,14 @@ public class ViewModelTests
             Assert.Equal(email, Assert.Single(calls).Args[0]);
         else
             Assert.Empty(calls);
+    }
+
+    [Fact]
+    public void FailedTransfer_ProgressTextHoldsNoPlaceholder()
+    {
+        var failed = new ActivityHistory { Type = ActivityType.Uploading, State = ActivityState.Aborted };
+
+        Assert.Equal("Uploading - Failed", failed.ProgressText);
     }
 
     [Fact]

@@ -53,10 +53,10 @@ public sealed class SupportPackageServiceTests : IDisposable
         private const string LocalDumps = @"SOFTWARE\Microsoft\Windows\Windows Error Reporting\LocalDumps";
 
         public string[] GetSubKeyNames(RegistryHive registryHive, string keyPath) =>
-            registryHive == RegistryHive.LocalMachine && keyPath == LocalDumps ? ["PRIVERIO.Client.WPF.exe"] : [];
+            registryHive == RegistryHive.LocalMachine && keyPath == LocalDumps ? ["PRIVERIO.Client.UI.exe"] : [];
 
         public object? RetrieveRegValue(RegistryHive registryHive, string keyPath, string valueName) =>
-            keyPath == LocalDumps + @"\PRIVERIO.Client.WPF.exe" && valueName == "DumpFolder" ? dumpFolder : null;
+            keyPath == LocalDumps + @"\PRIVERIO.Client.UI.exe" && valueName == "DumpFolder" ? dumpFolder : null;
     }
 
     private sealed class Dialog(string outputPath, bool accept) : ISupportPackageUiService
@@ -114,7 +114,7 @@ public sealed class SupportPackageServiceTests : IDisposable
         Write("logs/core/PRIVERIO_Core.log", "core log line");
         Write("sharedlogs/install.log", "installer log line");
         Write("db/user.db", "database");
-        Write("dumps/PRIVERIO.Client.WPF.exe.42.dmp", "priverio dump");
+        Write("dumps/PRIVERIO.Client.UI.exe.42.dmp", "priverio dump");
         Write("dumps/explorer.exe.7.dmp", "third-party dump");
         var output = Path.Combine(_root, "out", "package.zip");
         Directory.CreateDirectory(Path.GetDirectoryName(output)!);
@@ -151,7 +151,7 @@ public sealed class SupportPackageServiceTests : IDisposable
         Assert.Equal("{\"LogLevel\":\"Info\"}", Read("Config/config.json"));
         Assert.Equal("{\"startup\":1}", Read("Policies/StartupPolicy.json"));
         Assert.Equal("{\"mapping\":2}", Read("Policies/MappingGroup.json"));
-        Assert.Equal("priverio dump", Read("DumpFiles/PRIVERIO.Client.WPF.exe.42.dmp"));
+        Assert.Equal("priverio dump", Read("DumpFiles/PRIVERIO.Client.UI.exe.42.dmp"));
         // Third-party dumps were not chosen in the dialog.
         Assert.DoesNotContain(zip.Entries, e => e.FullName.StartsWith("DumpFiles/explorer", StringComparison.Ordinal));
 
