@@ -349,7 +349,7 @@ public sealed class ProviderHost
             _log.Info($"Retry upload of unknown node {nodeId}");
             return;
         }
-        _ = RunOperation(drive, node!, id => _manager.UnblockUpload(drive.Context!, node!.Id, node.ModifiedTime, id));
+        _ = RunOperation(drive, node!, id => _manager.UnblockUpload(drive.Context!, node!.Id, ProviderTime(node.ModifiedTime), id));
     }
 
     public async Task<ErrorCode> Move(MoveItemRequest request)
@@ -377,7 +377,7 @@ public sealed class ProviderHost
             return ErrorCode.PathNotFound;
         }
         return await RunOperation(drive, node!, id => _manager.Move(drive.Context!, node!.NodeType, node.Id, parentId, targetPath,
-            node.ParentId, node.Path, node.ModifiedTime, false, id));
+            node.ParentId, node.Path, ProviderTime(node.ModifiedTime), false, id));
     }
 
     public async Task<ErrorCode> Delete(string nodeId)
@@ -924,6 +924,13 @@ public sealed class ProviderHost
         var path = systemPath.Substring(prefix.Length).Replace('\\', '/').TrimEnd('/');
         return path.StartsWith('/') ? path : "/" + path;
     }
+
+    /// <summary>
+    /// Nodes keep the provider's compact UTC form (yyyyMMddTHHmmss); the calls that take a time parse
+    /// it with DateTimeOffset.Parse, so the core hands them the ISO 8601 round-trip form.
+    /// </summary>
+    private static string ProviderTime(string compact) =>
+        DateTime.SpecifyKind(DateTimeHelpers.ISOToDateTime(compact), DateTimeKind.Utc).ToString("o");
 
     private static ReportsResponse.Types.NodeType NodeTypeOf(NodeType type) => type switch
     {

@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
+using System.Text;
 using System.Text.Json;
 using Lanlalor.Priverio.Ui;
 using LanlalorProvidersMicrosoft365.Tests;
@@ -110,6 +111,10 @@ public sealed class CoreStandInTests : IDisposable
                 (file.Activity, file.NodeType, file.EndpointId, file.CloudPath, file.SystemPath));
             Assert.Contains(activities, a => a.RemoteId == "folder-1" && a.NodeType == PRIVERIO.Client.Common.Enums.NodeType.Directory);
             Assert.Equal("Bearer ui-token", Assert.Single(graph.RequestsMatching("GET", "/delta")).Authorization);
+
+            // A move of a reported node goes to Graph as a PATCH naming the target.
+            Assert.Equal(FileSystemReply.Types.ErrorCode.Success, await link.OnMoveItem(new MoveItemRequest { NodeId = "file-1", DestSystemPath = @"P:\b.txt" }));
+            Assert.Contains("\"b.txt\"", Encoding.UTF8.GetString(Assert.Single(graph.RequestsMatching("PATCH", "/items/file-1")).Body));
 
             // A delete of a reported node goes to Graph with its content tag and comes back as an activity.
             var tag = graph.Items["file-1"].CTag;

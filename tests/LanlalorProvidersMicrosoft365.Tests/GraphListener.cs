@@ -25,7 +25,8 @@ public sealed class GraphItem
 
 /// <summary>
 /// Routes (relative to BaseUrl): GET v1.0/me/drive; under v1.0/me/drives/{DriveId}/items/{id}:
-/// GET, PATCH, DELETE, GET .../delta, POST .../createUploadSession; and the upload session url
+/// GET, PATCH, DELETE, GET .../delta, POST .../createUploadSession, POST .../children (answers
+/// 409 on a name clash), GET {parentId}:/{name}; and the upload session url
 /// upload/{id}: PUT (byte range), POST (commit), DELETE. Every request is recorded in Requests.
 /// ThrottleNext makes the next matching requests answer 429 with Retry-After.
 /// </summary>
@@ -131,6 +132,11 @@ public sealed class GraphListener : IDisposable
             var rest = path.Substring(itemsPrefix.Length).Split('/');
             var id = rest[0];
             var action = rest.Length > 1 ? rest[1] : "";
+            if (id.EndsWith(':'))
+            {
+                var child = Items.Values.FirstOrDefault(x => x.ParentId == id.TrimEnd(':') && x.Name == action);
+                return child == null ? (404, "{\"error\":{\"code\":\"itemNotFound\"}}") : (200, Serialize(ItemJson(child)));
+            }
             if (!Items.TryGetValue(id, out var item)) return (404, "{\"error\":{\"code\":\"itemNotFound\"}}");
 
             switch (method, action)
@@ -141,6 +147,8 @@ public sealed class GraphListener : IDisposable
                         ["value"] = Items.Values.Select(ItemJson).ToList(),
                         ["@odata.deltaLink"] = $"{BaseUrl}v1.0/me/drives/{DriveId}/items/{id}/delta?token={DeltaToken}",
                     }));
+                case ("POST", "children") when Items.Values.Any(x => x.ParentId == id && x.Name == JsonDocument.Parse(body).RootElement.GetProperty("name").GetString()):
+                    return (409, "{\"error\":{\"code\":\"nameAlreadyExists\"}}");
                 case ("POST", "createUploadSession"):
                     _uploads[id] = new MemoryStream();
                     return (200, Serialize(new Dictionary<string, object?>

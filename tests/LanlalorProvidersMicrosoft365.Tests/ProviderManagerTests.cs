@@ -23,6 +23,7 @@ public sealed class ProviderManagerHost : IDisposable
     public ConcurrentDictionary<string, byte[]> LocalFiles { get; } = new();
     public ConcurrentQueue<(ProviderError Error, string ErrorId)> ReportedErrors { get; } = new();
     public ConcurrentQueue<string> Logs { get; } = new();
+    public ConcurrentDictionary<long, Node> ConflictingNodes { get; } = new();
 
     private readonly TaskCompletionSource<ErrorResponse> _session = new();
     private readonly TaskCompletionSource<(MapCloudDriveResponse, ErrorResponse)> _mapped = new();
@@ -55,7 +56,10 @@ public sealed class ProviderManagerHost : IDisposable
         Manager.MappedCloudDriveDelegate = (mapping, response, error) => _mapped.TrySetResult((response, error));
         Manager.DeltaDelegate = (ctx, delta, error) => _delta.TrySetResult((delta, error));
         Manager.RemoteUpdateDelegate = (ctx, error, type, operationId, nodeUpdate, conflicting) =>
+        {
+            if (conflicting != null) ConflictingNodes[operationId] = conflicting;
             _updates.GetOrAdd(operationId, _ => new()).TrySetResult((error, nodeUpdate));
+        };
         Manager.ReadLocalFileDelegate = (ctx, localId, offset, length) => new LocalReadResponse
         {
             Error = LocalReadError.Success,
@@ -195,6 +199,37 @@ public class ProviderManagerTests
 
         Assert.Equal(ProviderError.Conflict, error.Error);
         Assert.Empty(host.Graph.RequestsMatching("DELETE", "/items/folder-1"));
+    }
+
+    [Fact]
+    public async Task Create_OverAnExistingFileGivesTheConflictingNode()
+    {
+        using var host = new ProviderManagerHost();
+        var existing = new GraphItem { Id = "file-1", Name = "a.txt", Content = [1, 2, 3] };
+        host.Graph.Items["file-1"] = existing;
+        await host.StartAndMapAsync();
+
+        host.Manager.Create(host.DriveContext, NodeType.File, GraphListener.RootId, "/a.txt", "2024-05-06T07:08:09Z", 11);
+        var (error, _) = await host.WaitUpdateAsync(11);
+
+        Assert.Equal(ProviderError.Conflict, error.Error);
+        var conflicting = host.ConflictingNodes[11];
+        Assert.Equal("file-1", conflicting.Id);
+        Assert.Equal(existing.CTag, conflicting.ContentTag);
+    }
+
+    [Fact]
+    public async Task Pause_HasPausedTheManagerWhenItReturns()
+    {
+        using var host = new ProviderManagerHost();
+        var paused = false;
+        host.Manager.GlobalStatusDelegate = status => paused = status.Paused;
+        await host.StartAndMapAsync();
+
+        host.Manager.Pause(new PeriodData { DurationSeconds = 60 });
+
+        Assert.True(paused);
+        host.Manager.Resume();
     }
 
     [Fact]

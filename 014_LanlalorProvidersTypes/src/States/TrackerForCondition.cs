@@ -29,19 +29,25 @@ namespace Lanlalor.Providers.Types.States
         }
 
         /// <summary>
-        /// Stops a wait already running, then starts the new one in the background. The returned
-        /// task completes once the new wait has been started.
+        /// Stops a wait already running, then starts the new one on the thread pool. The returned
+        /// task completes once the new wait has been started: its condition has run up to its
+        /// first pending await.
         /// </summary>
         public async Task Start(Func<CancellationToken, Task<bool>> condition)
         {
             await Stop();
 
+            Task<Task> started;
             lock (_lock)
             {
                 var cancellation = new CancellationTokenSource();
                 _cancellation = cancellation;
-                _running = Task.Run(() => Run(condition, cancellation));
+                started = Task.Factory.StartNew(() => Run(condition, cancellation), CancellationToken.None, TaskCreationOptions.DenyChildAttach, TaskScheduler.Default);
+                _running = started.Unwrap();
             }
+
+            // Not resumed on the caller's context, so a caller blocking on this task cannot deadlock.
+            await started.ConfigureAwait(false);
         }
 
         /// <summary>

@@ -1432,7 +1432,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             else
             {
                 var node = driveNode.ToNode(DriveRootPath);
-                Log?.Debug(CloudDriveContext, $"Conflicting node is detected: id={node.Id}, parentId={node.ParentId}, path={node.Path}, ctag={node.ContentTag}, deleted={node.Deleted}");
+                Log?.Debug(CloudDriveContext, "Conflicting node is detected: id={0}, parentId={1}, path={2}, ctag={3}, deleted={4}", nameof(ThrowIfConflict), node.Id, node.ParentId, node.Path, node.ContentTag, node.Deleted);
                 throw new ConflictException(response, node);
             }
         }
@@ -1444,7 +1444,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             if (isConflicting(driveNode))
             {
                 var node = driveNode.ToNode(DriveRootPath);
-                Log?.Debug(CloudDriveContext, $"Conflicting node is detected: id={node.Id}, parentId={node.ParentId}, path={node.Path}, ctag={node.ContentTag}, deleted={node.Deleted}");
+                Log?.Debug(CloudDriveContext, "Conflicting node is detected: id={0}, parentId={1}, path={2}, ctag={3}, deleted={4}", nameof(ThrowIfStateConflict), node.Id, node.ParentId, node.Path, node.ContentTag, node.Deleted);
                 throw new ConflictException(ProviderError.Conflict, node);
             }
         }
