@@ -1094,7 +1094,7 @@ namespace Lanlalor.Priverio.Providers
                 return false;
             }
 
-            return true;
+            return canCommitAfter;
         }
 
         private ProviderResult<NodeUpdate> TriggerRemoteUpdateError(CloudDriveContext cloudDriveContext, ProviderOperationContext operationContext, long operationId, ProviderError error)
