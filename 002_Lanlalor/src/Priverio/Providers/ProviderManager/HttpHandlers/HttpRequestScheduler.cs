@@ -7,7 +7,7 @@ public class HttpRequestScheduler : IHttpRequestScheduler
 {
     private readonly ResiliencySettings _resiliencySettings;
     private readonly SemaphoreSlim _semaphore;
-    private readonly object _lock = new();
+    private readonly SemaphoreSlim _fillGate = new(1, 1);
     private readonly bool _isEnabled;
     public HttpRequestScheduler(ResiliencySettings resiliencySettings)
     {
@@ -33,11 +33,16 @@ public class HttpRequestScheduler : IHttpRequestScheduler
         // Locking until all the available slots are filled.
         // This should help a bit in cases where the concurrency value is set to a low value and multiple threads are trying to acquire a slot in asynchronous manner.
         // In the Polly retry policy, the requests are sent asynchronously last. In some cases where the overall load is small the concurrency slots are not utilized efficiently.
-        lock (_lock)
+        await _fillGate.WaitAsync(cancellationToken);
+        try
         {
             // Apply a small pause if no slots were available
             pauseBeforeRequestMs = _semaphore.CurrentCount == 0;
-            _semaphore.Wait(cancellationToken);
+            await _semaphore.WaitAsync(cancellationToken);
+        }
+        finally
+        {
+            _fillGate.Release();
         }
 
         // Wait for cooldown time
