@@ -1,10 +1,15 @@
 using System.Collections.Concurrent;
+using System.Net;
+using System.Net.Http.Headers;
 using System.Text;
 using Lanlalor.Priverio.Providers;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Enums;
+using Lanlalor.Providers.Types.Http;
 using Lanlalor.Providers.Types.Models;
 using Newtonsoft.Json;
+using Priverio.Providers.ProviderManager;
+using Priverio.Providers.ProviderManager.HttpHandlers;
 
 namespace LanlalorProvidersMicrosoft365.Tests;
 
@@ -249,6 +254,44 @@ public class ProviderManagerTests
         // One second from Retry-After, not the 2 s exponential fallback.
         Assert.InRange(wait, TimeSpan.FromSeconds(0.9), TimeSpan.FromSeconds(1.9));
         Assert.Contains(delta.DeltaNodes, n => n.Id == GraphListener.RootId);
+    }
+
+    [Fact]
+    public async Task Telemetry_ResponseWithRetryAfterDateReachesTheCaller()
+    {
+        HttpTelemetryEvent? sent = null;
+        var dispatcher = new HttpTelemetryDispatcher(new NullLogger()) { HttpTelemetryEventDelegate = e => sent = e };
+        using var client = new HttpClient(new TelemetryHandler(dispatcher) { InnerHandler = new RetryAfterDateHandler() });
+        var request = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1/");
+        request.Options.Set(new HttpRequestOptionsKey<HttpInternalContext>(nameof(HttpInternalContext)),
+            new HttpInternalContext { TelemetryContext = new HttpTelemetryContext(), RetryContext = new HttpRetryContext() });
+
+        // Retry-After in its HTTP-date form, two minutes ahead.
+        using var response = await client.SendAsync(request);
+
+        Assert.Equal(HttpStatusCode.ServiceUnavailable, response.StatusCode);
+        Assert.InRange(sent!.RetryAfterInSeconds, 1, 120);
+    }
+
+    private sealed class RetryAfterDateHandler : HttpMessageHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            var response = new HttpResponseMessage(HttpStatusCode.ServiceUnavailable) { RequestMessage = request };
+            response.Headers.RetryAfter = new RetryConditionHeaderValue(DateTimeOffset.UtcNow.AddMinutes(2));
+            return Task.FromResult(response);
+        }
+    }
+
+    private sealed class NullLogger : ILogger
+    {
+        public void Trace(CloudDriveContext cloudDriveContext, string text, string caller = null!, params object[] args) { }
+        public void Debug(CloudDriveContext cloudDriveContext, string text, string caller = null!, params object[] args) { }
+        public void Info(CloudDriveContext cloudDriveContext, string text, string caller = null!, params object[] args) { }
+        public void Warning(CloudDriveContext cloudDriveContext, string text, string caller = null!, params object[] args) { }
+        public void Error(CloudDriveContext cloudDriveContext, string text, string caller = null!, params object[] args) { }
+        public bool IsHttpTraceAllowed() => false;
+        public void HttpTrace(string requestId, string eventBody) { }
     }
 
     [Fact]

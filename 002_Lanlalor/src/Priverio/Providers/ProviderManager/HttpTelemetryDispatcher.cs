@@ -101,7 +101,8 @@ public class HttpTelemetryDispatcher : IHttpTelemetryDispatcher
             bifrostDriveId
         });
 
-        // An absent Retry-After gives 0; otherwise its first value is read as whole seconds. A
+        // An absent Retry-After gives 0; otherwise its first value is read as whole seconds, or as
+        // the seconds left until its HTTP-date (0 if that date is past or unreadable). A
         // category name that is not an HttpTelemetryCategory becomes Uncategorized.
         var httpTelemetryEvent = new HttpTelemetryEvent()
         {
@@ -111,7 +112,7 @@ public class HttpTelemetryDispatcher : IHttpTelemetryDispatcher
             ProviderId = applicationId,
             ProviderTenancyId = providerTenancyId,
             RetryAttempt = retryAttempt,
-            RetryAfterInSeconds = (retryAfterValues == null || retryAfterValues.FirstOrDefault() == null) ? 0 : Convert.ToInt32(retryAfterValues.FirstOrDefault()),
+            RetryAfterInSeconds = (retryAfterValues == null || retryAfterValues.FirstOrDefault() == null) ? 0 : int.TryParse(retryAfterValues.FirstOrDefault(), out var retryAfterSeconds) ? retryAfterSeconds : (int)Math.Max(0, ((response.Headers.RetryAfter?.Date ?? DateTimeOffset.UtcNow) - DateTimeOffset.UtcNow).TotalSeconds),
             Metadata = metadata,
             EndpointType = endpointType,
             BackendService = remoteBackendService,
