@@ -47,6 +47,21 @@ public sealed class ConfigServiceTests : IDisposable
         Assert.True(config.DevelopmentModeInterface);
     }
 
+    [Fact]
+    public void RegistryCacheBasePathIsExpanded()
+    {
+        Environment.SetEnvironmentVariable("ADDIN_TEST_DATA", "/srv/cdm");
+        var registry = new HklmValues();
+        registry.Strings["CacheBasePath"] = "%ADDIN_TEST_DATA%/Cache";
+        var service = new ConfigService(registry);
+        service.LoadConfig(Path.Combine(_dir, "config.json"));
+        service.GetVDIHelper(false);
+
+        var paths = service.GetApplicationPaths(registry, "1");
+
+        Assert.Equal(Path.Combine("/srv/cdm/Cache", Environment.UserName, "SharedCache"), paths.SharedCacheDirectoryPath);
+    }
+
     /// <summary>The product key's values in memory (there is no registry here).</summary>
     private sealed class HklmValues : IRegistryKeyHelper
     {

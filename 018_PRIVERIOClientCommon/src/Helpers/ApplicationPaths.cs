@@ -95,6 +95,7 @@ public class ApplicationPaths : IApplicationPaths
 
         if (!string.IsNullOrEmpty(cacheBasePath))
         {
+            cacheBasePath = Environment.ExpandEnvironmentVariables(cacheBasePath);
             SharedCacheDirectoryPath = Path.Join(cacheBasePath, username, "SharedCache");
             CacheBasePathIsFromRegistry = true;
             // The per-user folder is locked down, and SharedCache is created beneath it later, so

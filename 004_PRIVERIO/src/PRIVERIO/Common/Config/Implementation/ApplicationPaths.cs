@@ -186,7 +186,7 @@ public class ApplicationPaths : IApplicationPaths
         // "<reg>\<user>\SharedCache".
         if (!string.IsNullOrEmpty(registryCacheBasePath))
         {
-            sharedCacheDirectoryPath = Path.Combine(registryCacheBasePath, username, "SharedCache");
+            sharedCacheDirectoryPath = Path.Combine(Environment.ExpandEnvironmentVariables(registryCacheBasePath), username, "SharedCache");
             CacheBasePathIsFromRegistry = true;
         }
         else if (hasRegistryCacheBasePath)
