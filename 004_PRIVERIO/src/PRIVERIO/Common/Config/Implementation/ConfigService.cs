@@ -296,16 +296,18 @@ public class ConfigService : IConfigService
                 }
                 else if (prop.PropertyType == typeof(uint))
                 {
-                    // Integer overrides are read as int, so a uint or ulong above int.MaxValue
-                    // makes Convert.ToInt32 throw.
-                    var iVal = LoadIntegerRegistryOverride(prop.Name, Convert.ToInt32(currentValue));
+                    // Integer overrides are read as int, and the current value is kept when no
+                    // registry value exists.
+                    var regInt = _registryKeyHelper.GetIntegerValue(prop.Name, KeyLevel.LocalMachine);
                     // A negative DWORD makes Convert.ToUInt32 throw.
-                    prop.SetValue(config, Convert.ToUInt32(iVal));
+                    if (regInt != null)
+                        prop.SetValue(config, Convert.ToUInt32(regInt.Value));
                 }
                 else if (prop.PropertyType == typeof(ulong))
                 {
-                    var iVal = LoadIntegerRegistryOverride(prop.Name, Convert.ToInt32(currentValue));
-                    prop.SetValue(config, Convert.ToUInt64(iVal));
+                    var regInt = _registryKeyHelper.GetIntegerValue(prop.Name, KeyLevel.LocalMachine);
+                    if (regInt != null)
+                        prop.SetValue(config, Convert.ToUInt64(regInt.Value));
                 }
                 else if (prop.PropertyType.IsEnum && !IsFlagsEnum(prop.PropertyType))
                 {
