@@ -14,6 +14,11 @@ internal sealed class CloudFilesApi : ICloudFilesApi
 {
     private readonly ILog _log;
 
+    private const int FsctlGetReparsePoint = 0x000900A8;
+    private const int MaximumReparseDataBufferSize = 16 * 1024;
+    private const uint IoReparseTagCloud = 0x9000001A;
+    private const uint IoReparseTagCloudMask = 0x0000F000;
+
     public CloudFilesApi(ILog log) => _log = log;
 
     /// <summary>
@@ -66,11 +71,20 @@ internal sealed class CloudFilesApi : ICloudFilesApi
 
             try
             {
+                // Only a Cloud Filter tag (IO_REPARSE_TAG_CLOUD or one of its variants) is removed;
+                // other reparse points (links, dedup) are kept.
+                var reparseTag = ReadReparseTag(handle);
+                if ((reparseTag & ~IoReparseTagCloudMask) != IoReparseTagCloud)
+                {
+                    _log.WriteDebug("Reparse point of {0} is not a Cloud Filter one (tag 0x{1:X8}), kept.", null, nameof(ClearReparsePoint), path, reparseTag);
+                    return false;
+                }
+
                 // The delete request names only the tag; a zero data length is what the delete
                 // control expects.
                 var tagData = new NativeMethods.ReparseDataBuffer
                 {
-                    ReparseTag = 0x9000001Fu,
+                    ReparseTag = reparseTag,
                     ReparseDataLength = 0,
                     Reserved = 0,
                 };
@@ -120,6 +134,29 @@ internal sealed class CloudFilesApi : ICloudFilesApi
         {
             _log.WriteDebug("Exception clearing reparse point from {0}: {1}", null, nameof(ClearReparsePoint), path, ex.Message);
             return false;
+        }
+    }
+
+    // Cloud placeholders may carry any of the cloud tag variants, so the tag is read from disk.
+    private static uint ReadReparseTag(IntPtr handle)
+    {
+        var buf = Marshal.AllocHGlobal(MaximumReparseDataBufferSize);
+        try
+        {
+            var ok = NativeMethods.DeviceIoControl(
+                handle,
+                FsctlGetReparsePoint,
+                IntPtr.Zero,
+                0,
+                buf,
+                (uint)MaximumReparseDataBufferSize,
+                out _,
+                IntPtr.Zero);
+            return ok ? (uint)Marshal.ReadInt32(buf) : 0u;
+        }
+        finally
+        {
+            Marshal.FreeHGlobal(buf);
         }
     }
 
