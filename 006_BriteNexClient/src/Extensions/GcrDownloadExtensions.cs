@@ -62,7 +62,17 @@ public static class GcrDownloadExtensions
             }
 
             if (isNewVersionProcessed)
-                ExtractGcrFileToFolder(gcrMetadata, gcrFullPath, gcrPath, cleanupOldVersions);
+            {
+                try
+                {
+                    ExtractGcrFileToFolder(gcrMetadata, gcrFullPath, gcrPath, cleanupOldVersions);
+                }
+                catch
+                {
+                    File.Delete(gcrFullPath);
+                    throw;
+                }
+            }
         }
         finally
         {
@@ -95,7 +105,7 @@ public static class GcrDownloadExtensions
             try
             {
                 Directory.GetDirectories(folderPath!.FullName)
-                    .Where(x => x.Contains(gcrMetadata.Id.ToString()) && x != gcrPath)
+                    .Where(x => Path.GetFileName(x).StartsWith($"{gcrMetadata.Id}_", StringComparison.Ordinal) && x != gcrPath)
                     .ToList()
                     .ForEach(x => Directory.Delete(x, true));
             }
