@@ -149,6 +149,23 @@ public class BifrostClientTests
     }
 
     [Fact]
+    public async Task CollectionPage_ReadsNextLinkAndCount()
+    {
+        using var api = new ApiListener(_ => (200, """{"@odata.count":3,"@odata.nextLink":"configurations?$skip=1","value":[{}]}""", null));
+        await using var provider = BuildProvider(api.BaseUrl);
+        var client = provider.GetRequiredService<IBifrostClient>();
+
+        var page = await client.Tenancies[TenancyId].Authentication.Applications[ApplicationId].Configurations
+            .Request()
+            .Get()
+            .ExecuteAsync();
+
+        Assert.Equal(3, page.TotalCount);
+        Assert.Equal("configurations?$skip=1", page.NextLink);
+        Assert.Single(page.Value);
+    }
+
+    [Fact]
     public async Task ErrorResponse_IsThrownAsPlatformException()
     {
         using var api = new ApiListener(_ => (404, """{"title":"Not Found","status":404,"detail":"no such policy"}""", null));

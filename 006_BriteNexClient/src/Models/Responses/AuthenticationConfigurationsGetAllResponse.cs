@@ -9,6 +9,7 @@ namespace BriteNex.Client.Models.Responses;
 public class AuthenticationConfigurationsGetAllResponse : ICollectionResponse<AuthenticationConfiguration>
 {
     [Nullable]
+    [JsonPropertyName("@odata.nextLink")]
     public string? NextLink
     {
         get => _nextLink;
@@ -17,6 +18,7 @@ public class AuthenticationConfigurationsGetAllResponse : ICollectionResponse<Au
     private string? _nextLink;
 
     [Nullable]
+    [JsonPropertyName("@odata.count")]
     public int? TotalCount
     {
         get => _totalCount;
