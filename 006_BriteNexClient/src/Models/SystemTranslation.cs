@@ -14,7 +14,7 @@ public class SystemTranslation : IContract
     private Guid _languageId;
     private string _value = string.Empty;
     private Guid? _variantOptionId;
-    private Guid _productCategoryId;
+    private Guid? _productCategoryId;
     private Guid? _unitOfMeasureId;
     private byte[] _concurrencyToken = [];
 
@@ -48,7 +48,8 @@ public class SystemTranslation : IContract
     }
 
     /// <summary>Value of translated column for ProductCategory.</summary>
-    public Guid ProductCategoryId
+    [Nullable]
+    public Guid? ProductCategoryId
     {
         get => _productCategoryId;
         set { _productCategoryId = value; ChangedProperties.Add("ProductCategoryId"); }
