@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using BriteNex.Client.Authentication;
 using BriteNex.Client.Constants;
@@ -29,6 +30,7 @@ internal class BifrostTokenService : IBifrostTokenService
     private Func<Task<string>>? _onMsalTokenRefresh;
     private DateTime _expiresAt = DateTime.MinValue;
     private string _token = string.Empty;
+    private int _refreshGeneration;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="BifrostTokenService"/> class.
@@ -348,11 +350,15 @@ internal class BifrostTokenService : IBifrostTokenService
     {
         // Refresh is timed one minute before expiry, so a 3600 s token waits about 59 minutes.
         // Tokens that last a minute or less are not rescheduled.
+        var generation = Interlocked.Increment(ref _refreshGeneration);
         var timeout = _expiresAt - DateTime.UtcNow - TimeSpan.FromMinutes(1);
 
         if (timeout.TotalMilliseconds > 0)
         {
             await Task.Delay(timeout);
+            // A newer schedule replaces this one, so only the latest chain keeps running.
+            if (generation != Volatile.Read(ref _refreshGeneration))
+                return;
             // FetchTokenAsync schedules the next refresh itself, so refreshes keep chaining while
             // silent refresh is on.
             await FetchTokenAsync();
