@@ -120,7 +120,7 @@ namespace PRIVERIO.Client.ViewModel
             // SetProperty here only decides whether a change notification is raised; the value
             // itself is stored on the application object, so IsLoading always reads back what the
             // application holds.
-            bool field = true;
+            bool field = _application.IsLoading;
             SetProperty(ref field, value);
             _application.IsLoading = field;
         }
@@ -668,7 +668,7 @@ namespace PRIVERIO.Client.ViewModel
                     }
                     WeakReferenceMessenger.Default.Send(new AuthErrorAppStateMessage());
                 } else if (_applicationStateVM.AuthenticationStatus == AuthenticationState.Authenticated) {
-                    authErrorStateVisibility = Visibility.Collapsed;
+                    AuthErrorStateVisibility = Visibility.Collapsed;
                     IsLoading = false;
                     IsSignedOut = false;
                     WeakReferenceMessenger.Default.Send(new SignedInAppStateMessage());
