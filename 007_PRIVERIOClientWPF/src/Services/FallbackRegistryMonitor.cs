@@ -82,6 +82,10 @@ public sealed class FallbackRegistryMonitor : IRegistryMonitor, IDisposable
                     // Expected during shutdown
                     break;
                 }
+                catch (Exception)
+                {
+                    // A failed read or handler is skipped; polling continues with the next interval.
+                }
             }
         }, _cts.Token);
     }
