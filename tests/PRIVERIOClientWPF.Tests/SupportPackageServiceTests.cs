@@ -173,5 +173,34 @@ public sealed class SupportPackageServiceTests : IDisposable
         Assert.Empty(processes.Started);
     }
 
+    [Fact]
+    public async Task Create_WhenThePackageCannotBeWritten_RaisesFailedForTheProgressDialog()
+    {
+        Write("logs/ui.log", "line");
+        var output = Path.Combine(_root, "no-such-folder", "package.zip");
+        var (service, _, processes) = Build(output, accept: true);
+        Exception? failed = null;
+        service.Failed += (_, e) => failed = e;
+
+        await Assert.ThrowsAsync<DirectoryNotFoundException>(() => service.Create(new SupportPackageOptions { DefaultSupportPackagePath = output }));
+
+        Assert.IsType<DirectoryNotFoundException>(failed);
+        Assert.Empty(processes.Started);
+    }
+
+    [Fact]
+    public async Task Create_WhenTheChosenPathHasTwoDots_RaisesFailedForTheProgressDialog()
+    {
+        Write("logs/ui.log", "line");
+        var output = Path.Combine(_root, "package..zip");
+        var (service, _, _) = Build(output, accept: true);
+        Exception? failed = null;
+        service.Failed += (_, e) => failed = e;
+
+        await Assert.ThrowsAsync<ArgumentException>(() => service.Create(new SupportPackageOptions { DefaultSupportPackagePath = output }));
+
+        Assert.IsType<ArgumentException>(failed);
+    }
+
     public void Dispose() => Directory.Delete(_root, recursive: true);
 }

@@ -119,15 +119,15 @@ public class SupportPackageService : ISupportPackageService
 
     private async Task WriteSupportPackage(WriteSupportPackageOptions options, CancellationToken cancellationToken)
     {
-        // Any path containing "..", even inside a file name, is rejected before the existing file
-        // is deleted.
-        if (options.SupportPackagePath.Contains(".."))
-        {
-            throw new ArgumentException("Invalid file path");
-        }
-
         try
         {
+            // Any path containing "..", even inside a file name, is rejected before the existing
+            // file is deleted.
+            if (options.SupportPackagePath.Contains(".."))
+            {
+                throw new ArgumentException("Invalid file path");
+            }
+
             // Calculate total size to determine stage percentages
             long preZipStageSize =
                 options.RuntimeLogFilesSize +
@@ -315,6 +315,12 @@ public class SupportPackageService : ISupportPackageService
         catch (OperationCanceledException ex)
         {
             _log.WriteDebug($"Support package creation was canceled, {ex.Message}");
+            Failed?.Invoke(this, ex);
+            throw;
+        }
+        catch (Exception ex)
+        {
+            _log.WriteDebug($"Support package creation failed, {ex.Message}");
             Failed?.Invoke(this, ex);
             throw;
         }
