@@ -73,4 +73,24 @@ public class WnsNotifyClientWrapperTests
         Assert.Equal(channelUri, Assert.Single(started).NotificationUrl);
         Assert.Equal(toast, Assert.Single(received).Payload);
     }
+
+    [Fact]
+    public void Parser_SkipsAnOutputLineThatIsNotHexAndKeepsReading()
+    {
+        var lines = WrittenBy020(() => IPCHandler.WriteToStandardOutputStartup("https://wns2-par02p.notify.windows.com/w/"));
+
+        ILog log = new Log();
+        var registry = new RegistryKeyHelper(log, new NoRegistry());
+        var wrapper = new WnsNotifyClientWrapper(log, registry, new RunTimeInstallerService(log, registry),
+            Options.Create(new WnsNotifyClientWrapperOptions()));
+        var started = new List<PriverioPushNotificationStartReceivedEventArgs>();
+        wrapper.PushNotificationStartReceived += (_, e) => started.Add(e);
+        var parse = typeof(WnsNotifyClientWrapper).GetMethod("ParseMessage", BindingFlags.NonPublic | BindingFlags.Instance)!;
+
+        parse.Invoke(wrapper, ["Windows App SDK runtime loaded"]);
+        parse.Invoke(wrapper, ["STARTUP"]);
+        parse.Invoke(wrapper, [lines.Single()]);
+
+        Assert.Equal("https://wns2-par02p.notify.windows.com/w/", Assert.Single(started).NotificationUrl);
+    }
 }

@@ -326,9 +326,18 @@ namespace PRIVERIO.Client.WPF.Services
                 return;
             }
 
-            // Throws FormatException when the rest is not valid hex; this runs on the output
-            // reader's thread and is not caught here.
-            var payload = Convert.FromHexString(message[(messageType.Length + 1)..]);
+            // A line whose rest is missing or not valid hex is not a protocol message, so it is
+            // logged and ignored; this runs on the output reader's thread.
+            byte[] payload;
+            try
+            {
+                payload = Convert.FromHexString(message[(messageType.Length + 1)..]);
+            }
+            catch (Exception e) when (e is FormatException or ArgumentOutOfRangeException)
+            {
+                _logger.WriteDebug("PushNotification process non-protocol output ignored: '" + message + "'");
+                return;
+            }
 
             // Unknown names that still match the pattern are decoded and then ignored.
             switch (messageType)
