@@ -53,12 +53,12 @@ public sealed class ZipFileWriter : IDisposable
     {
         ValidateEntryName(entryName);
 
-        // Without an entry name the full file path is used unnormalised, keeping backslashes and
-        // any drive prefix in the entry name.
+        // Without an entry name the file's own name is used, placing the entry at the archive
+        // root.
         await _zipFile.CreateEntryFromFileAsync(filePath,
                                                 !string.IsNullOrEmpty(entryName)
                                                     ? NormaliseEntryName(entryName)
-                                                    : filePath,
+                                                    : Path.GetFileName(filePath),
                                                 CompressionLevel.Optimal,
                                                 cancellationToken);
     }
