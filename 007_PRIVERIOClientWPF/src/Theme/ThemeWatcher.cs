@@ -30,6 +30,8 @@ namespace PRIVERIO.Client.WPF.Theme
         private ILog _logService;
         private IDisplayModeService _displayModeService;
         private ITrayService _trayService;
+        private ManagementEventWatcher _systemThemeWatcher;
+        private ManagementEventWatcher _appThemeWatcher;
 
         public ThemeWatcher(ILog logService,
             IDisplayModeService displayModeService,
@@ -63,6 +65,10 @@ namespace PRIVERIO.Client.WPF.Theme
             {
                 if (isDisposing)
                 {
+                    _systemThemeWatcher?.Stop();
+                    _systemThemeWatcher?.Dispose();
+                    _appThemeWatcher?.Stop();
+                    _appThemeWatcher?.Dispose();
                     _trayService.DisposeTray();
                 }
 
@@ -92,6 +98,7 @@ namespace PRIVERIO.Client.WPF.Theme
             try
             {
                 var watcher = new ManagementEventWatcher(query);
+                _systemThemeWatcher = watcher;
                 watcher.EventArrived += new EventArrivedEventHandler(Watcher_EventArrived);
                 watcher.Start();
             }
@@ -114,6 +121,7 @@ namespace PRIVERIO.Client.WPF.Theme
             try
             {
                 var watcher2 = new ManagementEventWatcher(query);
+                _appThemeWatcher = watcher2;
                 watcher2.EventArrived += new EventArrivedEventHandler(Watcher_EventArrived);
                 watcher2.Start();
             }
