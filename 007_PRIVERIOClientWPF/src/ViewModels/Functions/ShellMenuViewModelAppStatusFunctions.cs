@@ -82,9 +82,9 @@ namespace PRIVERIO.Client.WPF.ViewModels.Functions
             double avgUploadRateMbit = uploadSession.CumulativeUploadTimeMilliseconds > 0
                 ? ((uploadSession.CumulativeUploadedBytes / 1048576.0) / (uploadSession.CumulativeUploadTimeMilliseconds / 1000.0))
                 : 0;
-            const ulong BitsInMegabit = 10 * 1000 * 1000;
+            const ulong BitsInMegabit = 8 * 1024 * 1024;
             const ulong BitsInByte = 8;
-            // Continuing the example: 5.0 * 10,000,000 / 8 = 6,250,000 bytes per second.
+            // Continuing the example: 5.0 * 8,388,608 / 8 = 5,242,880 bytes per second.
             double bytesPerSec = avgUploadRateMbit * BitsInMegabit / BitsInByte;
             ulong bytesLeft = bytesTotal - bytesCompleted;
             // A rate of 0 gives a time left of 0 rather than dividing by zero.
