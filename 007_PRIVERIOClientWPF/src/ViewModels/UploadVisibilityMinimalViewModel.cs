@@ -134,7 +134,7 @@ namespace PRIVERIO.Client.WPF.ViewModels
         /// </summary>
         protected async override Task CloseUploadStateViewAsync()
         {
-            if (_policyService == null)
+            if (_policyService == null || _policyService.UIPolicy == null || _policyService.UIPolicy.PolicyData == null)
             {
                 return;
             }
