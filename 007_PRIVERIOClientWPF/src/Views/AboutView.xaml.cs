@@ -127,9 +127,27 @@ public partial class AboutView
     private void Providers_Button_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
     {
         SetActivePolicyPage(Providers_Button);
+        var combined = new FlowDocument();
         foreach (var item in _policyService.Providers)
         {
-            ApplyText("Provider", item);
+            AppendText(combined, "Provider", item);
+        }
+        if (combined.Blocks.FirstBlock != null)
+            PolicyTextBlock.Document = combined;
+    }
+
+    private void AppendText(FlowDocument combined, string title, object json)
+    {
+        var before = PolicyTextBlock.Document;
+        ApplyText(title, json);
+        var built = PolicyTextBlock.Document;
+        if (ReferenceEquals(built, before))
+            return;
+        while (built.Blocks.FirstBlock != null)
+        {
+            var block = built.Blocks.FirstBlock;
+            built.Blocks.Remove(block);
+            combined.Blocks.Add(block);
         }
     }
 
@@ -142,6 +160,7 @@ public partial class AboutView
         if (_policyService?.MappingPolicy?.Value == null)
             return;
 
+        var combined = new FlowDocument();
         foreach (var item in _policyService.MappingPolicy.Value)
         {
             // Null entries are skipped.
@@ -149,9 +168,11 @@ public partial class AboutView
             
             foreach (var drive in item.Drives)
             {
-                ApplyText("Mapping Policy", drive);
+                AppendText(combined, "Mapping Policy", drive);
             }
         }
+        if (combined.Blocks.FirstBlock != null)
+            PolicyTextBlock.Document = combined;
     }
 
     /// <summary>
