@@ -335,9 +335,10 @@ namespace PRIVERIO.Client.WPF.Views
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
-            // base.OnClosed is not called here, so the Closed event subscribed in the constructor
-            // does not fire through this override.
+            // base.OnClosed is called after DeInit, so the Closed event subscribed in the
+            // constructor fires once the shutdown service is de-registered.
             _shutdownService.DeInit();
+            base.OnClosed(e);
         }
 
         private void DiagnosticCopyPoliciesToClipboard()
