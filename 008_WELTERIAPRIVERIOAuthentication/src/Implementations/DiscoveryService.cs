@@ -48,8 +48,8 @@ public class DiscoveryService : IDiscoveryService
 
         // An automatic call keeps the password and discovery type already held. A manual entry
         // drops any stored password and is recorded as Cache.
-        var password = manual ? null : _authDetails.Password;
-        var discoveryType = manual ? DiscoveryType.Cache : _authDetails.DiscoveryType;
+        var password = manual ? null : _authDetails?.Password;
+        var discoveryType = manual ? DiscoveryType.Cache : _authDetails?.DiscoveryType ?? DiscoveryType.Cache;
         await SetAuthDetails(discoveryType, username, password);
 
         _log.WriteDebug($"Username set to '{_authDetails?.Username ?? "<null>"}' (type={discoveryType}, password present={password != null}).");
