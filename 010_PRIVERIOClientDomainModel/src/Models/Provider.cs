@@ -668,7 +668,7 @@ namespace PRIVERIO.Client.DomainModel.Models
             {
                 // set auth re-attempt times
                 var datesTimeOffsets = new List<DateTimeOffset>() { _authData.GraphExpiryTime };
-                datesTimeOffsets.AddRange(_authData.SPOAuthentications.Select(a => a.SPOExpiryTime));
+                datesTimeOffsets.AddRange(_authData.SPOAuthentications?.Select(a => a.SPOExpiryTime) ?? []);
                 // The renewal deadline is the earliest expiry among the Graph token and every
                 // SharePoint token, so the token that lapses first drives the schedule. With Graph
                 // expiring in 60 minutes and one SharePoint token in 30, renewal is scheduled from

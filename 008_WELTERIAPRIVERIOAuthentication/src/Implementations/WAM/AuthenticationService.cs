@@ -226,10 +226,9 @@ namespace WELTERIA.PRIVERIO.Authentication.Implementations.WAM
                 using (var client = proxyAwareHttpClientFactory.GetHttpClient())
                 { 
                     var sharePointDomains = await GetSharePointDomain(client, graphAccessToken, userAgent);
-                    // A null domain list passes this check and reaches the foreach, which throws.
-                    // The outer catch logs that exception and rethrows it. An empty list instead
-                    // returns null, so the caller gets no SharePoint tokens.
-                    if (sharePointDomains != null && !sharePointDomains.Any())
+                    // A null or empty domain list returns null, so the caller gets no SharePoint
+                    // tokens.
+                    if (sharePointDomains == null || !sharePointDomains.Any())
                     {
                         return null;
                     }
