@@ -66,8 +66,8 @@ namespace WELTERIA.PRIVERIO.Authentication.Implementations.WAM
         public void SetUser(string userId, string username)
         {
             // A sign-in keeps the discovery type already held (AutoAuth, LastKnown, AD), and only
-            // falls back to ManualSignIn when nothing was discovered.
-            var type = _authDetails?.DiscoveryType is null? DiscoveryType.ManualSignIn : _authDetails.DiscoveryType;
+            // falls back to ManualSignIn when nothing was discovered or the user signed out.
+            var type = (_authDetails?.DiscoveryType is null || _authDetails.DiscoveryType == DiscoveryType.ManualSignOut) ? DiscoveryType.ManualSignIn : _authDetails.DiscoveryType;
 			SetAuthDetails(type, username);
 
 			// Username here is the value after the domain override, so it can differ from the
