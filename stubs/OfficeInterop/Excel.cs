@@ -8,16 +8,20 @@ namespace Microsoft.Office.Interop.Excel
 {
     public class Workbook
     {
-        public Workbook(string fullName, params Worksheet[] sheets)
+        public Workbook(string fullName, params object[] sheets)
         {
             FullName = fullName;
             Sheets = new Sheets(sheets);
+            Worksheets = new Sheets(sheets.OfType<Worksheet>());
         }
 
         public string FullName { get; }
 
         /// <summary>The workbook's sheets, enumerated as objects as COM does.</summary>
         public Sheets Sheets { get; }
+
+        /// <summary>The workbook's worksheets alone, without chart sheets.</summary>
+        public Sheets Worksheets { get; }
     }
 
     public class Sheets : IEnumerable
@@ -43,6 +47,14 @@ namespace Microsoft.Office.Interop.Excel
         public string Name { get; set; }
 
         public Hyperlinks Hyperlinks { get; }
+    }
+
+    /// <summary>A chart sheet: a sheet of the workbook with no cells and no hyperlinks.</summary>
+    public class Chart
+    {
+        public Chart(string name) => Name = name;
+
+        public string Name { get; set; }
     }
 
     public class Hyperlinks : IEnumerable

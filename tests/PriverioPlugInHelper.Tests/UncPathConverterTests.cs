@@ -44,6 +44,18 @@ public sealed class UncPathConverterTests : IClassFixture<CoAuthLinkServer>, IDi
     }
 
     [Fact]
+    public void ExcelRewritesTheSheetsAfterAChartSheet()
+    {
+        var staff = new Excel.Hyperlink(@"\\priverio\HR\Staff.docx");
+        var workbook = new Excel.Workbook(@"C:\Books\Summary.xlsx",
+            new Excel.Worksheet("Sheet1"), new Excel.Chart("Chart1"), new Excel.Worksheet("Sheet2", staff));
+
+        new ExcelUncPathConverter(_helper, _log).UpdatePaths(workbook);
+
+        Assert.Equal(@"P:\HR\Staff.docx", staff.Address);
+    }
+
+    [Fact]
     public void WordRewritesProductHyperlinkAndLinkFieldAndLeavesOthers()
     {
         var budget = new Word.Hyperlink(@"\\priverio\Finance\Budget.xlsx");

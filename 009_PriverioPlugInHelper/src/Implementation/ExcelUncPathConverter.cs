@@ -36,7 +36,7 @@ namespace Priverio.PlugIn.Helper.Implementation
         return;
       }
 
-      foreach (Worksheet worksheet in workbook.Sheets)
+      foreach (Worksheet worksheet in workbook.Worksheets)
       {
         UpdateHyperlinks(workbook, worksheet);
       }
