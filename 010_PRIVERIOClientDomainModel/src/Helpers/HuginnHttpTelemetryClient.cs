@@ -53,8 +53,8 @@ public class HuginnHttpTelemetryClient : IHttpTelemetryClient
 
     /// <summary>
     /// Reuses an existing client: only non-empty token, licence and tenancy values are pushed to
-    /// it, and the URL is ignored. _tenancyId is not updated on this path, so sends keep using the
-    /// tenancy from the first setup.
+    /// it, and the URL is ignored. A non-empty tenancy also replaces _tenancyId, so sends use the
+    /// latest tenancy.
     /// </summary>
     public void SetupClient(string telemetryUrl, string authenticationIdToken, Guid tenancyId)
     {
@@ -77,6 +77,7 @@ public class HuginnHttpTelemetryClient : IHttpTelemetryClient
             if (tenancyId != Guid.Empty)
             {
                 _huginnClient.SetTenancyId(tenancyId);
+                _tenancyId = tenancyId;
             }
 
             return;
