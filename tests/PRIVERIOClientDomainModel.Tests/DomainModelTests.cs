@@ -11,6 +11,7 @@ using PRIVERIO.Client.DomainModel.Helpers;
 using PRIVERIO.Client.DomainModel.Interfaces;
 using PRIVERIO.Client.DomainModel.Services;
 using Microsoft.Extensions.DependencyInjection;
+using BackgroundMappingService = PRIVERIO.Client.DomainModel.Models.BackgroundMappingService;
 using Core = PRIVERIO.Client.DomainModel.Models.Core;
 using Endpoint = PRIVERIO.Client.DomainModel.Models.Endpoint;
 using ReportActivity = Lanlalor.Priverio.Ui.ReportsResponse.Types.ReportActivity;
@@ -114,6 +115,28 @@ public class DomainModelTests
         testCore.Report(new() { Status = new ReportStatus { IsPaused = paused } });
         Assert.Equal(expected, await changed.Task.WaitAsync(Wait));
         app.PausedStateTracker.StateChanged -= handler;
+    }
+
+    [Fact]
+    public async Task AutoAssignedMapping_WhoseLettersAreAllInUse_EndsOutOfLetters()
+    {
+        var client = new Client();
+        var outOfLetters = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+        // Every letter is in use, so each begin fails, as Provider.OnBeginMapping does for a letter
+        // it cannot mount.
+        Task<bool> BeginMapping(BackgroundMappingEnvelope envelope)
+        {
+            if (envelope.MessageState == BackgroundDriveMappingState.OutOfLetters)
+                outOfLetters.TrySetResult();
+            return Task.FromResult(false);
+        }
+        using var service = new BackgroundMappingService(client.Log, BeginMapping);
+        var drive = new Drive { Id = Guid.NewGuid(), DriveType = PriverioDriveType.DynamicMicrosoftTeams, DriveLetter = "X", DriveLetters = ['X', 'Y'] };
+
+        service.PrepareMappingRequest([drive], new BackgroundDriveMappingPolicy(Guid.NewGuid(), MappingGroupType.MultipleDriveLetters, TimeSpan.FromHours(1), false, 0));
+        service.StartProcessIfNeeded(true);
+
+        await outOfLetters.Task.WaitAsync(Wait);
     }
 
     [Fact]

@@ -597,7 +597,14 @@ public class BackgroundMappingService: IDisposable
                 // item runs per pass while the queue is non-empty.
                 if (index == 0)
                 {
+                    mappingEnvelope.Attempts++;
                     yield return mappingEnvelope;
+                    continue;
+                }
+
+                if (mappingEnvelope.MessageState == BackgroundDriveMappingState.Failed &&
+                    DateTime.UtcNow < mappingEnvelope.NextAttempt)
+                {
                     continue;
                 }
                 
@@ -606,6 +613,7 @@ public class BackgroundMappingService: IDisposable
                 if(mappingEnvelope.Drive.DriveLetters == null ||
                    mappingEnvelope.Drive.DriveLetters.Count == 0)
                 {
+                    mappingEnvelope.Attempts++;
                     yield return mappingEnvelope;
                     continue;
                 }
@@ -633,6 +641,7 @@ public class BackgroundMappingService: IDisposable
 
                 if (overlap is false)
                 {
+                    mappingEnvelope.Attempts++;
                     yield return mappingEnvelope;
                 }
             }
