@@ -226,6 +226,8 @@ namespace PRIVERIO.Client.DomainModel.Models
             };
 
             await _priverioLink.OnEndProviderSession(args);
+
+            SessionStateTracker.State = SessionState.Destroyed;
         }
 
         public async Task MapDrives(IList<CommonServices.Models.Drive> mappings, bool hasAutoAssignedDriveLetters)
