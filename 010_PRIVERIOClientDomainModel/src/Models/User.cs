@@ -146,7 +146,7 @@ public class User : IUser
         {
             // Waits only when the default group is empty and no MappingGroupId was stored; any
             // other empty or missing group is reported as not found.
-            if (mappingGroup?.IsDefault == true && mappingGroup?.Drives.Count == 0 && string.IsNullOrEmpty(storedMappingGroupId))
+            if (mappingGroup?.IsDefault == true && mappingGroup?.Drives?.Count == 0 && string.IsNullOrEmpty(storedMappingGroupId))
             {
                 _log.WriteDebug($"{nameof(GetMappingGroupAsync)}, default mapping group has no mappings and no custom mapping group key available, start delayed mapping group path.");
                 await GetDelayedMappingGroup(provider, storedMappingGroupId);
@@ -233,7 +233,7 @@ public class User : IUser
             OnSessionStarted?.Invoke(this, new UserSessionStartedEventArgs(_policyService.StartupPolicy, mappingGroup, provider.ApplicationId, provider.GetAuthenticationIdToken(), provider.UserMachineDiscriminator, _policyService.GetSessionId().ToString()));
 
             // Both branches start the session and map drives; an empty group maps an empty list.
-            if (mappingGroup.Drives.Count > 0)
+            if (mappingGroup.Drives?.Count > 0)
             {
                 await provider.StartSession(mappingGroup);
                 
