@@ -158,13 +158,18 @@ public class TelemetryService : ITelemetryService, IProviderTelemetry, IUITeleme
                 });
 
             await _telemetryClient.SendTelemetryBatchAsync(huginnBatch);
+
+            lock (_lockObject)
+            {
+                _errorCount = 0;
+            }
         }
         catch (Exception e)
         {
             _logger.WriteDebug("Unable to send telemetry data due to '{0}'", args: e.Message);
             _logger.WriteTrace("Unable to send telemetry data with exception '{0}'", args: e.StackTrace ?? string.Empty);
-            // Every failed batch counts toward the error threshold; nothing shown resets the count
-            // after a success.
+            // Every failed batch counts toward the error threshold; a successful send resets the
+            // count.
             OnError();
         }
     }
