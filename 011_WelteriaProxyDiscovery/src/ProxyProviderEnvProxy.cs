@@ -30,7 +30,7 @@ public class ProxyProviderEnvProxy : IProxyProvider
         }
 
         // NO_PROXY entries become the WebProxy bypass list, for example ".corp.local" becomes
-        // "*.corp.local" and "*" becomes "<local>".
+        // "*.corp.local" and "*" becomes ".*", which matches every host.
         string[] bypass = BuildBypassFromNoProxy();
         // Local addresses are always bypassed for environment proxies.
         IWebProxy webProxy = CreateWebProxyFromUri(chosen, bypass, true);
@@ -59,7 +59,7 @@ public class ProxyProviderEnvProxy : IProxyProvider
             StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
         // Normalize for .NET WebProxy.BypassList (wildcards: *, ?). Accept list already compatible.
         return items.Select(t => t == "*"
-				? "<local>"
+				? ".*"
 				: t.StartsWith(".")
 					? "*" + t
 					: t).ToArray();
@@ -67,9 +67,9 @@ public class ProxyProviderEnvProxy : IProxyProvider
 
     private IWebProxy CreateWebProxyFromUri(string uri, string[] bypass, bool bypassOnLocal)
     {
-        // A value without a scheme, such as "host:8080", throws here or is misparsed; the caller
-        // does not catch this.
-        Uri u = new(uri, UriKind.Absolute);
+        // A value without a scheme, such as "host:8080", is read as http; the caller does not
+        // catch parse errors.
+        Uri u = new(uri.Contains("://") ? uri : "http://" + uri, UriKind.Absolute);
 
         WebProxy wp = new(u)
         {

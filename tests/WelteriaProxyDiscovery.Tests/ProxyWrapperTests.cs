@@ -60,6 +60,19 @@ public class ProxyWrapperTests : IDisposable
     }
 
     [Fact]
+    public void EnvironmentProxyWithNoProxyStarBypassesEveryHost()
+    {
+        Environment.SetEnvironmentVariable("HTTPS_PROXY", "http://secure.test:8443");
+        Environment.SetEnvironmentVariable("NO_PROXY", "*");
+
+        ProxyWrapper wrapper = new();
+        wrapper.AddCustomProvider(new ProxyProviderEnvProxy());
+
+        wrapper.GetProxy(new Uri("https://api.test/"));
+        Assert.True(wrapper.IsBypassed(new Uri("https://api.test/")));
+    }
+
+    [Fact]
     public void SettingsFileWithOtherSchemeFallsBackToEnvironment()
     {
         string file = Path.Combine(this._dir, "proxy.json");
