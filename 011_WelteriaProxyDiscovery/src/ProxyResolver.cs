@@ -43,8 +43,8 @@ internal class ProxyResolver
 
     private static bool UsesAnyProxy(IWebProxy? proxy, Uri uri)
     {
-        // A proxy that bypasses the URI returns null from GetProxy here, so the next provider is
-        // tried.
-        return proxy != null && proxy.GetProxy(uri) != null;
+        // A proxy that bypasses the URI, or returns null from GetProxy, is skipped so the next
+        // provider is tried.
+        return proxy != null && !proxy.IsBypassed(uri) && proxy.GetProxy(uri) != null;
     }
 }

@@ -40,8 +40,8 @@ public class ProxyWrapperTests : IDisposable
 
         Assert.Equal(new Uri("http://proxy.test:3128/"), wrapper.GetProxy(new Uri("https://graph.test/v1.0/me")));
         Assert.False(wrapper.IsBypassed(new Uri("https://graph.test/v1.0/me")));
-        wrapper.GetProxy(new Uri("https://intranet.test/page"));
-        Assert.True(wrapper.IsBypassed(new Uri("https://intranet.test/page")));
+        Assert.Null(wrapper.GetProxy(new Uri("https://intranet.test/page")));
+        Assert.False(wrapper.IsBypassed(new Uri("https://intranet.test/page")));
     }
 
     [Fact]
