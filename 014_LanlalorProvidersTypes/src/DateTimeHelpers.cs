@@ -15,7 +15,7 @@ namespace Lanlalor.Providers.Types
         /// </summary>
         static public string DateTimeToISO(this DateTimeOffset dateTimeOffset)
         {
-            return dateTimeOffset.ToString("yyyyMMddTHHmmss");
+            return dateTimeOffset.ToString("yyyyMMddTHHmmss", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
