@@ -32,7 +32,7 @@ namespace Lanlalor.Providers.Types
         private readonly HttpClientCallbacks _defaultCallbacks;
         
         /// <summary>
-        /// Static, so requests for the same method and URL wait on one another across every wrapper
+        /// Static, so requests for the same method, URL and body wait on one another across every wrapper
         /// instance.
         /// </summary>
         private static readonly ConcurrentDictionary<string, SemaphoreSlim> RequestsInProgress = new ConcurrentDictionary<string, SemaphoreSlim>();
@@ -268,9 +268,9 @@ namespace Lanlalor.Providers.Types
         private async Task<HttpResponseMessage> SendWithCache(HttpClientWrapperRequestBuilder builder, CancellationToken cancellationToken)
         {
             var request = builder.Request;
-            // The key is method plus full URI, so headers and body are ignored: two POSTs to one
-            // URL with different bodies share a cache entry.
-            var cacheKey = $"{request.Method.Method}_{request.RequestUri}";
+            // The key is method, full URI and body, so headers are ignored.
+            var body = request.Content == null ? string.Empty : "_" + await request.Content.ReadAsStringAsync();
+            var cacheKey = $"{request.Method.Method}_{request.RequestUri}{body}";
             var semaphore = RequestsInProgress.GetOrAdd(cacheKey, new SemaphoreSlim(1));
             // The wait is bounded by the cache lifetime, and its boolean result is ignored, so
             // after that time the request proceeds without the lock.
@@ -323,9 +323,10 @@ namespace Lanlalor.Providers.Types
             var request = builder.Request;
 
             // synthesise both tokens into one so we are cancellable in either case
-            cancellationToken = cancellationToken == default || cancellationToken == _shutdownCancellationToken
-                ? _shutdownCancellationToken
-                : CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, _shutdownCancellationToken).Token;
+            using var linkedSource = cancellationToken == default || cancellationToken == _shutdownCancellationToken
+                ? null
+                : CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, _shutdownCancellationToken);
+            cancellationToken = linkedSource?.Token ?? _shutdownCancellationToken;
 
             try
             {
@@ -481,12 +482,16 @@ namespace Lanlalor.Providers.Types
         }
 
         /// <summary>
-        /// Returns the stored message object itself, so every cache hit gets the same instance,
-        /// with headers added again and its content replaced.
+        /// Builds a new message from the stored values, so every cache hit gets its own instance.
         /// </summary>
         public static HttpResponseMessage ToResponseMessage(HttpResponseCacheValue cacheValue, HttpRequestMessage request)
         {
-            var response = cacheValue.Response;
+            var response = new HttpResponseMessage
+            {
+                ReasonPhrase = cacheValue.Response.ReasonPhrase,
+                StatusCode = cacheValue.Response.StatusCode,
+                Version = cacheValue.Response.Version
+            };
 
             if (cacheValue.Headers != null)
             {
