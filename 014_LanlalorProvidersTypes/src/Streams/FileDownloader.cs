@@ -146,7 +146,7 @@ namespace Lanlalor.Providers.Types.Streams
             while (retryAttempt < _downloadRetryCount && !_shutdownCancellationToken.IsCancellationRequested && !_downloadCancellationToken.IsCancellationRequested)
             {
                 // Either source cancels the request, the read and the backoff delay.
-                CancellationTokenSource cancellationToken = CancellationTokenSource.CreateLinkedTokenSource(_shutdownCancellationToken.Token, _downloadCancellationToken.Token);
+                using CancellationTokenSource cancellationToken = CancellationTokenSource.CreateLinkedTokenSource(_shutdownCancellationToken.Token, _downloadCancellationToken.Token);
                 try
                 {
                     using (HttpRequestMessage requestDownloadMessage = new HttpRequestMessage(HttpMethod.Get, url))
@@ -230,7 +230,11 @@ namespace Lanlalor.Providers.Types.Streams
                             Task<long> downloadTask = ProcessResponse(redirectedResponse, fileStream, initialOffset, progressCallback, cancellationToken.Token);
                             // The endless delay only finishes through cancellation, so cancelling
                             // stops the wait even if the read does not react.
-                            downloadResult = await Task.WhenAny(downloadTask, Task.Delay(int.MaxValue, cancellationToken.Token));
+                            using (CancellationTokenSource delayCancellation = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken.Token))
+                            {
+                                downloadResult = await Task.WhenAny(downloadTask, Task.Delay(int.MaxValue, delayCancellation.Token));
+                                delayCancellation.Cancel();
+                            }
 
                             if (!downloadResult.IsCanceled)
                             {
@@ -241,6 +245,12 @@ namespace Lanlalor.Providers.Types.Streams
                                     throw downloadResult.Exception.InnerException ?? downloadResult.Exception;
                                 }
                                 totalBytesRead = downloadTask.Result;
+                            }
+                            else
+                            {
+                                throw _shutdownCancellationToken.IsCancellationRequested
+                                    ? new DownloadCancelledException("Shutdown requested", ProviderError.ShutdownRequested)
+                                    : new DownloadCancelledException("Hanged download canceled", ProviderError.ConnectionFailed);
                             }
 
                             // Only extra bytes are fatal. A short file is only logged, because
@@ -340,9 +350,8 @@ namespace Lanlalor.Providers.Types.Streams
                     // then past 4 MiB, and so on.
                     if (totalBytesRead > reportThreshold)
                     {
-                        // No null check; a null callback throws here and is wrapped as a
-                        // DownloadFailedException, which leads to a retry.
-                        progressCallback.Invoke(totalBytesRead);
+                        // A null callback means no progress is reported.
+                        progressCallback?.Invoke(totalBytesRead);
                         reportThreshold += ChunkSize;
                         totalBytesReported = totalBytesRead;
                     }
@@ -351,7 +360,7 @@ namespace Lanlalor.Providers.Types.Streams
                 if (totalBytesReported != totalBytesRead)
                 {
                     // Reporting is used to drive the UI, so reporting 100% should be reliable
-                    progressCallback.Invoke(totalBytesRead);
+                    progressCallback?.Invoke(totalBytesRead);
                 }
             }
             catch (OperationCanceledException)
