@@ -12,6 +12,7 @@ public class UiHostLinkGrpcTests
     private sealed class UiHost : UiHostGrpcService.UiHostGrpcServiceBase
     {
         public bool Accept { get; init; } = true;
+        public bool EndStream { get; init; }
         public TaskCompletionSource<ConnectRequest> Connected { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
 
         public override Task<ConnectResponse> Connect(ConnectRequest request, ServerCallContext context)
@@ -23,6 +24,8 @@ public class UiHostLinkGrpcTests
         public override async Task EventStream(EventStreamRequest request, IServerStreamWriter<EventStreamResponse> responseStream, ServerCallContext context)
         {
             await responseStream.WriteAsync(new EventStreamResponse { ShowEvent = new EventStreamResponse.Types.ShowEvent() });
+            if (EndStream)
+                return;
             await TestHost.UntilEnd(context);
         }
     }
@@ -31,12 +34,13 @@ public class UiHostLinkGrpcTests
     {
         public bool Reached { get; private set; }
         public bool Lost { get; private set; }
+        public TaskCompletionSource LostSignal { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
 
         public void SetCallbacks(UiHostLinkActions actions) { }
         public void Start() { }
         public void Stop() { }
         public void Connected() => Reached = true;
-        public void Disconnected() => Lost = true;
+        public void Disconnected() { Lost = true; LostSignal.TrySetResult(); }
         public void OnRpcError(Exception exception) { }
     }
 
@@ -57,6 +61,19 @@ public class UiHostLinkGrpcTests
         Assert.Equal(ProcessType.Wpf, connect.ProcessType);
         Assert.True(listener.Reached);
         await shown.Task.WaitAsync(Wait);
+    }
+
+    [Fact]
+    public async Task HostEndsTheEventStream_ReportsDisconnected()
+    {
+        await using var host = await TestHost.Start(new UiHost { EndStream = true });
+        var listener = new Listener();
+        var link = new UiHostLinkGrpc(listener);
+
+        await link.Start(host.Address);
+
+        await listener.LostSignal.Task.WaitAsync(Wait);
+        Assert.True(listener.Reached);
     }
 
     [Fact]

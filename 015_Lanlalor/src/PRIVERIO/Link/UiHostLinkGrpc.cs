@@ -59,7 +59,7 @@ namespace PRIVERIO.Link
                 _isConnected = true;
                 _listener.Connected();
 
-                // The event listener runs unawaited; its failures are swallowed inside it.
+                // The event listener runs unawaited; it reports its own end as a disconnect.
                 _eventStreamTasks.Add(ListenToEvents());
             }
             catch (Exception)
@@ -114,6 +114,7 @@ namespace PRIVERIO.Link
 
         private async Task ListenToEvents()
         {
+            var grpcClient = _grpcClient;
             try
             {
                 var eventStreamResponseAsyncEnumerable = _grpcClient?.EventStream(new EventStreamRequest()).ResponseStream.ReadAllAsync();
@@ -126,14 +127,21 @@ namespace PRIVERIO.Link
                 {
                     if (eventStreamResponse.ShowEvent != null)
                     {
-                        // SetOnShow must be called before a show event arrives; otherwise the null
-                        // invoke throws and ends the listener silently.
-                        _onShow!.Invoke();
+                        // A show event that arrives before SetOnShow is called is ignored.
+                        _onShow?.Invoke();
                     }
                 }
             }
             catch (Exception)
             {
+            }
+
+            // The stream ended, by an error or by the host closing it; a stream left over from an
+            // earlier Start leaves the current link alone.
+            if (_isConnected && _grpcClient == grpcClient)
+            {
+                _isConnected = false;
+                _listener.Disconnected();
             }
         }
     }
