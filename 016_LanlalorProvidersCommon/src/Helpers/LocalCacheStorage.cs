@@ -98,12 +98,14 @@ namespace Lanlalor.Providers.Common.Helpers
                 if (!Directory.Exists(directoryName))
                 {
                     _log.Debug(_cloudDriveContext, "Local cache parent does not exist so nothing to clear");
+                    _executionHelper.RunCompleted(true);
                     return;
                 }
             }
             catch
             {
                 // if we're unable to derive the directory from the file name then don't perform clear down. Potential validation exception or something, shouldn't happen tho.
+                _executionHelper.RunCompleted(false);
                 return;
             }
 
