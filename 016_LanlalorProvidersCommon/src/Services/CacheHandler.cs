@@ -199,7 +199,7 @@ public class CacheHandler<TCachedType> : ICacheHandler<TCachedType> where TCache
                 // Do a full hydration of the object from cache data
                 var serializationSettings = new JsonSerializerSettings
                 { 
-                    TypeNameHandling = TypeNameHandling.All,
+                    TypeNameHandling = TypeNameHandling.None,
                     PreserveReferencesHandling = PreserveReferencesHandling.Objects,
                     ObjectCreationHandling = ObjectCreationHandling.Replace,
                     ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
