@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using Lanlalor.Providers.Common.Helpers;
+using Lanlalor.Providers.Common.Interfaces;
 using Lanlalor.Providers.Common.Models;
 using Lanlalor.Providers.Common.Services;
 using Lanlalor.Providers.Types;
@@ -106,6 +107,28 @@ public class ProviderCommonTests
         {
             cacheDir.Delete(true);
         }
+    }
+
+    [Fact]
+    public void MultiCacheHandlerWrapperFactory_SecondCallCreatesTheCacheAfterTheFirstFailed()
+    {
+        var name = "SiteState-" + Guid.NewGuid();
+        var settings = new DriveSettingsCacheProperties("Endpoint", new { Url = Drive.RootUrl }, ProviderCacheTypes.Local, 3600, 600);
+        var calls = 0;
+        Func<ICacheHandler<CacheDictionary<SiteState>>> handlerCtor = () => ++calls == 1
+            ? throw new IOException("cache file in use")
+            : new CacheHandler<CacheDictionary<SiteState>>(Drive, CreateLogger(), settings, name);
+
+        Assert.Throws<IOException>(() => MultiCacheHandlerWrapperFactory.GetOrCreateSharedCache(name, handlerCtor, Drive, CreateLogger()));
+        var cache = MultiCacheHandlerWrapperFactory.GetOrCreateSharedCache(name, handlerCtor, Drive, CreateLogger());
+
+        Assert.True(cache.IsValid);
+        Assert.Equal(2, calls);
+    }
+
+    public class SiteState : CacheDictionaryItem
+    {
+        public string Name { get; set; }
     }
 
     public class CachedDelta

@@ -47,12 +47,22 @@ public static class MultiCacheHandlerWrapperFactory
 
         public TValue GetOrAdd(TKey key, Func<TKey, TValue> valueFactory)
         {
-            return this.concurrentDictionary.GetOrAdd(key, k =>
+            var lazy = this.concurrentDictionary.GetOrAdd(key, k =>
             {
                 // Racing GetOrAdd calls may each build a Lazy, but only the stored one is
-                // evaluated, so the factory runs at most once per key.
+                // evaluated, so the factory runs at most once per key unless it throws; a
+                // failed entry is dropped so a later call can try again.
                 return new Lazy<TValue>(() => valueFactory(k), LazyThreadSafetyMode.ExecutionAndPublication);
-            }).Value;
+            });
+            try
+            {
+                return lazy.Value;
+            }
+            catch
+            {
+                this.concurrentDictionary.TryRemove(new KeyValuePair<TKey, Lazy<TValue>>(key, lazy));
+                throw;
+            }
         }
 
         public void Clear()
