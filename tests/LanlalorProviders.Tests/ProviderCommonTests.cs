@@ -110,6 +110,21 @@ public class ProviderCommonTests
     }
 
     [Fact]
+    public async Task MultiItemCacheWrapper_ChangeMadeWhileFlushingStaysMarkedForTheNextFlush()
+    {
+        var handler = new GatedCacheHandler();
+        var cache = new MultiItemCacheWrapper<SiteState>(handler, Drive, CreateLogger());
+        await cache.AddOrUpdateItem("site-1", new SiteState { Name = "one" });
+
+        var flush = cache.Flush();
+        await cache.AddOrUpdateItem("site-2", new SiteState { Name = "two" });
+        handler.Gate.SetResult();
+
+        Assert.True(await flush);
+        Assert.True(cache.RequiresFlush);
+    }
+
+    [Fact]
     public void MultiCacheHandlerWrapperFactory_SecondCallCreatesTheCacheAfterTheFirstFailed()
     {
         var name = "SiteState-" + Guid.NewGuid();
@@ -129,6 +144,26 @@ public class ProviderCommonTests
     public class SiteState : CacheDictionaryItem
     {
         public string Name { get; set; }
+    }
+
+    /// <summary>Handler whose Update waits until the test opens the gate.</summary>
+    private class GatedCacheHandler : ICacheHandler<CacheDictionary<SiteState>>
+    {
+        public TaskCompletionSource Gate { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
+        public TimeSpan InstanceCacheLifetime => TimeSpan.FromHours(1);
+        public TimeSpan ItemCacheLifetime => TimeSpan.FromHours(1);
+        public string InstanceName => "gated";
+        public int InstanceDispersionValue => 0;
+        public int ItemDispersionValue => 0;
+        public DateTime Expiry => DateTime.MaxValue;
+        public Task AddStorage(ICacheStorage storage, bool hydrateFromStorage) => Task.CompletedTask;
+        public bool HasMemoryCacheAvailable() => false;
+        public bool IsExpired() => false;
+        public bool IsValid() => false;
+        public Task HydrateMostRecentFromStorage(bool loadIfExpired = false) => Task.CompletedTask;
+        public CacheDictionary<SiteState>? Retrieve() => null;
+        public Task Update(CacheDictionary<SiteState> cachedValue) => Gate.Task;
+        public Task Purge() => Task.CompletedTask;
     }
 
     public class CachedDelta

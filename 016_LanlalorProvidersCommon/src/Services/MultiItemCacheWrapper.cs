@@ -19,6 +19,7 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
 
     private CacheDictionary<TValue> _localCache;
     private bool _requiresFlush;
+    private long _changeVersion;
     private bool _initialized;
     private readonly ICacheMutex _mutex;
 
@@ -157,6 +158,7 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
 
             // Mark for flush
             _requiresFlush = true;
+            _changeVersion++;
             // Returns the stored instance, whose Key and lifetime AddOrUpdate has just set.
             result = _localCache.GetValue(key);
         }
@@ -211,6 +213,7 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
 
                 // Mark for flush
                 _requiresFlush = true;
+                _changeVersion++;
             }
         }
         catch (Exception ex)
@@ -241,6 +244,7 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
         }
 
         CacheDictionary<TValue> cacheCopy = null;
+        long flushedVersion;
 
         // First check if we need to flush
         if (!_mutex.WaitOne(TimeSpan.FromSeconds(ProviderConstants.CacheMutexTimeoutInSeconds)))
@@ -260,6 +264,7 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
 
             // Take a snapshot of the cache for saving
             cacheCopy = _localCache;
+            flushedVersion = _changeVersion;
         }
         finally
         {
@@ -290,7 +295,10 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
 
         try
         {
-            _requiresFlush = false;
+            if (_changeVersion == flushedVersion)
+            {
+                _requiresFlush = false;
+            }
             return true;
         }
         finally
