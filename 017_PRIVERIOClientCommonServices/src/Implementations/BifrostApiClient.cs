@@ -155,7 +155,7 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             if (string.IsNullOrEmpty(msalToken))
                 return;
 
-            _bifrostClient.SetMsalToken(msalToken);
+            _bifrostClient?.SetMsalToken(msalToken);
         }
 
         public void SetExternalId(string priverioVersion, string priverioLicence, string externalId)
