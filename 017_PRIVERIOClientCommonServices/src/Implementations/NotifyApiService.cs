@@ -122,8 +122,9 @@ namespace PRIVERIO.Client.CommonServices.Implementations
 
         private void PushNotificationStartReceived(object sender, PriverioPushNotificationStartReceivedEventArgs e)
         {
-            // This handler does not set ChannelUri. Recording the URL is left to the subscribers
-            // of this event.
+            // This handler records the URL in ChannelUri before notifying the subscribers of this
+            // event.
+            ChannelUri = e.NotificationUrl;
             NotifyChannelUrlReceived?.Invoke(this, e.NotificationUrl);
         }
 
