@@ -255,3 +255,26 @@ public class NotifyApiServiceTests
         Assert.Equal(1, parsingErrors);
     }
 }
+
+public class RegistryWatchServiceTests
+{
+    [Fact]
+    public async Task KeysAddedBeforeStart_AreAllWatched()
+    {
+        var registry = new DictionaryRegistry();
+        using var service = new RegistryWatchService(new Log(), registry,
+            Options.Create(new RegistryWatchServiceOptions { PollIntervalTimespan = TimeSpan.FromMilliseconds(20) }));
+        var changed = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
+        service.RegistryKeyChangedEventHandler += (_, e) => changed[e.Key] = e.NewValue;
+
+        service.AddWatch("MappingGroupId", true);
+        service.AddWatch("CorePath", true);
+        registry.Values["MappingGroupId"] = "group";
+        registry.Values["CorePath"] = "core";
+        service.StartIfNeeded();
+
+        for (var i = 0; i < 100 && changed.Count < 2; i++) await Task.Delay(20);
+        Assert.Equal("group", changed.GetValueOrDefault("MappingGroupId"));
+        Assert.Equal("core", changed.GetValueOrDefault("CorePath"));
+    }
+}

@@ -16,6 +16,7 @@ public class RegistryWatchService : IRegistryWatchService, IDisposable
     /// so QueueCount, IsWatching and CleanWatchItems see a consistent set of entries.
     /// </summary>
     private readonly List<BackgroundRegistryWatchEnvelope> _watchList = new List<BackgroundRegistryWatchEnvelope>();
+    private readonly HashSet<BackgroundRegistryWatchEnvelope> _startedEntries = new HashSet<BackgroundRegistryWatchEnvelope>();
     private CancellationTokenSource? _cancellationTokenSource;
     private readonly TimeSpan _pollIntervalTimeSpan;
     private readonly ILog? _log;
@@ -53,6 +54,7 @@ public class RegistryWatchService : IRegistryWatchService, IDisposable
                 if(entry.IsRunning) continue;
                 // The token is read inside the lambda, so if Stop runs before the task starts, the
                 // lambda can see a null or disposed source.
+                _startedEntries.Add(entry);
                 Task.Factory.StartNew(() => entry.Run(_cancellationTokenSource.Token));
             }
         }
@@ -129,10 +131,10 @@ public class RegistryWatchService : IRegistryWatchService, IDisposable
         {
             var toRemove = new List<BackgroundRegistryWatchEnvelope>();
             
-            // Entries that were added but never started are also not running, so a clean pass
-            // drops them too; AddWatch before StartIfNeeded leaves only the newest one.
+            // Only entries that were started and are no longer running are dropped; entries that
+            // were added but never started are kept until StartIfNeeded runs them.
             toRemove.AddRange(
-                _watchList.Where(item => !item.IsRunning)
+                _watchList.Where(item => !item.IsRunning && _startedEntries.Contains(item))
             );
             
             // ensure the list is immutable by wrapping a IEnumerable around it
@@ -143,6 +145,7 @@ public class RegistryWatchService : IRegistryWatchService, IDisposable
             foreach (var itemToRemove in immutableToRemove)
             {
                 _watchList.Remove(itemToRemove);
+                _startedEntries.Remove(itemToRemove);
             }
         }
     }
