@@ -28,12 +28,10 @@ namespace PRIVERIO.Client.CommonServices.Models
 
         public MappingGroups(MappingGroupsGetAllResponse collection, Dictionary<PriverioDriveType, AdditionalDriveProperties> allDrivesAdditionalSettings)
         {
-            // Null entries are dropped here but not in Value below, so the two lists can differ in
-            // length.
+            // Null entries are dropped here and in Value below.
             _bifrostPolicy = collection?.Value.Where(x => x != null).ToList();
-            // A null collection leaves Value null rather than empty, and a null entry in it makes
-            // the MappingGroup constructor throw.
-            Value = collection?.Value.Select(x => new MappingGroup(x, allDrivesAdditionalSettings)).ToList();
+            // A null collection leaves Value null rather than empty.
+            Value = collection?.Value.Where(x => x != null).Select(x => new MappingGroup(x, allDrivesAdditionalSettings)).ToList();
         }
 
         public MappingGroups()
