@@ -347,7 +347,7 @@ public class EnvironmentVariableValidator : IEnvironmentVariableValidator
         // Check if the path starts with a scheme (e.g., file://)
         if (Uri.TryCreate(input, UriKind.Absolute, out Uri? uri))
         {
-            var normalizedAbsolutePath = Regex.Replace(uri.AbsolutePath, @"\+", @"\");
+            var normalizedAbsolutePath = Regex.Replace(uri.AbsolutePath, @"/+", @"/");
             return input.Replace(uri.AbsolutePath, normalizedAbsolutePath).Trim('\\');
         }
         else
