@@ -199,7 +199,7 @@ public class MicrosoftApiClient : IMicrosoftApiClient
     {
         var name = $"{nameof(GetChildren)}({request.ParentId})";
         var childrenUrl = $"{request.DrivePath}/items/{request.ParentId}/children?" +
-            "$select=id,ctag,Name,Size,File,Folder,Deleted,CreatedDateTime,LastModifiedDateTime,ParentReference,SharePointIds";
+            "$select=id,ctag,Name,Size,File,Folder,Package,Deleted,CreatedDateTime,LastModifiedDateTime,ParentReference,SharePointIds";
 
         if (request.IncludeDetails)
         {
