@@ -224,6 +224,36 @@ public class ProviderManagerTests
     }
 
     [Fact]
+    public async Task Create_OverAnExistingFileWithHashInItsNameGivesTheConflictingNode()
+    {
+        using var host = new ProviderManagerHost();
+        host.Graph.Items["file-1"] = new GraphItem { Id = "file-1", Name = "a#1.txt", Content = [1, 2, 3] };
+        await host.StartAndMapAsync();
+
+        host.Manager.Create(host.DriveContext, NodeType.File, GraphListener.RootId, "/a#1.txt", "2024-05-06T07:08:09Z", 12);
+        var (error, _) = await host.WaitUpdateAsync(12);
+
+        Assert.Equal(ProviderError.Conflict, error.Error);
+        Assert.Equal("file-1", host.ConflictingNodes[12].Id);
+    }
+
+    [Fact]
+    public async Task FindFiles_OfANameWithHashFindsThatFile()
+    {
+        using var host = new ProviderManagerHost();
+        host.Graph.Items["file-1"] = new GraphItem { Id = "file-1", Name = "a#1.txt", Content = [1, 2, 3] };
+        var found = new TaskCompletionSource<(List<Node> Children, ErrorResponse Error)>();
+        host.Manager.FindFilesDelegate = (ctx, parentId, fileName, children, error) => found.TrySetResult((children, error));
+        await host.StartAndMapAsync();
+
+        host.Manager.FindFiles(host.DriveContext, GraphListener.RootId, "a#1.txt");
+        var (children, error) = await found.Task.WaitAsync(TimeSpan.FromSeconds(30));
+
+        Assert.Equal(ProviderError.Success, error.Error);
+        Assert.Equal("file-1", Assert.Single(children).Id);
+    }
+
+    [Fact]
     public async Task Pause_HasPausedTheManagerWhenItReturns()
     {
         using var host = new ProviderManagerHost();

@@ -671,7 +671,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
             if (!string.IsNullOrEmpty(fileName))
             {
                 // Case where the file to find (fileName) is inside the folder defined by the parentId 
-                var url = $"{DriveItemsUrl}/{parentId}:/{fileName}" +
+                var url = $"{DriveItemsUrl}/{parentId}:/{string.Join("/", fileName.Split('/').Select(Uri.EscapeDataString))}" +
                           "?$expand=listitem($select=id;$expand=fields($select=_UIVersionString))" +
                           "&$select=id,ctag,Name,Size,File,Folder,Package,CreatedDateTime,LastModifiedDateTime," +
                           "ParentReference,SharePointIds,listitem";
@@ -1392,7 +1392,7 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                     // See https://learn.microsoft.com/en-us/graph/api/resources/onedrive?view=graph-rest-1.0
                     conflictDetected = true;
                     Log?.Debug(CloudDriveContext, $"Potential name clash ({response.StatusCode}) is detected therefore requesting conflicting node by path: parentId='{targetParentId}', name='{targetName}'");
-                    driveNode = await GetDriveItemForPath(targetParentId, targetName,
+                    driveNode = await GetDriveItemForPath(targetParentId, Uri.EscapeDataString(targetName),
                         "$select=id,ctag,Name,Size,File,Folder,CreatedDateTime,LastModifiedDateTime," +
                         "ParentReference").ContinueWith(t => t.IsCompletedSuccessfully ? t.Result : null, TaskScheduler.Default);
                     // When the clashing item is the one being renamed or moved, the service only
