@@ -179,7 +179,7 @@ public class DynamicMicrosoftTeamsEndpoint : ConvergeMicrosoft365Endpoint<Dynami
             Id = rootId,
             ParentId = "",
             Path = "/",
-            NodeType = NodeType.File,
+            NodeType = NodeType.Directory,
             CreatedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
             ModifiedTime = DateTimeHelpers.DateTimeToISO(M365ProviderConstants.DefaultDateTimeOffset),
             Deleted = false
