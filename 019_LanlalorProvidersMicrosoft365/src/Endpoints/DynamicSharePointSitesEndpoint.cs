@@ -506,15 +506,16 @@ namespace Lanlalor.Providers.Microsoft365.Endpoints
                             if (!hasGroupsRun)
                             {
                                 // This uses the directory-wide group list and not the user's
-                                // memberships, so a site whose group exists is treated as a team
-                                // here.
+                                // memberships, so a site whose group is provisioned as a team is
+                                // treated as a team here.
                                 groups = await GetGroups();
                                 hasGroupsRun = true;
                             }
 
                             var group = groups?.FirstOrDefault(x =>
                                 x.Id?.Equals(spoSite.GroupId, StringComparison.InvariantCultureIgnoreCase) == true);
-                            if (group != null)
+                            if (group != null && group.ResourceProvisioningOptions?.Any(o =>
+                                    string.Equals(o, "Team", StringComparison.InvariantCultureIgnoreCase)) == true)
                             {
                                 // _showTeams is always true inside this block, so this condition
                                 // never fails.
