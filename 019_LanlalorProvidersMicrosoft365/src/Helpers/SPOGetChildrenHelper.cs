@@ -181,7 +181,7 @@ public class SPOGetChildrenHelper
                         // OneNote items are ignored. Any object whose parent is ignored is also ignored,
                         // otherwise the OneNote page children would remain and surface as documents.
                         if (x.HTML_x0020_File_x0020_Type?.ToLower()?.Contains("onenote") == true ||
-                            ignoredNodes.Contains(x.ParentUniqueId))
+                            (x.ParentUniqueId != null && ignoredNodes.Contains(_remoteIdConversion.EncodeDriveItemId(x.ParentUniqueId))))
                         {
                             // Stored in the encoded form so it can be compared with node Ids and
                             // with later ParentUniqueId values.
