@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.RegularExpressions;
 using Lanlalor.Providers.Microsoft365.Enums;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
 
@@ -31,7 +32,8 @@ public class SPOUrlHelper
 
     private string NormalizeUrlString(string url)
     {
-        return WebUtility.UrlDecode(url);
+        // Encoded "#" and "?" stay escaped and "+" stays literal so they remain part of the path.
+        return string.Concat(Regex.Split(url, "(%23|%3[Ff])").Select((part, i) => i % 2 == 1 ? part : Uri.UnescapeDataString(part)));
     }
 
     private string GetNormalizedPath()
@@ -46,7 +48,7 @@ public class SPOUrlHelper
 
     private string NormalizePathString(string path)
     {
-        return WebUtility.UrlDecode(path.ToLowerInvariant().TrimEnd('/'));
+        return Uri.UnescapeDataString(path.ToLowerInvariant().TrimEnd('/'));
     }
 
     private string NormalizeUrl(string url)
@@ -67,7 +69,7 @@ public class SPOUrlHelper
 
     private static List<string> GetUriDecodedSegments(Uri uri)
     {
-        return uri.Segments.Select(segment => WebUtility.UrlDecode(segment.Trim('/'))).ToList();
+        return uri.Segments.Select(segment => Uri.UnescapeDataString(segment.Trim('/'))).ToList();
     }
 
     private static string[] GetNonEmptySegments(string path)
@@ -142,10 +144,10 @@ public class SPOUrlHelper
         if (deepLink == null)
             throw new Exception("Unable to calculate document library url with a deep link");
 
-        var decodedPath = WebUtility.UrlDecode(_url.AbsolutePath);
+        var decodedPath = Uri.UnescapeDataString(_url.AbsolutePath);
         // LastIndexOf so that a deep link text also appearing earlier in the path does not cut the
         // site or library part.
-        var deepLinkIndex = decodedPath.LastIndexOf(WebUtility.UrlDecode(deepLink), StringComparison.OrdinalIgnoreCase);
+        var deepLinkIndex = decodedPath.LastIndexOf(Uri.UnescapeDataString(deepLink), StringComparison.OrdinalIgnoreCase);
 
         if (deepLinkIndex == -1)
         {
@@ -153,7 +155,7 @@ public class SPOUrlHelper
             return decodedPath;
         }
 
-        var segments = decodedPath.Remove(deepLinkIndex, WebUtility.UrlDecode(deepLink).Length).Split('/');
+        var segments = decodedPath.Remove(deepLinkIndex, Uri.UnescapeDataString(deepLink).Length).Split('/');
         var constructedPath = string.Join("/", EncodeSegments(segments).ToArray());
 
         return new Uri(GetBaseUrl() + "/" + constructedPath.Trim('/')).AbsoluteUri;
@@ -166,8 +168,8 @@ public class SPOUrlHelper
 
     public string GetSitePathFromDocumentLibraryUrl()
     {
-        var decodedAbsolutePath = WebUtility.UrlDecode(_url.AbsolutePath);
-        var decodedTrimmedAbsolutePath = WebUtility.UrlDecode(_url.AbsolutePath).Trim('/');
+        var decodedAbsolutePath = Uri.UnescapeDataString(_url.AbsolutePath);
+        var decodedTrimmedAbsolutePath = Uri.UnescapeDataString(_url.AbsolutePath).Trim('/');
         // Removes the last folder by length from the untrimmed path, so a leading slash shifts the
         // cut by one and keeps a trailing "/" that Trim then drops.
         var sitePath = decodedAbsolutePath.Remove(decodedTrimmedAbsolutePath.Length - GetLastFolder().Length);
@@ -176,13 +178,13 @@ public class SPOUrlHelper
 
     public string GetDocumentLibraryPathFromDocumentLibraryUrl()
     {
-        var decodedAbsolutePath = WebUtility.UrlDecode(_url.AbsolutePath);
+        var decodedAbsolutePath = Uri.UnescapeDataString(_url.AbsolutePath);
         return string.Join("/", EncodeSegments(decodedAbsolutePath.Trim('/').Split('/')));
     }
 
     public string GetSitePathFromSiteUrl()
     {
-        var decodedAbsolutePath = WebUtility.UrlDecode(_url.AbsolutePath);
+        var decodedAbsolutePath = Uri.UnescapeDataString(_url.AbsolutePath);
         return string.Join("/", EncodeSegments(decodedAbsolutePath.Trim('/').Split('/')));
     }
 
