@@ -191,11 +191,13 @@ namespace Lanlalor.Providers.Microsoft365.Services
         /// <returns>The ID of the OneDrive folder used for caching, or empty string if not initialised.</returns>
         private async Task<string> GetCacheRootFolderId(CloudDriveContext context, HttpClientWrapper graphClient)
         {
+            var acquired = false;
             try
             {
                 // Waits up to 60 seconds. On timeout, empty is returned and the public callers
                 // throw.
-                if (!_cacheMutex.WaitOne(TimeSpan.FromSeconds(60)))
+                acquired = _cacheMutex.WaitOne(TimeSpan.FromSeconds(60));
+                if (!acquired)
                 {
                     return string.Empty;
                 }
@@ -276,7 +278,10 @@ namespace Lanlalor.Providers.Microsoft365.Services
             }
             finally
             {
-                _cacheMutex.Release();
+                if (acquired)
+                {
+                    _cacheMutex.Release();
+                }
             }
         }
     }
