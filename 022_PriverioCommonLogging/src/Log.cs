@@ -175,6 +175,7 @@ namespace Priverio.Common.Logging
                     text = text,
                     loggingContext = LoggingContext
                 });
+                _waiting.Reset();
             }
 
             _hasNewItems.Set();
@@ -187,7 +188,13 @@ namespace Priverio.Common.Logging
         {
             while (true)
             {
-                _waiting.Set();
+                lock (_queue)
+                {
+                    if (_queue.Count == 0)
+                    {
+                        _waiting.Set();
+                    }
+                }
 
                 // Index 0 is new items and index 1 is terminate.
                 var ev = WaitHandle.WaitAny(new WaitHandle[] { _hasNewItems, _terminate });

@@ -25,3 +25,30 @@ public class LoggerFactoryTests
         Directory.Delete(dir, true);
     }
 }
+
+public class FlushTests
+{
+    private sealed class CountingSink : ILogSink
+    {
+        public int Written;
+        public bool CanWrite => true;
+        public bool Write(LogLevel level, int threadId, string caller, string text, LoggingContext loggingContext) { Written++; return true; }
+        public void Flush() { }
+    }
+
+    [Fact]
+    public void FlushReturnsOnlyAfterTheQueuedLinesAreWritten()
+    {
+        CountingSink sink = new();
+        Priverio.Common.Logging.Log log = new();
+        log.AddSink(sink);
+
+        for (int i = 1; i <= 1000; i++)
+        {
+            log.WriteInfo("line " + i);
+            log.Flush();
+            Assert.Equal(i, sink.Written);
+        }
+        log.Dispose();
+    }
+}
