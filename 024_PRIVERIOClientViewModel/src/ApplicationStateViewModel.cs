@@ -111,6 +111,7 @@ namespace PRIVERIO.Client.ViewModel
             Syncing = _application.SyncingStateTracker.State;
             CoreStatus = _application.CoreStateTracker.State;
             NetworkConnectionStatus = _application.NetworkConnectionStateTracker.State;
+            HandleUserSignIn(this, UserSignedIn);
         }
 
         /// <summary>
