@@ -407,6 +407,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
             DriveStatusWarningVisibility = Visibility.Collapsed;
             DriveStatusButtonVisibility = Visibility.Collapsed;
             DriveStatusErrorVisibility = Visibility.Visible;
+            DriveAvailableOpacity = 1.0;
 
             if (IsDriveUnavailable)
             {
@@ -437,7 +438,7 @@ namespace PRIVERIO.Client.ViewModel.Entities
 
         private void SetDriveUnavailableState()
         {
-            // This is the only place that changes DriveAvailableOpacity.
+            // This is the only state that lowers DriveAvailableOpacity.
             DriveAvailableOpacity = 0.5;
             DriveStatusText = Resource.DriveInfo_DriveUnavailable;
             DriveStatusIcon = "/Resources/Images/DriveView/error_icon.png";
