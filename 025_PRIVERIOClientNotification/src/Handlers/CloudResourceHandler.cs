@@ -47,6 +47,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 		private readonly INotificationChannelHandler _notificationChannelHandler;
 		private readonly StateMachine<CloudResourceHandlerState, CloudResourceHandlerTrigger> _stateMachine;
 		private readonly object _lockObject = new();
+		private readonly SemaphoreSlim _fireLock = new(1, 1);
 
 		private readonly TimersTimer _retryDelayTimer;
 
@@ -152,6 +153,23 @@ namespace PRIVERIO.Client.Notification.Handlers
 			_retryDelayTimer.Elapsed += OnRetryDelayTimerElapsed;
 		}
 
+		/// <summary>
+		/// Triggers from callers, channel events and the retry timer arrive on different threads; they
+		/// fire one at a time, in arrival order. Triggers fired from state actions stay direct.
+		/// </summary>
+		private async Task FireSerializedAsync(CloudResourceHandlerTrigger trigger, params object?[] args)
+		{
+			await _fireLock.WaitAsync();
+			try
+			{
+				await _stateMachine.FireAsync(trigger, args);
+			}
+			finally
+			{
+				_fireLock.Release();
+			}
+		}
+
 		// handle notification system state changes
 		public void NotificationSystemIsReady()
 		{
@@ -162,7 +180,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug($"CloudResourceHandler gets state: notificationSystemIsReady={_notificationSystemIsReady}");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.NotificationReady);
+			FireSerializedAsync(CloudResourceHandlerTrigger.NotificationReady);
 		}
 
 		public void NotificationSystemIsNotReady()
@@ -174,7 +192,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug($"CloudResourceHandler gets state: notificationSystemIsReady={_notificationSystemIsReady}");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.NotificationNotReady);
+			FireSerializedAsync(CloudResourceHandlerTrigger.NotificationNotReady);
 		}
 
 		public void NotificationSystemError()
@@ -186,7 +204,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug($"CloudResourceHandler notified about notification system error: notificationSystemIsReady={_notificationSystemIsReady}");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.NotificationErrorOccurred);
+			FireSerializedAsync(CloudResourceHandlerTrigger.NotificationErrorOccurred);
 		}
 
 		// handle priverio endpoint state changes
@@ -201,7 +219,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 					_logger.WriteDebug("CloudResourceHandler: activated endpoint " + endpointId);
 					// Active ignores this trigger. In Idle it causes a reentry, which reruns the
 					// start check.
-					_stateMachine.FireAsync(CloudResourceHandlerTrigger.PriverioEndpointActivated);
+					FireSerializedAsync(CloudResourceHandlerTrigger.PriverioEndpointActivated);
 				}
 				// check, if already subscribed
 				if (_subscribed)
@@ -223,7 +241,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 				if (_activeEndpoints.Count == 0)
 				{
 					_logger.WriteDebug("CloudResourceHandler: all endpoints are deactivated");
-					_stateMachine.FireAsync(CloudResourceHandlerTrigger.AllPriverioEndpointsInactive);
+					FireSerializedAsync(CloudResourceHandlerTrigger.AllPriverioEndpointsInactive);
 				}
 			}
 		}
@@ -238,7 +256,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug($"CloudResourceHandler gets state: systemOnline={_systemOnline}");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.SystemIsOnline);
+			FireSerializedAsync(CloudResourceHandlerTrigger.SystemIsOnline);
 		}
 
 		public void SystemOffline()
@@ -250,7 +268,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug($"CloudResourceHandler gets state: systemOnline={_systemOnline}");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.SystemIsOffline);
+			FireSerializedAsync(CloudResourceHandlerTrigger.SystemIsOffline);
 		}
 
 		// state handling code
@@ -266,7 +284,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug("CloudResourceHandler is ready for new subscription");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.ReadyToSubscribe);
+			FireSerializedAsync(CloudResourceHandlerTrigger.ReadyToSubscribe);
 		}
 
 		/// <summary>
@@ -281,7 +299,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug("CloudResourceHandler is subscribed");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.Subscribed);
+			FireSerializedAsync(CloudResourceHandlerTrigger.Subscribed);
 		}
 
 		/// <summary>
@@ -296,7 +314,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug("CloudResourceHandler detects subscription expiration");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.SubscriptionExpired);
+			FireSerializedAsync(CloudResourceHandlerTrigger.SubscriptionExpired);
 		}
 
 		/// <summary>
@@ -311,7 +329,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 
 			_logger.WriteDebug("CloudResourceHandler detects persistent error");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.PersistentErrorOccurred);
+			FireSerializedAsync(CloudResourceHandlerTrigger.PersistentErrorOccurred);
 		}
 
 		/// <summary>
@@ -325,7 +343,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 			}
 
 			_logger.WriteDebug("CloudResourceHandler detects temporary error");
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.TemporaryErrorOccurred, retryDelayOverride);
+			FireSerializedAsync(CloudResourceHandlerTrigger.TemporaryErrorOccurred, retryDelayOverride);
 		}
 
 
@@ -412,7 +430,7 @@ namespace PRIVERIO.Client.Notification.Handlers
 		{
 			_logger.WriteDebug("CloudResourceHandler retry timer is elapsed, subscription flow can be started if needed");
 
-			_stateMachine.FireAsync(CloudResourceHandlerTrigger.RetryDelayCompleted);
+			FireSerializedAsync(CloudResourceHandlerTrigger.RetryDelayCompleted);
 		}
 
 		private void OnEnterActive_Notification()
