@@ -404,7 +404,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
                 if (requestSubscriptionResponse.Subscription.ExpiryTS < DateTime.UtcNow)
                 {
                     _logger.WriteWarning($"NotificationChannelHandler received expiry timestamp in the past ({requestSubscriptionResponse.Subscription.ExpiryTS}) when requesting subscription - setting temporary error state");
-                    await _stateMachine.FireAsync(NotificationChannelHandlerTrigger.TemporaryErrorOccurred);
+                    await _stateMachine.FireAsync(NotificationChannelHandlerTrigger.TemporaryErrorOccurred, (TimeSpan?)null);
                     return;
                 }
                 _subscriptionExpiry = requestSubscriptionResponse.Subscription.ExpiryTS;
@@ -448,7 +448,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
 
             // Neither a subscription nor a placeholder means nothing can progress this round.
             _logger.WriteWarning("NotificationChannelHandler did not receive a subscription and was not asked to update a placeholder - setting temporary error state");
-            await _stateMachine.FireAsync(NotificationChannelHandlerTrigger.TemporaryErrorOccurred);
+            await _stateMachine.FireAsync(NotificationChannelHandlerTrigger.TemporaryErrorOccurred, (TimeSpan?)null);
         }
         catch (NotificationChannelHandlerTemporaryErrorException e)
         {
@@ -490,7 +490,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
             // Retried as a temporary error. The flag makes the retry a passive subscription
             // request.
             _cloudSubscriptionForbidden = true;
-            await _stateMachine.FireAsync(NotificationChannelHandlerTrigger.TemporaryErrorOccurred);
+            await _stateMachine.FireAsync(NotificationChannelHandlerTrigger.TemporaryErrorOccurred, (TimeSpan?)null);
         }
         catch (NotificationChannelHandlerTemporaryErrorException e)
         {
