@@ -29,6 +29,7 @@ namespace PRIVERIO.Client.Notification.Handlers
         private TimeSpan _fallbackDeltaPeriod;
         private TimeSpan _notificationPeriod;
         private readonly object _lockObject = new();
+        private readonly SemaphoreSlim _fireLock = new(1, 1);
         private bool _systemOnline = true;
         /// <summary>
         /// MinValue means no notification window is open.
@@ -118,7 +119,30 @@ namespace PRIVERIO.Client.Notification.Handlers
             // AutoReset keeps ticking until the window exits. Elapsed runs on a thread-pool
             // thread, so shared fields are read and written under _lockObject.
             _activeDeltaTimer = new System.Timers.Timer(_activeDeltaPeriod) { AutoReset = true };
-            _activeDeltaTimer.Elapsed += async (_, _) => await OnActiveDeltaTimerElapsed();
+            _activeDeltaTimer.Elapsed += async (_, _) =>
+            {
+                try
+                {
+                    await OnActiveDeltaTimerElapsed();
+                }
+                catch (Exception ex)
+                {
+                    _logger.WriteError($"PriverioEndpointHandler active delta timer handling failed: {ex}");
+                }
+            };
+        }
+
+        private async Task FireSerializedAsync(PriverioEndpointHandlerTrigger trigger)
+        {
+            await _fireLock.WaitAsync();
+            try
+            {
+                await _stateMachine.FireAsync(trigger);
+            }
+            finally
+            {
+                _fireLock.Release();
+            }
         }
 
         private void OnTransitioned(StateMachine<PriverioEndpointHandlerState, PriverioEndpointHandlerTrigger>.Transition transition)
@@ -252,6 +276,7 @@ namespace PRIVERIO.Client.Notification.Handlers
         {
             _logger.WriteDebug("PriverioEndpointHandler active delta timer is elapsed");
 
+            bool expired;
             lock (_lockObject)
             {
                 // The window is measured from the last notification, and each extension moves that
@@ -259,15 +284,19 @@ namespace PRIVERIO.Client.Notification.Handlers
                 // period, a tick at 10:00:45 gives 15 s remaining and requests a delta. A tick at
                 // 10:01:05 gives -5 s and ends the window without a request.
                 var remaining = _notificationTime + _notificationPeriod - DateTime.UtcNow;
-                if (remaining <= TimeSpan.Zero)
+                expired = remaining <= TimeSpan.Zero;
+                if (!expired)
                 {
-                    // The return skips the request for this tick. Leaving the window stops the
-                    // timer.
-                    _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.NotificationPeriodExpired);
-                    return;
+                    _logger.WriteDebug($"PriverioEndpointHandler notification period remaining {remaining}");
                 }
+            }
 
-                _logger.WriteDebug($"PriverioEndpointHandler notification period remaining {remaining}");
+            if (expired)
+            {
+                // The return skips the request for this tick. Leaving the window stops the
+                // timer.
+                await FireSerializedAsync(PriverioEndpointHandlerTrigger.NotificationPeriodExpired);
+                return;
             }
 
             await RequestDelta(false);
@@ -332,24 +361,24 @@ namespace PRIVERIO.Client.Notification.Handlers
 
         public void EndpointActivated()
         {
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.EndpointActivated);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.EndpointActivated);
         }
 
         public void EndpointDeactivated()
         {
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.EndpointDeactivated);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.EndpointDeactivated);
         }
 
         public void SubscriptionActivated()
         {
             _logger.WriteDebug($"PriverioEndpointHandler subscription is activated");
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.Subscribed);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.Subscribed);
         }
 
         public void SubscriptionDeactivated()
         {
             _logger.WriteDebug($"PriverioEndpointHandler subscription is de-activated");
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.Unsubscribed);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.Unsubscribed);
         }
 
         public void SystemOffline()
@@ -360,7 +389,7 @@ namespace PRIVERIO.Client.Notification.Handlers
             }
 
             _logger.WriteDebug($"PriverioEndpointHandler gets state: systemOnline={_systemOnline}");
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.SystemIsOffline);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.SystemIsOffline);
         }
 
         public void SystemOnline()
@@ -371,7 +400,7 @@ namespace PRIVERIO.Client.Notification.Handlers
             }
 
             _logger.WriteDebug($"PriverioEndpointHandler gets state: systemOnline={_systemOnline}");
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.SystemIsOnline);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.SystemIsOnline);
         }
 
         public void RegistrationSuccessReceived(TimeSpan fallbackDeltaPeriod)
@@ -398,7 +427,7 @@ namespace PRIVERIO.Client.Notification.Handlers
                 _notificationPeriod = notificationPeriod;
             }
 
-            _stateMachine.FireAsync(PriverioEndpointHandlerTrigger.NotificationReceived);
+            FireSerializedAsync(PriverioEndpointHandlerTrigger.NotificationReceived);
         }
     }
 }
