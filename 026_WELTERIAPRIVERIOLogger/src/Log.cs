@@ -135,6 +135,8 @@ public class Log : ILog
                     Text = $"Invalid log format string. Reason: {ex.Message} | Argument count: {args.Length} | Original log: {text}",
                 });   
             }
+
+            _waiting.Reset();
         }
 
         _hasNewItems.Set();
@@ -144,7 +146,13 @@ public class Log : ILog
     {
         while (true)
         {
-            _waiting.Set();
+            lock (_queue)
+            {
+                if (_queue.Count == 0 || _sinks.Count <= 0)
+                {
+                    _waiting.Set();
+                }
+            }
 
             // Index 1 is _terminate; WaitAny prefers the lowest signalled index, so pending items
             // are processed before termination is seen.

@@ -27,3 +27,30 @@ public class LogTests
         Directory.Delete(dir, true);
     }
 }
+
+public class FlushTests
+{
+    private sealed class CountingSink : ILogSink
+    {
+        public int Written;
+        public bool CanWrite => true;
+        public bool Write(LogContext? context, LogLevel level, int threadId, string? caller, string text) { Written++; return true; }
+        public void Flush() { }
+    }
+
+    [Fact]
+    public void FlushReturnsOnlyAfterTheQueuedLinesAreWritten()
+    {
+        CountingSink sink = new();
+        Log log = new();
+        log.AddSink(sink);
+
+        for (int i = 1; i <= 1000; i++)
+        {
+            log.WriteInfo("line {0}", args: i);
+            log.Flush();
+            Assert.Equal(i, sink.Written);
+        }
+        log.Dispose();
+    }
+}
