@@ -78,6 +78,12 @@ public sealed class UpdaterServiceTests : IDisposable
         var conflict = await resolver.ResolveAsync(CancellationToken.None);
         Assert.False(conflict.Success);
         Assert.Equal("policy-scheduler-mutually-exclusive", conflict.Code);
+
+        // A malformed delay with no fallback value fails the read instead of being dropped.
+        hive.Keys[UpdaterKey] = new() { ["UpdateNoSoonerThanDays"] = "abc" };
+        var malformed = await resolver.ResolveAsync(CancellationToken.None);
+        Assert.False(malformed.Success);
+        Assert.Equal("machine-policy-update-no-sooner-than-days-invalid", malformed.Code);
     }
 
     [Fact]

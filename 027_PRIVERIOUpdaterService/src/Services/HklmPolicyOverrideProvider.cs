@@ -52,7 +52,10 @@ public sealed class HklmPolicyOverrideProvider : IMachinePolicyOverrideProvider
         bool? updateOnNextRestart = ReadOptionalBoolean(updaterRoot, "UpdateOnNextRestart", out string? updateOnNextRestartError);
         // The fallback name is read only when the first name is missing or invalid. Its error
         // overwrites the first one, so a valid fallback hides an invalid primary value.
-        updateOnNextRestart ??= ReadOptionalBoolean(updaterRoot, "UpdateOnPRIVERIORestart", out updateOnNextRestartError);
+        if (updaterRoot.GetValue("UpdateOnPRIVERIORestart") is not null)
+        {
+            updateOnNextRestart ??= ReadOptionalBoolean(updaterRoot, "UpdateOnPRIVERIORestart", out updateOnNextRestartError);
+        }
         if (updateOnNextRestartError is not null)
         {
             return PolicyReadResult.Fail(
@@ -63,7 +66,10 @@ public sealed class HklmPolicyOverrideProvider : IMachinePolicyOverrideProvider
         int? updateNoSoonerThanDays = ReadOptionalInt(updaterRoot, "UpdateNoSoonerThanDays", out string? updateNoSoonerThanDaysError);
         // Same fallback rule as above. For example, UpdateNoSoonerThanDays="abc" with
         // UpdateEligibleDelay=3 yields 3 and no error.
-        updateNoSoonerThanDays ??= ReadOptionalInt(updaterRoot, "UpdateEligibleDelay", out updateNoSoonerThanDaysError);
+        if (updaterRoot.GetValue("UpdateEligibleDelay") is not null)
+        {
+            updateNoSoonerThanDays ??= ReadOptionalInt(updaterRoot, "UpdateEligibleDelay", out updateNoSoonerThanDaysError);
+        }
         if (updateNoSoonerThanDaysError is not null)
         {
             return PolicyReadResult.Fail(
