@@ -18,8 +18,8 @@ namespace BriteNex.OpenApi.Common.Extensions
 
 		public static bool IsWithoutVersion(this string path)
 		{
-			// Any path starting with "/v" counts as versioned, including a path such as "/values".
-			return !path.StartsWith($"/v") && !path.StartsWith($"/{Versions.Beta}");
+			// A path starting with "/v" followed by a digit counts as versioned; a path such as "/values" does not.
+			return !(path.StartsWith($"/v") && path.Length > 2 && char.IsDigit(path[2])) && !path.StartsWith($"/{Versions.Beta}");
 		}
 	}
 }
