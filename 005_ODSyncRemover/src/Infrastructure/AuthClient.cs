@@ -143,7 +143,7 @@ internal sealed class AuthClient : IAuthClient
         // Three cases: a set CacheBasePath is used directly, a missing one falls back under the
         // base path, and an empty string disables the shared cache.
         var sharedCacheRoot = !string.IsNullOrEmpty(cacheBasePath)
-            ? Path.Join(cacheBasePath, windowsAccount, SharedCacheFolderName)
+            ? Path.Join(Environment.ExpandEnvironmentVariables(cacheBasePath), windowsAccount, SharedCacheFolderName)
             : cacheBasePath is null
                 ? Path.Join(accountBasePath, SharedCacheFolderName)
                 : string.Empty;
