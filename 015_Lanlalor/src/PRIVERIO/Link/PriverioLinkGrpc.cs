@@ -112,7 +112,7 @@ namespace PRIVERIO.Link
             {
                 // The expiry is sent in UTC as a compact timestamp, e.g. 14:05:09 on 3 March
                 // becomes "20260303T140509"-style text.
-                var formattedTime = expiryTime.ToUniversalTime().ToString("yyyyMMddTHHmmss");
+                var formattedTime = expiryTime.ToUniversalTime().ToString("yyyyMMddTHHmmss", System.Globalization.CultureInfo.InvariantCulture);
                 var request = new SetLogLevelRequest { Level = level, ExpiryTime = formattedTime };
                 _grpcClient.OnSetLogLevel(request);
             }
