@@ -300,7 +300,7 @@ public class MicrosoftApiClient : IMicrosoftApiClient
     public async Task<MicrosoftApiResponseDriveNode> GetDriveNodeByPath(MicrosoftApiRequestDriveNodeByPath request)
     {
         var name = $"DriveNodeByPath({request.NodePath} in {request.ParentId})";
-        var nodeUrl = $"{request.DrivePath}/items/{request.ParentId}:/{request.NodePath}?" +
+        var nodeUrl = $"{request.DrivePath}/items/{request.ParentId}:/{string.Join("/", request.NodePath.Split('/').Select(Uri.EscapeDataString))}?" +
             "$select=id,ctag,Name,Size,File,Folder,Deleted,CreatedDateTime,LastModifiedDateTime,ParentReference,SharePointIds";
 
         if (request.IncludeDetails)
