@@ -21,6 +21,7 @@ namespace PRIVERIO.Client.ViewModel
             _log = log;
 
             _application.UserSignedInTracker.StateChanged += UserSignedInTracker_StateChanged;
+            UserSignedInTracker_StateChanged(this, _application.UserSignedInTracker.State);
         }
 
         /// <summary>
