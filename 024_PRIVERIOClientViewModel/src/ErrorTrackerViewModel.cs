@@ -93,6 +93,7 @@ namespace PRIVERIO.Client.ViewModel
             // The collections are created after the error map subscriptions, so an error raised
             // during the constructor meets a null ErrorStates.
             Conflicts = new ObservableCollection<ConflictData>();
+            HandleUserSignIn(this, _application.UserSignedInTracker.State);
         }
 
         public bool HasErrorStateWithType(ErrorType type)
