@@ -21,6 +21,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
     private readonly INotifyApiService _notifyApiService;
     private string _welteRiaNotifyAppId = string.Empty;
     private readonly object _lockObject = new();
+    private readonly SemaphoreSlim _fireLock = new(1, 1);
     private readonly System.Timers.Timer _retryDelayTimer;
     private readonly TimeSpan _retryDelay;
     private readonly System.Timers.Timer _channelUrlTimeoutTimer;
@@ -122,6 +123,23 @@ public class NotificationSystemHandler : INotificationSystemHandler
     }
 
     /// <summary>
+    /// Triggers from callers, service events and the timers arrive on different threads; they fire
+    /// one at a time, in arrival order. Triggers fired from state actions stay direct.
+    /// </summary>
+    private async Task FireSerializedAsync(NotificationSystemHandlerTrigger trigger)
+    {
+        await _fireLock.WaitAsync();
+        try
+        {
+            await _stateMachine.FireAsync(trigger);
+        }
+        finally
+        {
+            _fireLock.Release();
+        }
+    }
+
+    /// <summary>
     ///     Notification process has got a persistent error. The system is not usable.
     /// </summary>
     /// <param name="sender">Sender object</param>
@@ -130,7 +148,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
     {
         // async void handler: an exception from FireAsync here is not observed by the service that
         // raised the event.
-        await _stateMachine.FireAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
+        await FireSerializedAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
     }
 
     /// <summary>
@@ -141,7 +159,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
     /// <param name="args">Event arguments</param>
     private async void NotifyProcessTemporaryError(object? sender, EventArgs args)
     {
-        await _stateMachine.FireAsync(NotificationSystemHandlerTrigger.TemporaryErrorOccurred);
+        await FireSerializedAsync(NotificationSystemHandlerTrigger.TemporaryErrorOccurred);
     }
 
     /// <summary>
@@ -191,7 +209,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
         // Persistent error after the timeout; the timer is stopped on leaving
         // Active_Channel_Create, but an Elapsed already queued can still fire afterwards and be
         // ignored or rejected by the current state.
-        await _stateMachine.FireAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
+        await FireSerializedAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
     }
 
     private async void NotifyChannelUrlReceived(object? sender, string url)
@@ -200,7 +218,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
         // Id is set before the trigger fires, so it is already populated when ReadyEvent(true) is
         // raised from WaitForEvents entry.
         Id = url;
-        await _stateMachine.FireAsync(NotificationSystemHandlerTrigger.RegistrationIsSuccessful);
+        await FireSerializedAsync(NotificationSystemHandlerTrigger.RegistrationIsSuccessful);
     }
 
     /// <summary>
@@ -274,7 +292,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
     {
         _logger.WriteDebug($"NotificationSystemHandler retry timer is elapsed, re-start can be initiated if needed");
         // The returned task is not awaited, so a failure of this fire is not observed here.
-        _stateMachine.FireAsync(NotificationSystemHandlerTrigger.RetryDelayCompleted);
+        FireSerializedAsync(NotificationSystemHandlerTrigger.RetryDelayCompleted);
     }
 
     private void SetReadyState(bool isReady)
@@ -287,7 +305,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
     {
         // A notification that cannot be parsed counts as a temporary error: in Create or
         // WaitForEvents it drops readiness and forces re-registration after the retry delay.
-        _stateMachine.FireAsync(NotificationSystemHandlerTrigger.TemporaryErrorOccurred);
+        FireSerializedAsync(NotificationSystemHandlerTrigger.TemporaryErrorOccurred);
     }
 
     private void NotificationChannelRegisteredReceived(object? sender, NotifyChannelRegisteredEventBody channelRegisteredBody)
@@ -351,7 +369,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
                 _logger.WriteError("Attempt to initialise notification system handler with empty WELTERIA Notify AppId - setting persistent error state");
                 // In Active substates only Create and WaitForEvents accept
                 // PersistentErrorOccurred; elsewhere it is ignored or unhandled.
-                _stateMachine.FireAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
+                FireSerializedAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
                 return;
             }
 
@@ -364,7 +382,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
             if (!string.IsNullOrEmpty(_welteRiaNotifyAppId))
             {
                 _logger.WriteError("Attempt to initialise notification system handler with WELTERIA Notify AppId {0} when it is already initialised with {1} - setting persistent error state", args: [welteRiaNotifyAppId, _welteRiaNotifyAppId]);
-                _stateMachine.FireAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
+                FireSerializedAsync(NotificationSystemHandlerTrigger.PersistentErrorOccurred);
                 return;
             }
 
@@ -373,7 +391,7 @@ public class NotificationSystemHandler : INotificationSystemHandler
         }
 
         // Fired outside the lock; Create entry takes the lock again to read the id.
-        _stateMachine.FireAsync(NotificationSystemHandlerTrigger.SystemIsRequired);
+        FireSerializedAsync(NotificationSystemHandlerTrigger.SystemIsRequired);
     }
 
     /// <summary>
@@ -397,6 +415,6 @@ public class NotificationSystemHandler : INotificationSystemHandler
         
         // From Active this leaves Active_Channel, which unregisters and clears Id; in Idle or
         // PersistentError the trigger is unhandled and only traced.
-        _stateMachine.FireAsync(NotificationSystemHandlerTrigger.SystemIsNotRequired);
+        FireSerializedAsync(NotificationSystemHandlerTrigger.SystemIsNotRequired);
     }
 }
