@@ -75,6 +75,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
     // Step 4: Confirm the update through webhook validation
 
     private readonly object _lockObject = new();
+    private readonly SemaphoreSlim _fireLock = new(1, 1);
     /// <summary>
     /// Set only once a subscription expiry is known. ClearNotificationChannel unregisters the
     /// channel only when this is true.
@@ -296,6 +297,23 @@ public class NotificationChannelHandler : INotificationChannelHandler
             AutoReset = false
         };
         _healthCheckTimer.Elapsed += OnHealthCheckTimerElapsed;
+    }
+
+    /// <summary>
+    /// Triggers from callers and the timers arrive on different threads; they fire one at a time,
+    /// in arrival order. Triggers fired from state actions stay direct.
+    /// </summary>
+    private async Task FireSerializedAsync(NotificationChannelHandlerTrigger trigger)
+    {
+        await _fireLock.WaitAsync();
+        try
+        {
+            await _stateMachine.FireAsync(trigger);
+        }
+        finally
+        {
+            _fireLock.Release();
+        }
     }
 
     /// <summary>
@@ -1035,7 +1053,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
             _logger.WriteDebug($"NotificationChannelHandler subscription has expired");
             // Only WaitNotifications permits this trigger. In any other substate it is logged and
             // ignored.
-            _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.SubscriptionTimedOut);
+            _ = FireSerializedAsync(NotificationChannelHandlerTrigger.SubscriptionTimedOut);
         }
     }
     
@@ -1048,7 +1066,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
     {
         _logger.WriteError($"NotificationChannelHandler subscription is not confirmed in expected time");
         // Leads to Expired from WaitConfirmation or HealthCheck. In other states it is ignored.
-        _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.SubscriptionNotConfirmed);
+        _ = FireSerializedAsync(NotificationChannelHandlerTrigger.SubscriptionNotConfirmed);
     }
 
     /// <summary>
@@ -1059,7 +1077,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
     private void OnHealthCheckTimerElapsed(object? sender, System.Timers.ElapsedEventArgs e)
     {
         _logger.WriteDebug($"NotificationChannelHandler subscription health check is expected");
-        _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.HealthCheckRequested);
+        _ = FireSerializedAsync(NotificationChannelHandlerTrigger.HealthCheckRequested);
     }
     
     /// <summary>
@@ -1106,7 +1124,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
     public void StartSubscription()
     {
         // Fire-and-forget. Calling this outside Idle is logged and ignored.
-        _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.StartingSubscription);
+        _ = FireSerializedAsync(NotificationChannelHandlerTrigger.StartingSubscription);
     }
 
     /// <summary>
@@ -1114,7 +1132,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
     /// </summary>
     public void StopSubscription()
     {
-        _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.StoppingSubscription);
+        _ = FireSerializedAsync(NotificationChannelHandlerTrigger.StoppingSubscription);
     }
 
     /// <summary>
@@ -1134,7 +1152,7 @@ public class NotificationChannelHandler : INotificationChannelHandler
             _subscriptionConfirmed = true;
             // Fired while the lock is held, so the flag and the trigger are set together relative
             // to WaitConfirmation's check of the flag.
-            _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.SubscriptionConfirmed);
+            _ = FireSerializedAsync(NotificationChannelHandlerTrigger.SubscriptionConfirmed);
         }
     }
 
@@ -1146,6 +1164,6 @@ public class NotificationChannelHandler : INotificationChannelHandler
         _logger.WriteDebug($"NotificationChannelHandler received drive notification");
         // Only WaitNotifications handles this trigger, by re-entering itself. Elsewhere it is
         // ignored.
-        _ = _stateMachine.FireAsync(NotificationChannelHandlerTrigger.SubscriptionNotification);
+        _ = FireSerializedAsync(NotificationChannelHandlerTrigger.SubscriptionNotification);
     }
 }
