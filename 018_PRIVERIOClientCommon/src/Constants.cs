@@ -54,7 +54,7 @@ namespace PRIVERIO.Client.Common
         public static string[] EnvironmentVariableReservedFolderNames = { "CON", "PRN", "AUX", "NUL" };
         public const int EnvironmentVariableMaxLabelLength = 32;
         public static char[] EnvironmentVariableInvalidFolderNamesChars = { '<', '>', ':', '"', '|', '?', '*' };
-        public static char[] EnvironmentVariableInvalidDriveLabelChars = { '-', '_', '.', '+', '=', ',', '(', ')', '@', '$', '£', '%', '~', '!', '#', ' ' };
+        public static char[] EnvironmentVariableAllowedDriveLabelChars = { '-', '_', '.', '+', '=', ',', '(', ')', '@', '$', '£', '%', '~', '!', '#', ' ' };
 
         // Background Mapping
         public const int BackgroundDriveMappingConcurrency = 3;

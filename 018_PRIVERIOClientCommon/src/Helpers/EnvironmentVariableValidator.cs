@@ -330,8 +330,8 @@ public class EnvironmentVariableValidator : IEnvironmentVariableValidator
         }
 
         // Letters and digits are always allowed; the only other characters allowed are those
-        // listed in Constants.EnvironmentVariableInvalidDriveLabelChars.
-        if (!value.All(c => char.IsLetterOrDigit(c) || Constants.EnvironmentVariableInvalidDriveLabelChars.Contains(c)))
+        // listed in Constants.EnvironmentVariableAllowedDriveLabelChars.
+        if (!value.All(c => char.IsLetterOrDigit(c) || Constants.EnvironmentVariableAllowedDriveLabelChars.Contains(c)))
         {
             throw new Exception($"The drive label '{value}' is not in a valid for input {originalInput}");
         }
