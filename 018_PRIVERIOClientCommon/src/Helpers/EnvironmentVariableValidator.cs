@@ -324,7 +324,7 @@ public class EnvironmentVariableValidator : IEnvironmentVariableValidator
 
     private void ValidateDriveLabel(string value, string originalInput)
     {
-        if (value.Length > 32)
+        if (value.Length > Constants.EnvironmentVariableMaxLabelLength)
         {
             throw new Exception($"The drive label '{value}' for input {originalInput} is longer than the maximum allowed length of 32");
         }
