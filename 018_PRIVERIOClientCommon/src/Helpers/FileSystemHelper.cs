@@ -162,10 +162,10 @@ public class FileSystemHelper
           string destFilePath = Path.Combine( currentDest, Path.GetFileName( file ) );
 
           // Use asynchronous file copy with proper buffering for large files and network drives
-          await using var sourceStream  = new FileStream( file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, bufferSize: 81920, useAsync: true );
+          await using var sourceStream  = new FileStream( file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, bufferSize: Constants.FileSystemHelper.FILE_SYSTEM_HELPER_COPY_BUFFER_SIZE, useAsync: true );
           // FileMode.Create truncates an existing destination file, unlike the synchronous copy,
           // which fails on it.
-          await using var destStream = new FileStream( destFilePath, FileMode.Create, FileAccess.Write, FileShare.None, bufferSize: 81920, useAsync: true );
+          await using var destStream = new FileStream( destFilePath, FileMode.Create, FileAccess.Write, FileShare.None, bufferSize: Constants.FileSystemHelper.FILE_SYSTEM_HELPER_COPY_BUFFER_SIZE, useAsync: true );
 
           await sourceStream.CopyToAsync( destStream, cancellationToken );
 
