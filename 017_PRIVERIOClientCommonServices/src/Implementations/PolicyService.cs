@@ -341,9 +341,9 @@ public class PolicyService : IPolicyService
     {
       // Groups whose Drives list is null are skipped, while the policy is set on each drive of
       // every other group.
-      foreach (var driveMapping2 in driveMapping.Value.Where(groupMapping => groupMapping?.Drives is not null).SelectMany(groupMapping => groupMapping.Drives))
+      foreach (var drive in driveMapping.Value.Where(groupMapping => groupMapping?.Drives is not null).SelectMany(groupMapping => groupMapping.Drives))
       {       
-        driveMapping2.FolderRedirectionPolicy = outcome.Result;
+        drive.FolderRedirectionPolicy = outcome.Result;
       }
       this._logService.WriteInfo($"Folder Redirection Policy Id: {frRegGuid}");
     }
@@ -389,9 +389,9 @@ public class PolicyService : IPolicyService
     {
       // Collaboration, bandwidth and cleanup policies are attached per mapping group, not per
       // drive.
-      foreach (var driveMapping2 in driveMapping.Value)
+      foreach (var mappingGroup in driveMapping.Value)
       {
-        driveMapping2.DriveCollaborationPolicy = outcome.Result;
+        mappingGroup.DriveCollaborationPolicy = outcome.Result;
       }
       this._logService.WriteInfo($"Drive Collaboration Policy Id: {dcRegGuid}");
     }
@@ -434,9 +434,9 @@ public class PolicyService : IPolicyService
 
     if (driveMapping?.Value is not null)
     {
-      foreach (var driveMapping2 in driveMapping.Value)
+      foreach (var mappingGroup in driveMapping.Value)
       {
-        driveMapping2.BandwidthPolicy = outcome.Result;
+        mappingGroup.BandwidthPolicy = outcome.Result;
       }
     }
     // Logged even when driveMapping has no groups to receive the policy.
@@ -480,9 +480,9 @@ public class PolicyService : IPolicyService
 
     if (driveMapping?.Value is not null)
     {
-      foreach (var driveMapping2 in driveMapping.Value)
+      foreach (var mappingGroup in driveMapping.Value)
       {
-        driveMapping2.CleanupPolicy = outcome.Result;
+        mappingGroup.CleanupPolicy = outcome.Result;
       }
     }
 
