@@ -198,7 +198,7 @@ public class PolicyService : IPolicyService
 
       var localReader = new LocalPolicyFileReader(_logService, _config, _applicationPaths, _regKeyHelper);
       var mappingGroupsResult = await localReader.ReadLocalMappingGroup(_localFileForMappingGroupPolicy);
-      _driveMapping = mappingGroupsResult.Result ?? null;
+      _driveMapping = mappingGroupsResult.Result;
     }
     else
     {
