@@ -521,12 +521,10 @@ namespace PRIVERIO.Client.CommonServices.Implementations
                         return new BifrostResult<RequestSubscriptionResponse?>(BifrostStatus.MalformedResponse, null);
                     }
 
-                    var idealRemoteExpiryTs = (DateTime?)sub.IdealRemoteExpiryTs;
-
                     placeholderDetails = new PlaceholderDetails
                     {
                         Id = sub.Id,
-                        IdealRemoteExpiryTS = idealRemoteExpiryTs
+                        IdealRemoteExpiryTS = sub.IdealRemoteExpiryTs
                     };
                 }
 
