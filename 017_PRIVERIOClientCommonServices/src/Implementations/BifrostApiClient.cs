@@ -112,10 +112,10 @@ namespace PRIVERIO.Client.CommonServices.Implementations
 
             // The options object is flattened to key/value pairs under the "BifrostClient"
             // section, so the library's AddBifrostClient can bind them from configuration.
-            var options_ = ConfigurationHelper.CreateConfiguration(options, "BifrostClient");
+            var configurationValues = ConfigurationHelper.CreateConfiguration(options, "BifrostClient");
 
             // set up injections 
-            var configurationRoot = new ConfigurationBuilder().AddInMemoryCollection(options_).Build();
+            var configurationRoot = new ConfigurationBuilder().AddInMemoryCollection(configurationValues).Build();
 
             // A private service container per instance. Only the resolved client is kept, and the
             // provider itself is never disposed.
