@@ -261,12 +261,12 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             ValidateTenancyId(tenancyId);
             ValidateApplicationId(applicationId);
 
-            var policyRequest = BifrostClient.Tenancies[tenancyId].Priverio.Applications[applicationId].Subscriptions
+            var subscriptionRequest = BifrostClient.Tenancies[tenancyId].Priverio.Applications[applicationId].Subscriptions
                 .Request()
                 .Post(data)
                 .WithConsumerSignature(_requestOverrideConsumerSignature);
 
-            return await policyRequest.ExecuteAsync();
+            return await subscriptionRequest.ExecuteAsync();
         }
 
         public async Task<PriverioSubscription> UpdateSubscriptionPlaceholder(Guid id,
@@ -279,12 +279,12 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             ValidateTenancyId(tenancyId);
             ValidateApplicationId(applicationId);
 
-            var policyRequest = BifrostClient.Tenancies[tenancyId].Priverio.Applications[applicationId]
+            var subscriptionRequest = BifrostClient.Tenancies[tenancyId].Priverio.Applications[applicationId]
                 .Subscriptions[resourceType][resourceId][id]
                 .Request().Patch(request)
                 .WithConsumerSignature(_requestOverrideConsumerSignature);
 
-            return await policyRequest.ExecuteAsync();
+            return await subscriptionRequest.ExecuteAsync();
         }
 
         public async Task RegisterNotificationChannel(PriverioNotificationChannel data, Guid tenancyId, Guid applicationId)
