@@ -304,12 +304,12 @@ namespace PRIVERIO.Client.CommonServices.Implementations
             ValidateTenancyId(tenancyId);
             ValidateApplicationId(applicationId);
 
-            var response = BifrostClient.Tenancies[tenancyId].Priverio.Applications[applicationId].NotificationChannels
+            var channelRequest = BifrostClient.Tenancies[tenancyId].Priverio.Applications[applicationId].NotificationChannels
                 .Request()
                 .Delete(data)
                 .WithConsumerSignature(_requestOverrideConsumerSignature);
 
-            await response.ExecuteAsync();
+            await channelRequest.ExecuteAsync();
         }
 
         /// <summary>
