@@ -223,7 +223,7 @@ public class SpawnCoreService : ISpawnCoreService
         var grpcFile = IoPath.Combine(_applicationPaths.UserGrpcDirectoryPath, processId + ".grpc");
         _log?.WriteDebug($"Expected grpc file: {grpcFile}");
 
-        var grpFileTimeout = TimeSpan.FromSeconds(waitGrpcFileSecs);
+        var grpcFileTimeout = TimeSpan.FromSeconds(waitGrpcFileSecs);
         var pollInterval = TimeSpan.FromMilliseconds(100);
 
         // Polls every 100 ms up to the configured timeout; the file may exist before its host line
@@ -231,7 +231,7 @@ public class SpawnCoreService : ISpawnCoreService
         var host = await WaitingTask.ExecUntil<string>(() =>
         {
             return File.Exists(grpcFile) ? ReadHostFromFile(grpcFile) : string.Empty;
-        }, host => host != string.Empty, grpFileTimeout, pollInterval, CancellationToken.None);
+        }, host => host != string.Empty, grpcFileTimeout, pollInterval, CancellationToken.None);
         _log?.WriteDebug($"Detected host {host} from grpc file {grpcFile}");
         OnGrpcHostDetected?.Invoke(this, host);
     }
