@@ -260,7 +260,7 @@ public class SpawnCoreService : ISpawnCoreService
             }
 
             return new CoreProcessInfo() { GrpcHost = string.Empty, Pid = 0 };
-        }, host => host.GrpcHost != string.Empty, grpcFileTimeout, pollInterval, CancellationToken.None);
+        }, processInfo => processInfo.GrpcHost != string.Empty, grpcFileTimeout, pollInterval, CancellationToken.None);
 
         _log?.WriteDebug($"Detected host (PID={coreInfo.Pid}) from grpc file {coreInfo.GrpcHost}");
         OnGrpcHostDetected?.Invoke(this, coreInfo.GrpcHost);
