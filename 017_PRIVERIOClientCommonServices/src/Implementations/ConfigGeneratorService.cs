@@ -130,9 +130,7 @@ public class ConfigGeneratorService : IConfigGeneratorService
                 }
             };
 
-            JsonNode configJson = JsonSerializer.SerializeToNode(_config, jsonOptions);
-
-            return configJson;
+            return JsonSerializer.SerializeToNode(_config, jsonOptions);
         }
         catch (Exception ex)
         {
