@@ -22,7 +22,7 @@ namespace PRIVERIO.Client.CommonServices.Helpers
         /// <exception cref="NullReferenceException"></exception>
         /// <exception cref="JsonSerializationException"></exception>
         public static NotifyBody DeserialiseNotifyMessage(
-            ILog _logger, byte[] payload, out NotifyPayloadTypeEnum payloadType)
+            ILog logger, byte[] payload, out NotifyPayloadTypeEnum payloadType)
         {
             // Null and zero-length payloads are rejected before decoding, so empty input never
             // reaches the JSON parser.
@@ -32,7 +32,7 @@ namespace PRIVERIO.Client.CommonServices.Helpers
             }
 
             string payloadAsJson = Encoding.UTF8.GetString(payload);
-            _logger.WriteTrace("Push notification raw: {0}", args: payloadAsJson);
+            logger.WriteTrace("Push notification raw: {0}", args: payloadAsJson);
             
             // Malformed JSON throws from JToken.Parse here, before the object check below.
             var payloadToken = JToken.Parse(payloadAsJson);
@@ -61,7 +61,7 @@ namespace PRIVERIO.Client.CommonServices.Helpers
             {
                 // An unrecognised type is not an error: the caller gets null with payloadType
                 // Unknown and must check for it.
-                _logger.WriteDebug($"Parsing the notification body type not possible. Raw value '{typeName}'");
+                logger.WriteDebug($"Parsing the notification body type not possible. Raw value '{typeName}'");
                 payloadType = NotifyPayloadTypeEnum.Unknown;
                 return null;
             }
@@ -85,7 +85,7 @@ namespace PRIVERIO.Client.CommonServices.Helpers
             catch (JsonSerializationException jsonSerialisationException)
             {
                 // Logged and rethrown so the caller still sees the original serialisation failure.
-                _logger.WriteDebug($"DeserialiseNotifyMessage: An exception was throw deserialising the json {jsonSerialisationException.Message}");
+                logger.WriteDebug($"DeserialiseNotifyMessage: An exception was throw deserialising the json {jsonSerialisationException.Message}");
                 throw;
             }
         }
@@ -93,36 +93,36 @@ namespace PRIVERIO.Client.CommonServices.Helpers
         /// <summary>
         /// Channel-registered messages need only a payload whose three periods are all non-zero.
         /// </summary>
-        public static bool VerifyChannelRegisteredEventMessage(ILog _logger, NotifyChannelRegisteredEventBody messageToVerify)
+        public static bool VerifyChannelRegisteredEventMessage(ILog logger, NotifyChannelRegisteredEventBody messageToVerify)
         {
             if (null == messageToVerify.Payload)
             {
-                _logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload is NULL");
+                logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload is NULL");
                 return false;
             }
-            return VerifyBasePayload(_logger, messageToVerify.Payload);
+            return VerifyBasePayload(logger, messageToVerify.Payload);
         }
 
         /// <summary>
         /// Drive-item messages need valid base periods plus at least one resource, each with a
         /// non-blank id.
         /// </summary>
-        public static bool VerifyDriveItemChangedEventMessage(ILog _logger, NotifyDriveItemChangedEventBody messageToVerify)
+        public static bool VerifyDriveItemChangedEventMessage(ILog logger, NotifyDriveItemChangedEventBody messageToVerify)
         {
             if (null == messageToVerify.Payload)
             {
-                _logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload is NULL");
+                logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload is NULL");
                 return false;
             }
 
-            if(!VerifyBasePayload(_logger, messageToVerify.Payload))
+            if(!VerifyBasePayload(logger, messageToVerify.Payload))
             {
                 return false;
             }
             
             if (null == messageToVerify.Payload.Resources || !messageToVerify.Payload.Resources.Any())
             {
-                _logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload.Resource is null or empty");
+                logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload.Resource is null or empty");
                 return false;
             }
 
@@ -132,7 +132,7 @@ namespace PRIVERIO.Client.CommonServices.Helpers
             {
                 if (string.IsNullOrWhiteSpace(nextResource.Resource))
                 {
-                    _logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload.Resources Resource Id is empty");
+                    logger.WriteDebug("VerifyDriveItemChangedEventMessage : Payload.Resources Resource Id is empty");
                     return false;
                 }
             }
@@ -144,17 +144,17 @@ namespace PRIVERIO.Client.CommonServices.Helpers
         /// Unregister messages skip the period checks and do not inspect the individual resource
         /// ids.
         /// </summary>
-        public static bool VerifyResourceUnregisteredEventMessage(ILog _logger, NotifyResourceUnregisteredEventBody messageToVerify)
+        public static bool VerifyResourceUnregisteredEventMessage(ILog logger, NotifyResourceUnregisteredEventBody messageToVerify)
         {
             if (null == messageToVerify.Payload)
             {
-                _logger.WriteDebug("VerifyResourceUnregisteredMessage : Payload is NULL");
+                logger.WriteDebug("VerifyResourceUnregisteredMessage : Payload is NULL");
                 return false;
             }
 
             if (null == messageToVerify.Payload.Resources || !messageToVerify.Payload.Resources.Any())
             {
-                _logger.WriteDebug("VerifyResourceUnregisteredMessage : Payload.Resource is null or empty");
+                logger.WriteDebug("VerifyResourceUnregisteredMessage : Payload.Resource is null or empty");
                 return false;
             }
 
@@ -164,23 +164,23 @@ namespace PRIVERIO.Client.CommonServices.Helpers
         /// <summary>
         /// A zero in any of the three periods fails the message; negative values still pass.
         /// </summary>
-        private static bool VerifyBasePayload(ILog _logger, BaseNotifyPayload basePayload)
+        private static bool VerifyBasePayload(ILog logger, BaseNotifyPayload basePayload)
         {
             if (0 == basePayload.ActiveDeltaPeriod)
             {
-                _logger.WriteDebug("VerifyBasePayload : Payload.ActiveDeltaPeriod is 0");
+                logger.WriteDebug("VerifyBasePayload : Payload.ActiveDeltaPeriod is 0");
                 return false;
             }
 
             if (0 == basePayload.FallbackDeltaPeriod)
             {
-                _logger.WriteDebug("VerifyBasePayload : Payload.FallbackDeltaPeriod is 0");
+                logger.WriteDebug("VerifyBasePayload : Payload.FallbackDeltaPeriod is 0");
                 return false;
             }
 
             if (0 == basePayload.NotificationPeriod)
             {
-                _logger.WriteDebug("VerifyBasePayload : Payload.NotificationPeriod is 0");
+                logger.WriteDebug("VerifyBasePayload : Payload.NotificationPeriod is 0");
                 return false;
             }
             return true;
