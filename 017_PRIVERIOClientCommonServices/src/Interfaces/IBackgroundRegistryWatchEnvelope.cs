@@ -20,6 +20,6 @@ namespace PRIVERIO.Client.CommonServices.Interfaces
         event EventHandler RunStoppedHandler;
         event EventHandler<TArg> RegKeyChangedHandler;
         Task Run(CancellationToken cancellationToken);
-        bool BreakOnFirstChance { get; } 
+        bool BreakOnFirstChange { get; } 
     }
 }

@@ -20,7 +20,7 @@ namespace PRIVERIO.Client.CommonServices.Interfaces
         void StartIfNeeded();
 
         /// <summary>
-        /// breakOnCancel is passed in here, while the envelope exposes BreakOnFirstChance.
+        /// breakOnCancel is passed in here, while the envelope exposes BreakOnFirstChange.
         /// </summary>
         void AddWatch(string keyToWatch, bool breakOnCancel = false);
 

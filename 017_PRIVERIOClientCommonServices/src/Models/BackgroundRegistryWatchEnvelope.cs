@@ -20,7 +20,7 @@ public class BackgroundRegistryWatchEnvelope : IBackgroundRegistryWatchEnvelope<
     public string? NewValue { get; set; }
     public TimeSpan PollingIntervalTimespan { get; set; }
     public bool IsRunning { get; private set; }
-    public bool BreakOnFirstChance { get; private set; }
+    public bool BreakOnFirstChange { get; private set; }
 
     public BackgroundRegistryWatchEnvelope(string keyToWatch, TimeSpan pollingIntervalTimespan, IRegistryKeyHelper registryKeyHelper, ILog logger, bool breakOnFirstChange = false)
     {
@@ -31,11 +31,11 @@ public class BackgroundRegistryWatchEnvelope : IBackgroundRegistryWatchEnvelope<
         // The baseline is captured once here, so every later read is compared against this value,
         // not against the previous poll.
         InitialValue = registryKeyHelper.GetStringValue(keyToWatch, KeyLevel.LocalMachine, (RegistryHive?)null);
-        BreakOnFirstChance = breakOnFirstChange;
+        BreakOnFirstChange = breakOnFirstChange;
     }
 
     /// <summary>
-    /// Without BreakOnFirstChance, the event fires on every poll while the value differs from the
+    /// Without BreakOnFirstChange, the event fires on every poll while the value differs from the
     /// baseline, not just once per change.
     /// </summary>
     public async Task Run(CancellationToken cancellationToken)
@@ -50,7 +50,7 @@ public class BackgroundRegistryWatchEnvelope : IBackgroundRegistryWatchEnvelope<
             if (!(NewValue ?? string.Empty).Equals(InitialValue ?? string.Empty)) // handle null value comparisons
             {
                 OnRegKeyChanged();
-                if (BreakOnFirstChance)
+                if (BreakOnFirstChange)
                 {
                     break;
                 }
