@@ -165,22 +165,22 @@ public class Drive
             additionalDrivePropertiesDict = JsonSerializer.Deserialize<Dictionary<string, object>>(additionalDrivePropertiesJson, jsonSerializerOptions);
         }
 
-        var driveSettingsD = JsonSerializer.Deserialize<Dictionary<string, object>>(JsonSerializer.Serialize(DriveSetting.Data), jsonSerializerOptions);
-        foreach (var key in driveSettingsD.Keys)
+        var driveSettingsDict = JsonSerializer.Deserialize<Dictionary<string, object>>(JsonSerializer.Serialize(DriveSetting.Data), jsonSerializerOptions);
+        foreach (var key in driveSettingsDict.Keys)
         {
-            if (driveSettingsD[key] != null)
+            if (driveSettingsDict[key] != null)
             {
                 // This key is renamed to match the lowercased delta cache name instead of being
                 // stored under its own name.
                 if (key == "CacheLifetimeInSeconds")
                 {
-                    additionalDrivePropertiesDict["deltacacheinstancelifetimeinseconds"] = driveSettingsD[key];
+                    additionalDrivePropertiesDict["deltacacheinstancelifetimeinseconds"] = driveSettingsDict[key];
                     continue;
                 }
 
                 // Null settings are skipped, so they never overwrite a value from the extra
                 // properties.
-                additionalDrivePropertiesDict[key.ToLower()] = driveSettingsD[key];
+                additionalDrivePropertiesDict[key.ToLower()] = driveSettingsDict[key];
             }
         }
 
