@@ -50,8 +50,7 @@ namespace PRIVERIO.Client.CommonServices.Models
                 Converters = { new System.Text.Json.Serialization.JsonStringEnumConverter() },
             };
 
-            var json = System.Text.Json.JsonSerializer.Serialize(Value, options);
-            return json;
+            return System.Text.Json.JsonSerializer.Serialize(Value, options);
         }
     }
 
