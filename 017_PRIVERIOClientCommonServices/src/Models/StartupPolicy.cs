@@ -79,8 +79,7 @@ namespace PRIVERIO.Client.CommonServices.Models
                 Converters = { new JsonStringEnumConverter() },
             };
 
-            var json = JsonSerializer.Serialize(this, options);
-            return json;
+            return JsonSerializer.Serialize(this, options);
         }
     }
 }
