@@ -209,17 +209,17 @@ namespace Priverio.Common.Logging
                 _hasNewItems.Reset();
                 _waiting.Reset();
 
-                Queue<LogItem> q;
+                Queue<LogItem> items;
 
                 lock (_queue)
                 {
                     // Copying lets sinks run outside the queue lock so writers are never blocked
                     // by file I/O.
-                    q = new Queue<LogItem>(_queue);
+                    items = new Queue<LogItem>(_queue);
                     _queue.Clear();
                 }
 
-                foreach (var item in q)
+                foreach (var item in items)
                 {
                     WriteToSinks(item.level, item.threadId, item.caller, item.text, item.loggingContext);
                 }
