@@ -24,10 +24,10 @@ public class LogSinkFile : ILogSink
 
         var category = context is null || string.IsNullOrEmpty(context.Value.Category) ? "Unknown" : context.Value.Category;
         // Only the last 37 characters of a long Id are kept; a 40-character Id loses its first 3.
-        var preamble = context is null || string.IsNullOrEmpty(context.Value.Id) ? text : $"<{context.Value.Id[Math.Max(context.Value.Id.Length - 37, 0)..]}> {text}";
+        var message = context is null || string.IsNullOrEmpty(context.Value.Id) ? text : $"<{context.Value.Id[Math.Max(context.Value.Id.Length - 37, 0)..]}> {text}";
 
         // Time is written in UTC; callers longer than 24 characters are cut to fit the column.
-        _streamWriter.WriteLine("{0,-20:yyyy-MMM-dd HH:mm:ss.ffffff} [{1,7}] [{2,12}] [{3,5}] {4,24}() {5}", DateTime.Now.ToUniversalTime(), level.ToString(), category, threadId, caller.Length > 24 ? caller.Substring(0, 24) : caller, preamble);
+        _streamWriter.WriteLine("{0,-20:yyyy-MMM-dd HH:mm:ss.ffffff} [{1,7}] [{2,12}] [{3,5}] {4,24}() {5}", DateTime.Now.ToUniversalTime(), level.ToString(), category, threadId, caller.Length > 24 ? caller.Substring(0, 24) : caller, message);
         
         if (level is LogLevel.Error or LogLevel.Warning)
         {
