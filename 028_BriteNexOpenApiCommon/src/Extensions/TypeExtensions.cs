@@ -34,9 +34,9 @@ namespace BriteNex.OpenApi.Common.Extensions
             // ContractTypeHelper.IsContractType.
             if (type.IsArray)
             {
-                Type? arrayType = type.GetElementType();
+                Type? elementType = type.GetElementType();
 
-                if (arrayType?.IsAssignableTo(typeof(IContract)) == true)
+                if (elementType?.IsAssignableTo(typeof(IContract)) == true)
                     return true;
             }
 
