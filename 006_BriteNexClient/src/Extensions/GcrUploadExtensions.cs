@@ -9,7 +9,7 @@ namespace BriteNex.Client.Extensions;
 
 public static class GcrUploadExtensions
 {
-    private const long DefaultChunkCharacters = 2097152;
+    private const long DefaultChunkCharacters = Constants.FileSizes.TwoMb;
 
     private class GcrFormFile : IFormFile
     {
