@@ -10,9 +10,9 @@ public static class GrpcRequestFunctions
     /// <summary>
     /// Addresses a remote item by the pair of endpoint and remote id.
     /// </summary>
-    public static DeleteRemoteItemRequest GetDeleteRemoteItemRequest(string endpoitnId, string remoteId)
+    public static DeleteRemoteItemRequest GetDeleteRemoteItemRequest(string endpointId, string remoteId)
     {
-        return new DeleteRemoteItemRequest() { EndpointId = endpoitnId, RemoteId = remoteId };
+        return new DeleteRemoteItemRequest() { EndpointId = endpointId, RemoteId = remoteId };
     }
 
     /// <summary>
