@@ -117,12 +117,12 @@ namespace PRIVERIO.Client.WPF.ViewModels.Functions
             // still move the percent toward 100.
             var fullbytes = uploadSession.CurrentPendingBytes;
             var fullskippedbytes = uploadSession.CumulativeSkippedBytes;
-            var fullerrobytes = uploadSession.CumulativeErrorBytes;
+            var fullerrorbytes = uploadSession.CumulativeErrorBytes;
             var fulluploadedbytes = uploadSession.CumulativeActiveBytes;
             var fullcompletedbytes = uploadSession.CumulativeUploadedBytes;
 
-            var totalbytes = fullskippedbytes + fullerrobytes + fullbytes + fulluploadedbytes;
-            var uploaded = fullcompletedbytes + fullskippedbytes + fullerrobytes;
+            var totalbytes = fullskippedbytes + fullerrorbytes + fullbytes + fulluploadedbytes;
+            var uploaded = fullcompletedbytes + fullskippedbytes + fullerrorbytes;
 
             // Integer division rounds down. For example, uploaded 30, skipped 10, error 0, active
             // 40, pending 50 gives a total of 100 and done of 40, so 40%. A total of 0 gives 0.
