@@ -100,7 +100,7 @@ namespace PRIVERIO.Client.WPF.ViewModels.Functions
             // Uses a 32-character buffer; the buffer capacity is passed as its length, so the call
             // writes no more than the buffer holds.
             StringBuilder sb = new StringBuilder(32);
-            StrFormatByteSizeEx(bytes, (uint)2, sb, (uint)sb.Capacity);
+            StrFormatByteSizeEx(bytes, 2, sb, (uint)sb.Capacity);
 
             return sb.ToString();
         }
