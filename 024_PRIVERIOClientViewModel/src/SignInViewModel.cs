@@ -20,7 +20,7 @@ namespace PRIVERIO.Client.ViewModel
         /// Throws if the user has an empty provider list; null is returned only when the
         /// application, user or list is null.
         /// </summary>
-        public IProvider Provider => _application?.User?.Providers is { } participants ? System.Linq.Enumerable.First(participants) : null;
+        public IProvider Provider => _application?.User?.Providers is { } providers ? System.Linq.Enumerable.First(providers) : null;
 
         public SignInViewModel(PRIVERIO.Generated.Config.IConfig config, IApplication application)
         {
