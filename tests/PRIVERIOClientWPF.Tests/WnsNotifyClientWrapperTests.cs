@@ -28,7 +28,7 @@ public class WnsNotifyClientWrapperTests
         public string[] GetSubKeyNames(RegistryHive registryHive, string keyPath) => [];
     }
 
-    private static string[] WrittenBy020(Action write)
+    private static string[] WrittenByNotificationProcess(Action write)
     {
         var original = Console.Out;
         var captured = new StringWriter();
@@ -49,7 +49,7 @@ public class WnsNotifyClientWrapperTests
     {
         const string channelUri = "https://wns2-par02p.notify.windows.com/w/?token=AwYAAAB%2b\nÄ";
         var toast = Encoding.UTF8.GetBytes("<toast><visual><binding template=\"ToastGeneric\"><text>Grüße</text></binding></visual></toast>");
-        var lines = WrittenBy020(() =>
+        var lines = WrittenByNotificationProcess(() =>
         {
             IPCHandler.WriteToStandardOutputInfo("Channel requested\r\nsecond line");
             IPCHandler.WriteToStandardOutputStartup(channelUri);
@@ -77,7 +77,7 @@ public class WnsNotifyClientWrapperTests
     [Fact]
     public void Parser_SkipsAnOutputLineThatIsNotHexAndKeepsReading()
     {
-        var lines = WrittenBy020(() => IPCHandler.WriteToStandardOutputStartup("https://wns2-par02p.notify.windows.com/w/"));
+        var lines = WrittenByNotificationProcess(() => IPCHandler.WriteToStandardOutputStartup("https://wns2-par02p.notify.windows.com/w/"));
 
         ILog log = new Log();
         var registry = new RegistryKeyHelper(log, new NoRegistry());
