@@ -186,8 +186,8 @@ namespace PRIVERIO.Client.WPF
 
                 // Add a listener to the registry for changes to log level 
                 var level = config.LogLevel;
-                var aRunStateDetector = new ApplicationRunStateDetector(log);
-                var isElevated = aRunStateDetector.GetRunState().IsElevated;
+                var runStateDetector = new ApplicationRunStateDetector(log);
+                var isElevated = runStateDetector.GetRunState().IsElevated;
 
                 _meLog.WriteInfo($"PRIVERIO UI user: {Environment.UserName} (elevated={isElevated})");
                 _meLog.WriteInfo("VDI checks are " +
