@@ -195,10 +195,10 @@ public partial class ShellMenuView
     {
         var list = sender as System.Windows.Controls.ListView;
 
-        var selectedDrcontext = list.SelectedItem;
-        if (selectedDrcontext != null)
+        var selectedItem = list.SelectedItem;
+        if (selectedItem != null)
         {
-            var drive = selectedDrcontext as DriveInfoUI;
+            var drive = selectedItem as DriveInfoUI;
 
             if (drive != null)
             {
