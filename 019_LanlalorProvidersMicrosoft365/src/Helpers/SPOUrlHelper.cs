@@ -1,4 +1,3 @@
-using System.Net;
 using System.Text.RegularExpressions;
 using Lanlalor.Providers.Microsoft365.Enums;
 using Lanlalor.Providers.Microsoft365.Models.Bifrost;
