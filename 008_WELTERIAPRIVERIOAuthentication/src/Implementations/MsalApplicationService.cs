@@ -170,10 +170,10 @@ public class MsalApplicationService : IDisposable
 
     private Task TokenCacheBeforeAccessNotification(TokenCacheNotificationArgs args)
     {
-        var utf8terr = args.TokenCache.SerializeMsalV3();
+        var serializedCache = args.TokenCache.SerializeMsalV3();
         // The cache is deserialized as JSON. GetUserTokenCache returns null until the first cache
         // access has happened.
-        _userTokenCache = JObject.Parse(Encoding.UTF8.GetString(utf8terr));
+        _userTokenCache = JObject.Parse(Encoding.UTF8.GetString(serializedCache));
         return Task.CompletedTask;
     }
 
@@ -182,8 +182,8 @@ public class MsalApplicationService : IDisposable
         // We don't want to update the cache if it hasn't been written to
         if (args.HasStateChanged)
         {
-            var utf8terr = args.TokenCache.SerializeMsalV3();
-            _userTokenCache = JObject.Parse(Encoding.UTF8.GetString(utf8terr));
+            var serializedCache = args.TokenCache.SerializeMsalV3();
+            _userTokenCache = JObject.Parse(Encoding.UTF8.GetString(serializedCache));
         }
 
         return Task.CompletedTask;
