@@ -70,12 +70,10 @@ public sealed class RegistryVersionStore : IRegistryVersionStore
     private string? GetVersionedStringValue(System.Version version, string name)
     {
         var versionedSubKey = _registryVersionHelper.GetVersionSubKey(version.ToString());
-        var versionValue = _registryKeyHelper.GetStringValue(
+        return _registryKeyHelper.GetStringValue(
  versionedSubKey,
             name,
                 KeyLevel.SpecifiedKey,
             RegistryHive.LocalMachine);
-
-        return versionValue;
     }
 }
