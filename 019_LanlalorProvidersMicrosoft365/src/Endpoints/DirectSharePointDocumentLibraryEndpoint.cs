@@ -70,15 +70,13 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
     {
         // The baseline is a read-write, write-back capable drive with all operations allowed;
         // mapping may add RemoteRootNotDriveRoot to these features.
-        DriveConfig driveConfig = new DriveConfig
+        return new DriveConfig
         {
             DriveFeatures = DriveFeatures.WriteBackCapable | DriveFeatures.ReadWriteCapable,
             FileSystemCaseHandling = FileSystemCaseHandling.OperatingSystemDefined,
             UploadExclusions = GetDefaultUploadExclusions(),
             AllowedOperations = SPOPermissionHelper.AllowAll()
         };
-
-        return driveConfig;
     }
 
     private async Task<HttpResponseMessage> GetSiteResponse()
