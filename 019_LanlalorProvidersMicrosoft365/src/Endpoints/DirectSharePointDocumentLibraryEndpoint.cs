@@ -301,13 +301,12 @@ public class DirectSharePointDocumentLibraryEndpoint : BaseMicrosoft365Endpoint<
 
         // A library that forces check-out gets CheckOutFirst and disallows co-authoring. A missing
         // or null ForceCheckout counts as not forced, which leaves co-authoring allowed.
-        var driveCapabilities = new CloudDriveCapabilities
+        return new CloudDriveCapabilities
         {
             CheckOutCapability = capabilities?.ForceCheckout == true 
                 ? CloudDriveCheckOutCapability.Mandatory 
                 : CloudDriveCheckOutCapability.None,
             CoAuthAllowed = capabilities?.ForceCheckout != true
         };
-        return driveCapabilities;
     }
 }
