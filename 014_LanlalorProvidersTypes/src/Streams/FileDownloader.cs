@@ -311,7 +311,7 @@ namespace Lanlalor.Providers.Types.Streams
 
             if (downloadResult?.IsFaulted ?? false)
             {
-                throw downloadResult.Exception.InnerException?.InnerException ?? (Exception)downloadResult.Exception.InnerException;
+                throw downloadResult.Exception.InnerException?.InnerException ?? downloadResult.Exception.InnerException;
             }
 
             TimeSpan totalDuration = downloadStopwatch.Elapsed;
