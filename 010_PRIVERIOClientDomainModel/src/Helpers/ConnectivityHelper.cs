@@ -54,7 +54,7 @@ namespace PRIVERIO.Client.DomainModel.Helpers
         /// Only this overload keeps the raw COM manager, so event registration works only for
         /// instances built this way.
         /// </summary>
-        public ConnectivityHelper(ILog log, INetworkListManager networkListManager, ProxyWrapper proxyWrapper) : this(log, (INetworkListManagerWrapper)new NetworkListManagerWrapper(networkListManager), proxyWrapper)
+        public ConnectivityHelper(ILog log, INetworkListManager networkListManager, ProxyWrapper proxyWrapper) : this(log, new NetworkListManagerWrapper(networkListManager), proxyWrapper)
         {
             _rawNetworkListManager = networkListManager;
             _proxyWrapper = proxyWrapper;
