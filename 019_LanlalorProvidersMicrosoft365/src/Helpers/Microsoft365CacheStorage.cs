@@ -1,6 +1,7 @@
 using Lanlalor.Providers.Common.Constants;
 using Lanlalor.Providers.Common.Helpers;
 using Lanlalor.Providers.Common.Interfaces;
+using Lanlalor.Providers.Microsoft365.Constants;
 using Lanlalor.Providers.Types;
 using Lanlalor.Providers.Types.Models;
 using Newtonsoft.Json;
@@ -272,9 +273,9 @@ namespace Lanlalor.Providers.Microsoft365.Helpers
                 var content = JsonConvert.SerializeObject(cacheStorageEnvelope);
 
                 // Graph API has a size limit of 250-mebibyte (MiB)
-                if (Encoding.UTF8.GetByteCount(content) > (1024 * 1024 * 249))
+                if (Encoding.UTF8.GetByteCount(content) > M365ProviderConstants.MaxCacheUploadSizeInBytes)
                 {
-                    _log.Warning(_cloudDriveContext, "The size of the content for the remote cache exceeds the '{0}' (bytes) limit, disabling caching for remote.", nameof(Update), (1024 * 1024 * 249));
+                    _log.Warning(_cloudDriveContext, "The size of the content for the remote cache exceeds the '{0}' (bytes) limit, disabling caching for remote.", nameof(Update), M365ProviderConstants.MaxCacheUploadSizeInBytes);
 
                     // We must dispose the cache storage as we can't update the remote cache after this point
                     IsInitialised = false;
