@@ -138,13 +138,11 @@ public static class Bootstrapper
             {
                 // Redirects are turned off here, so a 3xx response reaches the handlers and
                 // callers as it is.
-                var handler = _httpMessageHandlerFactory() ?? new HttpClientHandler
+                return _httpMessageHandlerFactory() ?? new HttpClientHandler
                 {
                     AllowAutoRedirect = false,
                     Proxy = proxyWrapper
                 };
-
-                return handler;
             });
 
         return services;
