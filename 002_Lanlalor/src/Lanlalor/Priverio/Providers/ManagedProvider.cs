@@ -41,23 +41,23 @@ public class ManagedProvider
         {
             // The inner exception is unwrapped so that an error wrapped by reflection or a task is
             // classified by its real cause.
-            var targetSiteException =
+            var providerException =
                 new ProviderException(e.InnerException ?? e , operationContext);
 
-            _log?.Warning(cloudDriveContext, "Caught exception '{0}': {1} / {2} / {3}", nameof(ExecuteProviderTask), (e.InnerException ?? e).GetType().Name, targetSiteException.Error.Error, targetSiteException.Error.ErrorContext, targetSiteException.OperationContext);
+            _log?.Warning(cloudDriveContext, "Caught exception '{0}': {1} / {2} / {3}", nameof(ExecuteProviderTask), (e.InnerException ?? e).GetType().Name, providerException.Error.Error, providerException.Error.ErrorContext, providerException.OperationContext);
             
             _log?.Trace(cloudDriveContext, "Caught exception stack trace: {0}", nameof(ExecuteProviderTask), e.StackTrace);
 
             // These flags let the provider react on its next request: re-authenticate or treat the
             // network as down.
-            if (targetSiteException.Error.Error == ProviderError.AuthenticationFailed)
+            if (providerException.Error.Error == ProviderError.AuthenticationFailed)
             {
                 //
                 // Indicate authentication error so that provider may request authentication the next time it is required
                 //
                 _instance.IndicateAuthenticationFailure();
             }
-            else if(targetSiteException.Error.Error == ProviderError.ConnectionFailed)
+            else if(providerException.Error.Error == ProviderError.ConnectionFailed)
             {
                 //
                 // Indicate network error
@@ -65,7 +65,7 @@ public class ManagedProvider
                 _instance.IndicateNetworkError();
             }
 
-            throw targetSiteException;
+            throw providerException;
         }
         finally
         {
