@@ -63,14 +63,14 @@ public class ProviderFactory : IProviderFactory
         {
             _proxyWrapper.TryRefreshProxy();
 
-            var endpointTypefor = _endpointTypes.Single(x =>
+            var matchingEndpointType = _endpointTypes.Single(x =>
             {
                 var et = EndpointTypeAttribute.GetEndpointType(x);
                 // Endpoint types with no attribute are skipped rather than matched.
                 return et is not null && et.Equals(endpointType);
             });
 
-            var endpoint = (IEndpoint)_serviceProvider.GetRequiredService(endpointTypefor);
+            var endpoint = (IEndpoint)_serviceProvider.GetRequiredService(matchingEndpointType);
 
             endpoint.Initialize(applicationId, uploadBandwidthLimiter, downloadBandwidthLimiter);
 
