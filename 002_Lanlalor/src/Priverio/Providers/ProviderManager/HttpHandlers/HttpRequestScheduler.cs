@@ -28,7 +28,7 @@ public class HttpRequestScheduler : IHttpRequestScheduler
         if (!_isEnabled)
             return;
 
-        var pauseBeforeRequestMs = false;
+        var pauseBeforeRequest = false;
 
         // Locking until all the available slots are filled.
         // This should help a bit in cases where the concurrency value is set to a low value and multiple threads are trying to acquire a slot in asynchronous manner.
@@ -37,7 +37,7 @@ public class HttpRequestScheduler : IHttpRequestScheduler
         try
         {
             // Apply a small pause if no slots were available
-            pauseBeforeRequestMs = _semaphore.CurrentCount == 0;
+            pauseBeforeRequest = _semaphore.CurrentCount == 0;
             await _semaphore.WaitAsync(cancellationToken);
         }
         finally
@@ -46,7 +46,7 @@ public class HttpRequestScheduler : IHttpRequestScheduler
         }
 
         // Wait for cooldown time
-        if (pauseBeforeRequestMs)
+        if (pauseBeforeRequest)
         {
             try
             {
