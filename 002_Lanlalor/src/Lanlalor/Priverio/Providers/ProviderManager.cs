@@ -493,8 +493,8 @@ namespace Lanlalor.Priverio.Providers
 
         public void Create(CloudDriveContext cloudDriveContext, NodeType nodeType, string parentRemoteId, string path, string createdTime, long operationId)
         {
-            RemoteUpdateType operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.CreateRemoteFolder : RemoteUpdateType.CreateRemoteFile;
-            var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, Path={path}");
+            RemoteUpdateType updateType = nodeType == NodeType.Directory ? RemoteUpdateType.CreateRemoteFolder : RemoteUpdateType.CreateRemoteFile;
+            var operationContext = new ProviderOperationContext(updateType.ToOperationType(), $"OpId={operationId}, Path={path}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
             {
@@ -511,8 +511,8 @@ namespace Lanlalor.Priverio.Providers
 
         public void Move(CloudDriveContext cloudDriveContext, NodeType nodeType, string remoteId, string targetParentRemoteId, string targetPath, string originParentRemoteId, string originPath, string modifiedTime, bool overwrite, long operationId)
         {
-            var operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.MoveRemoteFolder : RemoteUpdateType.MoveRemoteFile;
-            var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, Path={targetPath}, Overwrite={overwrite}");
+            var updateType = nodeType == NodeType.Directory ? RemoteUpdateType.MoveRemoteFolder : RemoteUpdateType.MoveRemoteFile;
+            var operationContext = new ProviderOperationContext(updateType.ToOperationType(), $"OpId={operationId}, Path={targetPath}, Overwrite={overwrite}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
             {
@@ -526,8 +526,8 @@ namespace Lanlalor.Priverio.Providers
 
         public void Delete(CloudDriveContext cloudDriveContext, NodeType nodeType, string remoteId, string expectedContentTag, long operationId)
         {
-            var operationFlag = nodeType == NodeType.Directory ? RemoteUpdateType.DeleteRemoteFolder : RemoteUpdateType.DeleteRemoteFile;
-            var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, ExpectedCtag={expectedContentTag}");
+            var updateType = nodeType == NodeType.Directory ? RemoteUpdateType.DeleteRemoteFolder : RemoteUpdateType.DeleteRemoteFile;
+            var operationContext = new ProviderOperationContext(updateType.ToOperationType(), $"OpId={operationId}, ExpectedCtag={expectedContentTag}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
             {
@@ -541,8 +541,8 @@ namespace Lanlalor.Priverio.Providers
 
         public void Upload(CloudDriveContext cloudDriveContext, string remoteId, string localId, long size, string expectedContentTag, string modifiedTime, long operationId)
         {
-            const RemoteUpdateType operationFlag = RemoteUpdateType.UpdateRemoteFileContent;
-            var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"OpId={operationId}, Size={size}, ExpectedCtag={expectedContentTag}");
+            const RemoteUpdateType updateType = RemoteUpdateType.UpdateRemoteFileContent;
+            var operationContext = new ProviderOperationContext(updateType.ToOperationType(), $"OpId={operationId}, Size={size}, ExpectedCtag={expectedContentTag}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
             {
@@ -576,9 +576,9 @@ namespace Lanlalor.Priverio.Providers
 
         public void UnblockUpload(CloudDriveContext cloudDriveContext, string remoteId, string modifiedTime, long operationId)
         {
-            const RemoteUpdateType operationFlag = RemoteUpdateType.UpdateRemoteFileContent;
+            const RemoteUpdateType updateType = RemoteUpdateType.UpdateRemoteFileContent;
             // Retry is the stored retry count plus one, so the first resume logs Retry=1.
-            var operationContext = new ProviderOperationContext(operationFlag.ToOperationType(), $"RESUME, OpId={operationId}, Retry={_uploadCommitManager.GetRetryCount(remoteId) + 1}");
+            var operationContext = new ProviderOperationContext(updateType.ToOperationType(), $"RESUME, OpId={operationId}, Retry={_uploadCommitManager.GetRetryCount(remoteId) + 1}");
 
             async Task<ProviderResult<NodeUpdate>> action(IProvider x)
             {
