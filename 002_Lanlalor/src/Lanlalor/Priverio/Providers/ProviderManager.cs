@@ -945,7 +945,7 @@ namespace Lanlalor.Priverio.Providers
         private async Task<T> CreateProviderTaskWithTimeout<T>(Func<IProvider, Task<T>> action, CloudDriveContext cloudDriveContext, ProviderOperationContext operationContext, TimeSpan timeout)
             where T : IProviderResult, new()
         {
-            async Task<T> agent(IProvider x)
+            async Task<T> actionWithTimeout(IProvider x)
             {
                 // The delay is tied to the provider's shutdown token. A shutdown during the wait
                 // ends it early as TimeoutWasCancelled instead of TimeoutWasOccured.
@@ -969,7 +969,7 @@ namespace Lanlalor.Priverio.Providers
                 }
             }
 
-            var result = await CreateProviderTask(agent, cloudDriveContext, operationContext);
+            var result = await CreateProviderTask(actionWithTimeout, cloudDriveContext, operationContext);
             return result;
         }
 
