@@ -554,11 +554,9 @@ namespace Lanlalor.Priverio.Providers
 
                 // A size of 0 truncates the remote file instead of uploading. Upload is never
                 // called for empty content.
-                var result = size > 0
+                return size > 0
                     ? await x.Upload(cloudDriveContext, remoteId, localId, size, expectedContentTag, modifiedTime)
                     : await x.Truncate(cloudDriveContext, remoteId, expectedContentTag, modifiedTime);
-
-                return result;
             }
 
             CreateProviderTask(action, cloudDriveContext, operationContext).ContinueWith(t =>
@@ -969,8 +967,7 @@ namespace Lanlalor.Priverio.Providers
                 }
             }
 
-            var result = await CreateProviderTask(actionWithTimeout, cloudDriveContext, operationContext);
-            return result;
+            return await CreateProviderTask(actionWithTimeout, cloudDriveContext, operationContext);
         }
 
         private static T CreateErrorProviderResult<T>(ProviderOperationContext operationContext, Exception ex, string errorContext = null)
