@@ -137,32 +137,32 @@ public class ApplicationPaths : IApplicationPaths
         string registryBasePath = _registryHelper.GetStringValue("BasePath", KeyLevel.LocalMachine) ?? string.Empty;
         
         // Get the base path from registry or default
-        string basePathFromConfig;
+        string unexpandedBasePath;
         // An empty registry value counts as no override, so the default base path is used.
         if (!String.IsNullOrEmpty(registryBasePath))
         {
             // Use the registry BasePath override as the base for username addition
-            basePathFromConfig = registryBasePath;
+            unexpandedBasePath = registryBasePath;
             BasePathIsFromRegistry = true;
         }
         else
         {
             // Use default path when no registry override
-            basePathFromConfig = Constants.DefaultBasePath;
+            unexpandedBasePath = Constants.DefaultBasePath;
             BasePathIsFromRegistry = false;
         }
         
         // Validate against UNC path (reject UNC paths for security)
-        if (basePathFromConfig.StartsWith(@"\\") || basePathFromConfig.StartsWith(@"//") || 
-            basePathFromConfig.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+        if (unexpandedBasePath.StartsWith(@"\\") || unexpandedBasePath.StartsWith(@"//") || 
+            unexpandedBasePath.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
         {
             // The check runs before expansion, so a variable that expands to a UNC path is not
             // caught here.
-            throw new Exception($"UNC paths are not allowed for BasePath: {basePathFromConfig}");
+            throw new Exception($"UNC paths are not allowed for BasePath: {unexpandedBasePath}");
         }
         
         // Expand environment variables (e.g., %LocalAppData%, %APPDATA%)
-        _basePath = Environment.ExpandEnvironmentVariables(basePathFromConfig);
+        _basePath = Environment.ExpandEnvironmentVariables(unexpandedBasePath);
 
         // Base paths that will always exist (with username)
         string basePathWithUsername = Path.Combine(_basePath, username);
