@@ -167,11 +167,11 @@ public class ConfigService : IConfigService
     /// <returns>The default configuration object.</returns>
     public IConfig DefaultConfig()
     {
-        var c = new PRIVERIO.Generated.Config.Config();
+        var defaultConfig = new PRIVERIO.Generated.Config.Config();
         // Apply environment variable expansion
-        ExpandConfigVariables(c);
+        ExpandConfigVariables(defaultConfig);
         
-        return c;
+        return defaultConfig;
     }
     #region Private Methods
 
