@@ -19,7 +19,7 @@ namespace Priverio.Common.Config.Implementation;
 public class ConfigService : IConfigService
 {
     /// <summary>
-    /// Gets the IConfigService instance (for internal use only, do not expose externally).
+    /// Gets the IConfig instance (for internal use only, do not expose externally).
     /// </summary>
     public IConfig _config { get; private set; } = null;
     /// <summary>
