@@ -110,10 +110,9 @@ internal sealed class AuthClient : IAuthClient
             // The key must match the one used to write the cache, so the HashSalt value must not
             // change between writing and reading.
             var aesKey = DeriveKey(_registryKeyHelper);
-            var encryptedPayload = Decrypt(dpapiPlaintext, aesKey);
+            var decryptedPayload = Decrypt(dpapiPlaintext, aesKey);
 
-            // Despite its name, encryptedPayload holds the decrypted UTF-8 JSON.
-            var authData = JsonSerializer.Deserialize<AuthData>(Encoding.UTF8.GetString(encryptedPayload));
+            var authData = JsonSerializer.Deserialize<AuthData>(Encoding.UTF8.GetString(decryptedPayload));
             return Task.FromResult(authData);
         }
         catch (Exception ex)
