@@ -61,7 +61,6 @@ namespace Priverio.PlugIn.Helper.Implementation
       int numFieldsUpdated = 0;
       foreach (Field field in doc.Fields)
       {
-        WdFieldType fieldType = field.Type;
         if (UpdateField(field))
         {
           numFieldsUpdated++;
