@@ -114,16 +114,16 @@ namespace Priverio.PlugIn.Helper.Implementation
             _log.WriteDebug("Correcting UNC PRIVERIO path " + oldPath + " in wdFieldLink field to " + newPath);
 
             string oldLinkText = field.Code.Text;
-            string normalizedOldPath = _helper.EscapeBackslashes(oldPath);
-            string normalizedNewPath = _helper.EscapeBackslashes(newPath);
+            string escapedOldPath = _helper.EscapeBackslashes(oldPath);
+            string escapedNewPath = _helper.EscapeBackslashes(newPath);
 
             // If the escaped old path does not appear in the code text, nothing is replaced and
             // the check below fails.
-            string newLinkText = oldLinkText.Replace(normalizedOldPath, normalizedNewPath);
+            string newLinkText = oldLinkText.Replace(escapedOldPath, escapedNewPath);
 
             // The new path must be found after position 0, because the code text starts with the
             // field keyword. A result of -1 (not found) therefore leaves the field as it was.
-            if (newLinkText.IndexOf(normalizedNewPath) > 0)
+            if (newLinkText.IndexOf(escapedNewPath) > 0)
             {
               field.Code.Text = newLinkText;
               _log.WriteTrace("wdFieldLink updated from " + oldLinkText + " to " + newLinkText);
