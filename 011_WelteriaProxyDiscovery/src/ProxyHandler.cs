@@ -21,7 +21,7 @@ namespace Welteria.ProxyDiscovery
 	/// <param name="proxyWrapper">Proxy wrapper.</param>
 	public class ProxyHandler(IProxyWrapper proxyWrapper) : DelegatingHandler
 	{
-		private IProxyWrapper proxyKeeper = proxyWrapper;
+		private IProxyWrapper _proxyWrapper = proxyWrapper;
 
 		/// <summary>
 		/// Handle proxy tunnel errors by refreshing the proxy.
@@ -55,7 +55,7 @@ namespace Welteria.ProxyDiscovery
 
 				// When the refresh reports no change, the original failure is rethrown instead of
 				// repeating a request that would fail the same way.
-				if (!this.proxyKeeper.TryRefreshProxy(request.RequestUri) && exception is not null)
+				if (!this._proxyWrapper.TryRefreshProxy(request.RequestUri) && exception is not null)
 				{
 					throw exception;
 				}
