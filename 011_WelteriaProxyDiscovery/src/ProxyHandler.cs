@@ -35,15 +35,15 @@ namespace Welteria.ProxyDiscovery
 			// Racing the request against an infinite delay lets cancellation end the wait without
 			// waiting on the request task itself; the delay task only finishes when the token is
 			// cancelled.
-			Task? t = await Task.WhenAny(requestTask, Task.Delay(Timeout.Infinite, cancellationToken));
+			Task? completedTask = await Task.WhenAny(requestTask, Task.Delay(Timeout.Infinite, cancellationToken));
 
 			// Only a faulted request task leads to a retry; a faulted or cancelled delay never
 			// reaches this branch.
-			if (t?.IsFaulted == true && !t.IsCanceled)
+			if (completedTask?.IsFaulted == true && !completedTask.IsCanceled)
 			{
 				// Task.Exception is an AggregateException, so the first inner exception is the one
 				// that gets filtered and rethrown.
-				Exception? exception = t.Exception?.InnerException ?? t.Exception;
+				Exception? exception = completedTask.Exception?.InnerException ?? completedTask.Exception;
 				// Anything other than a proxy tunnel error, a raw SocketException, or an
 				// HttpRequestException wrapping a SocketException is rethrown unchanged.
 				if (exception is not null
@@ -65,7 +65,7 @@ namespace Welteria.ProxyDiscovery
 			}
 
 			// Reached when the delay task won, which only happens through the cancellation token.
-			if (t.IsCanceled)
+			if (completedTask.IsCanceled)
 			{
 				throw new TaskCanceledException();
 			}
