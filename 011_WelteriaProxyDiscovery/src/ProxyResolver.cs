@@ -28,9 +28,9 @@ internal class ProxyResolver
 
         // Lazy evaluation: providers after the first one whose proxy applies to the URI are never
         // called.
-        foreach (IWebProxy? t in defaultProviders.Select(x => x.CreateProxy()).Where(t => UsesAnyProxy(t, uri)))
+        foreach (IWebProxy? proxy in defaultProviders.Select(x => x.CreateProxy()).Where(t => UsesAnyProxy(t, uri)))
         {
-            return t;
+            return proxy;
         }
 
         return null;
