@@ -69,27 +69,27 @@ public class ProxyProviderEnvProxy : IProxyProvider
     {
         // A value without a scheme, such as "host:8080", is read as http; the caller does not
         // catch parse errors.
-        Uri u = new(uri.Contains("://") ? uri : "http://" + uri, UriKind.Absolute);
+        Uri proxyUri = new(uri.Contains("://") ? uri : "http://" + uri, UriKind.Absolute);
 
-        WebProxy wp = new(u)
+        WebProxy webProxy = new(proxyUri)
         {
             BypassProxyOnLocal = bypassOnLocal,
             BypassList = bypass
         };
 
         // Respect credentials in user-info if present
-        if (string.IsNullOrEmpty(u.UserInfo))
+        if (string.IsNullOrEmpty(proxyUri.UserInfo))
         {
-            return wp;
+            return webProxy;
         }
 
         // Splits only at the first colon, so a password may contain ':'; "user" alone gives an
         // empty password.
-        string[] ui = u.UserInfo.Split(':', 2);
-        string user = Uri.UnescapeDataString(ui[0]);
-        string pwd = ui.Length > 1 ? Uri.UnescapeDataString(ui[1]) : string.Empty;
-        wp.Credentials = new NetworkCredential(user, pwd);
+        string[] userInfoParts = proxyUri.UserInfo.Split(':', 2);
+        string user = Uri.UnescapeDataString(userInfoParts[0]);
+        string pwd = userInfoParts.Length > 1 ? Uri.UnescapeDataString(userInfoParts[1]) : string.Empty;
+        webProxy.Credentials = new NetworkCredential(user, pwd);
 
-        return wp;
+        return webProxy;
     }
 }
