@@ -60,12 +60,11 @@ public class ProxyProviderInternal : IProxyProvider
             return null;
         }
 
-        WebProxy proxy = new(proxyUri)
+        return new WebProxy(proxyUri)
         {
             BypassProxyOnLocal = settings.BypassLocal,
             BypassList = settings.BypassList,
             Credentials = settings.Credentials is null ? CredentialCache.DefaultCredentials : new NetworkCredential(settings.Credentials.Value.UserName, settings.Credentials.Value.Password)
         };
-        return proxy;
     }
 }
