@@ -189,13 +189,11 @@ internal class HuginnTokenService : IHuginnTokenService
 
         var content = await metadataResponse.Content.ReadAsStringAsync();
         var metadata = BifrostJsonSerializer.Deserialize<MetadataResponse>(content);
-        var authUrl = metadata?.AuthUrl
-                      ?? throw new LanlalorInvalidConfigurationException(new ProblemDetails
-                      {
-                          Detail = "AuthUrl not found in metadata"
-                      });
-
-        return authUrl;
+        return metadata?.AuthUrl
+               ?? throw new LanlalorInvalidConfigurationException(new ProblemDetails
+               {
+                   Detail = "AuthUrl not found in metadata"
+               });
     }
 
     private async Task<TokenResponse> GetMsalFlowTokenAsync()
