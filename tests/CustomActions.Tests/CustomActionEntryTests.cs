@@ -138,20 +138,39 @@ public sealed class CustomActionEntryTests : IDisposable
         Assert.True(File.Exists(tempDll));
     }
 
-    /// <summary>sc.exe reporting one running TelmeMexFsp driver; regsvr32's target is kept when it exists then.</summary>
-    private sealed class DriverCommands(string version) : IProcessExecutor
+    [Fact]
+    public void CleanupFirstTimeInstalls_LeavesAStoppedDriverListedBetweenRunningOnes()
+    {
+        string[] query =
+        [
+            "SERVICE_NAME: Wof", "        TYPE               : 2  FILE_SYSTEM_DRIVER", "        STATE              : 4  RUNNING",
+            "SERVICE_NAME: TelmeMexFsp+1.2.3", "        TYPE               : 2  FILE_SYSTEM_DRIVER", "        STATE              : 1  STOPPED",
+            "SERVICE_NAME: wcifs", "        TYPE               : 2  FILE_SYSTEM_DRIVER", "        STATE              : 4  RUNNING",
+        ];
+        var commands = new DriverCommands("1.2.3", query);
+
+        TelmeMexFspDriverCleanupHandler.CleanupFirstTimeInstalls(_install, Path.Combine(_tempDir, "App"), commands, new FileSystemWrapper());
+
+        Assert.DoesNotContain(commands.Run, c => c.StartsWith("sc.exe stop"));
+    }
+
+    /// <summary>sc.exe reporting one running TelmeMexFsp driver unless a query is given; regsvr32's target is kept when it exists then.</summary>
+    private sealed class DriverCommands(string version, string[] query = null) : IProcessExecutor
     {
         public string UnregisteredExisting { get; private set; }
 
+        public List<string> Run { get; } = [];
+
         public string[] ExecuteCommandCaptureOutput(string command)
         {
+            Run.Add(command);
             if (command.StartsWith("regsvr32.exe /u") && File.Exists(command.Split('"')[1]))
             {
                 UnregisteredExisting = command.Split('"')[1];
             }
 
             return command.StartsWith("sc.exe query")
-                ? [$"SERVICE_NAME: TelmeMexFsp+{version}", "        TYPE               : 2  FILE_SYSTEM_DRIVER", "        STATE              : 4  RUNNING"]
+                ? query ?? [$"SERVICE_NAME: TelmeMexFsp+{version}", "        TYPE               : 2  FILE_SYSTEM_DRIVER", "        STATE              : 4  RUNNING"]
                 : [];
         }
 

@@ -56,11 +56,20 @@ namespace CustomActions.TelmeMexFsp
                 session.Log("Checking TelmeMexFsp running driver services.", MsiSession.InstallMessage.INFO);
 
                 string driverVersion = null;
+                bool productService = false;
                 bool runningState = false;
                 bool fileSystemType = false;
 
                 foreach (var line in queryLines)
                 {
+                    // Each service block starts with its SERVICE_NAME line; the state and type
+                    // flags describe that service alone.
+                    if (line.StartsWith("SERVICE_NAME:"))
+                    {
+                        productService = Regex.IsMatch(line, @"^SERVICE_NAME:\s*TelmeMexFsp\+(.+)$");
+                        runningState = false;
+                        fileSystemType = false;
+                    }
                     if (Regex.IsMatch(line, @"^SERVICE_NAME:\s*TelmeMexFsp\+(.+)$"))
                     {
                         driverVersion = Regex.Match(line, @"^SERVICE_NAME:\s*TelmeMexFsp\+(.+)$").Groups[1].Value.Trim();
@@ -74,7 +83,7 @@ namespace CustomActions.TelmeMexFsp
                         fileSystemType = true;
                     }
 
-                    if (!string.IsNullOrEmpty(driverVersion) && runningState && fileSystemType)
+                    if (productService && !string.IsNullOrEmpty(driverVersion) && runningState && fileSystemType)
                     {
                         session.Log("Detected TelmeMexFsp service running with version: " + driverVersion, MsiSession.InstallMessage.INFO);
                         
