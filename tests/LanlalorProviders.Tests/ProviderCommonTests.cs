@@ -125,6 +125,22 @@ public class ProviderCommonTests
     }
 
     [Fact]
+    public async Task MultiItemCacheWrapper_FlushHandsTheHandlerACopyThatLaterChangesLeaveAlone()
+    {
+        var handler = new GatedCacheHandler();
+        var cache = new MultiItemCacheWrapper<SiteState>(handler, Drive, CreateLogger());
+        await cache.AddOrUpdateItem("site-1", new SiteState { Name = "one" });
+
+        var flush = cache.Flush();
+        await cache.AddOrUpdateItem("site-2", new SiteState { Name = "two" });
+        await cache.TryRemoveItem("site-1");
+        handler.Gate.SetResult();
+
+        Assert.True(await flush);
+        Assert.Equal(new[] { "site-1" }, handler.Updated!.Keys);
+    }
+
+    [Fact]
     public void MultiCacheHandlerWrapperFactory_SecondCallCreatesTheCacheAfterTheFirstFailed()
     {
         var name = "SiteState-" + Guid.NewGuid();
@@ -162,7 +178,8 @@ public class ProviderCommonTests
         public bool IsValid() => false;
         public Task HydrateMostRecentFromStorage(bool loadIfExpired = false) => Task.CompletedTask;
         public CacheDictionary<SiteState>? Retrieve() => null;
-        public Task Update(CacheDictionary<SiteState> cachedValue) => Gate.Task;
+        public CacheDictionary<SiteState>? Updated { get; private set; }
+        public Task Update(CacheDictionary<SiteState> cachedValue) { Updated = cachedValue; return Gate.Task; }
         public Task Purge() => Task.CompletedTask;
     }
 

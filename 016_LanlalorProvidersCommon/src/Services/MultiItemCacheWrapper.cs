@@ -263,7 +263,11 @@ public class MultiItemCacheWrapper<TValue> : IMultiItemCacheWrapper<TValue> wher
             }
 
             // Take a snapshot of the cache for saving
-            cacheCopy = _localCache;
+            cacheCopy = new CacheDictionary<TValue>(_cacheHandler.ItemCacheLifetime);
+            foreach (var key in _localCache.Keys)
+            {
+                cacheCopy.AddOrUpdate(key, _localCache.GetValue(key));
+            }
             flushedVersion = _changeVersion;
         }
         finally
