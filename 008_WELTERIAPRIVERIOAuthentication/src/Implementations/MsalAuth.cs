@@ -376,8 +376,7 @@ namespace WELTERIA.PRIVERIO.Authentication.Implementations
 
         private void InitializeHttpClient()
         {
-            // The lock keeps concurrent callers from disposing a client another thread has just
-            // created.
+            // The lock keeps concurrent callers from building their clients over each other.
             lock (_lock)
             {
                 if (proxyWrapper.TryRefreshProxy(ProxyCheckUrl))
@@ -399,9 +398,8 @@ namespace WELTERIA.PRIVERIO.Authentication.Implementations
                     InnerHandler = httpClientHandler
                 };
 
-                // The previous client and its handlers are disposed on every call, so a client
-                // handed out earlier must not be used after a later GetHttpClient call.
-                _httpClient?.Dispose();
+                // The previous client is not disposed: MSAL may still be using it for a request, so
+                // it is left to be collected once that request is done.
                 _httpClient = new HttpClient(proxyHandler, disposeHandler: true);
                 _httpClient.Timeout = TimeSpan.FromSeconds(90);
             }
