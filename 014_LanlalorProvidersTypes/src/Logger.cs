@@ -105,12 +105,12 @@ namespace Lanlalor.Providers.Types
         }
 
         /// <summary>
-        /// text is a composite format string, so literal braces in it must be doubled as {{ and }},
-        /// or string.Format throws FormatException. With no args, "{0}" also throws.
+        /// With args, text is a composite format string, so literal braces in it must be doubled as
+        /// {{ and }}, or string.Format throws FormatException. With no args, text is passed on as it is.
         /// </summary>
         string GetFormattedText(string text, params object[] args)
         {
-            return string.Format(text, args);
+            return args is { Length: > 0 } ? string.Format(text, args) : text;
         }
 
         /// <summary>

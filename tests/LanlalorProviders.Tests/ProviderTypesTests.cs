@@ -107,6 +107,19 @@ public class ProviderTypesTests
         Assert.Equal(expected, new ProviderException(exception).Error.Error);
     }
 
+    [Fact]
+    public void Logger_MessageWithoutFormatArgsIsPassedOnAsItIs()
+    {
+        var lines = new List<string>();
+        var logger = new Logger((_, _, source, message) => lines.Add($"{source}: {message}"), () => false, (_, _) => { });
+
+        logger.Debug(null, $"Attempt to delete non-empty folder with id 1 ({"{draft}"})", "Delete");
+        logger.Trace(null, "Deleting {0}", "report.docx");
+
+        Assert.Equal("Delete: Attempt to delete non-empty folder with id 1 ({draft})", lines[0]);
+        Assert.Equal(2, lines.Count);
+    }
+
     private static int GetFreePort()
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
