@@ -143,7 +143,7 @@ public class ConfigService : IConfigService
         return fallback;
     }
 
-    private int LoadIntegerRegistryOverride(string key, int fallback)
+    private long LoadIntegerRegistryOverride(string key, long fallback)
     {
         var registryValue = _registryKeyHelper.GetIntegerValue(key);
         return registryValue ?? fallback;
@@ -242,14 +242,13 @@ public class ConfigService : IConfigService
                 }
                 else if (prop.PropertyType == typeof(uint))
                 {
-                    prop.SetValue(Config, Convert.ToUInt32(LoadIntegerRegistryOverride(prop.Name, Convert.ToInt32(value))));
+                    prop.SetValue(Config, Convert.ToUInt32(LoadIntegerRegistryOverride(prop.Name, Convert.ToInt64(value))));
                 }
                 else if (prop.PropertyType == typeof(ulong))
                 {
-                    // The fallback goes through Convert.ToInt32 first, so a current value above
-                    // int.MaxValue throws an OverflowException. The registry also supplies at most
-                    // an int value.
-                    prop.SetValue(Config, Convert.ToUInt64(LoadIntegerRegistryOverride(prop.Name, Convert.ToInt32(value))));
+                    // The fallback goes through Convert.ToInt64, which holds any value taken from the
+                    // long policy setting. The registry supplies at most an int value.
+                    prop.SetValue(Config, Convert.ToUInt64(LoadIntegerRegistryOverride(prop.Name, Convert.ToInt64(value))));
                 }
                 else if (prop.PropertyType.IsEnum && !IsFlagsEnum(prop.PropertyType))
                 {
