@@ -7,6 +7,7 @@ using System.Text.Json;
 using BriteNex.Client;
 using BriteNex.Client.Enums;
 using BriteNex.Client.Extensions;
+using BriteNex.OpenApi.Common.Serialization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Renrolor.Platform.Exceptions;
@@ -236,6 +237,12 @@ public class BifrostClientTests
         {
             if (Directory.Exists(cachePath)) Directory.Delete(cachePath, true);
         }
+    }
+
+    [Fact]
+    public void CombinedComponents_SerializeAsBothNames()
+    {
+        Assert.Equal("\"Identity, Migrations\"", BifrostJsonSerializer.Serialize(Components.Identity | Components.Migrations));
     }
 
     private static string Base64Url(byte[] data) => Convert.ToBase64String(data).TrimEnd('=').Replace('+', '-').Replace('/', '_');

@@ -5,11 +5,11 @@ namespace BriteNex.Client.Enums;
 public enum Components
 {
     /// <summary>
-    /// Same names and numbers as Component.
+    /// Same names as Component; each name is its own bit, so the values differ from Component's.
     /// </summary>
-    InShop = 5,
+    InShop = 16,
     Identity = 1,
     Migrations = 2,
     Priverio = 4,
-    Authentication = 3,
+    Authentication = 8,
 }
