@@ -245,6 +245,13 @@ public class BifrostClientTests
         Assert.Equal("\"Identity, Migrations\"", BifrostJsonSerializer.Serialize(Components.Identity | Components.Migrations));
     }
 
+    [Fact]
+    public void GuestAndSharedUserTypes_SerializeAsTheirOwnNames()
+    {
+        Assert.Equal("\"Guest\"", BifrostJsonSerializer.Serialize(IDxUserType.Guest));
+        Assert.Equal("\"Shared\"", BifrostJsonSerializer.Serialize(IDxUserType.Shared));
+    }
+
     private static string Base64Url(byte[] data) => Convert.ToBase64String(data).TrimEnd('=').Replace('+', '-').Replace('/', '_');
 
     private static Dictionary<string, string> Signed(RSA rsa, string content, string? consumerSignature)

@@ -12,6 +12,6 @@ public enum IDxUserType
     Shared = 7,
     Faculty = 4,
     Student = 5,
-    Guest = 7,
+    Guest = 8,
     TemporaryWorker = 6,
 }
