@@ -97,14 +97,14 @@ public class BifrostClientTests
         public void LogError(string message) { }
     }
 
-    private static ServiceProvider BuildProvider(string baseUrl, bool withRetry = true, string? cachePath = null, IBifrostClientLogger? logger = null)
+    private static ServiceProvider BuildProvider(string baseUrl, bool withRetry = true, string? cachePath = null, IBifrostClientLogger? logger = null, string clientSecret = "secret")
     {
         var settings = new Dictionary<string, string?>
         {
             ["BifrostClient:BaseUrl"] = baseUrl,
             ["BifrostClient:AuthUrl"] = baseUrl,
             ["BifrostClient:ClientId"] = "client",
-            ["BifrostClient:ClientSecret"] = "secret",
+            ["BifrostClient:ClientSecret"] = clientSecret,
             ["BifrostClient:Scope"] = "bifrost",
             ["BifrostClient:AppName"] = "PRIVERIO",
             ["BifrostClient:AppVersion"] = "1.2.3",
@@ -164,6 +164,19 @@ public class BifrostClientTests
         Assert.Equal(3, page.TotalCount);
         Assert.Equal("configurations?$skip=1", page.NextLink);
         Assert.Single(page.Value);
+    }
+
+    [Fact]
+    public async Task ClientSecretWithComma_StillGetsToken()
+    {
+        using var api = new ApiListener(_ => (200, """{"id":"0f8fad5b-d9cb-469f-a165-70867728950e","name":"Startup"}""", null));
+        await using var provider = BuildProvider(api.BaseUrl, clientSecret: "se,cret");
+        var client = provider.GetRequiredService<IBifrostClient>();
+
+        var policy = await client.Tenancies[TenancyId].Priverio.Policies[Guid.NewGuid()].Request().Get().ExecuteAsync();
+
+        Assert.Equal("Startup", policy.Name);
+        Assert.Equal("Bearer test-token", Assert.Single(api.Requests).Headers["Authorization"]);
     }
 
     [Fact]

@@ -273,7 +273,7 @@ internal class BifrostTokenService : IBifrostTokenService
         };
         tokenRequest.Headers.Add(
             "Authorization",
-            $"Basic {_options.ClientId}:{_options.ClientSecret}");
+            $"Basic {Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes($"{_options.ClientId}:{_options.ClientSecret}"))}");
 
         try
         {
