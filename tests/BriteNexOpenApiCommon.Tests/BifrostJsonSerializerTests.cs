@@ -29,6 +29,7 @@ public class BifrostJsonSerializerTests
         [Version("2")]
         public string? Colour { get => _colour; set { _colour = value; ChangedProperties.Add(nameof(Colour)); } }
 
+        [WritePermission("widgets.Update"), WritePermission("widgets.Admin")]
         public int Size { get => _size; set { _size = value; ChangedProperties.Add(nameof(Size)); } }
     }
 
@@ -50,5 +51,14 @@ public class BifrostJsonSerializerTests
         };
 
         Assert.Equal(expected, JsonSerializer.Serialize(body, options));
+    }
+
+    [Fact]
+    public void MetadataKeepsEveryWritePermissionOfAProperty()
+    {
+        var accessor = new ContractMetadataAccessor();
+        accessor.BuildMetadata(typeof(Widget).Assembly);
+
+        Assert.Equal("widgets.Update,widgets.Admin", accessor.Metadata[typeof(Widget)].Versions["1"].Properties["Size"].WritePermission);
     }
 }

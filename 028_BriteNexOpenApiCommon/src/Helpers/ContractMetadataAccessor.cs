@@ -75,8 +75,9 @@ public class ContractMetadataAccessor : IContractMetadataAccessor {
 
 	private static PropertyDefinition CreatePropertyDefinition(PropertyInfo prop, string version) {
 		var requiredInVersions = prop.GetCustomAttribute<RequiredInVersionsAttribute>()?.Versions;
-		var writePermission    = prop.GetCustomAttribute<WritePermissionAttribute>();
-		var readPermission     = prop.GetCustomAttribute<ReadPermissionAttribute>();
+		// A property may carry several permissions of one kind; all are kept, comma-joined.
+		var writePermissions   = prop.GetCustomAttributes<WritePermissionAttribute>().Select(a => a.Permission).ToArray();
+		var readPermissions    = prop.GetCustomAttributes<ReadPermissionAttribute>().Select(a => a.Permission).ToArray();
 		var alias              = prop.GetCustomAttribute<AliasAttribute>();
 
 		// Required when the version is listed, or when the attribute names no versions at all,
@@ -90,8 +91,8 @@ public class ContractMetadataAccessor : IContractMetadataAccessor {
 		                                    ContractTypeHelper.IsContractType(prop.PropertyType),
 		                                    prop.PropertyType.GetInterfaces().Any(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IDynamicModel<>)),
 		                                    prop.GetCustomAttribute<DynamicModelDiscriminatorAttribute>() is not null,
-		                                    writePermission?.Permission,
-		                                    readPermission?.Permission,
+		                                    writePermissions.Length > 0 ? string.Join(",", writePermissions) : null,
+		                                    readPermissions.Length > 0 ? string.Join(",", readPermissions) : null,
 		                                    alias?.Alias
 		);
 
