@@ -66,12 +66,13 @@ namespace CustomActions.TelmeMexFsp
                     // flags describe that service alone.
                     if (line.StartsWith("SERVICE_NAME:"))
                     {
-                        productService = Regex.IsMatch(line, @"^SERVICE_NAME:\s*TelmeMexFsp\+(.+)$");
+                        productService = false;
                         runningState = false;
                         fileSystemType = false;
                     }
                     if (Regex.IsMatch(line, @"^SERVICE_NAME:\s*TelmeMexFsp\+(.+)$"))
                     {
+                        productService = true;
                         driverVersion = Regex.Match(line, @"^SERVICE_NAME:\s*TelmeMexFsp\+(.+)$").Groups[1].Value.Trim();
                     }
                     if (Regex.IsMatch(line, @"^\s*STATE\s*:\s*4\s*RUNNING"))
